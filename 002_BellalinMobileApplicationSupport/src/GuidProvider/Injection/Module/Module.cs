@@ -1,0 +1,18 @@
+using Bellalin.Mobile.Application.Support.Injection.Configuration;
+using Bellalin.Mobile.Application.Support.Injection.Container;
+using IModule = Bellalin.Mobile.Application.Support.Injection.Module.IModule;
+
+namespace Bellalin.Mobile.Application.Support.GuidProvider.Injection.Module
+{
+    /// <summary>
+    /// Registers the Guid provider.
+    /// </summary>
+    public class Module : IModule
+    {
+        /// <inheritdoc />
+        public void RegisterWithContainer(IAppContainer container, InjectionConfiguration injectionConfiguration = null)
+        {
+            container.RegisterType<IGuidProvider, GuidProvider>();
+        }
+    }
+}

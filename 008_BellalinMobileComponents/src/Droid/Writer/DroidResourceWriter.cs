@@ -1,0 +1,34 @@
+using System.IO;
+using Bellalin.Mobile.Components.Resource.Writer;
+
+namespace Bellalin.Mobile.Components.Droid.Writer
+{
+    public class DroidResourceWriter : BaseResourceWriter
+    {
+        public override string GetExternalDirectoryPath(string directoryName)
+        {
+            var context = Android.App.Application.Context;
+            // GetExternalFilesDir can return null when external storage is unavailable, and
+            // Path.Combine throws on that null.
+            var deviceDirectory = context.GetExternalFilesDir(null)?.AbsolutePath;
+            var directoryPath = Path.Combine(deviceDirectory, directoryName);
+            return directoryPath;
+        }
+
+        public override string GetInternalFilePath(string filename)
+        {
+            var context = Android.App.Application.Context;
+            var internalFilePath = Path.Combine(context.FilesDir.ToString(), filename);
+            return internalFilePath;
+        }
+
+        public override string GetInternalDirectoryPath()
+        {
+            var context = Android.App.Application.Context;
+            // This returns the external files directory, the same base used by
+            // GetExternalDirectoryPath.
+            var internalDirectoryPath = context.GetExternalFilesDir(null)?.AbsolutePath;
+            return internalDirectoryPath;
+        }
+    }
+}

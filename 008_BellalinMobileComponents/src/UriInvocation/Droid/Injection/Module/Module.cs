@@ -1,0 +1,17 @@
+using Bellalin.Mobile.Application.Support.Injection.Configuration;
+using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Application.Support.Injection.Module;
+
+namespace Bellalin.Mobile.Components.UriInvocation.Droid.Injection.Module
+{
+    /// <summary>
+    /// Registers the Android URI component with the container.
+    /// </summary>
+    public class Module : IModule
+    {
+        public void RegisterWithContainer(IAppContainer container, InjectionConfiguration? injectionConfiguration = null)
+        {
+            container.RegisterType<IUriComponent, DroidUriComponent>();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bellalin.Mobile.Services.Support.Http.Resilience
+{
+    public enum HttpResiliencePolicy
+    {
+        None = 0,
+        /// <summary>
+        /// Zero means no resilience is applied.
+        /// </summary>
+        StandardHttpResilience = 1,
+    }
+}

@@ -1,0 +1,59 @@
+using Bellalin.Mobile.Application.Support.Reflection;
+using Bellalin.Mobile.Presentation.Droid.Elements;
+using Bellalin.Mobile.Presentation.Elements;
+using Bellalin.Mobile.ViewModels.Binding;
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+
+namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
+{
+    /// <summary>
+    /// A custom <see cref="ElementContextualInfoView"/> binding builder that can be used to create and execute bindings using the Binding_In_Code pattern.
+    /// </summary>
+    public class ElementContextualInfoViewBindingFunctionBuilder: IBindingFunctionBuilder<ElementContextualInfoView>
+    {
+        private readonly IExpressionInspector _expressionInspector;
+
+        public ElementContextualInfoViewBindingFunctionBuilder(IExpressionInspector expressionInspector)
+        {
+            _expressionInspector = expressionInspector;
+        }
+
+        /// <summary>
+        /// Only properties of exactly type ElementContextualInfoViewModel are accepted; any other
+        /// type or a missing expression causes a BindingException.
+        /// </summary>
+        public IList<Func<IBinder, IDisposable>> CreateBindingFunctions<TBindTo>(BindingRequest<ElementContextualInfoView, TBindTo> request)
+            where TBindTo : class
+        {
+            var functions = new List<Func<IBinder, IDisposable>>();
+
+            var bindToPropertyInfo = request.BindToExpression != null
+                ? _expressionInspector.GetPropertyInfo(request.BindToExpression)
+                : null;
+
+            if (bindToPropertyInfo?.PropertyType == typeof(ElementContextualInfoViewModel))
+            {
+                functions.Add(binder => binder.BindPropertyToAction(new PropertyToActionBindingDescription<TBindTo, object>
+                {
+                    SourceObject = request.BindTo,
+                    SourcePropertyInfo = bindToPropertyInfo,
+                    Action = vm =>
+                    {
+                        // A null value is skipped, so the info view keeps its last setup.
+                        if (vm is ElementContextualInfoViewModel elementContextualInfoViewModel)
+                            request.UIControl.SetUp(elementContextualInfoViewModel);
+                    }
+                }));
+            }
+            else
+            {
+                // The message uses the runtime type of BindTo, which must not be null.
+                throw new BindingException("Cannot determine how to bind ElementContextualInfoView to " + request.BindTo.GetType().Name);
+            }
+
+            return functions;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Bellalin.Mobile.Views.Droid.Mvx.Conversation
+{
+    public class ConversationViewControls
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using Bellalin.Mobile.Application.Support.Injection.Configuration;
+using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Application.Support.Injection.Module;
+
+namespace Bellalin.Mobile.Behaviors.Onboarding.Injection.Module
+{
+    /// <summary>
+    /// Registers the onboarding behavior with the app container. The injection configuration
+    /// argument is accepted but not used here.
+    /// </summary>
+    public class Module : IModule
+    {
+        public void RegisterWithContainer(IAppContainer container,
+                                          InjectionConfiguration injectionConfiguration = null)
+        {
+            container.RegisterType<IOnboardingBehavior, OnboardingBehavior>();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Bellalin.Mobile.Application.Support.Injection.Configuration;
+using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Application.Support.Injection.Module;
+
+namespace Bellalin.Mobile.Behaviors.TailoredOffers.Injection.Module
+{
+    /// <summary>
+    /// Registers only the read side; the sync behavior is built elsewhere.
+    /// </summary>
+    public class Module : IModule
+    {
+        public void RegisterWithContainer(IAppContainer container, InjectionConfiguration injectionConfiguration = null)
+        {
+            // Registered lazily, so the instance is created on first resolve.
+            container.LazyRegisterInstance<ITailoredOffersBehavior, TailoredOffersBehavior>();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Bellalin.Mobile.Models.Biometrics
+{
+    /// <summary>
+    /// NotAvailableOnDevice is first and serves as the default value.
+    /// </summary>
+    public enum BiometricStatus
+    {
+        NotAvailableOnDevice,
+        NotConfiguredForUse,
+        ConfiguredButUnavailable,
+        AvailableAndConfigured,
+        BiometricsLocked
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Declared with no namespace; Unknown is the default value.
+/// </summary>
+public enum BiometricsLoginPreference
+{
+    Unknown,
+    Off,
+    On
+}

@@ -1,0 +1,16 @@
+namespace Bellalin.Mobile.Models.Documents
+{
+    /// <summary>
+    /// Unknown is the default value, so an unset error reads as Unknown.
+    /// </summary>
+    public enum DocumentRetrievalError
+    {
+        Unknown,
+        NotAuthenticated,
+        NoNetworkConnection,
+        UnknownConnection,
+        TimeOut,
+        Parse,
+        InvalidServerResponse
+    }
+}

@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Models
+{
+    /// <summary>
+    /// Unknown is the default value, so an unset level reads as Unknown.
+    /// </summary>
+    public enum DpaLevel
+    {
+        Unknown,
+        Level1,
+        Level2
+    }
+}

@@ -1,0 +1,9 @@
+namespace Bellalin.Mobile.Models.Events
+{
+    /// <summary>
+    /// Has no members; the type itself is the whole message.
+    /// </summary>
+    public class EmailValidationStartedEvent
+    {
+    }
+}

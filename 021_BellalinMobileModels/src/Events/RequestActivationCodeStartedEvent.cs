@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+using Bellalin.Mobile.Models.Authentication;
+
+namespace Bellalin.Mobile.Models.Events
+{
+    /// <summary>
+    /// Carries no data and marks only that the activation code request has begun.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public sealed class RequestActivationCodeStartedEvent
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Bellalin.Mobile.Models.Pension
+{
+    /// <summary>
+    /// Postcode is first and serves as the default value.
+    /// </summary>
+    public enum AddressVisibility
+    {
+        Postcode,
+        Hidden,
+        Manual,
+        ManualNoPostcode
+    }
+}

@@ -1,0 +1,21 @@
+namespace Bellalin.Mobile.Models.Pension
+{
+    /// <summary>
+    /// UnknownError is first and serves as the default value. Only Success is a success; every
+    /// other member is a failure or an unavailable state.
+    /// </summary>
+    public enum PensionSnapshotStatus
+    {
+        UnknownError,
+        Success,
+        OutsideValidityPeriod,
+        NotEligible,
+        NotAvailable,
+        NoNetworkConnectionError,
+        UnknownConnectionError,
+        InvalidServerResponseServiceError,
+        ParseServiceError,
+        TimeOutServiceError,
+        PortcullisDetectedServiceError
+    }
+}

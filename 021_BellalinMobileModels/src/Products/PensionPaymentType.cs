@@ -1,0 +1,17 @@
+namespace Bellalin.Mobile.Models.Products
+{
+    /// <summary>
+    /// Unknown comes last, so a default value reads as PersonalPayment.
+    /// </summary>
+    public enum PensionPaymentType
+    {
+        PersonalPayment,
+        EmployersPayment,
+        ThirdPartyPayment,
+        SalaryExchangePayment,
+        AdditionalVoluntaryContribution,
+        EmployersPaymentAdditionalVoluntaryContribution,
+        DirectDebitPayment,
+        Unknown
+    }
+}

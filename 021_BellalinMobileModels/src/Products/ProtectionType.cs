@@ -1,0 +1,23 @@
+namespace Bellalin.Mobile.Models.Products
+{
+    /// <summary>
+    /// Unknown is the default value. The Alps-prefixed members are separate from the similarly
+    /// named members without the prefix.
+    /// </summary>
+    public enum ProtectionType
+    {
+        Unknown,
+        IncomeProtection,
+        FamilyProtection,
+        HeritageProtectionDpaFull,
+        HealthcareProtection,
+        LifeInsurance,
+        NonAlpsIncomeProtection,
+        AlpsCriticalIllness,
+        AlpsLifeInsurance,
+        AlpsIncomeProtection,
+        AlpsSimpleLifeInsurance,
+        AlpsQuoteMeHappyCriticalIllness,
+        AlpsQuoteMeHappyLifeInsurance
+    }
+}

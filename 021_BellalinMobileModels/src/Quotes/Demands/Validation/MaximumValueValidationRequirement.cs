@@ -1,0 +1,35 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Bellalin.Mobile.Models.Quotes.Demands.Validation
+{
+    /// <summary>
+    /// Represents a quote journey demand validation requirement of the maximum value type.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public sealed class MaximumValueValidationRequirement : QuoteJourneyValidationRequirement
+    {
+        /// <summary>
+        /// Gets the <see cref="int"/> value which specifies the maximum number that can be set
+        /// on a demand.
+        /// </summary>
+        public object Restriction { get; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MaximumValueValidationRequirement"/> class.
+        /// </summary>
+        /// <param name="status">
+        /// The <see cref="QuoteJourneyProductDemandStatus"/> that this requirement sets.
+        /// </param>
+        /// <param name="restriction">
+        /// The <see cref="int"/> value which specifies the maximum number that can be set
+        /// on a demand.
+        /// </param>
+        public MaximumValueValidationRequirement(QuoteJourneyProductDemandStatus status, object restriction)
+            : base(QuoteJourneyValidationRequirementType.MaximumValue, status)
+        {
+            // Typed as object despite the int documentation, so any boxed value or null is
+            // accepted; comparing it against a demand value needs a type check first.
+            Restriction = restriction;
+        }
+    }
+}

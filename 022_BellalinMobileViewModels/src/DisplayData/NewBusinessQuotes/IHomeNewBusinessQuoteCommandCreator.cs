@@ -1,0 +1,13 @@
+using Bellalin.Mobile.Application.Support.Async.Command;
+using Bellalin.Mobile.Models.NewBusinessQuotes;
+
+namespace Bellalin.Mobile.ViewModels.DisplayData.NewBusinessQuotes
+{
+    /// <summary>
+    /// Creates the command that continues a home insurance quote on to purchase.
+    /// </summary>
+    public interface IHomeNewBusinessQuoteCommandCreator
+    {
+        IAsyncCommand GetPurchaseOnwardJourneyCommand(HomeNewBusinessQuote homeNewBusinessQuote);
+    }
+}

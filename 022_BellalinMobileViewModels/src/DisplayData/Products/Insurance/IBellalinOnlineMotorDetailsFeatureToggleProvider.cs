@@ -1,0 +1,13 @@
+using Bellalin.Mobile.Application.Support.Configuration;
+using Bellalin.Mobile.Application.Support.Configuration.Secure.SettingsDescription;
+
+namespace Bellalin.Mobile.ViewModels.DisplayData.Products.Insurance
+{
+    /// <summary>
+    /// Reports whether the Bellalin Online motor details feature is switched on.
+    /// </summary>
+    public interface IBellalinOnlineMotorDetailsFeatureToggleProvider
+    {
+        bool BellalinOnlineMotorDetailsEnabled { get; }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using Bellalin.Mobile.Application.Support.Error.Exception;
+
+namespace Bellalin.Mobile.Presentation.Details.ViewModels.CallToAction
+{
+    [ExcludeFromCodeCoverage]
+    public sealed class DetailsCallToActionViewModel
+    {
+        /// <summary>
+        /// Upper limit on items in the bar; a longer list is rejected by Initialize.
+        /// </summary>
+        private const int MaxCallToActionCount = 4;
+        
+        public IList<BaseDetailsCallToActionItemViewModel> CallToActionList { get; private set; }
+
+        /// <summary>
+        /// Must be called before CallToActionList is read, since the list stays null until then.
+        /// </summary>
+        public void Initialize(IList<BaseDetailsCallToActionItemViewModel> callToActionList)
+        {
+            // Checked before assigning, so a rejected list leaves any earlier list in place.
+            Throw.IfNullOrLarge(callToActionList, MaxCallToActionCount, nameof(callToActionList));
+
+            CallToActionList = callToActionList;
+        }
+    }
+}
+
+namespace Bellalin.Mobile.Presentation.Details.ViewModels
+{
+    public enum CallToActionProcessType
+    {
+        Unknown,
+        Renew
+    }
+
+    public enum CallToActionStyleType
+    {
+        Primary,
+        PrimaryDark,
+        Secondary,
+        Tertiary,
+        Call
+    }
+}

@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Details.ViewModels.Information
+{
+    /// <summary>
+    /// Header layouts for information sections, with product-specific variants.
+    /// </summary>
+    public enum DetailsInformationSectionHeaderType
+    {
+        Default,
+        Home,
+        Motor
+    }
+}

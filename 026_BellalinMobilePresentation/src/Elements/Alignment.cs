@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Horizontal alignment options for elements.
+    /// </summary>
+    public enum Alignment
+    {
+        Start,
+        End,
+        Center
+    }
+}

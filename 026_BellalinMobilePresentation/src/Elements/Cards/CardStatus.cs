@@ -1,0 +1,14 @@
+namespace Bellalin.Mobile.Presentation.Elements.Cards
+{
+    /// <summary>
+    /// Card status; Unknown is the default value.
+    /// </summary>
+    public enum CardStatus
+    {
+        Unknown,
+        Active,
+        Expired,
+        Locked,
+        New
+    }
+}

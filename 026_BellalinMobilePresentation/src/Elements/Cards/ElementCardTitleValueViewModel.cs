@@ -1,0 +1,38 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Bellalin.Mobile.Presentation.Elements.Cards
+{
+    [ExcludeFromCodeCoverage]
+    public sealed class ElementCardFinancialTitleValueViewModel : ElementViewModel
+    {
+        public string Title { get; }
+
+        public string Value { get; }
+
+        public string Description { get; }
+
+        public ElementCardFinancialTitleValueViewModel(string title, string value, string description = null)
+        {
+            Title = title;
+            Value = value;
+            Description = description;
+        }
+    }
+
+    [ExcludeFromCodeCoverage]
+    public sealed class ElementCardTitleValueViewModel : ElementViewModel
+    {
+        public string Title { get; }
+
+        public string Value { get; }
+
+        public bool IsLastItem { get; }
+
+        public ElementCardTitleValueViewModel(string title, string value, bool isLastItem = false)
+        {
+            Title = title;
+            Value = value;
+            IsLastItem = isLastItem;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Bellalin.Mobile.Presentation.Elements.Details
+{
+    /// <summary>
+    /// Flags that can be combined with bitwise OR, such as a highlighted, left-aligned value.
+    /// </summary>
+    [Flags]
+    public enum ElementTitleValueOptions
+    {
+        None = 0,
+        HighlightValue = 1 << 0,
+        LeftAlignedValue = 1 << 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Elements.Details
+{
+    /// <summary>
+    /// Optional trend arrow on a title-value card.
+    /// </summary>
+    public enum TitleValueCardIconType
+    {
+        None,
+        ArrowUp,
+        ArrowDown
+    }
+}

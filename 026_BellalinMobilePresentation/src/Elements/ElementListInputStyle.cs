@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// How a list input lays out its choices.
+    /// </summary>
+    public enum ElementListInputStyle
+    {
+        List,
+        HorizontalButtons,
+        VerticalButtons
+    }
+}

@@ -1,0 +1,17 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Margin sizes between elements, from none to the largest external spacing.
+    /// </summary>
+    public enum ElementMargin
+    {
+        None,
+        Related,
+        Internal,
+        External,
+        MediumExternal,
+        LargeExternal,
+        ExtraLargeExternal,
+        ExtraExtraLargeExternal,
+    }
+}

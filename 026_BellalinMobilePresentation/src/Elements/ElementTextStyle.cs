@@ -1,0 +1,48 @@
+using System;
+
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Named text styles; each name gives heading or body size, weight and colour role.
+    /// </summary>
+    public enum ElementTextStyle
+    {
+        Heading3SemiBoldSecondary,
+
+        Heading3BoldSecondary,
+
+        Heading4SemiBoldSecondary,
+
+        Heading5RegularSecondary,
+
+        Heading5SemiBoldSecondary,
+
+        Heading5BoldSecondary,
+
+        BodyRegularStandard,
+
+        BodyRegularSecondary,
+
+        BodyRegularError,
+
+        BodySemiBoldStandard,
+
+        BodySemiBoldSecondary,
+
+        BodySemiBoldError,
+        
+        BodySmallRegularStandard,
+
+        BodySmallRegularError,
+
+        BodySmallRegularInverted,
+
+        BodySmallSemiBoldStandard,
+        
+        /// <summary>
+        /// Kept so existing uses still compile; the attribute warns against new use.
+        /// </summary>
+        [Obsolete("BodyLargeCopy does not exist within the style guide and should not be used.")]
+        BodyLargeCopy,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Whether an image is loaded from app resources or from a URL.
+    /// </summary>
+    public enum ImageSource
+    {
+        Resource,
+        Url
+    }
+}

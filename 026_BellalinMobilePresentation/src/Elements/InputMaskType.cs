@@ -1,0 +1,15 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Input masks limiting what a text field accepts.
+    /// </summary>
+    public enum InputMaskType
+    {
+        None,
+        Email,
+        Numeric,
+        NumericDecimal,
+        Postcode,
+        SortCode
+    }
+}

@@ -1,0 +1,13 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Progress levels; Unknown is the default value.
+    /// </summary>
+    public enum ProgressStatus
+    {
+        Unknown,
+        High,
+        Medium,
+        Low
+    }
+}

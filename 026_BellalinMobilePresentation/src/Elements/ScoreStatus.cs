@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Score levels shown as traffic-light colours.
+    /// </summary>
+    public enum ScoreStatus
+    {
+        Green,
+        Amber,
+        Red
+    }
+}

@@ -1,0 +1,12 @@
+namespace Bellalin.Mobile.Presentation.Elements
+{
+    /// <summary>
+    /// Visual styles for a timeline.
+    /// </summary>
+    public enum TimelineStyle
+    {
+        Light,
+        LightVariant,
+        Dark
+    }
+}

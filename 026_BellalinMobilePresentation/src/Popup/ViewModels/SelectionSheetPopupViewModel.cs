@@ -1,0 +1,13 @@
+using Bellalin.Mobile.Presentation.Popup.Models;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Bellalin.Mobile.Presentation.Popup.ViewModels
+{
+    /// <summary>
+    /// A view model for a selection sheet popup.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public sealed class SelectionSheetPopupViewModel : SheetPopupViewModel<SelectionSheetPopupItem>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Bellalin.Mobile.Services.Authentication.Account.Models
+{
+    /// <summary>
+    /// UnknownError is the default value.
+    /// </summary>
+    public enum UpdateMfaPreferenceStatus
+    {
+        UnknownError,
+        Success,
+        Unauthorized,
+        NoUpdateEntitlement,
+        NotFound,
+        UserLocked
+    }
+}

@@ -1,0 +1,15 @@
+namespace Bellalin.Mobile.Services.Authentication.Verification.Models
+{
+    /// <summary>
+    /// StartFailed is the default value, so an unset status reads as a failure.
+    /// </summary>
+    public enum PhotoUploadStatus
+    {
+        StartFailed,
+        Failed,
+        Success,
+        Canceled,
+        DeclinedPermission,
+        NoConnectivity
+    }
+}

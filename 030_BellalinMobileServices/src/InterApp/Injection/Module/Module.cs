@@ -1,0 +1,19 @@
+using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Application.Support.Injection.Configuration;
+using Bellalin.Mobile.Application.Support.Injection.Module;
+
+namespace Bellalin.Mobile.Services.InterApp.Injection.Module
+{
+    /// <summary>
+    /// Registers the app communication service with the container.
+    /// </summary>
+    public class Module : IModule
+    {
+        public void RegisterWithContainer(
+            IAppContainer container,
+            InjectionConfiguration injectionConfiguration = null)
+        {
+            container.RegisterType<IAppCommunicationService, AppCommunicationService>();
+        }
+    }
+}

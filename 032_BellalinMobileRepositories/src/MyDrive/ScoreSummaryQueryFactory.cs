@@ -1,0 +1,18 @@
+using System;
+using Bellalin.Mobile.Repositories.Models;
+using System.Linq.Expressions;
+using Bellalin.Mobile.Application.Support.Date;
+
+namespace Bellalin.Mobile.Repositories.MyDrive 
+{
+    public class ScoreSummaryQueryFactory : IScoreSummaryQueryFactory
+    {
+        /// <summary>
+        /// Inclusive containment: a summary matches only when both its start and end fall within
+        /// the range. A summary only partly inside it is excluded.
+        /// </summary>
+        public Expression<Func<ScoreSummary, bool>> GetScoreSummariesByDate(DateRange dateRange){
+			return scoreSummary => scoreSummary.StartDate.CompareTo(dateRange.StartDate) >= 0 && scoreSummary.EndDate.CompareTo(dateRange.EndDate) <= 0;
+		}
+    }
+}
