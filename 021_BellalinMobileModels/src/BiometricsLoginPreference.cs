@@ -5,5 +5,11 @@ public enum BiometricsLoginPreference
 {
     Unknown,
     Off,
-    On
+    On,
+    Activate,
+    NotActivate,
+    Pending,
+    None = Unknown,
+    Disabled = Off,
+    Enabled = On
 }

@@ -7,6 +7,11 @@ namespace Bellalin.Mobile.Models
     {
         Unknown,
         Level1,
-        Level2
+        Level2,
+        InPerson,
+        Uncertified,
+        Full,
+        Dpa1 = Level1,
+        Dpa2 = Level2
     }
 }

@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Models
     {
         Unknown,
         Male,
-        Female
+        Female,
+        None = Unknown
     }
 }

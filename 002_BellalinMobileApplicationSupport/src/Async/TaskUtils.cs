@@ -11,7 +11,7 @@ namespace Bellalin.Mobile.Application.Support.Async
         /// when the returned function is invoked, and any exception it raises reaches that caller
         /// directly rather than through the task.
         /// </summary>
-        public static Func<Task> CompletedTaskFromAction(Action action)
+        public static Func<Task> CompletedTaskFromAction(this Action action)
         {
             Throw.IfNull(action, nameof(action));
             return () =>

@@ -1,4 +1,3 @@
-using Bellalin.Mobile.Models.Enum;
 using Bellalin.Mobile.Models.PlatformAccount;
 
 namespace Bellalin.Mobile.Application.Support.Extensions

@@ -18,6 +18,11 @@ namespace Bellalin.Mobile.Application.Support.Reflection
         /// <summary>
         /// Compares only properties that are not at their default value.
         /// </summary>
-        OnlyNonDefaultValues
+        OnlyNonDefaultValues,
+        /// <summary>
+        /// Matches a published event against a template event by value; as with every type other
+        /// than Full, properties the template leaves at their default are not compared.
+        /// </summary>
+        ValueEquality
     }
 }

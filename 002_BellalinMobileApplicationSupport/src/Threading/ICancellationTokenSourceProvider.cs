@@ -8,5 +8,10 @@ namespace Bellalin.Mobile.Application.Support.Threading
         /// The timeout is given in seconds.
         /// </summary>
         CancellationTokenSource GetCancellationTokenSource(int timeoutSeconds);
+
+        /// <summary>
+        /// The timeout is the API's default, from the server configuration.
+        /// </summary>
+        CancellationTokenSource GetCancellationTokenSource();
     }
 }

@@ -52,13 +52,13 @@ namespace Bellalin.Mobile.Application.Support.Analytics.Interpreters
         /// </summary>
         private static readonly IDictionary<Type, string> TagDictionary = new Dictionary<Type, string>
         {
-            { typeof(AuthenticationError), AuthenticationError },
+            { typeof(AuthenticationError), TagResources.ServiceTags.AuthenticationError },
             { typeof(ConnectionError), NoConnectionError },
             { typeof(DeceasedCustomerError), DeceasedCustomer },
             { typeof(NoResultError), NoResults },
-            { typeof(ServerError), ServerError },
+            { typeof(ServerError), TagResources.ServiceTags.ServerError },
             { typeof(ServerUnderMaintenanceError), ServerUnderMaintenance },
-            { typeof(UnknownError), UnknownError }
+            { typeof(UnknownError), TagResources.ServiceTags.UnknownError }
         };
     }
 }

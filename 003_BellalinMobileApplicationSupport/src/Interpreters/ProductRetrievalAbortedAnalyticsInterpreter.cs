@@ -28,12 +28,12 @@ namespace Bellalin.Mobile.Application.Support.Analytics.Interpreters
         /// Resolving the product here guarantees InterpretEvent finds a non-null product. The
         /// customer is read again there, so each event reads the repository twice.
         /// </summary>
-        protected override bool CanInterpretEvent(ProductRetrievalAbortedEvent productRetrievalAbortedEvent) => productRetrievalAbortedEvent.FailedPolicy.IsNotNullOrEmpty() && GetProduct(productRetrievalAbortedEvent.FailedPolicy) != null;
+        protected override bool CanInterpretEvent(ProductRetrievalAbortedEvent productRetrievalAbortedEvent) => productRetrievalAbortedEvent.SecurePolicyNumber.IsNotNullOrEmpty() && GetProduct(productRetrievalAbortedEvent.SecurePolicyNumber) != null;
 
         protected override AnalyticsTag InterpretEvent(ProductRetrievalAbortedEvent toInterpret)
         {
             //if the product is null and it has just got to know it, we are not interested in this anymore
-            var product = GetProduct(toInterpret.FailedPolicy);
+            var product = GetProduct(toInterpret.SecurePolicyNumber);
             // Relies on CanInterpretEvent having found the product. Without that check, product
             // would be null here.
             return new AnalyticsTag

@@ -6,7 +6,7 @@ using Android.Widget;
 using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Components.Resource.Loader;
 using Bellalin.Mobile.Presentation.Elements;
-using Bellalin.Mobile.Presentation.Droid.Animation;
+using Bellalin.Mobile.Presentation.Droid.Animations;
 using Bellalin.Mobile.Presentation.Models.Animation;
 
 namespace Bellalin.Mobile.Presentation.Droid.Elements

@@ -16,7 +16,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
         /// clicked.
         /// </summary>
         public static void AddDeveloperModeOptions(
-            this Toolbar toolbar, 
+            this AndroidX.AppCompat.Widget.Toolbar toolbar, 
             IDictionary<string, string> options, 
             Action<string, string> onClick,
             Action<IMenuItem> unhandledOption = null)

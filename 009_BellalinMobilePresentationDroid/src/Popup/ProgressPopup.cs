@@ -5,7 +5,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Bellalin.Mobile.Presentation.Droid.Animation;
+using Bellalin.Mobile.Presentation.Droid.Animations;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.Presentation.Models;
 using Bellalin.Mobile.Presentation.Models.Animation;

@@ -11,7 +11,6 @@ using Bellalin.Mobile.Models.Authentication;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.Events;
 using Bellalin.Mobile.Models.Events.Notifications;
-using Bellalin.Mobile.Models.Push;
 using Bellalin.Mobile.Repositories;
 
 namespace Bellalin.Mobile.Services.Support.Push
@@ -24,7 +23,7 @@ namespace Bellalin.Mobile.Services.Support.Push
     {
         private readonly INotificationGenerator _notificationGenerator;
         private readonly IDeviceInfo _deviceInfo;
-        private readonly IBasicRepository<Customer> _customerRepository;
+        private readonly IBasicRepository<Models.Customer.Customer> _customerRepository;
         private readonly IBasicRepository<UserActivity> _userActivityRepository;
         private readonly IDpaUnlockPushPayloadConverter _dpaUnlockPushPayloadConverter;
         private readonly IEventBusPublisher _eventBusPublisher;
@@ -32,7 +31,7 @@ namespace Bellalin.Mobile.Services.Support.Push
         public DpaNotificationEventProcessor(
             INotificationGenerator notificationGenerator,
             IDeviceInfo deviceInfo,
-            IBasicRepository<Customer> customerRepository,
+            IBasicRepository<Models.Customer.Customer> customerRepository,
             IBasicRepository<UserActivity> userActivityRepository,
             IDpaUnlockPushPayloadConverter dpaUnlockPushPayloadConverter,
             IEventBusPublisher eventBusPublisher)
@@ -94,7 +93,7 @@ namespace Bellalin.Mobile.Services.Support.Push
             userActivity.DpaCheckResult = unlockResultType;
             // The logout option is offered only when a customer record is stored, that is, when
             // someone is signed in on this device.
-            userActivity.DpaUnlockResultShowLogout = (await _customerRepository.Get<Customer>()) != null;
+            userActivity.DpaUnlockResultShowLogout = (await _customerRepository.Get<Models.Customer.Customer>()) != null;
 
             // The update must finish before the startup event is published, since the startup
             // screens read the stored result.

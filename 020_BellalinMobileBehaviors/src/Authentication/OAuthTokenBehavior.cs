@@ -5,7 +5,6 @@ using Bellalin.Mobile.Services;
 using Bellalin.Mobile.Services.Authentication.Logout;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Bus.Publisher;
-using Bellalin.Mobile.Application.Support.Configuration.Services.Client;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Components.Data.Secure;
 using Bellalin.Mobile.Models.Events;

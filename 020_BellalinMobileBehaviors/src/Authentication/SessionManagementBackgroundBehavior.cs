@@ -14,6 +14,7 @@ using Bellalin.Mobile.Repositories.Models;
 
 namespace Bellalin.Mobile.Behaviors.Authentication
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Background behavior that times out idle sessions: the timer pauses while views are hidden,
     /// resumes when one is visible, and restarts on each user interaction.

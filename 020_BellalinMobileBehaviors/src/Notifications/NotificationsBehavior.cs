@@ -9,6 +9,7 @@ using System.Threading;
 
 namespace Bellalin.Mobile.Behaviors.Notifications
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Decides whether to show the push permission prompt and records the user's answer. Device
     /// permission state and stored flags are checked together.

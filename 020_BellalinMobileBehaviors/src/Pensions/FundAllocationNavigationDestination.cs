@@ -6,6 +6,8 @@ namespace Bellalin.Mobile.Behaviors.Pensions
     public enum FundAllocationNavigationDestination
     {
         ChooseYourOwn,
-        Managed
+        Managed,
+        DisplayFundQuotes = ChooseYourOwn,
+        DisplayInvestmentApproach = Managed
     }
 }

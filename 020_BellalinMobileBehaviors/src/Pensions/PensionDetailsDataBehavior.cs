@@ -25,6 +25,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using PolicySupportResult = Bellalin.Mobile.Services.Customer.Models.PolicySupportResult;
 
 namespace Bellalin.Mobile.Behaviors.Pensions
 {

@@ -16,6 +16,7 @@ using Bellalin.Mobile.Repositories;
 
 namespace Bellalin.Mobile.Behaviors.Pensions
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     public partial class PensionSnapshotBackgroundBehavior : IBackgroundBehavior
     {
         /// <summary>
@@ -197,5 +198,11 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             return allProducts.OfType<PensionProduct>().Where(p =>
                 IsProviderWhitelisted(p) && p.AdditionalInformationAvailability.ViewPensionSnapshot).ToList();
         }
+
+        /// <summary>
+        /// A provider counts as whitelisted when the whitelist names it, in any letter case.
+        /// </summary>
+        private bool IsProviderWhitelisted(PensionProduct pensionProduct)
+            => _providerWhitelist.Providers.Any(pensionProduct.IsPensionWithProvider);
     }
 }

@@ -17,6 +17,7 @@ using Bellalin.Mobile.Services.SinglePayments;
 
 namespace Bellalin.Mobile.Behaviors.Pensions
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     public class SinglePaymentRequestBehavior : ISinglePaymentRequestBehavior
     {
         private readonly IBasicRepository<Customer> _customerRepository;

@@ -99,27 +99,27 @@ namespace Bellalin.Mobile.Behaviors.Pensions
                 // suggested allocations, where a missing suggestion counts as 0. A null fund
                 // allocation list gives a null fund list.
                 fundList = sessionModel.PensionProduct.IsPensionWithProvider("MyMoney")
-                    ? sessionModel.FundAllocations?.Select(allocation => new Fund(identifier: allocation.FundName, allocatedPercentage: allocation.AllocatedPercentage)).ToList()
-                    : sessionModel.FundAllocations?.Select(allocation => new Fund(identifier: allocation.FundName, allocatedPercentage: (decimal) allocation.SuggestedAllocation.GetValueOrDefault())).ToList();
+                    ? sessionModel.FundAllocations?.Select(allocation => new Fund(name: allocation.FundName, allocation: allocation.AllocatedPercentage)).ToList()
+                    : sessionModel.FundAllocations?.Select(allocation => new Fund(name: allocation.FundName, allocation: (decimal) allocation.SuggestedAllocation.GetValueOrDefault())).ToList();
             }
             else
             {
-                fundList = new List<Fund> { new Fund(identifier: sessionModel.InvestmentApproach, allocatedPercentage: InvestmentApproachAllocation) };
+                fundList = new List<Fund> { new Fund(name: sessionModel.InvestmentApproach, allocation: InvestmentApproachAllocation) };
             }
 
             return new SinglePaymentRequest(
                 employmentStatus: employmentRequestMapping,
-                residencyStatus: residencyRequestMapping,
+                residentialStatus: residencyRequestMapping,
                 amount: sessionModel.PaymentAmount,
-                fundSource: fundSourceRequestMapping,
-                fundList: fundList,
-                fundSourceOther: sessionModel.FundSource,
-                currentOccupation: sessionModel.CurrentOccupation,
-                annualSalary: annualSalary,
+                sourceOfFunds: fundSourceRequestMapping,
+                funds: fundList,
+                otherSourceOfFund: sessionModel.FundSource,
+                occupation: sessionModel.CurrentOccupation,
+                income: annualSalary,
                 accountHolderName: sessionModel.AccountHolderName,
                 sortCode: sessionModel.SortCode,
                 accountNumber: sessionModel.AccountNumber,
-                buildingSocietyNumber: sessionModel.BuildingSocietyNumber,
+                buildingSocietyRollNumber: sessionModel.BuildingSocietyNumber,
                 paymentRequest: paymentRequest
             );
         }

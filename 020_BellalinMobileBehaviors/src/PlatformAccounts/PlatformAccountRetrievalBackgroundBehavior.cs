@@ -18,6 +18,7 @@ using Bellalin.Mobile.Models.PlatformAccount;
 
 namespace Bellalin.Mobile.Behaviors.PlatformAccounts
 {
+    using Customer = Bellalin.Mobile.Models.Customer;
     /// <summary>
     /// On configured trigger events, loads details for each of the customer's accounts not yet
     /// loaded and writes them back into the stored customer.

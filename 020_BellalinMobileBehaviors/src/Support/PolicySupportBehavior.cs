@@ -12,6 +12,7 @@ using System.Threading.Tasks;
 
 namespace Bellalin.Mobile.Behaviors.Support
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     public class PolicySupportBehavior : IPolicySupportBehavior
     {
         private readonly IPolicySupportService _policySupportService;

@@ -127,7 +127,7 @@ namespace Bellalin.Mobile.Behaviors.TailoredOffers
                 // is eligible; SingleOrDefault throws if there are two.
                 var marketingEligibility = new TailoredNewBusinessOffers
                 {
-                    MarketingPreferenceState = result.ResultData.Eligibilities.SingleOrDefault(e => e.Type.Equals(EligibilityType.MarketingCampaigns))
+                    MarketingPreferenceState = result.ResultData.Eligibilities.SingleOrDefault(e => e.Type.Equals(EligibilityType.Marketing))
                                                    ?.IsEligible == true
                                                    ? MarketingPreferenceState.OptIn
                                                    : MarketingPreferenceState.OptOut,

@@ -9,6 +9,9 @@ namespace Bellalin.Mobile.Models.Apps
         Drive,
         MidLife,
         SolsaVia,
-        MyWorkplace
+        MyWorkplace,
+        MidlifeUkMain,
+        Personal,
+        SolsaViaDigital
     }
 }

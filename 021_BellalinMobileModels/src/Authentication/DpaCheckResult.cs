@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Models.Authentication
     {
         Success,
         Failed,
-        Locked
+        Locked,
+        Unknown
     }
 }

@@ -10,6 +10,13 @@ namespace Bellalin.Mobile.Models.Authentication
         Invalid,
         Taken,
         NoNetworkConnection,
-        PortcullisDetected
+        PortcullisDetected,
+        EmailApiFailure,
+        Failed,
+        FailedMatch,
+        AlreadyInUse = Taken,
+        NoInternet = NoNetworkConnection,
+        Success = Valid,
+        Unknown = UnknownError
     }
 }

@@ -12,6 +12,13 @@ namespace Bellalin.Mobile.Models.Authentication
         TooManyActivationCodeRequests,
         InvalidServerResponse,
         NoNetworkConnection,
-        PortcullisDetected
+        PortcullisDetected,
+        ForgottenPasswordServiceRejected,
+        ServiceDenial,
+        ForgottenPasswordServiceAccepted = Success,
+        ForgottenPasswordServiceLockedOut = AccountLocked,
+        NoInternetConnection = NoNetworkConnection,
+        PortcullisDetectedError = PortcullisDetected,
+        UnexpectedError = Unknown
     }
 }

@@ -10,6 +10,9 @@ namespace Bellalin.Mobile.Models.Authentication
         NotRegistered,
         NotFound,
         NoNetworkConnection,
-        PortcullisDetected
+        PortcullisDetected,
+        NoInternetConnection = NoNetworkConnection,
+        PortcullisDetectedError = PortcullisDetected,
+        UnexpectedError = UnknownError
     }
 }

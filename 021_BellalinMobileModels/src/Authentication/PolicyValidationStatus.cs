@@ -10,6 +10,14 @@ namespace Bellalin.Mobile.Models.Authentication
         PolicyNotFound,
         PolicySuppressed,
         RegisteredUser,
-        NoNetworkConnection
+        NoNetworkConnection,
+        Failed,
+        Unrecognised,
+        UnrecognisedPolicyNumber,
+        Success = Valid,
+        AlreadyRegistered = RegisteredUser,
+        NoInternet = NoNetworkConnection,
+        NoPolicyFound = PolicyNotFound,
+        UnexpectedError = Unknown
     }
 }

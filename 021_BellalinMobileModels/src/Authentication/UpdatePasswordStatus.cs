@@ -18,6 +18,13 @@ namespace Bellalin.Mobile.Models.Authentication
         AccessDefinitionNotValid,
         UserLocked,
         Unauthorized,
-        NoNetworkConnection
+        NoNetworkConnection,
+        Forbidden,
+        MethodNotAllowed,
+        NotAcceptable,
+        Locked = UserLocked,
+        NoInternetConnection = NoNetworkConnection,
+        PasswordPolicyNotMet = PasswordNotValid,
+        Unauthorised = Unauthorized
     }
 }

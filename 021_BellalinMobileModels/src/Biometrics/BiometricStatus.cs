@@ -9,6 +9,15 @@ namespace Bellalin.Mobile.Models.Biometrics
         NotConfiguredForUse,
         ConfiguredButUnavailable,
         AvailableAndConfigured,
-        BiometricsLocked
+        BiometricsLocked,
+        Active,
+        Configurable,
+        FailedConfiguration,
+        NotAvailable,
+        NotSupported,
+        Ready,
+        SecurityStorageLockOut,
+        Unavailable,
+        UnknownError
     }
 }

@@ -9,6 +9,8 @@ namespace Bellalin.Mobile.Models.Conversation
         Idle,
         WaitingForUserResponse,
         ProcessingUserResponse,
-        Ended
+        Ended,
+        InProgress,
+        NotStarted
     }
 }

@@ -5,6 +5,7 @@ namespace Bellalin.Mobile.Models.Customer
     /// </summary>
     public enum CustomerRetrievalStage
     {
-        GettingCustomerDetails
+        GettingCustomerDetails,
+        Customer
     }
 }

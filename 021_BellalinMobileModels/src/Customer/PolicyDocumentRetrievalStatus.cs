@@ -7,6 +7,9 @@ namespace Bellalin.Mobile.Models.Customer
     {
         InProgress,
         NoDocumentsPresent,
-        DocumentsPresent
+        DocumentsPresent,
+        Error,
+        NotStarted,
+        Success
     }
 }

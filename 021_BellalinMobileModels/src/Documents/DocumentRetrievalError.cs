@@ -11,6 +11,17 @@ namespace Bellalin.Mobile.Models.Documents
         UnknownConnection,
         TimeOut,
         Parse,
-        InvalidServerResponse
+        InvalidServerResponse,
+        GeneralFailure,
+        ServerIsUnderMaintenance,
+        CommunicationWithApiFailed,
+        FailedToDetermineNetworkCapability,
+        AuthorizationFailure = NotAuthenticated,
+        ConnectionFailure = UnknownConnection,
+        NoNetwork = NoNetworkConnection,
+        Timeout = TimeOut,
+        NoInternetConnection = NoNetworkConnection,
+        ParsingApiResponseFailed = Parse,
+        RequestTimedOut = TimeOut
     }
 }

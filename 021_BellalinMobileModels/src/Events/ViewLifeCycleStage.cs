@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Models.Events
         Initialized,
         Disappearing,
         NoLongerVisible,
-        InteractionReceived
+        InteractionReceived,
+        Shown
     }
 }

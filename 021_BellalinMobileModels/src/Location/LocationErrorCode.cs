@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Models.Location
         Unspecified,
         PermissionDenied,
         PositionUnavailable,
-        Timeout
+        Timeout,
+        FileNotFound
     }
 }

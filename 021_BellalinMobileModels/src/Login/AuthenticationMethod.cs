@@ -10,6 +10,10 @@ namespace Bellalin.Mobile.Models.Login
         UsernameAndPassword,
         Biometric,
         MfaCode,
-        SilentLogin
+        SilentLogin,
+        FieldAgentPassword,
+        MfaPasswordReset,
+        Biometrics = Biometric,
+        Mfa = MfaCode
     }
 }

@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Models.Login
         Registering,
         GettingCustomerProfile,
         UpdatingUserDetails,
-        VerifyingMfaCode
+        VerifyingMfaCode,
+        VerifyingBiometricSignature
     }
 }

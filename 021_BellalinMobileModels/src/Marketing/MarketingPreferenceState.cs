@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Models.Marketing
     {
         Unknown,
         No,
-        Yes
+        Yes,
+        OptIn = Yes,
+        OptOut = No
     }
 }

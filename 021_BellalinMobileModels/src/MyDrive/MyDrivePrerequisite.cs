@@ -12,6 +12,11 @@ namespace Bellalin.Mobile.Models.MyDrive
         LocationAlways,
         MotionAndFitness,
         Notifications,
-        PhoneState
+        PhoneState,
+        NotificationBackground,
+        NotificationForeground,
+        BackgroundLocation = LocationAlways,
+        ForegroundLocation = Location,
+        Phone = PhoneState
     }
 }

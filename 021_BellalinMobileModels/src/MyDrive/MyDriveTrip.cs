@@ -30,6 +30,14 @@ namespace Bellalin.Mobile.Models.MyDrive
             TimeZoneOffset = timeZoneOffset;
         }
 
+        /// <summary>
+        /// A trip known only by its dates, duration and distance, with no events, route or scores.
+        /// </summary>
+        public MyDriveTrip(DateTime dateEnded, DateTime dateStarted, double duration, double distance)
+            : this(dateEnded, dateStarted, duration, distance, null, null, null, null, 0, null, TripStatus.Complete, 0)
+        {
+        }
+
         public DateTime DateEnded { get; }
 
         public DateTime DateStarted { get; }

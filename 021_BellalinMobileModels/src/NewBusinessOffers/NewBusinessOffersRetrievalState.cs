@@ -8,6 +8,10 @@ namespace Bellalin.Mobile.Models.NewBusinessOffers
         Loading,
         NotPermitted,
         Permitted,
-        Unavailable
+        Unavailable,
+        Empty,
+        Failed,
+        NotRetrieved,
+        Retrieved
     }
 }

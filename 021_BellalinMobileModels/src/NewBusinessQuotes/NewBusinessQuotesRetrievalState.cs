@@ -7,6 +7,10 @@ namespace Bellalin.Mobile.Models.NewBusinessQuotes
     {
         Loading,
         Unavailable,
-        Available
+        Available,
+        Failed,
+        NotRetrieved,
+        Retrieved,
+        Success
     }
 }

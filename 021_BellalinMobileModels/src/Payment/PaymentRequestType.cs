@@ -11,6 +11,8 @@ namespace Bellalin.Mobile.Models.Payment
     {
         Unknown,
         CardDetails,
-        ThreeDS2
+        ThreeDS2,
+        AuthenticatedCard,
+        AvailableChallenge
     }
 }

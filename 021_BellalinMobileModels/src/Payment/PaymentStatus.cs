@@ -10,6 +10,7 @@ namespace Bellalin.Mobile.Models.Payment
         Declined,
         Error,
         Refused,
-        ThreeDS2Required
+        ThreeDS2Required,
+        ChallengeRequired = ThreeDS2Required
     }
 }

@@ -16,6 +16,21 @@ namespace Bellalin.Mobile.Models.Pension
         InvalidServerResponseServiceError,
         ParseServiceError,
         TimeOutServiceError,
-        PortcullisDetectedServiceError
+        PortcullisDetectedServiceError,
+        CashingInPeriod,
+        SuccessPensionNotFound,
+        UnknownFailure,
+        Complete,
+        DataUnavailable,
+        Error,
+        InProgress,
+        NotFound,
+        Pending,
+        Offline = NoNetworkConnectionError,
+        ParsingError = ParseServiceError,
+        PortcullisDetection = PortcullisDetectedServiceError,
+        Timeout = TimeOutServiceError,
+        UnexpectedResponse = InvalidServerResponseServiceError,
+        Unknown = UnknownError
     }
 }

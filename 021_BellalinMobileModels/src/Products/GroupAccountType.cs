@@ -6,6 +6,8 @@ namespace Bellalin.Mobile.Models.Products
     public enum GroupAccountType
     {
         Unknown,
-        BellalinPlus
+        BellalinPlus,
+        ECP,
+        None = Unknown
     }
 }

@@ -12,6 +12,8 @@ namespace Bellalin.Mobile.Models.Products
         Closed,
         Suspended,
         Prospect,
-        PendingCompliance
+        PendingCompliance,
+        Compliance = PendingCompliance,
+        None = Unknown
     }
 }

@@ -79,5 +79,10 @@ namespace Bellalin.Mobile.Models.Products
 
         [DataMember(Name = "RetirementDateNPR")]
         public DateTime? RetirementDateNonProtectedRights { get; set; }
+
+        /// <summary>
+        /// True when the pension is administered by the named provider (any letter case).
+        /// </summary>
+        public bool IsPensionWithProvider(string provider) => string.Equals(PensionProvider, provider, System.StringComparison.OrdinalIgnoreCase);
     }
 }

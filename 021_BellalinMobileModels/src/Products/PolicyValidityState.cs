@@ -22,6 +22,22 @@ namespace Bellalin.Mobile.Models.Products
         OutstandingQuery,
         InArrears,
         NotStarted,
-        Suspended
+        Suspended,
+        Cancelled,
+        Current,
+        Deactivated,
+        EmailSent,
+        Expired,
+        Expiring,
+        ExpiringCritical,
+        ExpiringImminent,
+        ExpiringInformational,
+        ExpiringWarning,
+        Lapsed,
+        MidTermAdjust,
+        Pending,
+        RenewalDue,
+        RenewalPending,
+        Renewing
     }
 }

@@ -70,5 +70,17 @@ namespace Bellalin.Mobile.Models.Products
         /// No DataMember here, unlike the other properties.
         /// </summary>
         public OutOfHoursInfo OutOfHoursInfo { get; set; }
+
+        /// <summary>
+        /// True when the product's scheme variant is the Bellalin Plus one (any letter case).
+        /// </summary>
+        public bool IsBellalinPlusVariant() => IsSchemeVariant("BellalinPlus");
+
+        /// <summary>
+        /// True when the product's scheme variant is the Canary one (any letter case).
+        /// </summary>
+        public bool IsCanaryVariant() => IsSchemeVariant("Canary");
+
+        private bool IsSchemeVariant(string variant) => string.Equals(SchemeVariant, variant, System.StringComparison.OrdinalIgnoreCase);
     }
 }

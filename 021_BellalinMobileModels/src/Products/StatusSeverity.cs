@@ -8,6 +8,8 @@ namespace Bellalin.Mobile.Models.Products
         Unknown,
         Normal,
         Warning,
-        Severe
+        Severe,
+        Critical = Severe,
+        Ok = Normal
     }
 }

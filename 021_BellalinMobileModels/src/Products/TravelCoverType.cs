@@ -8,6 +8,10 @@ namespace Bellalin.Mobile.Models.Products
         Unknown,
         Single,
         AnnualMultiTrip,
-        TravelPrestige
+        TravelPrestige,
+        Annual = AnnualMultiTrip,
+        None = Unknown,
+        Prestige = TravelPrestige,
+        SingleTrip = Single
     }
 }

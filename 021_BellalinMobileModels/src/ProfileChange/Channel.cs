@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Models.ProfileChange
     {
         None,
         Web,
-        App
+        App,
+        Unknown = None
     }
 }

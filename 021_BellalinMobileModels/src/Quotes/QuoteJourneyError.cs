@@ -8,6 +8,9 @@ namespace Bellalin.Mobile.Models.Quotes
         Unknown,
         CommunicationError,
         AuthenticationError,
-        ParseError
+        ParseError,
+        AuthenticationFailure = AuthenticationError,
+        ConnectionFailure = CommunicationError,
+        ResultParsingFailure = ParseError
     }
 }

@@ -9,6 +9,11 @@ namespace Bellalin.Mobile.Models.Quotes
         AllUnderwritingQuestionsSeen,
         BeginSpeculation,
         AbandonSpeculation,
-        PersistSpeculation
+        PersistSpeculation,
+        Complete,
+        DoNothing,
+        Abandon = AbandonSpeculation,
+        Persist = PersistSpeculation,
+        Speculate = BeginSpeculation
     }
 }

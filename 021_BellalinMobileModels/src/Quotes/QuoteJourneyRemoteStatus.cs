@@ -16,6 +16,18 @@ namespace Bellalin.Mobile.Models.Quotes
         Referred,
         Declined,
         Terminated,
-        Disabled
+        Disabled,
+        AbandonInterruption,
+        Active,
+        BeginInterruption,
+        Cancelled,
+        Completed,
+        ContinueInterruption,
+        Created,
+        Idle,
+        InProgress,
+        Initiation,
+        PersistInterruption,
+        Suspended
     }
 }

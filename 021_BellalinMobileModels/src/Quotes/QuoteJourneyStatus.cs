@@ -11,6 +11,11 @@ namespace Bellalin.Mobile.Models.Quotes
         GeneratingQuote,
         Quote,
         Declined,
-        Failed
+        Failed,
+        Cancelled,
+        Completed,
+        Confirmation,
+        Information,
+        Revalidation
     }
 }

@@ -19,6 +19,12 @@ namespace Bellalin.Mobile.Models.Quotes
         MinimumValue,
         MaximumValue,
         MaximumRelativeDate,
-        MinimumRelativeDate
+        MinimumRelativeDate,
+        RelativeDateMaximumAge,
+        RelativeDateMinimumAge,
+        BooleanRule = Boolean,
+        None = Unknown,
+        RelativeDateMaximum = MaximumRelativeDate,
+        RelativeDateMinimum = MinimumRelativeDate
     }
 }

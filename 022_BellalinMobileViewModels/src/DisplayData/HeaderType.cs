@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData
     public enum HeaderType
     {
         Main,
-        Section
+        Section,
+        PrimaryHeader = Main
     }
 }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Bus.Publisher;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Application.Support.Injection;
+using Container = Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Application.Support.Timer;
 using Bellalin.Mobile.Models.Events;
 using Bellalin.Mobile.Repositories;
@@ -73,10 +74,10 @@ namespace Bellalin.Mobile.ViewModels.Mvx
         {
             // A child screen outside the hub clears the current tab so later events carry no stale
             // tab name.
-            if (GetViewNavigationType() == ViewNavigationType.Child && !IsTabbedViewModel)
+            if (GetViewNavigationType() == ViewNavigationType.Push && !IsTabbedViewModel)
                 NavigationMonitor.CurrentTabName = null;
 
-            ReportViewLifeCycleEvent(ViewLifeCycleStage.Initializing);
+            ReportViewLifeCycleEvent(ViewLifeCycleStage.Initialized);
             
             // Saves this screen type and its navigation data as the last visited record; skipped
             // when no container or repository is available, and not awaited.
@@ -114,10 +115,10 @@ namespace Bellalin.Mobile.ViewModels.Mvx
         }
 
         public virtual void ViewHasReceivedInteraction()
-            => ReportViewLifeCycleEvent(ViewLifeCycleStage.Interaction);
+            => ReportViewLifeCycleEvent(ViewLifeCycleStage.InteractionReceived);
 
         public virtual void ViewIsNoLongerVisible()
-            => ReportViewLifeCycleEvent(ViewLifeCycleStage.Invisible);
+            => ReportViewLifeCycleEvent(ViewLifeCycleStage.NoLongerVisible);
 
         public virtual void ViewWillBeCleanedUp()
             => LifeTimeDisposables.TryDispose();
@@ -149,11 +150,11 @@ namespace Bellalin.Mobile.ViewModels.Mvx
         private ViewNavigationType GetViewNavigationType()
         {
             // Undefined when data is null, the key is missing, or the value does not convert.
-            var viewNavigationType = ViewNavigationType.Undefined;
+            var viewNavigationType = ViewNavigationType.Unknown;
 
             if (NavigationData?.ContainsKey("NavigationType") ?? false)
             {
-                viewNavigationType = NavigationData["NavigationType"].ConvertToEnum(ViewNavigationType.Undefined);
+                viewNavigationType = NavigationData["NavigationType"].ConvertToEnum(ViewNavigationType.Unknown);
             }
 
             return viewNavigationType;

@@ -42,7 +42,7 @@ namespace Bellalin.Mobile.ViewModels.Navigation
             {
                 // A URL that is not absolute makes this Uri constructor throw before anything
                 // opens.
-                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.UriInvokedExternally));
+                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.External));
             }
 
             _mainThreadComponent.RunOnMainThread(() => _uriComponent.InvokeUriExternally(new Uri(url)));
@@ -55,7 +55,7 @@ namespace Bellalin.Mobile.ViewModels.Navigation
             if (viewModelRecord?.ViewModelType != null)
             {
                 // Same steps as OpenUrlExternally, but tagged as an internal opening.
-                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.UriInvokedInternally));
+                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.Internal));
             }
 
             _mainThreadComponent.RunOnMainThread(() => _uriComponent.InvokeUriInternally(new Uri(url)));
@@ -69,7 +69,7 @@ namespace Bellalin.Mobile.ViewModels.Navigation
             // tell the two apart.
             if (viewModelRecord?.ViewModelType != null)
             {
-                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.UriInvokedExternally));
+                _eventBusPublisher?.PublishEvent(new WebNavigationEvent(viewModelRecord.ViewModelType.Name, new Uri(url), WebNavigationType.External));
             }
 
             _mainThreadComponent.RunOnMainThread(() => _uriComponent.InvokeAppUriExternally(new Uri(url)));

@@ -17,7 +17,7 @@ namespace Bellalin.Mobile.ViewModels.Operations
     /// raises property changes on the view model's behalf.
     /// </summary>
     [ExcludeFromIntegrationCoverage]
-    public abstract class BaseViewModelOperation : IViewModelOperation
+    public abstract class BaseViewModelOperation : IViewModelOperation, IDisposable
     {
         [InjectInto]
         public IEventBus EventBus { get; set; }

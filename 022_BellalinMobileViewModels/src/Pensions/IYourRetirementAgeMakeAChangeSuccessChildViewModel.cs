@@ -11,8 +11,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
     {
         void SetUp(string policyNumber, IAsyncCommand closeCommand);
         ImageData HeaderImageData { get; }
-        (string LinkText, string LinkTappedTag)? EmailConfirmationText { get; }
-        (string LinkText, string LinkTappedTag)? DescriptionText { get; }
+        (string AccessibilityLabel, string Text)? EmailConfirmationText { get; }
+        (string AccessibilityLabel, string Text)? DescriptionText { get; }
         ElementActionViewModel CloseViewModel { get; }
         event EventHandler<YourRetirementAgeMakeAChangeSuccessEventArgs> UserEvent;
     }

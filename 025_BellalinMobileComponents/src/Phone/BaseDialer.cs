@@ -1,5 +1,5 @@
 using System.Text.RegularExpressions;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 
 namespace Bellalin.Mobile.Components.Phone
 {

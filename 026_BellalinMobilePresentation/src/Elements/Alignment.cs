@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Start,
         End,
-        Center
+        Center,
+        Left = Start,
+        Right = End
     }
 }

@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Information,
         Success,
         Warning,
-        Error
+        Error,
+        Info = Information
     }
 }

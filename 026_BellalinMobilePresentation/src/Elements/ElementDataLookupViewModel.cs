@@ -43,8 +43,7 @@ namespace Bellalin.Mobile.Presentation.Elements
                     ResultPlaceholderText,
                     value,
                     _selectionInput, 
-                    ElementListInputStyle.List,
-                    isSearchable: true)
+                    ElementListInputStyle.List)
                 {
                     DataContext = DataContext
                 };

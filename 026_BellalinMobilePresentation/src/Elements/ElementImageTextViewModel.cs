@@ -1,5 +1,4 @@
 using Bellalin.Mobile.Application.Support.Async.Command;
-using Bellalin.Mobile.Models.Data;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 

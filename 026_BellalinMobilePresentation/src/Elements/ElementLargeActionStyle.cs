@@ -8,6 +8,10 @@ namespace Bellalin.Mobile.Presentation.Elements
         Default,
         Tertiary,
         Dark,
-        Promotional
+        Promotional,
+        White,
+        DarkGreen,
+        LightGreen,
+        LightBlue
     }
 }

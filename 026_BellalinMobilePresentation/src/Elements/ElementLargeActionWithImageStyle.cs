@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Default,
         Banner,
-        BannerLight
+        BannerLight,
+        Light,
+        Dark
     }
 }

@@ -1,4 +1,3 @@
-using Bellalin.Mobile.Models.Data;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Bellalin.Mobile.Presentation.Elements

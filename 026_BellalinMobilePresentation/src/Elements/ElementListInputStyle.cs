@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         List,
         HorizontalButtons,
-        VerticalButtons
+        VerticalButtons,
+        ButtonList
     }
 }

@@ -13,5 +13,12 @@ namespace Bellalin.Mobile.Presentation.Elements
         LargeExternal,
         ExtraLargeExternal,
         ExtraExtraLargeExternal,
+        ExtraSmall,
+        Small,
+        Medium,
+        Standard,
+        Large,
+        ExtraLarge,
+        EdgeToEdge,
     }
 }

@@ -21,14 +21,14 @@ namespace Bellalin.Mobile.Presentation.Elements
         public Action<string> OnInput { get; }
         public ElementMargins? ElementMargins { get; }
 
-        public ElementPercentageInputViewModel(string value, string entryHint, Action<string> onInput, ElementMargins? elementMargins = null, int minimumRange = 1, int maximumRange = 100)
+        public ElementPercentageInputViewModel(string value, string entryHint, Action<string> onInput, ElementMargins? elementMargins = null, int minimum = 1, int maximum = 100)
         {
             Value = value;
             EntryHint = entryHint;
             OnInput = onInput;
             ElementMargins = elementMargins;
-            MinimumRange = minimumRange;
-            MaximumRange = maximumRange;
+            MinimumRange = minimum;
+            MaximumRange = maximum;
         }
     }
 }

@@ -15,16 +15,16 @@ namespace Bellalin.Mobile.Presentation.Elements
             int currentStep,
             ElementMargins? elementMargins = null,
             bool isAnimated = true,
-            string progressText = null,
-            string additionalText = null)
+            string counterPrefix = null,
+            string counterTitle = null)
         {
             // A null prefix falls back to the localized default.
-            ProgressText = progressText ?? ElementStringResources.StepCounterProgressTextPrefix;
+            ProgressText = counterPrefix ?? ElementStringResources.StepCounterProgressTextPrefix;
             NumberOfSteps = numberOfSteps;
             CurrentStep = currentStep;
             ElementMargins = elementMargins;
             IsAnimated = isAnimated;
-            AdditionalText = additionalText;
+            AdditionalText = counterTitle;
         }
         public string ProgressText { get; }
         public int NumberOfSteps { get; }

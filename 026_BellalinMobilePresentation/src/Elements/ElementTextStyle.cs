@@ -44,5 +44,53 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// </summary>
         [Obsolete("BodyLargeCopy does not exist within the style guide and should not be used.")]
         BodyLargeCopy,
+
+        Bullet,
+
+        Caption,
+
+        SmallBody,
+
+        ValueBaseBoldSmall,
+
+        ExtraSmallText,
+
+        SmallLightText,
+
+        MediumText,
+
+        MediumLightText,
+
+        Title = Heading3SemiBoldSecondary,
+
+        TitleBold = Heading3BoldSecondary,
+
+        Subtitle = Heading4SemiBoldSecondary,
+
+        InstructionsHeading = Heading5RegularSecondary,
+
+        InstructionsHeadingBold = Heading5SemiBoldSecondary,
+
+        Heading5Bold = Heading5BoldSecondary,
+
+        Body = BodyRegularStandard,
+
+        BodyGray = BodyRegularSecondary,
+
+        BodyError = BodyRegularError,
+
+        BodyBold = BodySemiBoldStandard,
+
+        BodyBoldGray = BodySemiBoldSecondary,
+
+        BodyBoldBrandError = BodySemiBoldError,
+
+        BodySmall = BodySmallRegularStandard,
+
+        BodyErrorSmall = BodySmallRegularError,
+
+        BodySmallInverted = BodySmallRegularInverted,
+
+        BodySmallSemiBold = BodySmallSemiBoldStandard,
     }
 }

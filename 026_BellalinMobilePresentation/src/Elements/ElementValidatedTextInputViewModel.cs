@@ -19,7 +19,7 @@ namespace Bellalin.Mobile.Presentation.Elements {
       Action<string, string> onInput, bool isEnabled = true, string text = null,
       string errorText = null, bool isObfuscated = false, ElementMargins? elementMargins = null,
       string dataContext = null, bool isSensitiveField = false) : base(
-      placeholderText, onInput, isEnabled, text, errorText, obfuscationAffectsKeyboard: null,
+      placeholderText, onInput, isEnabled, text, errorText, leadingIcon: null,
       isObfuscated, elementMargins, dataContext, isFinalInput: false,
       inputMaskType: InputMaskType.None, isSensitiveField: isSensitiveField)
     {

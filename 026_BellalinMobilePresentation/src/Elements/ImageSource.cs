@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     public enum ImageSource
     {
         Resource,
-        Url
+        Url,
+        Image = Resource
     }
 }

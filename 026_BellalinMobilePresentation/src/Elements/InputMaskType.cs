@@ -10,6 +10,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Numeric,
         NumericDecimal,
         Postcode,
-        SortCode
+        SortCode,
+        Decimal = NumericDecimal
     }
 }

@@ -8,6 +8,9 @@ namespace Bellalin.Mobile.Presentation.Elements
         Unknown,
         High,
         Medium,
-        Low
+        Low,
+        Success = High,
+        Warning = Medium,
+        Error = Low
     }
 }

@@ -7,6 +7,9 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Green,
         Amber,
-        Red
+        Red,
+        Success = Green,
+        Warning = Amber,
+        Error = Red
     }
 }

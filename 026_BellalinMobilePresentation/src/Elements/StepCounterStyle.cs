@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     public enum StepCounterStyle
     {
         Light,
-        Dark        
+        Dark,
+        Progress
     }
 }

@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Light,
         LightVariant,
-        Dark
+        Dark,
+        Callout,
+        Header
     }
 }

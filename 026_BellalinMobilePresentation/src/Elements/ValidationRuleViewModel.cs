@@ -34,8 +34,8 @@ namespace Bellalin.Mobile.Presentation.Elements
 
     public void UpdateStatus(string input)
     {
-      // Input for which IsNullOrEmpty holds becomes NotValidated without calling Validator.
-      Status = input.IsNullOrEmpty()? (Status = ValidationStatus.NotValidated) : Validator(input) ? ValidationStatus.Pass: ValidationStatus.Failed;
+      // Input for which IsNullOrEmpty holds becomes Unknown without calling Validator.
+      Status = input.IsNullOrEmpty()? (Status = ValidationStatus.Unknown) : Validator(input) ? ValidationStatus.Valid: ValidationStatus.Invalid;
     }
 
 

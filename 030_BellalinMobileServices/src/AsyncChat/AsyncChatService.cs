@@ -11,7 +11,6 @@ using Bellalin.Mobile.Services.Http.Response;
 using Bellalin.Mobile.Services.Support.Http.Request;
 using Bellalin.Mobile.Services.Support.Http.Resilience;
 using Bellalin.Mobile.Services.Support.Http.Response;
-using Bellalin.Mobile.Services.Support.Responses;
 
 namespace Bellalin.Mobile.Services.AsyncChat
 {

@@ -183,7 +183,7 @@ namespace Bellalin.Mobile.Services.Content
                         httpResponseWithCookies = await _httpConnection
                             .ExecuteRequestAsync(httpRequestWithCookies, token);
 
-                        var response = await _responseProcessor.ProcessResponseWithCookies<TContent>(httpResponseWithCookies);
+                        var response = await _responseProcessor.ProcessResponseWithCookies<TContent>(httpResponseWithCookies, HttpResponseProcessingRules.DefaultProcessingRules);
 
                         // With no validator, any processed response counts as valid; a failed
                         // validation gives a result and is not retried.

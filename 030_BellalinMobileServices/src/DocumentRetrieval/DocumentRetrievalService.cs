@@ -3,7 +3,6 @@ using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Diagnostics;
 using Bellalin.Mobile.Application.Support.Diagnostics.Performance;
 using Bellalin.Mobile.Application.Support.Error.Exception;
-using Bellalin.Mobile.Application.Support.Injection.Attributes;
 using Bellalin.Mobile.Components.Http.Connection;
 using Bellalin.Mobile.Services.DocumentRetrieval.Models;
 using Bellalin.Mobile.Services.Http.Response;

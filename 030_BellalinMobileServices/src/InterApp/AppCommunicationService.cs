@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Bellalin.Mobile.Application.Support.Injection.Attributes;
 using Bellalin.Mobile.Components.UriInvocation;
 using Bellalin.Mobile.Models.Apps;
 

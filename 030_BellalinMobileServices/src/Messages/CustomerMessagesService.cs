@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Diagnostics;
 using Bellalin.Mobile.Services.Messages.Models;
-using Bellalin.Mobile.Application.Support.Injection.Attributes;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Diagnostics.Session;
 using Bellalin.Mobile.Services.Http.Response;

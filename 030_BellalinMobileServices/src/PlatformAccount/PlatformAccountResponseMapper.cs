@@ -12,6 +12,7 @@ using Bellalin.Mobile.Services.Http.Response;
 
 namespace Bellalin.Mobile.Services.PlatformAccount
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Implementation of <see cref="IRestServiceResponseMapper{PlatformAccountResponse,PlatformAccountResult}"/>
     /// </summary>

@@ -12,7 +12,7 @@ namespace Bellalin.Mobile.Repositories.MyDrive
 		/// or before its end. Both bounds are inclusive.
 		/// </summary>
 		public Expression<Func<Journey, bool>> GetJourneysByDate(DateRange dateRange){
-			return journey => journey.StartDate.CompareTo(dateRange.StartDate) >= 0 && journey.EndDate.CompareTo(dateRange.EndDate) <= 0;
+			return journey => journey.StartDate >= dateRange.StartDate && journey.EndDate <= dateRange.EndDate;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Bellalin.Mobile.Repositories.MyDrive
         /// the range. A summary only partly inside it is excluded.
         /// </summary>
         public Expression<Func<ScoreSummary, bool>> GetScoreSummariesByDate(DateRange dateRange){
-			return scoreSummary => scoreSummary.StartDate.CompareTo(dateRange.StartDate) >= 0 && scoreSummary.EndDate.CompareTo(dateRange.EndDate) <= 0;
+			return scoreSummary => scoreSummary.StartDate >= dateRange.StartDate && scoreSummary.EndDate <= dateRange.EndDate;
 		}
     }
 }

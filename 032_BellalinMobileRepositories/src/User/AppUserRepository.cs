@@ -137,7 +137,7 @@ namespace Bellalin.Mobile.Repositories.User
         
         private TDerivedModel DecryptUser<TDerivedModel>(TDerivedModel user) where TDerivedModel : AppUser, new()
         {
-            return SetUserProperties<TDerivedModel>(user, encryptedValue => _crypto.Decrypt(new EncryptedData(encryptedData: encryptedValue)));
+            return SetUserProperties<TDerivedModel>(user, encryptedValue => _crypto.Decrypt(new EncryptedData(initialVector: null, data: encryptedValue)));
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
 using Bellalin.Mobile.Application.Support.Bus;
 using Bellalin.Mobile.Application.Support.Diagnostics;
 using Bellalin.Mobile.Components.MyDrive;
-using Bellalin.Mobile.Components.Repository;
 using Bellalin.Mobile.Components.Resource.Writer;
-using Bellalin.Mobile.Components.Translation;
 using Bellalin.Mobile.Models.MyDrive;
-using Bellalin.Mobile.Repositories.Base;
 using Com.Draretix.Android.Trips;
 using Com.Ixratia.Mobile.Android.Common;
 using Com.Ixratia.Mobile.Android.Distracteddriving;

@@ -84,7 +84,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
         /// Only permissions reported as Denied are returned, so an empty list means everything the
         /// platform needs is granted.
         /// </summary>
-        public IList<MyDrivePermission> GetMissingPermissions()
+        public async System.Threading.Tasks.Task<IList<MyDrivePermission>> GetMissingPermissions()
         {
             var missingPermissions = new List<MyDrivePermission>();
 

@@ -1,4 +1,4 @@
-using Bellalin.Mobile.Presentation.Droid.Elements.Selector;
+using Bellalin.Mobile.Presentation.Droid.Elements;
 using Bellalin.Mobile.Presentation.Elements;
 
 namespace Bellalin.Mobile.Presentation.Droid.Elements.List

@@ -7,5 +7,7 @@ namespace Bellalin.Mobile.Services.Support.Http.Resilience
         /// Zero means no resilience is applied.
         /// </summary>
         StandardHttpResilience = 1,
+        SinglePaymentHttpResilience = 2,
+        RetryForAWhileThenThrow = 3
     }
 }

@@ -4,8 +4,6 @@ using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Models.Products.BellalinOnline;
-using Bellalin.Mobile.Models.Products.BellalinOnline.ViewModel;
-using Bellalin.Mobile.Models.Products.ViewModel;
 using Bellalin.Mobile.Services.Support.Products.Populator;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

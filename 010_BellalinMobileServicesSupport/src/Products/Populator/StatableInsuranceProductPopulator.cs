@@ -1,4 +1,4 @@
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Models.Products;
 using Newtonsoft.Json.Linq;
 

@@ -1,7 +1,6 @@
 using System;
 using Bellalin.Mobile.Models.Results;
 using Bellalin.Mobile.Models.User;
-using Bellalin.Mobile.Services.UserRegistration;
 using System.Threading.Tasks;
 
 namespace Bellalin.Mobile.Behaviors.Authentication.Registration

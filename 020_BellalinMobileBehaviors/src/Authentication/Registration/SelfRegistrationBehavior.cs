@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Bus.Publisher;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
-using Bellalin.Mobile.Application.Support.Injection.Attributes;
 using Bellalin.Mobile.Application.Support.Threading;
 using Bellalin.Mobile.Models.Authentication;
 using Bellalin.Mobile.Models.Events;

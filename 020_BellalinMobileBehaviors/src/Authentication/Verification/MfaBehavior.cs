@@ -5,7 +5,6 @@ using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Injection;
 using Bellalin.Mobile.Application.Support.Threading;
 using Bellalin.Mobile.Behaviors.Errors;
-using Bellalin.Mobile.Models.Errors;
 using Bellalin.Mobile.Models.Events;
 using Bellalin.Mobile.Models.Results;
 using Bellalin.Mobile.Models.Verification;

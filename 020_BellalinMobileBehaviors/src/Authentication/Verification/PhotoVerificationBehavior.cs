@@ -15,6 +15,7 @@ using Bellalin.Mobile.Services.Authentication.Verification.Models;
 
 namespace Bellalin.Mobile.Behaviors.Authentication.Verification
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Caches the customer's photo verification status in memory, refreshes it in the background
     /// when unknown, and runs the start, upload and complete verification sequence.

@@ -18,6 +18,7 @@ namespace Bellalin.Mobile.Behaviors.Authentication.WebJourney
         EmailSent,
         UserDataMissing,
         UserDataPresent,
+        Ok
     }
 
     /// <summary>

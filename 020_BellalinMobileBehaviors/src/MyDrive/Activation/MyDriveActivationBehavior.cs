@@ -17,6 +17,7 @@ using Bellalin.Mobile.Services.MyDrive;
 
 namespace Bellalin.Mobile.Behaviors.MyDrive.Activation
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Turns the driving-score feature on and off, and keeps the activation id in the stored app
     /// user.

@@ -17,6 +17,7 @@ using Bellalin.Mobile.Repositories;
 
 namespace Bellalin.Mobile.Behaviors.MyDrive.Data
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     [ExcludeFromCodeCoverage]
     public class DrivingAssessmentDataComposer : IDrivingAssessmentDataComposer
     {

@@ -12,6 +12,7 @@ using Bellalin.Mobile.Repositories.MyDrive;
 
 namespace Bellalin.Mobile.Behaviors.MyDrive.Data
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <inheritdoc />
     public class InsightsDataPopulator : IInsightsDataPopulator
     {

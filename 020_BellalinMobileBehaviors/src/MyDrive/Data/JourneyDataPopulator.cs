@@ -12,6 +12,7 @@ using Bellalin.Mobile.Repositories.Models;
 
 namespace Bellalin.Mobile.Behaviors.MyDrive.Data
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     public class JourneyDataPopulator : IJourneyDataPopulator
     {
         private readonly ICancellationTokenSourceProvider _cancellationTokenSourceProvider;

@@ -9,6 +9,7 @@ using Bellalin.Mobile.Application.Support.Threading;
 
 namespace Bellalin.Mobile.Behaviors.MyDrive.Data
 {
+    using Customer = Bellalin.Mobile.Models.Customer.Customer;
     /// <summary>
     /// Builds the score summary for the last OverallScoreDays days, ending at the customer's
     /// current UTC time, and stores it as the cached summary.

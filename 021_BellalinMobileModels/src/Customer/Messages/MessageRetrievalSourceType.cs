@@ -7,6 +7,9 @@ namespace Bellalin.Mobile.Models.Customer.Messages
     {
         Messages,
         NewBusinessQuotes,
-        Policy
+        Policy,
+        Cache,
+        Local,
+        Platform
     }
 }

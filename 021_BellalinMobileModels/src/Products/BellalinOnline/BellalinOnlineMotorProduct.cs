@@ -30,6 +30,9 @@ namespace Bellalin.Mobile.Models.Products.BellalinOnline
 		[DataMember]
 		public DateTime? FutureChangeDate { get; set; }
 
+		[DataMember]
+		public bool CanAcquireMyDriveScoreBeforeRenewal { get; set; }
+
 		/// <summary>
 		/// Not a data member, so it is excluded from contract serialisation and must be filled in
 		/// separately after loading.

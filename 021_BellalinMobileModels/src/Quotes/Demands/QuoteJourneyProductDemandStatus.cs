@@ -7,6 +7,9 @@ namespace Bellalin.Mobile.Models.Quotes.Demands
     {
         Unknown,
         Unsatisfied,
-        Satisfied
+        Satisfied,
+        RevalidationRequired,
+        Complete = Satisfied,
+        NeedsAttention = Unsatisfied
     }
 }

@@ -51,6 +51,7 @@ namespace Bellalin.Mobile.ViewModels.Injection.Module
 				BasicSerializingRepository<Models.MyDrive.DrivingInsights>>();
 
 			
+#if MIDLIFE_LEFT_OUT
 			container.RegisterType<INavigationCommandCreator, NavigationCommandCreator>();
 			container.RegisterType<ISingleUseNavigationCommandCreator, SingleUseNavigationCommandCreator>();
 
@@ -59,6 +60,7 @@ namespace Bellalin.Mobile.ViewModels.Injection.Module
 			container.RegisterType<IDeceasedCustomerChildViewModel, DeceasedCustomerChildViewModel>();
 			container.RegisterType<IDeleteAccountOverviewChildViewModel, DeleteAccountOverviewChildViewModel>();
 			container.RegisterType<IDeleteAccountChildViewModel, DeleteAccountChildViewModel>();
+#endif
 			container.RegisterType<IDeleteAccountSuccessChildViewModel, DeleteAccountSuccessChildViewModel>();
 			
 		}

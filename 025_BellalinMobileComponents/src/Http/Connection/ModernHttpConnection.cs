@@ -129,8 +129,8 @@ namespace Bellalin.Mobile.Components.Http.Connection
             catch (Exception ex)
             {
                 networkTracker.TrackResponse(ex);
-                // Unlike the success path, this recording is not guarded, so if it throws, that
-                // exception replaces the converted one.
+                // Recording is guarded as on the success path, so a request with no simulated
+                // response name still surfaces the converted error.
                 await RecordStandaloneResponse(httpRequestMessage, ex);
                 // Throwing the converted exception drops the original stack from the rethrow,
                 // though it stays available as the inner exception.
@@ -163,9 +163,16 @@ namespace Bellalin.Mobile.Components.Http.Connection
         {
             if (Logger.IsEnabled)
             {
-                var responseFileName = _simulatedResponseRegistry.GetSimulatedResponseName(httpRequestMessage.RequestUri.PathAndQuery, httpRequestMessage.Method);
-                var responseContent = await _responseSerializer.SerializeSimulatedResponse(ex, 0);
-                Logger.LogStandaloneResponse(responseFileName, responseContent);
+                try
+                {
+                    var responseFileName = _simulatedResponseRegistry.GetSimulatedResponseName(httpRequestMessage.RequestUri.PathAndQuery, httpRequestMessage.Method);
+                    var responseContent = await _responseSerializer.SerializeSimulatedResponse(ex, 0);
+                    Logger.LogStandaloneResponse(responseFileName, responseContent);
+                }
+                catch
+                {
+                    Logger.Log($"Unable to find simulated response for {httpRequestMessage.RequestUri}");
+                }
                 Logger.Log($"Request to {httpRequestMessage.RequestUri} resulted in {ex.GetType().Name}");
             }
         }

@@ -1,6 +1,6 @@
 using System.Net;
 using System.Net.Http;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 
 namespace Bellalin.Mobile.Components.Http.Models
 {

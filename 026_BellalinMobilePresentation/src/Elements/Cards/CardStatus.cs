@@ -9,6 +9,11 @@ namespace Bellalin.Mobile.Presentation.Elements.Cards
         Active,
         Expired,
         Locked,
-        New
+        New,
+        None,
+        IncompleteTask,
+        IncompleteTaskChevron,
+        Urgent,
+        OldVersion
     }
 }

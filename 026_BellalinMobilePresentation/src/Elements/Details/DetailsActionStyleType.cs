@@ -9,6 +9,8 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Details,
         ExternalLink,
         FactSheet,
-        Pdf
+        Pdf,
+        FactSheets = FactSheet,
+        PDF = Pdf
     }
 }

@@ -10,6 +10,10 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
     {
         None = 0,
         HighlightValue = 1 << 0,
-        LeftAlignedValue = 1 << 1
+        LeftAlignedValue = 1 << 1,
+        ColoredValue = HighlightValue,
+        LeftAligned = LeftAlignedValue,
+        CopyToClipboard = 1 << 2,
+        Selectable = 1 << 3
     }
 }

@@ -11,6 +11,9 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Regular,
         SemiBold,
         SemiBoldRegularValue,
-        Dialog
+        Dialog,
+        Standard,
+        SemiBoldValue,
+        SemiBoldNotRightAligned
     }
 }

@@ -32,6 +32,24 @@ namespace Bellalin.Mobile.Presentation.Elements.Serialization
       typeof(ElementInteractiveTextInputViewModel).ToString()
     };
 
+    /// <summary>
+    /// Reads a JSON array of elements; an element whose ElementType is not convertable, or that
+    /// fails to convert, is skipped.
+    /// </summary>
+    public IList<ElementViewModel> DeserializeViewModels(string serializedViewModels) {
+      var viewModels = new List<ElementViewModel>();
+
+      foreach (var token in JArray.Parse(serializedViewModels)) {
+        var typeName = token[ElementTypePropertyName]?.ToString();
+
+        if (typeName != null && ConvertableTypes.Contains(typeName) && ConvertJTokenToViewModel(typeName, token) is ElementViewModel viewModel) {
+          viewModels.Add(viewModel);
+        }
+      }
+
+      return viewModels;
+    }
+
     private ElementViewModel ConvertJTokenToViewModel(string typeName, JToken token) {
       ElementViewModel viewModel = null;
 

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Diagnostics;
-using Bellalin.Mobile.Application.Support.Diagnostics.Events.Business;
 using Bellalin.Mobile.Application.Support.Diagnostics.Performance;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Application.Support.Logging;
@@ -71,7 +70,7 @@ namespace Bellalin.Mobile.Services.Authentication.Login
 
                     // Only 204 No Content counts as success; any other status, including 200,
                     // yields an UnknownServiceError.
-                    var rules = new HttpResponseProcessingRules(responseCodeRule: System.Net.HttpStatusCode.NoContent);
+                    var rules = new HttpResponseProcessingRules(acceptedStatusCode: System.Net.HttpStatusCode.NoContent);
                     var success = _responseProcessor.ProcessResponseWithCookies(response, rules);
 
                     serviceResult = success ? new ServiceResult() : new ServiceResult(new UnknownServiceError());

@@ -30,6 +30,21 @@ namespace Bellalin.Mobile.Services.Authentication.Models
         MfaRequired,
         MfaLoginTokenExpired,
         UnknownError,
-        UnknownOAuthUser
+        UnknownOAuthUser,
+        AuthenticationSuccessful = Success,
+        CredentialsInvalid = InvalidCredentials,
+        Error = UnknownError,
+        AccountLockedOut = AccountLocked,
+        UserLockout = LockedOAuthClient,
+        DeviceLockout = UnknownOAuthUser + 1,
+        CredentialsExpired,
+        ResourceOwnerGrantError,
+        UserAlreadyExistsButNotRegisteredForMobile,
+        InvalidOneTimePasscode,
+        UserAlreadyExistsForMobile,
+        AccountIsAlreadyRegistered,
+        PhotoMismatch,
+        AuthenticationUnavailable,
+        AccountIsExpired
     }
 }

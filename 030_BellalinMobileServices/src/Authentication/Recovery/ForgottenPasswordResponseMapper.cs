@@ -6,7 +6,7 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
     using Application.Support.Error;
     using Application.Support.Error.Exception;
     using Http.Response;
-    using Models.Authentication;
+    using Bellalin.Mobile.Models.Authentication;
 
     /// <summary>
     /// Maps the HTTP status code of the recovery code request to a status. Only 201 counts as

@@ -5,7 +5,7 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
     using Application.Support.Error.Exception;
     using Application.Support.Extensions;
     using Http.Response;
-    using Models.Authentication;
+    using Bellalin.Mobile.Models.Authentication;
 
     /// <summary>
     /// Maps the username lookup status to a result and passes the returned username through

@@ -8,7 +8,7 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
     using Application.Support.Configuration.Models;
     using Components.Http.Connection;
     using Http.Response;
-    using Models.Authentication;
+    using Bellalin.Mobile.Models.Authentication;
     using Support.Http.Request;
     using Support.Http.Response;
     using Application.Support.Diagnostics;

@@ -2,7 +2,6 @@ using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Configuration.Secure.Models;
 using Bellalin.Mobile.Application.Support.Diagnostics;
 using Bellalin.Mobile.Application.Support.Diagnostics.Performance;
-using Bellalin.Mobile.Application.Support.Error.Models;
 using Bellalin.Mobile.Components.Http.Connection;
 using Bellalin.Mobile.Models.Authentication;
 using Bellalin.Mobile.Services.Authentication.Models;

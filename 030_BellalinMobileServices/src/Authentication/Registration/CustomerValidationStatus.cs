@@ -8,6 +8,10 @@ namespace Bellalin.Mobile.Services.Authentication.Registration
         Unknown,
         InvalidDetails,
         InvalidPostcode,
-        Valid
+        Valid,
+        Success = Valid,
+        NameMismatch = InvalidDetails,
+        PersonalInformationMismatch = InvalidPostcode,
+        Failed = Valid + 1
     }
 }

@@ -46,8 +46,8 @@ namespace Bellalin.Mobile.Services.Customer.CustomerRetrieval
 
         private readonly IDictionary<string, EligibilityType> _eligibilityTypeMapping = new Dictionary<string, EligibilityType>
         {
-            { "AplEligibility", EligibilityType.AplEligibility },
-            { "MarketingContentFlag", EligibilityType.MarketingContentFlag },
+            { "AplEligibility", EligibilityType.AlwaysPayLess },
+            { "MarketingContentFlag", EligibilityType.Marketing },
             { "MyDrive", EligibilityType.MyDrive }
         };
 

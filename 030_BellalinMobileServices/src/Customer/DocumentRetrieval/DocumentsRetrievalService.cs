@@ -19,7 +19,6 @@ namespace Bellalin.Mobile.Services.Customer.DocumentRetrieval
     using Support.Http.Request;
     using Support.Http.Response;
     using Support.Http.Resilience;
-    using Support.Http.Services;
 
     public class DocumentsRetrievalService : IDocumentsRetrievalService
     {

@@ -20,7 +20,6 @@ namespace Bellalin.Mobile.Services.Customer.GroupAccountRetrieval
     using Support.Http.Request;
     using Support.Http.Response;
     using Support.Http.Resilience;
-    using Support.Http.Services;
 
     public class GroupAccountRetrievalService : IGroupAccountRetrievalService
     {

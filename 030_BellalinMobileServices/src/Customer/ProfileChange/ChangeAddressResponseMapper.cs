@@ -1,6 +1,5 @@
 using Bellalin.Mobile.Services.Customer.ProfileChange.Models;
 using Bellalin.Mobile.Services.Http.Response;
-using Bellalin.Mobile.Services.Responses;
 
 namespace Bellalin.Mobile.Services.Customer.ProfileChange
 {

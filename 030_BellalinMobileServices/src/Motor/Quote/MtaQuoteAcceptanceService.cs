@@ -9,7 +9,6 @@ using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Components.Http.Connection;
 using Bellalin.Mobile.Components.Http.Models;
-using Bellalin.Mobile.Models.Enums;
 using Bellalin.Mobile.Services.Http.Response;
 using Bellalin.Mobile.Services.Motor.Models;
 using Bellalin.Mobile.Services.Support.Http.Request;

@@ -2,7 +2,6 @@ using Bellalin.Mobile.Application.Support.Diagnostics;
 using Bellalin.Mobile.Application.Support.Diagnostics.Performance;
 using Bellalin.Mobile.Application.Support.Diagnostics.Session;
 using Bellalin.Mobile.Application.Support.Error;
-using Bellalin.Mobile.Application.Support.Error.Entities;
 using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Application.Support.Logging;
@@ -80,7 +79,7 @@ namespace Bellalin.Mobile.Services.Pension.Pension
 
                             httpResponseWithCookies = await _httpConnection.ExecuteRequestAsync(httpRequestWithCookies, cancellationToken);
                             ProjectionResponse response =
-                                await _responseProcessor.ProcessResponseWithCookies<ProjectionResponse>(httpResponseWithCookies);
+                                await _responseProcessor.ProcessResponseWithCookies<ProjectionResponse>(httpResponseWithCookies, HttpResponseProcessingRules.DefaultProcessingRules);
                             result = _projectionResultFactory.Convert(response);
                             CacheResult(ProjectionCacheKeyFormat, securePolicyNumber, result);
                         }, TrackProjectionRetryError);

@@ -79,7 +79,7 @@ namespace Bellalin.Mobile.Services.Preferences.Communication
                     requestMessage = _requestFactory.CreateWithCookies(_serverConfig.Api.CommunicationPreferencesGetPath, HttpMethod.Get);
                     httpResponse = await _httpConnection.ExecuteRequestAsync(requestMessage, cancellationToken);
 
-                    HttpResponseProcessingRules successHttpProcRules = new HttpResponseProcessingRules();
+                    HttpResponseProcessingRules successHttpProcRules = HttpResponseProcessingRules.DefaultProcessingRules;
 
                     CommunicationPreferencesResponse getRetrieveCommunicationPrefsResponse = await _httpResponseProcessor.ProcessResponseWithCookies<CommunicationPreferencesResponse>(httpResponse, successHttpProcRules);
 
@@ -131,7 +131,7 @@ namespace Bellalin.Mobile.Services.Preferences.Communication
                     requestMessage = _requestFactory.CreateWithCookies(_serverConfig.Api.CommunicationPreferencesPutPath, HttpMethod.Put, content: preferences);
                     httpResponse = await _httpConnection.ExecuteRequestAsync(requestMessage, cancellationToken);
 
-                    HttpResponseProcessingRules successHttpProcRules = new HttpResponseProcessingRules();
+                    HttpResponseProcessingRules successHttpProcRules = HttpResponseProcessingRules.DefaultProcessingRules;
                     // The update reads no response body; the call only reports whether the
                     // response was valid.
                     bool isValidResponse = _httpResponseProcessor.ProcessResponseWithCookies(httpResponse, successHttpProcRules);

@@ -87,12 +87,12 @@ namespace Bellalin.Mobile.Services.Recommendations.Retrieve
                         // An HttpRequestMessage cannot be sent twice, so every attempt builds a
                         // fresh request and disposes the one before it.
                         httpRequestWithCookies?.RequestMessage.TryDispose();
-                        httpRequestWithCookies = _requestFactory.CreateWithCookies(relativeUri);
+                        httpRequestWithCookies = _requestFactory.CreateWithCookies(relativeUri, System.Net.Http.HttpMethod.Get);
 
                         // The previous attempt's response is released before it is overwritten.
                         httpResponseWithCookies?.ResponseMessage.TryDispose();
                         httpResponseWithCookies = await _httpConnection.ExecuteRequestAsync(httpRequestWithCookies, cancellationToken).ConfigureAwait(false);
-                        UserRecommendationsResponse response = await _responseProcessor.ProcessResponse<UserRecommendationsResponse>(httpResponseWithCookies.ResponseMessage).ConfigureAwait(false);
+                        UserRecommendationsResponse response = await _responseProcessor.ProcessResponse<UserRecommendationsResponse>(httpResponseWithCookies.ResponseMessage, HttpResponseProcessingRules.DefaultProcessingRules).ConfigureAwait(false);
                         // Only a fully processed attempt sets result. An attempt that throws
                         // leaves it for the catch block to set.
                         result = _resultFactory.Convert(response);

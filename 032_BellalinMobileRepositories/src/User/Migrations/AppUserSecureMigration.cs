@@ -81,7 +81,7 @@ namespace Bellalin.Mobile.Repositories.User.Migrations
             }
             else
             {
-                key = _randomGenerator.GenerateRandomSequence(RandomStringCharacterTypes.Numerics | RandomStringCharacterTypes.Alphabet | RandomStringCharacterTypes.Symbols, 40);
+                key = _randomGenerator.GenerateRandomSequence(RandomStringCharacterTypes.Number | RandomStringCharacterTypes.LowerCase | RandomStringCharacterTypes.UpperCase | RandomStringCharacterTypes.SpecialCharacter, 40);
                 await _secureStorage.CreateOrUpdate(DataStoreKeyItemName, key, KeySecurityLevel.Default);
             }
 

@@ -1,4 +1,3 @@
-using Bellalin.Mobile.Models.Content;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

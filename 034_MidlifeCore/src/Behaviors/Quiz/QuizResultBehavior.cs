@@ -176,9 +176,9 @@ namespace Midlife.Core.Behaviors.Quiz
 
             var userFeedbackStatus = await _userFeedbackStatusRepository.Get<UserFeedbackStatus>();
 
-            // Feedback is pending on the first stored result, whose tier is none, or when the new
+            // Feedback is pending on the first stored result, whose tier is unknown, or when the new
             // total beats the previous one.
-            userFeedbackStatus.IsUserFeedbackPending = existingResultScore.ResultTier == QuizResultTier.None ||
+            userFeedbackStatus.IsUserFeedbackPending = existingResultScore.ResultTier == QuizResultTier.Unknown ||
                                                        newResultScore.TotalScore > existingResultScore.TotalScore;
 
             userFeedbackStatus.QuizCompletedCount++;

@@ -5,7 +5,7 @@ using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.Mvx;
 using Midlife.Core.Behaviors.Content;
 using Midlife.Core.ViewModels.DisplayData.Mappers;
-using Midlife.Core.ViewModels.FirstChecklist;
+using Midlife.Core.ViewModels.Quiz;
 using System;
 using System.Collections.Generic;
 using System.Linq;

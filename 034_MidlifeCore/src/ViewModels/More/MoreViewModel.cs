@@ -4,6 +4,7 @@ using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.ViewModels.Mvx;
 using Midlife.Core.ViewModels.DisplayData.Mappers;
 using Midlife.Core.StringResources;
+using Analytics = Midlife.Core.StringResources.Analytics;
 
 namespace Midlife.Core.ViewModels.More
 {

@@ -4,6 +4,7 @@ using Bellalin.Mobile.ViewModels.Mvx;
 using Bellalin.Mobile.ViewModels.Operations.Html;
 using Midlife.Core.ViewModels.DisplayData.Commands;
 using Midlife.Core.StringResources;
+using Analytics = Midlife.Core.StringResources.Analytics;
 
 namespace Midlife.Core.ViewModels.More
 {

@@ -7,6 +7,7 @@ using Bellalin.Mobile.Behaviors.Onboarding;
 using Bellalin.Mobile.ViewModels.Mvx;
 using Bellalin.Mobile.ViewModels.Resources.Carousel;
 using Midlife.Core.StringResources;
+using Analytics = Midlife.Core.StringResources.Analytics;
 using Midlife.Core.ViewModels.More;
 
 namespace Midlife.Core.ViewModels.Onboarding

@@ -51,7 +51,7 @@ namespace Bellalin.Mobile.Services.Support.Location.Movement.Builder
             // A device speed wins over the derived one; the derived speed is null when distance is
             // null or no time passed.
             var speed = location.Speed ?? CalculateSpeed(distance, duration);
-            var headingChangeRate = CalculateHeadingChangeRate(heading.Value, previousMovement.Heading, duration);
+            var headingChangeRate = CalculateHeadingChangeRate(heading, previousMovement.Heading, duration);
             var linearAcceleration = CalculateLinearAcceleration(speed, previousMovement.Speed, duration);
             var lateralAcceleration = CalculateLateralAcceleration(headingChangeRate, speed, duration);
             var isStationary = DetermineIfStationary(previousMovement.Latitude, previousMovement.Longitude, latitude,

@@ -1,7 +1,6 @@
 using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Application.Support.Injection.Configuration;
 using Bellalin.Mobile.Application.Support.Injection.Module;
-using Bellalin.Mobile.Application.Support.Injection.Configuration.Registrations;
 
 namespace Bellalin.Mobile.Behaviors.AsyncChat.Injection.Module
 {

@@ -28,28 +28,35 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
         public void RegisterWithContainer(IAppContainer container, InjectionConfiguration injectionConfiguration = null)
         {
             container.RegisterType<IBiometricsEnablementOperation, BiometricsEnablementOperation>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ILoginOperation, LoginOperation>();
             container.RegisterType<IDeviceManagementOperation, DeviceManagementOperation>();
             container.RegisterType<IFastTrackRegistrationOperation, FastTrackRegistrationOperation>();
             container.RegisterType<IPushOnboardingOperation, PushOnboardingOperation>();
             container.RegisterType<IFrequencyNameMapper, FrequencyNameMapper>();
             container.RegisterType<IHelpPensionOperation, HelpPensionOperation>();
+#endif
             container.RegisterType<IQuoteJourneyOperation, QuoteJourneyOperation>();
             container.RegisterType<IEmbeddedHtmlOperation, EmbeddedHtmlOperation>();
             container.RegisterType<IViewDocumentPdfOperation, ViewDocumentPdfOperation>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IRegistrationSetUpOperation, RegistrationSetUpOperation>();
             container.RegisterType<ICreateAccountOperation, CreateAccountOperation>();
             container.RegisterType<IPasswordRecoveryResetOperation, PasswordRecoveryResetOperation>();
             container.RegisterType<IRegistrationTellUsAboutYourselfOperation, RegistrationTellUsAboutYourselfOperation>();
             container.RegisterType<ISinglePaymentInAppDetailOperation, SinglePaymentInAppDetailOperation>();
+#endif
             container.RegisterType<ISinglePaymentInAppDetailFormValidator, SinglePaymentInAppDetailFormValidator>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppIdentityCheckOperation, SinglePaymentInAppIdentityCheckOperation>();
             container.RegisterType<ISinglePaymentInAppFundAllocationOperation, SinglePaymentInAppFundAllocationOperation>();
             container.RegisterType<ISinglePaymentInAppSubmitOperation, SinglePaymentInAppSubmitOperation>();
             container.RegisterType<ISinglePaymentInAppPayOperation, SinglePaymentInAppPayOperation>();
             container.RegisterType<ISinglePaymentInAppCompleteOperation, SinglePaymentInAppCompleteOperation>();
+#endif
             container.RegisterType<IPensionChartOperation, PensionChartOperation>();
             container.RegisterType<IPensionValuesOperation, PensionValuesOperation>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPensionTransferValueOperation, PensionTransferValueOperation>();
             container.RegisterType<IYourPaymentBreakdownOperation, YourPaymentBreakdownOperation>();
             // Two implementations share this interface, so each is registered under a name;
@@ -63,12 +70,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
             container.RegisterType<IPasswordValidator, PasswordValidator>();
             container.RegisterType<IMfaVerifyOperation, MfaVerifyOperation>();
             container.RegisterType<ICorporateMedicalInsuranceDetailOperation, CorporateMedicalInsuranceDetailOperation>();
+#endif
 
             #region Element View Model Operation
 
             // LoginOperation is also registered as ILoginOperation above; each resolution goes
             // through a separate registration, so the two are not tied to one instance by anything
             // in this file.
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<LoginOperationModel>, LoginOperation>("LoginOperation");
             container.RegisterType<IElementSectionViewModelOperation<IAsyncCommand<string>>, FutureOfYourPensionOperation>("FutureOfYourPensionOperation");
             container.RegisterType<IElementSectionViewModelOperation<MoreFromYourPensionOperationModel>, MoreFromYourPensionOperation>("MoreFromYourPensionOperation");
@@ -115,12 +124,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
             container.RegisterType<IElementSectionViewModelOperation<AccountLockedPasswordResetPromptOperationModel>, AccountLockedPasswordResetPromptOperation>("AccountLockedPasswordResetPromptOperation");
             container.RegisterType<ITermsDetailMapper, TermsDetailMapper>();
             container.RegisterType<IElementSectionViewModelOperation<MfaPasswordResetVerifyOperationModel>, MfaPasswordResetVerifyOperation>("MfaPasswordResetVerifyOperation");
+#endif
             container.RegisterType<IMfaAlerts, MfaAlerts>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<AppUpdateRequiredOperationModel>, AppUpdateRequiredOperation>("AppUpdateRequiredOperation");
             container.RegisterType<IElementSectionViewModelOperation<MfaDeactivationOperationModel>, MfaDeactivationOperation>("MfaDeactivationOperation");
             container.RegisterType<IMfaActivationPromptDpaUnlockChildViewModel, MfaActivationPromptDpaUnlockChildViewModel>();
+#endif
             container.RegisterType<IElementSectionViewModelOperation<MfaDeactivationVerifyOperationModel>, MfaDeactivationVerifyOperation>("MfaDeactivationVerifyOperation");
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<SinglePaymentCalsaroOperationModel>, SinglePaymentCalsaroOperation>("SinglePaymentCalsaroOperation");
+#endif
 
             #endregion
         }

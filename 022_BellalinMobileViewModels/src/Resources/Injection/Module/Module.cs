@@ -26,40 +26,53 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
         public void RegisterWithContainer(IAppContainer container,InjectionConfiguration injectionConfiguration = null)
         {
             //Authentication
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IBiometricsResources, BiometricsResources>();
             // Each mapping binds one interface to one concrete provider. A second registration of
             // the same interface in another module can replace this one, depending on the
             // container's rules.
             container.RegisterType<ICreatePinResources, CreatePinResources>();
+#endif
             container.RegisterType<IFutureOfYourPensionResources, FutureOfYourPensionResources>();
             container.RegisterType<IYourRetirementAgeResources, YourRetirementAgeResources>();
             container.RegisterType<IYourRetirementAgeNativeResources, YourRetirementAgeNativeResources>();
             container.RegisterType<IMoreFromYourPensionResources, MoreFromYourPensionResources>();
             container.RegisterType<IHelpPensionResources, HelpPensionResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentOnlineResources, SinglePaymentOnlineResources>();
+#endif
             container.RegisterType<IMakePaymentsRegularPaymentResources, MakePaymentsRegularPaymentResources>();
             container.RegisterType<IPensionDetailResources, PensionDetailResources>();
             // Fully qualified here and on later lines to pick the class from the named resource
             // namespace; removing the prefix could bind a different type if another namespace in
             // scope declares the same name.
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IAccountHelpResources, Resources.Help.AccountHelpResources>();
             container.RegisterType<ICarouselResources, Resources.Carousel.CarouselResources>();
             container.RegisterType<ILoginResources, LoginResources>();
             container.RegisterType<INoPoliciesResources, NoPoliciesResources>();
             container.RegisterType<IRegistrationResources, RegistrationResources>();
             container.RegisterType<IVerificationResources, VerificationResources>();
+#endif
             container.RegisterType<ICommonCtaResources, CommonCtaResources>();
             container.RegisterType<IProgressResources, ProgressResources>();
             container.RegisterType<IValueSeparatorResources, ValueSeparatorResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPasswordRecoveryResources, Resources.Recovery.PasswordRecoveryResources>();
             container.RegisterType<IUsernameRecoveryResources, Resources.Recovery.UsernameRecoveryResources>();
+#endif
             container.RegisterType<IDpaUnlockResources, DpaUnlockResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ICreateAccountResources, CreateAccountResources>();
+#endif
             container.RegisterType<IFastTrackRegistrationResources, FastTrackRegistrationResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPaperlessPreferencesResources, Resources.Preferences.PaperlessPreferencesResources>();
             container.RegisterType<IRenewYourPolicyResources, Resources.Renew.RenewYourPolicyResources>();
+#endif
             container.RegisterType<IAccountLockedResources, AccountLockedResources>();
             container.RegisterType<IPushOnboardingResources, PushOnboardingResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IDeviceManagementResources, DeviceManagementResources>();
             container.RegisterType<IBookGuidanceCallResources, Resources.Pension.BookGuidanceCallResources>();
 
@@ -88,6 +101,7 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             container.RegisterType<ISinglePaymentDetailsMyMoneyResources, Resources.Pension.SinglePaymentDetailsMyMoneyResources>();
             container.RegisterType<ISinglePaymentCalsaroResources, Resources.Pension.SinglePaymentCalsaroResources>();
             container.RegisterType<IChangeRetirementAgeResources, Resources.Pension.ChangeRetirementAgeResources>();
+#endif
 
             // This mapping is the only one that comes from the Products.Help namespace instead of
             // Resources, so moving or renaming that class breaks only this line.

@@ -282,8 +282,8 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
                 CreateConnection();
                 // Single quotes are doubled so the name stays inside the SQL string literal. A
                 // null name gives an empty literal and matches nothing.
-                IList<object> results = await _connection.Query<object>("SELECT * FROM sqlite_master WHERE type = 'table' AND name = '" + tableName?.Replace("'", "''") + "'");
-                return results.Any();
+                int matchingTables = await _connection.ExecuteScalar<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = '" + tableName?.Replace("'", "''") + "'");
+                return matchingTables > 0;
             }
             catch (SQLiteException exception)
             {
@@ -327,9 +327,9 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
 
                 // The table name and conditions are inserted verbatim, so callers must pass valid
                 // SQL fragments.
-                IList<object> results = await _connection.Query<object>("SELECT * FROM " + tableName + whereClause);
+                int matchingRows = await _connection.ExecuteScalar<int>("SELECT COUNT(*) FROM " + tableName + whereClause);
 
-                return results.Any();
+                return matchingRows > 0;
             }
             catch (SQLiteException exception)
             {
@@ -421,7 +421,7 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
                         // 40 characters drawn from lower case, upper case, digits and special
                         // characters.
                         key = cryptoGenerator.GenerateRandomSequence(
-                            RandomStringCharacterTypes.LowerCase | RandomStringCharacterTypes.UpperCase | RandomStringCharacterTypes.Numbers | RandomStringCharacterTypes.SpecialCharacters, 40);
+                            RandomStringCharacterTypes.LowerCase | RandomStringCharacterTypes.UpperCase | RandomStringCharacterTypes.Number | RandomStringCharacterTypes.SpecialCharacter, 40);
 
                         await secureStorage.CreateOrUpdate(DataStoreKeySecureStorageItemName, key, KeySecurityLevel.Internal);
                     }

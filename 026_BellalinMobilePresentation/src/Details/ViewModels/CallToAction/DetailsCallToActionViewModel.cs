@@ -41,6 +41,10 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         PrimaryDark,
         Secondary,
         Tertiary,
-        Call
+        Call,
+        Custom,
+        IncreaseLimit,
+        LinkMedium,
+        SingleHuge
     }
 }

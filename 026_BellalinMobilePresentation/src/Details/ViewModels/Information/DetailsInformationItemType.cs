@@ -5,12 +5,12 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels.Information
     /// </summary>
     public enum DetailsInformationItemType
     {
-        ValueOnly,
+        Value,
         TitleAndValue,
         TitleAndTwoValues,
-        ExpandingValue,
-        TwoTitlesAndTwoValues,
-        Clickable,
-        ClickableWithLink
+        ExpandableText,
+        TwoTitlesTwoValues,
+        ClickableInformationSection,
+        ClickableInformationWithLink
     }
 }

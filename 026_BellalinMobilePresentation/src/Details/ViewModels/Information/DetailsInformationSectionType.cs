@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels.Information
     public enum DetailsInformationSectionType
     {
         Information,
-        Clickable
+        Clickable,
+        Url
     }
 }

@@ -10,6 +10,7 @@ namespace Bellalin.Mobile.Services.Authentication.Account.Models
         Unauthorized,
         NoUpdateEntitlement,
         NotFound,
-        UserLocked
+        UserLocked,
+        Updated = Success
     }
 }

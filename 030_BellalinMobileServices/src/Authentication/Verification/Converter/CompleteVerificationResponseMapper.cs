@@ -2,7 +2,6 @@ using System.Net.Http;
 using Bellalin.Mobile.Models.Verification;
 using Bellalin.Mobile.Services.Authentication.Verification.Models;
 using Bellalin.Mobile.Services.Http.Response;
-using Bellalin.Mobile.Services.Verification.Models.Http;
 
 namespace Bellalin.Mobile.Services.Authentication.Verification.Converter
 {

@@ -10,6 +10,12 @@ namespace Bellalin.Mobile.Services.Authentication.Verification.Models
         Success,
         Canceled,
         DeclinedPermission,
-        NoConnectivity
+        NoConnectivity,
+        VerificationSuccessful = Success,
+        VerificationFailed = Failed,
+        Ok = Success,
+        NoNetwork = NoConnectivity,
+        NoPhotosUploaded = NoConnectivity + 1,
+        ServerError
     }
 }

@@ -19,7 +19,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             _stepCommandCreator = stepCommandCreator;
         }
 
-        public IList<ElementViewModel> GetElements(Checklist checklist, string stepId)
+        public IList<ElementViewModel> GetElements(Behaviors.Content.Checklist checklist, string stepId)
         {
             // First throws if no step has this id, so callers must pass an id that exists in the
             // checklist.
@@ -27,16 +27,16 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
 
             var displayData = new List<ElementViewModel>
             {
-                new ElementImageViewModel(new ImageData(ImageSource.Url, checklistStep.Image)),
-                new ElementTextViewModel(checklistStep.InfoTitle, ElementTextStyle.CardHeader1),
-                new ElementTextViewModel(checklistStep.InfoBody, ElementTextStyle.CardHeader2)
+                new ElementImageViewModel(new ImageData(ImageSource.Url, checklistStep.Image), ImageSize.Large),
+                new ElementTextViewModel(checklistStep.InfoTitle, ElementTextStyle.Heading3BoldSecondary),
+                new ElementTextViewModel(checklistStep.InfoBody, ElementTextStyle.BodyRegularSecondary)
             };
 
             // The actions heading and action rows are added only when the step has actions, so a
             // step without actions shows no empty heading.
             if (checklistStep.Actions.IsNotNullOrEmpty())
             {
-                displayData.Add(new ElementTextViewModel(checklistStep.ActionsTitle, ElementTextStyle.CardHeader1));
+                displayData.Add(new ElementTextViewModel(checklistStep.ActionsTitle, ElementTextStyle.Heading3BoldSecondary));
 
                 List<ElementLargeActionViewModel> actions = checklistStep.Actions.Select(action => CreateElementLargeActionForStepAction(action)).ToList();
 

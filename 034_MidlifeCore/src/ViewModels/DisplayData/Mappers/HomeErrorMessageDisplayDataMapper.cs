@@ -28,7 +28,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
         {
             IAsyncCommand tryAgainCommand = _commandCreator.CreateErrorCommand();
 
-            var homeErrorMessageDisplayData = new HomeErrorMessageDisplayData(new ImageData(ImageSource.LocalResource, IconHomeError),
+            var homeErrorMessageDisplayData = new HomeErrorMessageDisplayData(new ImageData(ImageSource.Resource, IconHomeError),
                                                                               HomeStrings.HomeErrorMessageBody,
                                                                               new Tuple<string, IAsyncCommand>(HomeStrings.HomeTryAgainButtonTitle,
                                                                                                                tryAgainCommand));

@@ -12,6 +12,6 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
     /// </summary>
     public interface IChecklistCardDisplayDataMapper
     {
-        Task<IList<PropositionDisplayData>> GetDisplayData(IList<Checklist> checklists, ChecklistCardDestination destination);
+        Task<IList<PropositionDisplayData>> GetDisplayData(IList<Behaviors.Content.Checklist> checklists, ChecklistCardDestination destination);
     }
 }

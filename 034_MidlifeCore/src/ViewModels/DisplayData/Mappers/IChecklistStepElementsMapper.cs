@@ -9,6 +9,6 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
     /// </summary>
     public interface IChecklistStepElementsMapper
     {
-        IList<ElementViewModel> GetElements(Checklist checklist, string stepId);
+        IList<ElementViewModel> GetElements(Behaviors.Content.Checklist checklist, string stepId);
     }
 }

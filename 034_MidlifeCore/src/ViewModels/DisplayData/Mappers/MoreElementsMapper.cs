@@ -33,13 +33,13 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
         {
             // The first row is flagged as first so the view can style the top of the group.
             var firstSelectableListItem = new ElementSelectableListItemViewModel(MoreStrings.TermsOfUse,
-                                                                                 command: _moreCommandCreator.CreateTermsAndConditionsCommand())
+                                                                                 iconName: null, tappedCommand: _moreCommandCreator.CreateTermsAndConditionsCommand())
             {
                 IsFirstItem = true
             };
 
             var secondSelectableListItem = new ElementSelectableListItemViewModel(MoreStrings.RateTheApp,
-                                                                                 command: _moreCommandCreator.CreateRateTheAppCommand());
+                                                                                 iconName: null, tappedCommand: _moreCommandCreator.CreateRateTheAppCommand());
             var appVersion = new ElementTextViewModel(string.Format(MoreStrings.Version, _appInfo.AppVersion));
 
             IList<ElementViewModel> elements;
@@ -62,7 +62,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
                 {
                     elements.Add(new ElementDividerViewModel());
                     elements.Add(new ElementSelectableListItemViewModel(MoreStrings.ShareApp,
-                                                                        command: _moreCommandCreator.CreateShareTheAppCommand())
+                                                                        iconName: null, tappedCommand: _moreCommandCreator.CreateShareTheAppCommand())
                     { IsLastItem = true });
                 }
                 else
@@ -90,7 +90,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
                 if (_emailComposer.CanSendEmail)
                 {
                     elements.Add(new ElementSelectableListItemViewModel(MoreStrings.ShareApp,
-                                                                        command: _moreCommandCreator.CreateShareTheAppCommand())
+                                                                        iconName: null, tappedCommand: _moreCommandCreator.CreateShareTheAppCommand())
                     { IsLastItem = true });
 
                     elements.Add(new ElementDividerViewModel());

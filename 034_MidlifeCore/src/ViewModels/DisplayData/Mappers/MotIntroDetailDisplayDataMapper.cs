@@ -34,7 +34,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             return new MotIntroDetailDisplayData(introDetail.Title,
                                                  introDetail.Body,
                                                  introDetail.PageTag,
-                                                 action: System.Tuple.Create(introDetail.Action.Title,
+                                                 command: System.Tuple.Create(introDetail.Action.Title,
                                                                              _commandCreator.CreateStartQuizCommand(introDetail.Action.ActionTag)));
         }
     }

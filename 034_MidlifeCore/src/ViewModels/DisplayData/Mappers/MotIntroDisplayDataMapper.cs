@@ -36,7 +36,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             {
                 Elements = new List<ElementViewModel>
                 {
-                    new ElementLargeActionViewModel(introduction.Title, introduction.Body, command: _commandCreator.CreateIntroCommand(introduction.Action.ActionTag))
+                    new ElementLargeActionViewModel(introduction.Title, introduction.Body, imageData: null, command: _commandCreator.CreateIntroCommand(introduction.Action.ActionTag))
                 }
             };
 

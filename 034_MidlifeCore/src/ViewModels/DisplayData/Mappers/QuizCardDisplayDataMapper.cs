@@ -38,8 +38,8 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             {
                 Elements = new List<ElementViewModel>
                 {
-                    new ElementCardImageHeaderViewModel(quizCard.Image, backgroundImage:new ImageData(ImageSource.LocalResource, "background_card_placeholder")),
-                    new ElementTextViewModel(quizCard.Title, ElementTextStyle.CardHeader1),
+                    new ElementCardImageHeaderViewModel(quizCard.Image, logoImageUrl: null, backgroundPlaceholderImage:new ImageData(ImageSource.Resource, "background_card_placeholder")),
+                    new ElementTextViewModel(quizCard.Title, ElementTextStyle.Heading3BoldSecondary),
                     new ElementTextViewModel(quizCard.Body),
                     new ElementDividerViewModel(),
                     new ElementCardCallToActionViewModel(System.Tuple.Create(quizCard.Actions.Single().Title, callToAction), true)

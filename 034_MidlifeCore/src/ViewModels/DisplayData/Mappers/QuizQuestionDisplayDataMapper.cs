@@ -17,16 +17,14 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             // Only the first option gets IsFirstItem and only the last gets IsLastItem and no
             // separator; with three options, indexes 0 and 1 show separators and index 2 does not.
             var viewModels = question.Options.Select((option, index) => new ElementListSelectableViewModel(option.Title,
-                                                                              showSeparator: index != question.Options.Count - 1,
-                                                                                rounded: true,
-                                                                         roundedBottom: true)
+                                                                              showDivider: index != question.Options.Count - 1)
                                                                     {
                                                                         IsFirstItem = index == 0,
                                                                         IsLastItem = index == question.Options.Count - 1
                                                                     }).ToList();
             var displayData = new List<ElementViewModel>
 			{
-				new ElementStatableListViewModel(question.Title, viewModels, invalidInputErrorMessage: StringResources.QuizStrings.InvalidInputErrorMessage, itemSelectedAction: answerSelectedAction)
+				new ElementStatableListViewModel(question.Title, viewModels, errorText: StringResources.QuizStrings.InvalidInputErrorMessage, answerSelectionChangedAction: answerSelectedAction)
             };
 
 			return displayData;

@@ -45,8 +45,8 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             {
                 Elements = new List<ElementViewModel>
                 {
-                    new ElementCardImageHeaderViewModel(resultCard.Image, backgroundImage:new ImageData(ImageSource.LocalResource, "background_card_placeholder")),
-                    new ElementTextViewModel(resultCard.Title, ElementTextStyle.CardHeader1),
+                    new ElementCardImageHeaderViewModel(resultCard.Image, logoImageUrl: null, backgroundPlaceholderImage:new ImageData(ImageSource.Resource, "background_card_placeholder")),
+                    new ElementTextViewModel(resultCard.Title, ElementTextStyle.Heading3BoldSecondary),
                     new ElementCardFinancialTitleValueViewModel(resultCard.Body, $"{quizResultScore.TotalScore}%"),
                     new ElementDividerViewModel(),
                     new ElementCardButtonBarViewModel(System.Tuple.Create(resultCard.ViewResultsAction.Title, viewResultsCommand), 

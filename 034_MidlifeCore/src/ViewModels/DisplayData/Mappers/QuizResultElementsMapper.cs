@@ -24,9 +24,9 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
         private static readonly IDictionary<QuizResultTier, ProgressStatus> ProgressStatuses =
             new Dictionary<QuizResultTier, ProgressStatus>
             {
-                { QuizResultTier.Low, ProgressStatus.BadProgress },
-                { QuizResultTier.Medium, ProgressStatus.MediumProgress },
-                { QuizResultTier.High, ProgressStatus.GoodProgress }
+                { QuizResultTier.Low, ProgressStatus.Low },
+                { QuizResultTier.Medium, ProgressStatus.Medium },
+                { QuizResultTier.High, ProgressStatus.High }
             };
 
         public QuizResultElementsMapper(IChecklistCardCommandCreator commandCreator)
@@ -62,11 +62,11 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             elements.Add(
                 new ElementTextViewModel(
                     quizResults.SectionScoreBreakdown.Title,
-                    ElementTextStyle.SmallHeadingBlack));
+                    ElementTextStyle.Heading5BoldSecondary));
             elements.Add(
                 new ElementTextViewModel(
                     quizResults.SectionScoreBreakdown.Detail,
-                    ElementTextStyle.BodyDarkGrey));
+                    ElementTextStyle.BodyRegularSecondary));
 
             // A section is shown only when exactly one score and exactly one checklist match its
             // title; a missing or duplicate match drops it silently.
@@ -79,7 +79,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
                         .TrySingle(out QuizSectionScore sectionScore, s => s.SectionType == contentAction.Title)
                     && quizResults
                         .Items
-                        .TrySingle(out Checklist checklist, c =>
+                        .TrySingle(out Behaviors.Content.Checklist checklist, c =>
                             string.Equals(c.Id, contentAction.Title, System.StringComparison.InvariantCultureIgnoreCase)))
                 {
                     elements.Add(
@@ -143,11 +143,11 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             {
                 new ElementTextViewModel(
                     quizResults.SectionScoring.Title,
-                    ElementTextStyle.SmallHeadingBlack),
+                    ElementTextStyle.Heading5BoldSecondary),
                 new ElementLargeActionViewModel(
                     section.Title,
                     section.Message,
-                    new ImageData(ImageSource.Local, section.Image))
+                    new ImageData(ImageSource.Resource, section.Image))
             };
         }
 
@@ -165,17 +165,17 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             {
                 new ElementTextViewModel(
                     quizResults.SectionImprovement.Title,
-                    ElementTextStyle.SmallHeadingBlack),
+                    ElementTextStyle.Heading5BoldSecondary),
                 new ElementLargeActionViewModel(
                     section.Title,
                     section.Message,
-                    new ImageData(ImageSource.Local, section.Image))
+                    new ImageData(ImageSource.Resource, section.Image))
             };
         }
 
         private ElementTitlePillViewModel GetTitlePillViewElement(
             QuizSectionScore sectionScore,
-            Checklist checklist,
+            Behaviors.Content.Checklist checklist,
             MidlifeContentAction contentAction)
         {
             // Links to the checklist's first step; a checklist with no steps makes First throw.

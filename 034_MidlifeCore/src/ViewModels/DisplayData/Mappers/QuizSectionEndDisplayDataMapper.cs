@@ -33,7 +33,7 @@ namespace Midlife.Core.ViewModels.DisplayData.Mappers
             // CurrentSection is 1-based, so section 1 reads index 0; a value of 0 or past the end
             // throws.
             QuizSectionEnd sectionEnd = midlifeContent.Quiz.Sections[sectionEndNavigationData.CurrentSection - 1].SectionEnd;
-            ImageData imageData = new ImageData(ImageSource.Local, sectionEnd.Image);
+            ImageData imageData = new ImageData(ImageSource.Resource, sectionEnd.Image);
             IAsyncCommand command = _commandCreator.CreateContinueCommand(sectionEndNavigationData, sectionEnd.Action.ActionTag);
             // The tuple pairs the button label with the command that runs on tap.
             var callToAction = new System.Tuple<string, IAsyncCommand>(

@@ -48,18 +48,18 @@ namespace Midlife.Bdd.Support.Shortcuts
                         new QuizQuestionScore(2, 1, 5)
                     }
                 });
-            // Sample result: total 100 in the Thriving tier, with Wealth 90, Wellbeing 70 and Work
-            // 80, all Thriving.
+            // Sample result: total 100 in the High tier, with Wealth 90, Wellbeing 70 and Work
+            // 80, all High.
             await _quizResultScoreRepo.Update(
                 new QuizResultScore()
                 {
                     TotalScore = 100f,
-                    ResultTier = QuizResultTier.Thriving,
+                    ResultTier = QuizResultTier.High,
                     SectionScores = new List<QuizSectionScore>
                     {
-                        new QuizSectionScore(QuizResultTier.Thriving, 90f,"Wealth"),
-                        new QuizSectionScore(QuizResultTier.Thriving, 70f, "Wellbeing"),
-                        new QuizSectionScore(QuizResultTier.Thriving, 80f, "Work")
+                        new QuizSectionScore(QuizResultTier.High, 90f,"Wealth"),
+                        new QuizSectionScore(QuizResultTier.High, 70f, "Wellbeing"),
+                        new QuizSectionScore(QuizResultTier.High, 80f, "Work")
                     }
                 });
         }

@@ -27,7 +27,7 @@ namespace Bellalin.Mobile.Application.Support.Mvx
             new Dictionary<Platform, string> {
                 { Platform.Unknown, "Unknown" },
                 { Platform.Android, "Droid" },
-                { Platform.Touch, "Touch" }
+                { Platform.iOS, "Touch" }
             };
 
         /// <summary>

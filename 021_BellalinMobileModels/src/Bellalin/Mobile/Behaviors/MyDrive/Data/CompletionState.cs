@@ -27,6 +27,10 @@ namespace Bellalin.Mobile.Behaviors.MyDrive.Data
         /// <summary>
         /// The default value of the enumeration
         /// </summary>
-        None
+        None,
+        Complete,
+        Incomplete,
+        TooEarly,
+        TooLate
     }
 }

@@ -1,0 +1,107 @@
+namespace Bellalin.Mobile.Application.Support.Analytics.TagResources
+{
+    /// <summary>
+    /// Tag names, error codes and tag formats (a {0} takes the detail) reported to analytics.
+    /// </summary>
+    public static class ServiceTags
+    {
+        public const string AccountExists = "account-exists";
+        public const string AccountLocked = "account-locked";
+        public const string AccountLockedByAgent = "account-locked-by-agent";
+        public const string AuthenticationError = "authentication-error";
+        public const string BiometricsLocked = "biometrics-locked";
+        public const string CodeExpired = "code-expired";
+        public const string CodeLocked = "code-locked";
+        public const string CodeUsed = "code-used";
+        public const string CustomerErrorTagFormat = "customer-error:{0}";
+        public const string CustomerErrorTagName = "customer-error";
+        public const string CustomerInvalidDetails = "customer-invalid-details";
+        public const string CustomerInvalidPostcode = "customer-invalid-postcode";
+        public const string CustomerSuccessTagName = "customer-success";
+        public const string DeceasedCustomer = "deceased-customer";
+        public const string DocumentsErrorTagFormat = "documents-error:{0}";
+        public const string DocumentsErrorTagName = "documents-error";
+        public const string DocumentsListErrorTagFormat = "documents-list-error:{0}";
+        public const string DocumentsListErrorTagName = "documents-list-error";
+        public const string DocumentsListSuccessTagFormat = "documents-list-success:{0}";
+        public const string DocumentsListSuccessTagName = "documents-list-success";
+        public const string DocumentsSuccessTagFormat = "documents-success:{0}";
+        public const string DocumentsSuccessTagName = "documents-success";
+        public const string EmailInvalid = "email-invalid";
+        public const string EmailTaken = "email-taken";
+        public const string ExpiredTemporaryPassword = "expired-temporary-password";
+        public const string GeneralFailure = "general-failure";
+        public const string GenerateFactorErrorTagFormat = "generate-factor-error:{0}";
+        public const string GenerateFactorErrorTagName = "generate-factor-error";
+        public const string GenerateFactorSuccessTagName = "generate-factor-success";
+        public const string GetMfaPreferenceErrorTagFormat = "get-mfa-preference-error:{0}";
+        public const string GetMfaPreferenceErrorTagName = "get-mfa-preference-error";
+        public const string GetMfaPreferenceSuccessTagName = "get-mfa-preference-success";
+        public const string GuestUser = "guest-user";
+        public const string GuestUserRegistrationValidationSuccessTagName = "guest-user-registration-validation-success";
+        public const string InactiveAccount = "inactive-account";
+        public const string InvalidCode = "invalid-code";
+        public const string InvalidCredentials = "invalid-credentials";
+        public const string InvalidCredentialsBiometrics = "invalid-credentials-biometrics";
+        public const string InvalidEmail = "invalid-email";
+        public const string InvalidServerResponse = "invalid-server-response";
+        public const string LoginBiometricErrorTagName = "login-biometric-error";
+        public const string LoginErrorTag = "login-error";
+        public const string LoginErrorTagFormat = "login-error:{0}";
+        public const string LoginSuccessTagName = "login-success";
+        public const string NoConnectionError = "no-connection-error";
+        public const string NoNetwork = "no-network";
+        public const string NoResults = "no-results";
+        public const string ParseError = "parse-error";
+        public const string ParserError = "parser-error";
+        public const string PasswordPolicyNotMet = "password-policy-not-met";
+        public const string PensionSnapshotErrorTagFormat = "pension-snapshot-error:{0}";
+        public const string PensionSnapshotErrorTagName = "pension-snapshot-error";
+        public const string PensionSnapshotSuccessTagName = "pension-snapshot-success";
+        public const string PolicyErrorFormat = "policy-error:{0}";
+        public const string PolicyErrorTagName = "policy-error";
+        public const string PolicyNotFound = "policy-not-found";
+        public const string PolicyRegisteredUser = "policy-registered-user";
+        public const string PolicyRetrievalFailedTagName = "policy-retrieval-failed";
+        public const string PolicySuccessFormat = "policy-success:{0}";
+        public const string PolicySuccessTagName = "policy-success";
+        public const string PolicySuppressed = "policy-suppressed";
+        public const string PortcullisDetected = "portcullis-detected";
+        public const string RecommendationsErrorTagFormat = "recommendations-error:{0}";
+        public const string RecommendationsErrorTagName = "recommendations-error";
+        public const string RecommendationsSuccessTagFormat = "recommendations-success:{0}";
+        public const string RecommendationsSuccessTagName = "recommendations-success";
+        public const string RegistrationErrorTag = "registration-error";
+        public const string RegistrationErrorTagFormat = "registration-error:{0}";
+        public const string SelfRegistrationErrorTagFormat = "self-registration-error:{0}";
+        public const string SelfRegistrationErrorTagName = "self-registration-error";
+        public const string SelfRegistrationGuestCreationSuccessTagName = "self-registration-guest-creation-success";
+        public const string SelfRegistrationPolicyValidationSuccessTagName = "self-registration-policy-validation-success";
+        public const string ServerError = "server-error";
+        public const string ServerUnderMaintenance = "server-under-maintenance";
+        public const string SinglePaymentErrorTagFormat = "single-payment-error:{0}";
+        public const string SinglePaymentErrorTagName = "single-payment-error";
+        public const string SinglePaymentSuccessTagFormat = "single-payment-success:{0}";
+        public const string SinglePaymentSuccessTagName = "single-payment-success";
+        public const string TemporaryPassword = "temporary-password";
+        public const string Timeout = "timeout";
+        public const string Unknown = "unknown";
+        public const string UnknownConnectionError = "unknown-connection-error";
+        public const string UnknownConnectionFailure = "unknown-connection-failure";
+        public const string UnknownError = "unknown-error";
+        public const string UnknownOAuthUser = "unknown-o-auth-user";
+        public const string UnverifiedUser = "unverified-user";
+        public const string UpdateMfaPreferenceErrorTagFormat = "update-mfa-preference-error:{0}";
+        public const string UpdateMfaPreferenceErrorTagName = "update-mfa-preference-error";
+        public const string UpdateMfaPreferenceSuccessTagName = "update-mfa-preference-success";
+        public const string UserCancelledBiometric = "user-cancelled-biometric";
+        public const string UserRegistrationSuccessTagName = "user-registration-success";
+        public const string ValidateRegistrationCodeErrorTagFormat = "validate-registration-code-error:{0}";
+        public const string ValidateRegistrationCodeErrorTagName = "validate-registration-code-error";
+        public const string ValidateRegistrationCodeSuccessTagName = "validate-registration-code-success";
+        public const string ValidationFailed = "validation-failed";
+        public const string VerifyFactorErrorTagFormat = "verify-factor-error:{0}";
+        public const string VerifyFactorErrorTagName = "verify-factor-error";
+        public const string VerifyFactorSuccessTagName = "verify-factor-success";
+    }
+}

@@ -1,0 +1,9 @@
+namespace Bellalin.Mobile.ViewModels.Pensions.Tabs
+{
+    /// <summary>
+    /// Tab for making a single payment online.
+    /// </summary>
+    public interface ISinglePaymentOnlineTabViewModel : IPensionTabViewModel
+    {
+    }
+}

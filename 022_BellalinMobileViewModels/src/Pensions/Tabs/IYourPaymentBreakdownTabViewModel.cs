@@ -1,0 +1,9 @@
+namespace Bellalin.Mobile.ViewModels.Pensions.Tabs
+{
+    /// <summary>
+    /// Payment breakdown tab of a pension.
+    /// </summary>
+    public interface IYourPaymentBreakdownTabViewModel : IPensionTabViewModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Bellalin.Mobile.Components.AsyncChat
+{
+    public enum ChatAuthenticationStatus
+    {
+        Failed,
+        Success
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bellalin.Mobile.Components.Crypto.Key
+{
+    public enum KeyRepositoryErrorType
+    {
+        Unknown
+    }
+}

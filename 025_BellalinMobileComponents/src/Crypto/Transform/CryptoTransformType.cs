@@ -1,0 +1,8 @@
+namespace Bellalin.Mobile.Components.Crypto.Transform
+{
+    public enum CryptoTransformType
+    {
+        Encryption,
+        Decryption
+    }
+}

@@ -1,0 +1,8 @@
+namespace Bellalin.Mobile.Components.Data.Storage
+{
+    public enum StorageType
+    {
+        Internal,
+        External
+    }
+}

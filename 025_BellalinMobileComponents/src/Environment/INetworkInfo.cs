@@ -1,0 +1,7 @@
+namespace Bellalin.Mobile.Components.Environment
+{
+    public interface INetworkInfo
+    {
+        string CarrierName { get; }
+    }
+}

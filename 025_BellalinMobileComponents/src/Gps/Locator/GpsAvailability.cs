@@ -1,0 +1,8 @@
+namespace Bellalin.Mobile.Components.Gps.Locator
+{
+    public enum GpsAvailability
+    {
+        NotPresent,
+        Present
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Bellalin.Mobile.Components.Images
+{
+    public interface IImageLoaderComponent
+    {
+        void Initialize();
+
+        Task ClearCache();
+    }
+}

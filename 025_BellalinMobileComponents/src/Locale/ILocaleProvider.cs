@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace Bellalin.Mobile.Components.Locale
+{
+    public interface ILocaleProvider
+    {
+        CultureInfo CurrentLocale { get; }
+    }
+}

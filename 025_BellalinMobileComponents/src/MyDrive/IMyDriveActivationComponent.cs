@@ -1,0 +1,7 @@
+namespace Bellalin.Mobile.Components.MyDrive
+{
+    public interface IMyDriveActivationComponent
+    {
+        void ActivateUser(string accountId, string activationId, string activationCode, string activationEmail);
+    }
+}

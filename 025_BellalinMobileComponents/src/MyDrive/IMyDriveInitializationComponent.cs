@@ -1,0 +1,7 @@
+namespace Bellalin.Mobile.Components.MyDrive
+{
+    public interface IMyDriveInitializationComponent
+    {
+        void Initialize();
+    }
+}

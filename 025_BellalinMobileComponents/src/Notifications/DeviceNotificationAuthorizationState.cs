@@ -1,0 +1,9 @@
+namespace Bellalin.Mobile.Components.Notifications
+{
+    public enum DeviceNotificationAuthorizationState
+    {
+        Undetermined,
+        Authorised,
+        Denied
+    }
+}

@@ -1,0 +1,10 @@
+namespace Bellalin.Mobile.Services.Pension.Model
+{
+    /// <summary>
+    /// The status that a pension result carries.
+    /// </summary>
+    public enum PensionResponseStatus
+    {
+        Success
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Linq.Expressions;
+using Bellalin.Mobile.Application.Support.Date;
+using Bellalin.Mobile.Repositories.Models;
+
+namespace Bellalin.Mobile.Repositories.MyDrive
+{
+    public interface IScoreSummaryQueryFactory
+    {
+        Expression<Func<ScoreSummary, bool>> GetScoreSummariesByDate(DateRange dateRange);
+    }
+}

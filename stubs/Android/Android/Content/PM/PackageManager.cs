@@ -1,0 +1,56 @@
+// Stand-in for Mono.Android's Android.Content.PM: the package manager (no other apps are installed here, so
+// queries for activities that handle an intent find none), package/application info and the manifest enums.
+using System;
+using System.Collections.Generic;
+using Android.Hosting;
+
+namespace Android.Content.PM
+{
+    public enum ScreenOrientation { Unspecified = -1, Portrait = 1, User = 2, Behind = 3, Locked = 14 }
+
+    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2}
+
+    [Flags]
+    public enum ConfigChanges { Locale = 4, Navigation = 64, Orientation = 128, Density = 4096, LayoutDirection = 8192}
+
+    [Flags]
+    public enum PackageInfoFlags { Activities = 1, Services = 4, Providers = 8}
+
+    public enum Permission { Denied = -1, Granted = 0 }
+
+    public class PackageManager : Java.Lang.Object
+    {
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => new List<ResolveInfo>();
+        public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) => null;
+        public Intent GetLaunchIntentForPackage(string packageName) => null;
+
+        public class NameNotFoundException : Java.Lang.Exception
+        {
+            public NameNotFoundException() { }
+            public NameNotFoundException(string message) : base(message) { }
+        }
+    }
+
+    public class PackageInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; }
+        public ApplicationInfo ApplicationInfo { get; set; } = new ApplicationInfo();
+    }
+
+    public class ApplicationInfo : Java.Lang.Object
+    {
+        public string PackageName { get; set; } = AndroidHost.PackageName;
+        public int Flags { get; set; }
+    }
+
+    public class ActivityInfo : Java.Lang.Object
+    {
+        public string Name { get; set; }
+        public string PackageName { get; set; }
+    }
+
+    public class ResolveInfo : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,140 @@
+// Stand-in for Mono.Android's Android.Views.Animations: Animation (no frames here: starting one applies its
+// last frame at once, on the UI thread, and raises its start/end), Transformation, the interpolators and
+// AnimationUtils.LoadAnimation.
+using System;
+using Android.Content;
+using Android.Hosting;
+using Android.Runtime;
+
+namespace Android.Views.Animations
+{
+    public class Transformation : Java.Lang.Object
+    {
+        public float Alpha { get; set; } = 1f;
+    }
+
+    public enum Dimension { Absolute = 0, RelativeToParent = 2 }
+
+    public class Animation : Java.Lang.Object
+    {
+        public Animation() { }
+        public Animation(Context context, Android.Util.IAttributeSet attrs) { }
+        protected Animation(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public long Duration { get; set; }
+        public long StartOffset { get; set; }
+        public bool FillAfter { get; set; }
+        public IInterpolator Interpolator { get; set; }
+        public bool HasStarted { get; private set; }
+        public bool HasEnded { get; private set; }
+
+        public event EventHandler<AnimationStartEventArgs> AnimationStart;
+        public event EventHandler<AnimationEndEventArgs> AnimationEnd;
+        public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
+        IAnimationListener listener;
+
+        public void SetAnimationListener(IAnimationListener l) => listener = l;
+        public void SetInterpolator(IInterpolator i) => Interpolator = i;
+        public void SetInterpolator(Context context, int resID) { }
+        public void Start() => HasStarted = true;
+        public void StartNow() => HasStarted = true;
+        public void Cancel() => HasEnded = true;
+        public void Reset() { HasStarted = false; HasEnded = false; }
+
+        public virtual bool WillChangeBounds() => true;
+        protected virtual void ApplyTransformation(float interpolatedTime, Transformation t) { }
+        public virtual void Initialize(int width, int height, int parentWidth, int parentHeight) { }
+
+        internal void RunOn(View view)
+        {
+            AndroidHost.Post(() =>
+            {
+                HasStarted = true;
+                AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
+                listener?.OnAnimationStart(this);
+                ApplyTransformation(1f, new Transformation());
+                HasEnded = true;
+                listener?.OnAnimationEnd(this);
+                AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
+                if (view.Animation == this) view.Animation = null;
+            });
+        }
+
+        public interface IAnimationListener : IJavaObject, IDisposable
+        {
+            void OnAnimationEnd(Animation animation);
+            void OnAnimationRepeat(Animation animation);
+            void OnAnimationStart(Animation animation);
+        }
+
+        public class AnimationStartEventArgs : EventArgs { public AnimationStartEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
+        public class AnimationEndEventArgs : EventArgs { public AnimationEndEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
+        public class AnimationRepeatEventArgs : EventArgs { public AnimationRepeatEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
+    }
+
+    public class TranslateAnimation : Animation
+    {
+        public TranslateAnimation(float fromXDelta, float toXDelta, float fromYDelta, float toYDelta) { }
+        public TranslateAnimation(Dimension fromXType, float fromXValue, Dimension toXType, float toXValue, Dimension fromYType, float fromYValue, Dimension toYType, float toYValue) { }
+    }
+
+    public class AlphaAnimation : Animation
+    {
+        public AlphaAnimation(float fromAlpha, float toAlpha) { }
+    }
+
+    public class ScaleAnimation : Animation
+    {
+        public ScaleAnimation(float fromX, float toX, float fromY, float toY) { }
+    }
+
+    public class RotateAnimation : Animation
+    {
+        public RotateAnimation(float fromDegrees, float toDegrees) { }
+        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
+    }
+
+    public class AnimationSet : Animation
+    {
+        public AnimationSet(bool shareInterpolator) { }
+    }
+
+    public static class AnimationUtils
+    {
+        public static Animation LoadAnimation(Context context, int id) => new AlphaAnimation(1f, 1f);
+    }
+
+    public interface IInterpolator : Android.Animation.ITimeInterpolator { }
+
+    public class BaseInterpolator : Java.Lang.Object, IInterpolator
+    {
+        public virtual float GetInterpolation(float input) => input;
+    }
+
+    public class LinearInterpolator : BaseInterpolator { }
+
+    public class AccelerateDecelerateInterpolator : BaseInterpolator
+    {
+        public override float GetInterpolation(float input) => (float)(Math.Cos((input + 1) * Math.PI) / 2.0) + 0.5f;
+    }
+
+    public class AccelerateInterpolator : BaseInterpolator
+    {
+        public AccelerateInterpolator() { }
+        public AccelerateInterpolator(float factor) { }
+        public override float GetInterpolation(float input) => input * input;
+    }
+
+    public class DecelerateInterpolator : BaseInterpolator
+    {
+        public DecelerateInterpolator() { }
+        public DecelerateInterpolator(float factor) { }
+        public override float GetInterpolation(float input) => 1f - (1f - input) * (1f - input);
+    }
+
+    public class OvershootInterpolator : BaseInterpolator
+    {
+        public OvershootInterpolator() { }
+        public OvershootInterpolator(float tension) { }
+    }
+}
