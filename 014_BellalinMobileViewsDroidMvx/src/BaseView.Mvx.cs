@@ -31,7 +31,7 @@ using View = Android.Views.View;
 
 namespace Bellalin.Mobile.Views.Droid.Mvx
 {
-    public abstract class BaseView<TViewModel> : MvxActivity<TViewModel>, IDroidView, IToolbar
+    public abstract partial class BaseView<TViewModel> : MvxActivity<TViewModel>, IDroidView, IToolbar
         where TViewModel : BaseViewModel
     {
         private const string ViewModelPropertyName = "ViewModel";

@@ -5,11 +5,10 @@ namespace Midlife.Droid
 	/// <summary>
 	///  Auto-generated class to reference resources, such as views in code as type-safe variables
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 
-		public class Layout
+		public partial class Layout
 		{
 
 			public const int a3ds2_view_challenge_container = 2131558400;
@@ -1134,7 +1133,7 @@ namespace Midlife.Droid
 			}
 		}
 
-		public class Menu
+		public partial class Menu
 		{
 
 			public const int close = 2131623936;

@@ -77,7 +77,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Cards
         {
             // Header and logo are shown together only when exactly one image header element
             // exists; with none, both are hidden.
-            if (elementViewModels.TrySingle(e => e is ElementCardImageHeaderViewModel, out var imageElement))
+            if (elementViewModels.TrySingle(out var imageElement, e => e is ElementCardImageHeaderViewModel))
             {
                 var imageHeaderViewModel = (ElementCardImageHeaderViewModel)imageElement;
 

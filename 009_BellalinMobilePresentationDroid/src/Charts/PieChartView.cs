@@ -48,7 +48,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Charts
 
 			if (_viewModel.ShouldIncludeLegend)
 			{
-				Legend.Visibility = Visibility.Visible;
+				Legend.Visibility = Com.Syncfusion.Charts.Visibility.Visible;
 				Legend.IconHeight = PieChartLegendIconHeight;
 				Legend.IconWidth = PieChartLegendIconWidth;
 				Legend.DockPosition = ChartDock.Right;
@@ -60,7 +60,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Charts
 			else
 			{
 				// Without a legend, the legend is set to Invisible rather than Gone.
-				Legend.Visibility = Visibility.Invisible;
+				Legend.Visibility = Com.Syncfusion.Charts.Visibility.Invisible;
 			}
 
 			var pieSeries = new PieSeries

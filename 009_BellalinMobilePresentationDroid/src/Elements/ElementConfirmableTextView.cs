@@ -32,8 +32,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         /// </summary>
         private readonly IDictionary<ConfirmationStatus, int> _iconIds = new Dictionary<ConfirmationStatus, int>
         {
-            { ConfirmationStatus.Standard, Resource.Drawable.confirmable_text_default_icon },
-            { ConfirmationStatus.Default, Resource.Drawable.confirmable_text_bullet_icon },
+            { ConfirmationStatus.Default, Resource.Drawable.confirmable_text_default_icon },
+            { ConfirmationStatus.Bullet, Resource.Drawable.confirmable_text_bullet_icon },
             { ConfirmationStatus.Confirmed, Resource.Drawable.confirmable_text_confirmed_icon },
             { ConfirmationStatus.Denied, Resource.Drawable.confirmable_text_denied_icon },
         };
@@ -64,10 +64,10 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _label.SetFont(FontStyle.TableDivider);
             _label?.Initialize(
                 text: viewModel.Text,
-                links: viewModel.Links,
-                boldWidthOffset: 0,
-                makeLinksBold: true,
-                boldText: viewModel.BoldText);
+                linksWithCommands: viewModel.Links,
+                linkColorResource: 0,
+                showUnderline: true,
+                boldTextList: viewModel.BoldText);
 
             // Sets the icon for the current status now, because the handler only reacts to later
             // changes.

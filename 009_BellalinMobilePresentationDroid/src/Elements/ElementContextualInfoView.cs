@@ -44,7 +44,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             // Command is a pair whose first item is passed before its handler in the second;
             // BoldText marks the span to embolden, and links stay bindable.
             _labelElementContextualInfoView.SetUpClickableTextView(viewModel.Text, viewModel.Command.Item1,
-                viewModel.Command.Item2, viewModel.BoldText, linksBindable: true);
+                viewModel.Command.Item2, viewModel.BoldText, showUnderline: true);
         }
     }
 }

@@ -85,9 +85,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             // footer goes under all three values.
             if (elementProjectionTableViewModel.ColumnFooter.IsNotNullOrWhitespace())
             {
-                _labelLowEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.LowProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scaleFooter: FooterScalePercentage);
-                _labelMediumEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.MediumProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scaleFooter: FooterScalePercentage);
-                _labelHighEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.HighProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scaleFooter: FooterScalePercentage);
+                _labelLowEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.LowProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scalePercentage: FooterScalePercentage);
+                _labelMediumEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.MediumProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scalePercentage: FooterScalePercentage);
+                _labelHighEstimateTextValue.SetUpStyledTextView(elementProjectionTableViewModel.HighProjectionTitleValue.Value, elementProjectionTableViewModel.ColumnFooter, FontStyle.BoldBody, TypefaceStyle.Normal, 0, scalePercentage: FooterScalePercentage);
             }
             else
             {

@@ -147,7 +147,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             if (_viewModel!.ValidationFunc != null)
             {
                 var validationText = string.Empty;
-                var isValid = _viewModel!.ValidationFunc.Invoke(_inputTextField.Text!, out validationText);
+                var isValid = _viewModel!.ValidationFunc.Invoke(_inputTextField.Text!, ref validationText);
                 var isEmptyAllowed = false;
 
                 // An empty field counts as valid only when IsEmptyStringValid is set, even if the

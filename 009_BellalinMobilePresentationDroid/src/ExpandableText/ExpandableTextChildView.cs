@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Bellalin.Mobile.Components.Common;
+using Bellalin.Mobile.Components;
 using Bellalin.Mobile.Presentation.Droid.EmbeddedLink;
 using Bellalin.Mobile.Presentation.Models;
 using AndroidX.ConstraintLayout.Widget;
@@ -31,7 +31,7 @@ namespace Bellalin.Mobile.Presentation.Droid.ExpandableText
 
         public void SetChildDetail(ExpandableTextChild childDetail, bool hasSectionTitle)
         {
-            _labelDetailText.Initialize(childDetail.Detail, childDetail.LinksWithCommands, setMarkdown: true, fontStyle: FontStyle.Body2);
+            _labelDetailText.Initialize(childDetail.Detail, childDetail.LinksWithCommands, showUnderline: true, linkFontStyle: FontStyle.Body2);
             // Gone, unlike Invisible, removes the spacer from layout, so no gap is left when there
             // is no section title.
             _spaceDetailView.Visibility = hasSectionTitle ? ViewStates.Visible : ViewStates.Gone;

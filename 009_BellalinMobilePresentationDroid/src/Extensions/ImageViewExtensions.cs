@@ -18,7 +18,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
         /// </summary>
         public static void LoadImage(this ImageView imageView, string url)
         {
-            var imageLoader = Container.AppContainerProxy.Instance.GetInstance<IDroidImageLoaderComponent>();
+            var imageLoader = Application.Support.Injection.Container.AppContainerProxy.Instance.GetInstance<IDroidImageLoaderComponent>();
 
             imageLoader?.LoadFromUrl(url, imageView);
         }

@@ -7,7 +7,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Toolbar
     /// </summary>
     public interface IToolbar
     {
-        Android.Widget.Toolbar Toolbar { get; }
+        Toolbar Toolbar { get; }
 
         ToolbarStyle ToolbarStyle { get; }
 

@@ -45,9 +45,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
                         // A null view model is ignored, so the list keeps its previous links.
                         if (vm is ElementLinksViewModel actionVm)
                         {
-                            // No token colour is passed, so SetUp receives null for xmlTokensColor
+                            // No token colour is passed, so SetUp receives null for linkTextColor
                             // on every update.
-                            request.UIControl.SetUp(actionVm, xmlTokensColor: null);
+                            request.UIControl.SetUp(actionVm, linkTextColor: null);
                         }
                     }
                 }));

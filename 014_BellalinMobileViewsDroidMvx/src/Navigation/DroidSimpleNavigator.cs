@@ -64,7 +64,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Navigation
 
                 var intent = CreateIntentForViewWithViewModel(
                     typeof(TViewModel),
-                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Forward));
+                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Push));
                 // Without a foreground activity the application context is used, and Android
                 // requires NewTask to start an activity from it.
                 if (currentActivity == null)
@@ -90,7 +90,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Navigation
                 var viewModelType = GetViewModelType(callingAssembly, viewModelName);
                 var intent = CreateIntentForViewWithViewModel(
                     viewModelType,
-                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Forward));
+                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Push));
 
                 Context currentActivity = ActivityFinder.CurrentTopActivity();
                 if (currentActivity == null)
@@ -151,7 +151,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Navigation
             {
                 var intent = CreateIntentForViewWithViewModel(
                     typeof(TViewModel),
-                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Forward));
+                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Push));
 
                 var currentActivity = ActivityFinder.CurrentTopActivity();
                 Context context = currentActivity;
@@ -179,7 +179,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Navigation
                 var viewModelType = GetViewModelType(callingAssembly, viewModelName);
                 var intent = CreateIntentForViewWithViewModel(
                     viewModelType,
-                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Forward));
+                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Push));
 
                 var currentActivity = ActivityFinder.CurrentTopActivity();
                 Context context = currentActivity;
@@ -204,7 +204,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Navigation
             {
                 var intent = CreateIntentForViewWithViewModel(
                     typeof(TViewModel),
-                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Forward));
+                    AddNavigationTypeToParameters(parameters, ViewNavigationType.Push));
 
                 var currentActivity = ActivityFinder.CurrentTopActivity();
                 Context context = currentActivity;

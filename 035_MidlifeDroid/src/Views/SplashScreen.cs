@@ -4,6 +4,7 @@ using Android.OS;
 using Bellalin.Mobile.Application.Support.Configuration.Secure.Models;
 using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Application.Support.Mvx.Droid.Setup;
+using Com.Qualtrics.Digital;
 using MvvmCross.Platforms.Android.Views;
 
 namespace Midlife.Droid.Views

@@ -56,8 +56,6 @@ namespace Android.Webkit
         public virtual void OnPageFinished(WebView view, string url) { }
     }
 
-    public class WebChromeClient : Java.Lang.Object { }
-
     public class WebResourceResponse : Java.Lang.Object
     {
         public WebResourceResponse(string mimeType, string encoding, System.IO.Stream data) { MimeType = mimeType; Encoding = encoding; Data = data; }
@@ -161,10 +159,6 @@ namespace Android.Provider
 {
     public static class Settings
     {
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-        public const string ActionAppNotificationSettings = "android.settings.APP_NOTIFICATION_SETTINGS";
-        public const string ExtraAppPackage = "android.provider.extra.APP_PACKAGE";
-        public const string ActionIgnoreBatteryOptimizationSettings = "android.settings.IGNORE_BATTERY_OPTIMIZATION_SETTINGS";
 
         public static class Secure
         {

@@ -20,7 +20,7 @@ namespace AndroidX.Core.Content
         public static Color GetColor(Context context, int id) => context.Resources.GetColor(id, context.Theme);
         public static ColorStateList GetColorStateList(Context context, int id) => context.Resources.GetColorStateList(id, context.Theme);
         public static Drawable GetDrawable(Context context, int id) => context.Resources.GetDrawable(id, context.Theme);
-        public static int CheckSelfPermission(Context context, string permission) => (int)context.CheckSelfPermission(permission);
+        public static Permission CheckSelfPermission(Context context, string permission) => (Permission)context.CheckSelfPermission(permission);
         public static void StartActivity(Context context, Intent intent, Android.OS.Bundle options) => context.StartActivity(intent);
     }
 
@@ -72,19 +72,12 @@ namespace AndroidX.Core.View
             if (menuItem is MenuItemImpl impl) impl.ContentDescription = contentDescription;
         }
     }
-
-    public class ViewCompat : Java.Lang.Object
-    {
-        public static int GenerateViewId() => Android.Views.View.GenerateViewId();
-    }
 }
 
 namespace AndroidX.Core.Text
 {
     public class HtmlCompat : Java.Lang.Object
     {
-        public const int FromHtmlModeLegacy = 0;
-        public const int FromHtmlModeCompact = 63;
     }
 }
 
@@ -93,9 +86,6 @@ namespace AndroidX.Core.App
     public class NotificationCompat : Java.Lang.Object
     {
         public const string CategoryEvent = "event";
-        public const string CategoryMessage = "msg";
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
 
         public abstract class Style : Java.Lang.Object { }
 
@@ -134,10 +124,6 @@ namespace AndroidX.Core.App
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
         public void Notify(int id, Notification notification) => manager.Notify(id, notification);
     }
-
-    public class ActivityCompat : AndroidX.Core.Content.ContextCompat
-    {
-    }
 }
 
 namespace AndroidX.SavedState
@@ -167,6 +153,7 @@ namespace AndroidX.Browser.CustomTabs
         public class Builder : Java.Lang.Object
         {
             public Builder() { }
+            public Builder(CustomTabsSession session) { }
             public Builder SetToolbarColor(int color) => this;
             public Builder SetShowTitle(bool showTitle) => this;
             public Builder SetStartAnimations(Context context, int enterResId, int exitResId) => this;
@@ -181,7 +168,6 @@ namespace AndroidX.Biometric
     public class BiometricManager : Java.Lang.Object
     {
         public const int BiometricSuccess = 0;
-        public const int BiometricErrorHwUnavailable = 1;
         public const int BiometricErrorNoneEnrolled = 11;
         public const int BiometricErrorNoHardware = 12;
 
@@ -194,18 +180,11 @@ namespace AndroidX.Biometric
         public static class Authenticators
         {
             public const int BiometricStrong = 15;
-            public const int BiometricWeak = 255;
-            public const int DeviceCredential = 32768;
-            public const int BIOMETRIC = 255;
         }
     }
 
     public class BiometricPrompt : Java.Lang.Object
     {
-        public const int ErrorCanceled = 5;
-        public const int ErrorNegativeButton = 13;
-        public const int ErrorUserCanceled = 10;
-        public const int ErrorHwNotPresent = 12;
 
         readonly AuthenticationCallback callback;
 

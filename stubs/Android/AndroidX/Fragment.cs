@@ -631,7 +631,7 @@ namespace AndroidX.Fragment.App
         protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; } = true;
+        public virtual bool Cancelable { get; set; } = true;
         public int Theme { get; private set; }
 
         public void SetStyle(int style, int theme) => Theme = theme;
@@ -683,10 +683,6 @@ namespace AndroidX.Fragment.App
         {
             if (Dialog != null && FragmentManager != null) FragmentManager.BeginTransaction().Remove(this).CommitAllowingStateLoss();
         }
-
-        public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-        public const int StyleNoFrame = 2;
     }
 
     public class FragmentContainerView : Android.Widget.FrameLayout
@@ -698,7 +694,6 @@ namespace AndroidX.Fragment.App
     /// <summary>The old ViewPager adapter made of fragments: GetItem(position) makes each page.</summary>
     public abstract class FragmentStatePagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        public const int BehaviorResumeOnlyCurrentFragment = 1;
         readonly FragmentManager manager;
 
         protected FragmentStatePagerAdapter(FragmentManager fm) { manager = fm; }
@@ -760,9 +755,6 @@ namespace AndroidX.AppCompat.App
 
     public class AppCompatDelegate : Java.Lang.Object
     {
-        public const int ModeNightNo = 1;
-        public const int ModeNightYes = 2;
-        public const int ModeNightFollowSystem = -1;
     }
 
     public abstract class ActionBar : Java.Lang.Object
@@ -826,6 +818,10 @@ namespace AndroidX.AppCompat.App
             public new Builder SetView(View value) { base.SetView(value); return this; }
             public new Builder SetView(int value) { base.SetView(value); return this; }
             public new Builder SetCancelable(bool value) { base.SetCancelable(value); return this; }
+            public new Builder SetMessage(string value) { base.SetMessage(value); return this; }
+            public new Builder SetPositiveButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) { base.SetPositiveButton(text, handler); return this; }
+            public new Builder SetNegativeButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) { base.SetNegativeButton(text, handler); return this; }
+            public new Builder SetNeutralButton(string text, EventHandler<Android.Content.DialogClickEventArgs> handler) { base.SetNeutralButton(text, handler); return this; }
         }
     }
 

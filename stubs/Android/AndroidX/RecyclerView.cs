@@ -21,12 +21,8 @@ namespace AndroidX.RecyclerView.Widget
         LayoutManager layoutManager;
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         readonly List<ViewHolder> holders = new List<ViewHolder>();
-        readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
 
         public const int NoPosition = -1;
-        public const int HorizontalOrientation = 0;
-        public const int VerticalOrientation = 1;
-        public const int ScrollStateIdle = 0;
 
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -34,8 +30,6 @@ namespace AndroidX.RecyclerView.Widget
         protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public bool HasFixedSize { get; set; }
-        ItemAnimator itemAnimator;
-        RecycledViewPool pool = new RecycledViewPool();
 
         public Adapter GetAdapter() => adapter;
         public void SetAdapter(Adapter value)
@@ -85,9 +79,7 @@ namespace AndroidX.RecyclerView.Widget
             });
         }
 
-        public event EventHandler<ScrollChangeEventArgs> Scroll;
-
-        public class ScrollChangeEventArgs : EventArgs
+        public new class ScrollChangeEventArgs : EventArgs
         {
             public ScrollChangeEventArgs(int dx, int dy) { Dx = dx; Dy = dy; }
             public int Dx { get; } public int Dy { get; }
@@ -202,10 +194,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public abstract class ItemAnimator : Java.Lang.Object { }
 
-        public class RecycledViewPool : Java.Lang.Object
-        {
-        }
-
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
@@ -241,31 +229,17 @@ namespace AndroidX.RecyclerView.Widget
         public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
         public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { SpanCount = spanCount; }
         public int SpanCount { get; set; }
-        SpanSizeLookup lookup;
 
         public abstract class SpanSizeLookup : Java.Lang.Object
         {
             public abstract int GetSpanSize(int position);
         }
     }
-
-    public class DividerItemDecoration : RecyclerView.ItemDecoration
-    {
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
-        public DividerItemDecoration(Context context, int orientation) { }
-    }
-
-    public class PagerSnapHelper : SnapHelper { }
     public class LinearSnapHelper : SnapHelper { }
 
     public abstract class SnapHelper : Java.Lang.Object
     {
         public void AttachToRecyclerView(RecyclerView recyclerView) { }
-    }
-
-    public class DefaultItemAnimator : RecyclerView.ItemAnimator
-    {
     }
 }
 
@@ -273,8 +247,6 @@ namespace AndroidX.ViewPager.Widget
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
-        public const int PositionNone = -2;
         internal ViewPager Pager;
 
         protected PagerAdapter() { }
@@ -303,8 +275,6 @@ namespace AndroidX.ViewPager.Widget
         protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
-        public event EventHandler<PageScrolledEventArgs> PageScrolled;
-        public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
 
         public PagerAdapter Adapter
         {
@@ -395,9 +365,6 @@ namespace AndroidX.ViewPager2.Widget
     /// the page's fragment in a frame).</summary>
     public sealed class ViewPager2 : ViewGroup
     {
-        public const int OrientationHorizontal = 0;
-        public const int OrientationVertical = 1;
-        public const int OffscreenPageLimitDefault = -1;
 
         RecyclerView.Adapter adapter;
         int current;

@@ -31,7 +31,6 @@ namespace AndroidX.AppCompat.Widget
 
         public event EventHandler NavigationClick;
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-        IOnMenuItemClickListener menuListener;
         View.IOnClickListener navigationListener;
 
         public void SetTitle(int resId) => Title = Context.GetString(resId);
@@ -39,6 +38,21 @@ namespace AndroidX.AppCompat.Widget
         public void SetNavigationIcon(int resId) => NavigationIcon = resId == 0 ? null : new ResourceDrawable(resId, null);
         public void SetNavigationIcon(Drawable icon) => NavigationIcon = icon;
         public void SetNavigationOnClickListener(View.IOnClickListener listener) => navigationListener = listener;
+
+        /// <summary>Taps the navigation (up) button.</summary>
+        public void PerformNavigationClick()
+        {
+            NavigationClick?.Invoke(this, EventArgs.Empty);
+            navigationListener?.OnClick(this);
+        }
+
+        /// <summary>Taps one of the toolbar's own menu items.</summary>
+        public bool PerformMenuItemClick(IMenuItem item)
+        {
+            var args = new MenuItemClickEventArgs(true, item);
+            MenuItemClick?.Invoke(this, args);
+            return args.Handled;
+        }
 
         internal override string DescribeText() => Title;
 
@@ -149,10 +163,7 @@ namespace AndroidX.ConstraintLayout.Widget
         {
             public const int Parent = 0;
             public const int Unset = -1;
-            public const int MatchConstraint = 0;
             public const int ChainSpread = 0;
-            public const int ChainSpreadInside = 1;
-            public const int ChainPacked = 2;
 
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
@@ -239,7 +250,6 @@ namespace AndroidX.ConstraintLayout.Widget
         public const int Left = 1, Right = 2, Top = 3, Bottom = 4, Baseline = 5, Start = 6, End = 7;
         public const int MatchConstraint = 0, WrapContent = -2;
         public const int ChainSpread = 0, ChainSpreadInside = 1, ChainPacked = 2;
-        public const int Unset = -1;
         public const int Horizontal = 0, Vertical = 1;
         public const int Visible = 0, Invisible = 4, Gone = 8;
 
@@ -332,7 +342,7 @@ namespace AndroidX.Core.Widget
         protected NestedScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public void SmoothScrollTo(int x, int y) { int ox = ScrollX, oy = ScrollY; ScrollTo(x, y); RaiseScrollChange(x, y, ox, oy); }
 
-        public interface IOnScrollChangeListener : IJavaObject, IDisposable
+        public new interface IOnScrollChangeListener : IJavaObject, IDisposable
         {
             void OnScrollChange(NestedScrollView v, int scrollX, int scrollY, int oldScrollX, int oldScrollY);
         }
@@ -351,11 +361,5 @@ namespace AndroidX.Core.Widget
     public static class TextViewCompat
     {
         public static void SetTextAppearance(TextView textView, int resId) => textView.SetTextAppearance(resId);
-        public const int AutoSizeTextTypeNone = 0;
-        public const int AutoSizeTextTypeUniform = 1;
-    }
-
-    public static class ImageViewCompat
-    {
     }
 }

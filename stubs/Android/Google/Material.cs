@@ -28,10 +28,6 @@ namespace Google.Android.Material.Button
         public int StrokeWidth { get; set; }
         public ColorStateList StrokeColor { get; set; }
         public bool Checked { get; set; }
-        public const int IconGravityStart = 1;
-        public const int IconGravityTextStart = 2;
-        public const int IconGravityEnd = 3;
-        public const int IconGravityTop = 16;
     }
 }
 
@@ -112,11 +108,6 @@ namespace Google.Android.Material.Tabs
         public class TabSelectedEventArgs : EventArgs { public TabSelectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
         public class TabUnselectedEventArgs : EventArgs { public TabUnselectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
         public class TabReselectedEventArgs : EventArgs { public TabReselectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
-
-        public const int ModeScrollable = 0;
-        public const int ModeFixed = 1;
-        public const int GravityFill = 0;
-        public const int GravityCenter = 1;
     }
 }
 
@@ -124,10 +115,7 @@ namespace Google.Android.Material.TextField
 {
     public class TextInputLayout : LinearLayout
     {
-        public const int EndIconNone = 0;
         public const int EndIconPasswordToggle = 1;
-        public const int EndIconClearText = 2;
-        public const int EndIconCustom = -1;
 
         public TextInputLayout(Context context) : base(context) { }
         public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -198,6 +186,7 @@ namespace Google.Android.Material.Chip
         public Chip(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected Chip(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public Drawable ChipIcon { get; set; }
+        public string ChipText { get => Text; set => Text = value; }
         public void SetChipBackgroundColorResource(int id) { }
         public void SetChipIconResource(int id) => ChipIcon = id == 0 ? null : new ResourceDrawable(id, null);
     }
@@ -240,9 +229,9 @@ namespace Google.Android.Material.BottomNavigation
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
+            public ItemSelectedEventArgs(bool handled, IMenuItem p0) { Handled = handled; P0 = p0; }
             public bool Handled { get; set; }
-            public IMenuItem Item { get; }
+            public IMenuItem P0 { get; }
         }
 
         public class ItemReselectedEventArgs : EventArgs
@@ -263,6 +252,14 @@ namespace Google.Android.Material.FloatingActionButton
         public void Show() => Visibility = ViewStates.Visible;
         public void Hide() => Visibility = ViewStates.Gone;
     }
+
+    public class ExtendedFloatingActionButton : Google.Android.Material.Button.MaterialButton
+    {
+        public ExtendedFloatingActionButton(Context context) : base(context) { }
+        public ExtendedFloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ExtendedFloatingActionButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected ExtendedFloatingActionButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
 }
 
 namespace Google.Android.Material.BottomSheet
@@ -272,18 +269,12 @@ namespace Google.Android.Material.BottomSheet
         public BottomSheetDialog(Context context) : base(context) { }
         public BottomSheetDialog(Context context, int theme) : base(context, theme) { }
     }
-
-    public class BottomSheetDialogFragment : AndroidX.Fragment.App.DialogFragment
-    {
-        public override global::Android.App.Dialog OnCreateDialog(global::Android.OS.Bundle savedInstanceState) => new BottomSheetDialog(RequireContext(), Theme);
-    }
 }
 
 namespace Google.Android.Material.Snackbar
 {
     public class Snackbar : Java.Lang.Object
     {
-        public const int LengthIndefinite = -2;
         public const int LengthShort = -1;
         public const int LengthLong = 0;
 

@@ -1,8 +1,10 @@
 // Stand-in for Android itself, as a console program: loads Midlife.Droid.dll (path on the command line, or
 // beside this program), creates its [Application] class and calls OnCreate, starts the activity marked
 // MainLauncher = true, then reads typed commands on stdin and acts on the current activity's views:
-//   screen            the current activity's view tree (type, id name, text, visible), one view a line, indented
-//   tap ID            taps the view with that id name (a menu item id taps the options menu item; "up" the toolbar's up)
+//   screen            the current activity's view tree (type, #id name, "text", [visible|invisible|gone]), one view a
+//                     line, indented; then its options-menu items and any dialog showing
+//   tap ID            taps the view with that id name (a menu item id taps that menu item; "up" the toolbar's up
+//                     button; positive/negative/neutral the showing dialog's button)
 //   type ID TEXT      sets the text of that view (an EditText), raising its text-change events
 //   back              the back key
 //   shown             toasts, dialogs and notifications shown so far
@@ -35,10 +37,18 @@ namespace Midlife.Host
             }
 
             var dir = Path.GetDirectoryName(path);
+            // the app's dependencies (managed and native, e.g. SQLite) come from its own folder and deps.json
+            AssemblyDependencyResolver resolver = null;
+            try { resolver = new AssemblyDependencyResolver(path); } catch (InvalidOperationException) { }
             AssemblyLoadContext.Default.Resolving += (ctx, name) =>
             {
-                var candidate = Path.Combine(dir, name.Name + ".dll");
+                var candidate = resolver?.ResolveAssemblyToPath(name) ?? Path.Combine(dir, name.Name + ".dll");
                 return File.Exists(candidate) ? ctx.LoadFromAssemblyPath(candidate) : null;
+            };
+            AssemblyLoadContext.Default.ResolvingUnmanagedDll += (asm, name) =>
+            {
+                var native = resolver?.ResolveUnmanagedDllToPath(name);
+                return native != null ? System.Runtime.InteropServices.NativeLibrary.Load(native) : IntPtr.Zero;
             };
             var app = AssemblyLoadContext.Default.LoadFromAssemblyPath(path);
             AndroidHost.AddAppAssembly(app);
@@ -164,12 +174,24 @@ namespace Midlife.Host
             if (id != null) sb.Append(" #").Append(id);
             var text = view.DescribeTextForHost();
             if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
-            if (view.Visibility != ViewStates.Visible) sb.Append(" [").Append(view.Visibility.ToString().ToLowerInvariant()).Append(']');
+            sb.Append(" [").Append(view.Visibility.ToString().ToLowerInvariant()).Append(']');
             if (!view.Enabled) sb.Append(" [disabled]");
             sb.Append('\n');
+            if (view is AndroidX.AppCompat.Widget.Toolbar toolbar && toolbar.Menu is MenuImpl toolbarMenu)
+                foreach (var item in toolbarMenu.Items.Where(i => i.IsVisible))
+                    sb.Append(new string(' ', depth * 2 + 2)).Append("menu ").Append(AndroidHost.IdName(item.ItemId) ?? item.ItemId.ToString()).Append(" \"").Append(item.TitleFormatted).Append("\"\n");
             // gone views' children are left out: they are not on screen
             if (view is ViewGroup group && view.Visibility != ViewStates.Gone)
                 for (int i = 0; i < group.ChildCount; i++) Dump(group.GetChildAt(i), depth + 1, sb);
+        }
+
+        static System.Collections.Generic.IEnumerable<View> Views(View root)
+        {
+            if (root == null) yield break;
+            yield return root;
+            if (root is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    foreach (var v in Views(g.GetChildAt(i))) yield return v;
         }
 
         static View Find(Activity activity, string idName)
@@ -196,17 +218,29 @@ namespace Midlife.Host
                 dialog.Press(which);
                 return "ok\n";
             }
+            var toolbars = Views(activity.Window.DecorView).OfType<AndroidX.AppCompat.Widget.Toolbar>().Where(t => t.IsShown).ToList();
             if (idName == "up")
             {
-                var item = new MenuItemImpl(0, Android.Resource.Id.Home, 0, null);
-                activity.PerformOptionsItemSelected(item);
+                // the toolbar's navigation button (wired by SetSupportActionBar), or the options item android:home
+                if (toolbars.Count > 0) toolbars[0].PerformNavigationClick();
+                else activity.PerformOptionsItemSelected(new MenuItemImpl(0, Android.Resource.Id.Home, 0, null));
                 return "ok\n";
             }
             var view = Find(activity, idName);
-            if (view == null && activity.OptionsMenu?.FindItem(AndroidHost.IdValue(idName)) is IMenuItem menuItem)
+            if (view == null)
             {
-                activity.PerformOptionsItemSelected(menuItem);
-                return "ok\n";
+                var itemId = AndroidHost.IdValue(idName);
+                if (activity.OptionsMenu?.FindItem(itemId) is IMenuItem menuItem)
+                {
+                    activity.PerformOptionsItemSelected(menuItem);
+                    return "ok\n";
+                }
+                foreach (var toolbar in toolbars)
+                    if (toolbar.Menu.FindItem(itemId) is IMenuItem toolbarItem)
+                    {
+                        toolbar.PerformMenuItemClick(toolbarItem);
+                        return "ok\n";
+                    }
             }
             if (view == null) return "no view #" + idName + "\n";
             if (!view.IsShown) return "#" + idName + " is not visible\n";

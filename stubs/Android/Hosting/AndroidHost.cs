@@ -122,10 +122,11 @@ namespace Android.Hosting
 
         public static void Post(Action action) => MainContext.Post(_ => action(), null);
 
+        /// <summary>Runs the action now on the UI thread, or posts it there from another thread (as runOnUiThread does).</summary>
         public static void RunOnMain(Action action)
         {
             if (MainContext.Thread == null || IsMainThread) action();
-            else MainContext.Send(_ => action(), null);
+            else Post(action);
         }
 
         // ---- resources ----
@@ -225,13 +226,17 @@ namespace Android.Hosting
             return ResourceDirectories;
         }
 
-        /// <summary>Finds NNN_*/Resources folders above the running program (or under MIDLIFE_ROOT).</summary>
+        /// <summary>Finds the NNN_*/Resources folders of the checkout: under MIDLIFE_ROOT, else in the first folder
+        /// above the app's assembly (or this program) that has them.</summary>
         public static void DiscoverResourceDirectories()
         {
             var roots = new List<string>();
             var env = Environment.GetEnvironmentVariable("MIDLIFE_ROOT");
             if (!string.IsNullOrEmpty(env)) roots.Add(env);
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) roots.Add(dir.FullName);
+            var starts = AppAssemblies.Where(a => !string.IsNullOrEmpty(a.Location)).Select(a => Path.GetDirectoryName(a.Location)).ToList();
+            starts.Add(AppContext.BaseDirectory);
+            foreach (var start in starts)
+                for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent) roots.Add(dir.FullName);
             foreach (var root in roots)
             {
                 if (!Directory.Exists(root)) continue;
@@ -356,7 +361,9 @@ namespace Android.Hosting
             if (previous != null && !previous.IsFinishing) previous.PerformPause();
 
             lock (gate) stack.Add(activity);
-            activity.PerformCreate(null);
+            launching.Add(activity);
+            try { activity.PerformCreate(null); }
+            finally { launching.Remove(activity); }
             if (activity.IsFinishing) { DestroyFinished(); ResumeTop(); return; }
             activity.PerformStart();
             if (activity.IsFinishing) { DestroyFinished(); ResumeTop(); return; }
@@ -407,10 +414,14 @@ namespace Android.Hosting
         }
 
         /// <summary>Called by Activity.Finish: the activity leaves the stack, the one below comes back.</summary>
+        static readonly HashSet<Activity> launching = new HashSet<Activity>();
+
         internal static void Finish(Activity activity)
         {
             RunOnMain(() =>
             {
+                // Finish from inside OnCreate: the start code destroys it once OnCreate has returned
+                if (launching.Contains(activity)) return;
                 bool wasTop = CurrentActivity == activity;
                 if (!Activities.Contains(activity)) return;
                 // while the activity is still being created, the start code removes it afterwards
@@ -430,6 +441,8 @@ namespace Android.Hosting
         public static Application StartApplication(Type applicationType)
         {
             Directory.CreateDirectory(DataDirectory);
+            // As on Xamarin.Android, the personal folder (HOME) is the app's files directory.
+            System.Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(Path.Combine(DataDirectory, "files")).FullName);
             var app = applicationType != null ? (Application)CreateInstance(applicationType) : new Application();
             Application = app;
             app.AttachBaseContext(new ContextImpl());

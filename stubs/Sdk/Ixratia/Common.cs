@@ -82,7 +82,7 @@ namespace Com.Ixratia.Mobile.Android.Portal.Trip
         protected Event(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
         public virtual double AverageSpeed { get; }
         public virtual Java.Util.Date Date { get; }
-        public virtual double Duration { get; }
+        public virtual int Duration { get; }
         public virtual double Latitude { get; }
         public virtual double Longitude { get; }
         public virtual IList<Point> Geometry { get; }
@@ -193,6 +193,7 @@ namespace Com.Ixratia.Mobile.Android.Portal.Scoring
     public class ScoringAggregate : Java.Lang.Object
     {
         protected ScoringAggregate(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+        public virtual double AverageScore { get; }
         public virtual IList<DailyScore> DailyScores { get; } = new List<DailyScore>();
 
         public class DailyScore : Java.Lang.Object

@@ -35,6 +35,9 @@ namespace Com.Qualtrics.Digital
 
         public Properties Properties { get; } = new();
 
+        /// <summary>Starts the SDK for a project; with no Qualtrics servers here no intercept is loaded.</summary>
+        public void Initialize(string brandId, string zoneId, string interceptId, global::Android.Content.Context context) { }
+
         public void RegisterViewVisit(string viewName) { }
 
         /// <summary>Targeting needs the Qualtrics servers; none is reached here, so the callback is not run.</summary>

@@ -107,10 +107,30 @@ namespace Midlife.Tests.App
             protected override string GetAppName() => "Midlife";
         }
 
-        /// <summary>Files (embedded, internal and external alike) come from the test output folder.</summary>
+        /// <summary>
+        /// Files (embedded, internal and external alike) come from the test output folder; a file
+        /// not copied there, such as app-config.json, is read where the app keeps it:
+        /// 034_MidlifeCore/Resources under MIDLIFE_ROOT or above the output folder.
+        /// </summary>
         private sealed class OutputFolderResourceLoader : BaseResourceLoader
         {
-            private static string PathOf(string name) => Path.Combine(AppContext.BaseDirectory, name);
+            private static string PathOf(string name)
+            {
+                var path = Path.Combine(AppContext.BaseDirectory, name);
+                var roots = new List<string> { Environment.GetEnvironmentVariable("MIDLIFE_ROOT") };
+                for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+                {
+                    roots.Add(dir.FullName);
+                }
+
+                foreach (var root in roots.Where(r => !string.IsNullOrEmpty(r) && !File.Exists(path)))
+                {
+                    var shipped = Path.Combine(root, "034_MidlifeCore", "Resources", name);
+                    path = File.Exists(shipped) ? shipped : path;
+                }
+
+                return path;
+            }
 
             public override IList<string> EnumerateEmbeddedTextResources(string folderName) =>
                 Directory.EnumerateFiles(PathOf(folderName)).Select(Path.GetFileName).ToList();

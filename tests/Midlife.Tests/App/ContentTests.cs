@@ -38,15 +38,33 @@ namespace Midlife.Tests.App
             Assert.Equal("work_end_finish", checklist.End.FinishAction.ActionTag);
         }
 
-        private static async Task<MidlifeContent> WaitForContent(IBasicRepository<MidlifeContent> repository)
+        [Fact]
+        public async Task WhenTheContentServerFailsTheStoredContentIsKeptAndMarkedUnavailable()
+        {
+            using var server = new ContentDocumentServer(Path.Combine(AppContext.BaseDirectory, AppTestHost.ContentDocument), HttpStatusCode.InternalServerError);
+            var host = AppTestHost.Start();
+            var serverConfiguration = host.Resolve<ServerConfiguration>();
+            serverConfiguration.BaseUrl = server.Url;
+            serverConfiguration.Api.DefaultRetryCount = 0;
+            await host.StoreContentDocument();
+
+            host.Resolve<IEventBusPublisher>().PublishEvent(new AppStartedEvent());
+            var content = await WaitForContent(host.Resolve<IBasicRepository<MidlifeContent>>(), MidlifeContentRetrievalState.Unavailable);
+
+            Assert.NotNull(server.RequestedPath);
+            Assert.Equal(2, content.Quiz.Sections.Count);
+        }
+
+        private static async Task<MidlifeContent> WaitForContent(IBasicRepository<MidlifeContent> repository,
+            MidlifeContentRetrievalState state = MidlifeContentRetrievalState.Available)
         {
             var deadline = DateTime.UtcNow.AddSeconds(15);
             while (true)
             {
                 var content = await repository.Get<MidlifeContent>();
-                if (content.RetrievalState == MidlifeContentRetrievalState.Available || DateTime.UtcNow > deadline)
+                if (content.RetrievalState == state || DateTime.UtcNow > deadline)
                 {
-                    Assert.Equal(MidlifeContentRetrievalState.Available, content.RetrievalState);
+                    Assert.Equal(state, content.RetrievalState);
                     return content;
                 }
 
@@ -54,15 +72,17 @@ namespace Midlife.Tests.App
             }
         }
 
-        /// <summary>Serves one content document on a free loopback port, whatever path is asked.</summary>
+        /// <summary>Serves one content document (or fails with the given status) on a free loopback port, whatever path is asked.</summary>
         private sealed class ContentDocumentServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
             private readonly byte[] _document;
+            private readonly HttpStatusCode _status;
 
-            public ContentDocumentServer(string documentPath)
+            public ContentDocumentServer(string documentPath, HttpStatusCode status = HttpStatusCode.OK)
             {
                 _document = Encoding.UTF8.GetBytes(File.ReadAllText(documentPath));
+                _status = status;
                 var probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
                 var port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -87,6 +107,7 @@ namespace Midlife.Tests.App
                     {
                         var context = await _listener.GetContextAsync();
                         RequestedPath = context.Request.Url.AbsolutePath;
+                        context.Response.StatusCode = (int)_status;
                         context.Response.ContentType = "application/json";
                         context.Response.ContentLength64 = _document.Length;
                         await context.Response.OutputStream.WriteAsync(_document, 0, _document.Length);

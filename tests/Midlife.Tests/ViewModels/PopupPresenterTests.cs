@@ -1,10 +1,8 @@
 using System;
 using System.Threading.Tasks;
-using Bellalin.Mobile.Application.Support.Analytics;
 using Bellalin.Mobile.Presentation.Popup;
 using Bellalin.Mobile.ViewModels.Operations.Html;
 using Midlife.Core.ViewModels.DisplayData.Commands;
-using Midlife.Core.ViewModels.More;
 using Midlife.Tests.App;
 using Xunit;
 
@@ -13,21 +11,29 @@ namespace Midlife.Tests.ViewModels
     [Collection(AppCollection.Name)]
     public class PopupPresenterTests
     {
-        private static async Task<TermsOfUseViewModel> OpenTermsOfUse(ViewModelTestHost host)
+        /// <summary>
+        /// The HTML operation of the terms of use screen, set up with the app's link commands as
+        /// the screen sets it up (without a page to load).
+        /// </summary>
+        private static async Task<IEmbeddedHtmlOperation> OpenHtmlOperation(ViewModelTestHost host)
         {
-            var screen = new TermsOfUseViewModel(host.Resolve<IAnalyticsTracker>(), host.Resolve<IEmbeddedHtmlOperation>(),
-                host.Resolve<IHtmlContentCommandCreator>());
-            await screen.SetUp();
-            return screen;
+            var commands = host.Resolve<IHtmlContentCommandCreator>();
+            var operation = host.Resolve<IEmbeddedHtmlOperation>();
+            await operation.Initialize(new EmbeddedHtmlOperationModel
+            {
+                OpenUrlCommand = commands.CreateOpenUrlCommand(),
+                CannotSendEmailCommand = commands.CreateEmailUnavailableCommand()
+            });
+            return operation;
         }
 
         [Fact]
         public async Task MailLinkOnADeviceWithoutEmailShowsTheCannotSendEmailAlert()
         {
             var host = ViewModelTestHost.Start();
-            var screen = await OpenTermsOfUse(host);
+            var operation = await OpenHtmlOperation(host);
 
-            var handled = await screen.HandleUrl("mailto:help@example.com");
+            var handled = await operation.HandleUrl("mailto:help@example.com");
 
             Assert.True(handled);
             var alert = Assert.Single(host.PopupPresenter.Alerts);
@@ -39,9 +45,9 @@ namespace Midlife.Tests.ViewModels
         public async Task PhoneLinkIsLeftToTheWebViewWithoutAnAlert()
         {
             var host = ViewModelTestHost.Start();
-            var screen = await OpenTermsOfUse(host);
+            var operation = await OpenHtmlOperation(host);
 
-            var handled = await screen.HandleUrl("TEL:01234567890");
+            var handled = await operation.HandleUrl("TEL:01234567890");
 
             Assert.False(handled);
             Assert.Empty(host.PopupPresenter.Alerts);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Components.Analytics;
 using Bellalin.Mobile.Components.Email;
 using Bellalin.Mobile.Components.Threading;
 using Bellalin.Mobile.Components.UriInvocation;
@@ -14,7 +16,7 @@ namespace Midlife.Tests.ViewModels
     /// <summary>
     /// The app started as in App/AppTestHost, with the services that the Android parts register
     /// given here: a popup presenter that records what it is asked to show, a device that cannot
-    /// send email, and a main thread that runs work inline.
+    /// send email, no analytics service, and a main thread that runs work inline.
     /// </summary>
     internal sealed class ViewModelTestHost
     {
@@ -30,6 +32,7 @@ namespace Midlife.Tests.ViewModels
             container.RegisterInstance<IEmailComposer>(new NoEmailComposer());
             container.RegisterInstance<IMainThreadComponent>(new InlineMainThread());
             container.RegisterInstance<IUriComponent>(new NoUriComponent());
+            container.RegisterInstance<IAnalyticsComponent>(new NoAnalyticsComponent());
         }
 
         public static ViewModelTestHost Start() => new ViewModelTestHost(AppTestHost.Start());
@@ -80,6 +83,35 @@ namespace Midlife.Tests.ViewModels
             public void ComposeEmail(Email email) => throw new InvalidOperationException("This device cannot send email.");
 
             public void ComposeEmailWithAttachment(Email email) => throw new InvalidOperationException("This device cannot send email.");
+        }
+
+        private sealed class NoAnalyticsComponent : IAnalyticsComponent
+        {
+            public void Initialize(AnalyticsConfiguration configuration)
+            {
+            }
+
+            public void TrackAppState(string appState, IDictionary<string, object> additionalData = null)
+            {
+            }
+
+            public void TrackAction(string appAction, IDictionary<string, object> additionalData = null)
+            {
+            }
+
+            public void SetDebuggingEnabled()
+            {
+            }
+
+            public void CollectLifecycleData()
+            {
+            }
+
+            public void PauseCollectingLifecycleData()
+            {
+            }
+
+            public Task<string> GetUrlWithVisitorInfo(string url) => Task.FromResult(url);
         }
 
         private sealed class InlineMainThread : IMainThreadComponent

@@ -8,9 +8,9 @@ namespace Bellalin.Mobile.Components.Biometrics.Droid
     public class DroidBiometricSensor : IBiometricSensor
     {
         /// <summary>
-        /// Present and Enrolled both count as hardware present; each read queries the system again.
+        /// A sensor counts as present with or without enrolled biometrics; each read queries the system again.
         /// </summary>
-        public bool HardwarePresent => HardwareStatus != BiometricSensorStatus.NotPresent;
+        public bool HardwarePresent => BiometricManager.From(Android.App.Application.Context).CanAuthenticate(BiometricManager.Authenticators.BiometricStrong) is BiometricManager.BiometricSuccess or BiometricManager.BiometricErrorNoneEnrolled;
 
         public BiometricSensorStatus HardwareStatus
         {
@@ -33,11 +33,11 @@ namespace Bellalin.Mobile.Components.Biometrics.Droid
                 {
                     BiometricManager.BiometricSuccess => ((KeyguardManager)context.GetSystemService(Context.KeyguardService))
                                                          .IsDeviceSecure
-                                                             ? BiometricSensorStatus.Enrolled
-                                                             : BiometricSensorStatus.Present,
+                                                             ? BiometricSensorStatus.Available
+                                                             : BiometricSensorStatus.NotAvailable,
 
-                    BiometricManager.BiometricErrorNoneEnrolled => BiometricSensorStatus.Present,
-                    _ => BiometricSensorStatus.NotPresent,
+                    BiometricManager.BiometricErrorNoneEnrolled => BiometricSensorStatus.NotAvailable,
+                    _ => BiometricSensorStatus.NotAvailable,
                 };
 
                 Log($"Hardware Status is {hardwareStatus}");
@@ -51,7 +51,7 @@ namespace Bellalin.Mobile.Components.Biometrics.Droid
             {
                 var biometricManager =BiometricManager.From(Android.App.Application.Context);
                 // Unlike HardwareStatus, this ignores whether a device lock is set, so it can be
-                // true while HardwareStatus is Present.
+                // true while HardwareStatus is NotAvailable.
                 var userHasEnrolled = biometricManager.CanAuthenticate(BiometricManager.Authenticators.BiometricStrong) == BiometricManager.BiometricSuccess;
                 Log($"Biometrics Enrolled is {userHasEnrolled}");
                 return userHasEnrolled;

@@ -37,24 +37,24 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
         }
 
         /// <summary>
-        /// Null input gives null; only the event type with ordinal 0 is kept, as SpeedExceeded, and
+        /// Null input gives null; only the event type with ordinal 0 is kept, as Speeding, and
         /// all other types are dropped.
         /// </summary>
-        private static IDictionary<EventType, IList<Bellalin.Mobile.Models.MyDrive.Event>> GetEvents(IDictionary<IEventType, IList<Com.Ixratia.Mobile.Android.Portal.Trip.Event>> nativeTripEvents)
+        private static IDictionary<Bellalin.Mobile.Models.MyDrive.CoreEventType, IList<MyDriveEvent>> GetEvents(IDictionary<IEventType, IList<Com.Ixratia.Mobile.Android.Portal.Trip.Event>> nativeTripEvents)
         {
             if (nativeTripEvents == null)
             {
                 return null;
             }
 
-            var events = new Dictionary<EventType, IList<Bellalin.Mobile.Models.MyDrive.Event>>();
+            var events = new Dictionary<Bellalin.Mobile.Models.MyDrive.CoreEventType, IList<MyDriveEvent>>();
 
             foreach (var nativeEventTypeEvents in nativeTripEvents)
             {
-                if (nativeEventTypeEvents.Key is CoreEventType coreEventType
+                if (nativeEventTypeEvents.Key is Com.Ixratia.Mobile.Android.Portal.Trip.Event.CoreEventType coreEventType
                     && coreEventType.Ordinal() == 0)
                 {
-                    events.Add(EventType.SpeedExceeded, GetEvents(nativeEventTypeEvents.Value));
+                    events.Add(Bellalin.Mobile.Models.MyDrive.CoreEventType.Speeding, GetEvents(nativeEventTypeEvents.Value));
                 }
             }
 
@@ -111,37 +111,37 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
         }
 
         /// <summary>
-        /// Ordinal 0 is Valid and 1 is Incomplete; any other ordinal becomes Inaccurate.
+        /// Ordinal 0 (valid) is Complete and 1 (incomplete) is InProgress; any other ordinal becomes Unknown.
         /// </summary>
         private static TripStatus GetStatus(Java.Lang.Enum nativeStatus)
         {
             return nativeStatus.Ordinal() switch
             {
-                0 => TripStatus.Valid,
-                1 => TripStatus.Incomplete,
-                _ => TripStatus.Inaccurate
+                0 => TripStatus.Complete,
+                1 => TripStatus.InProgress,
+                _ => TripStatus.Unknown
             };
         }
 
-        private static IList<Bellalin.Mobile.Models.MyDrive.Event> GetEvents(
+        private static IList<MyDriveEvent> GetEvents(
             IList<Com.Ixratia.Mobile.Android.Portal.Trip.Event> nativeEvents)
         {
-            var events = new List<Bellalin.Mobile.Models.MyDrive.Event>();
+            var events = new List<MyDriveEvent>();
 
             foreach (var nativeEvent in nativeEvents)
             {
-                // Ordinals 1 to 4 map to Mild through Extreme; 0 or anything outside that range
-                // becomes None.
+                // Ordinals 1 to 4 (mild to extreme) map to Low through VeryHigh; 0 or anything outside
+                // that range becomes VeryLow.
                 var eventSeverity = nativeEvent.GetSeverity().Ordinal() switch
                 {
-                    1 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Mild,
-                    2 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Moderate,
-                    3 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Severe,
-                    4 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Extreme,
-                    _ => Bellalin.Mobile.Models.MyDrive.EventSeverity.None
+                    1 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Low,
+                    2 => Bellalin.Mobile.Models.MyDrive.EventSeverity.Medium,
+                    3 => Bellalin.Mobile.Models.MyDrive.EventSeverity.High,
+                    4 => Bellalin.Mobile.Models.MyDrive.EventSeverity.VeryHigh,
+                    _ => Bellalin.Mobile.Models.MyDrive.EventSeverity.VeryLow
                 };
                 
-                events.Add(new Bellalin.Mobile.Models.MyDrive.Event(
+                events.Add(new MyDriveEvent(
                     nativeEvent.AverageSpeed,
                     nativeEvent.Date.Time.UnixToUtc(),
                     nativeEvent.Duration,

@@ -41,7 +41,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.Information
             _labelDetailsInformationWithLinkItemTitle.Text = viewModel.Title;
             _labelDetailsInformationWithLinkItemValue.Text = viewModel.Value;
 
-            _labelDetailsInformationWithLinkItemLink.SetUpClickableTextView(titleText: viewModel.ValueTwo, contentDescription: viewModel.ValueTwo, clickableLink: viewModel.LinkClickedCommand, showUnderlinedLink: true);
+            _labelDetailsInformationWithLinkItemLink.SetUpClickableTextView(text: viewModel.ValueTwo, clickableText: viewModel.ValueTwo, clickableCommand: viewModel.LinkClickedCommand, showUnderline: true);
 
             // Unsubscribing first keeps exactly one handler when the holder is rebound, so one tap
             // runs the command once.

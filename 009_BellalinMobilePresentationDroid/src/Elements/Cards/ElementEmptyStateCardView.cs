@@ -49,7 +49,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Cards
 
         public void SetUp(ElementEmptyStateCardViewModel viewModel)
         {
-            Exception.Throw.IfNull(viewModel);
+            Application.Support.Error.Exception.Throw.IfNull(viewModel);
 
             // The image is loaded through a view extension with the card's context.
             _imageElementEmptyStateCard.LoadImageData(viewModel.ImageData, Context);
@@ -62,7 +62,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Cards
                 // With a link, the subtitle is set up again as clickable text using the link's two
                 // parts, replacing the plain text set just above.
                 _labelElementEmptyStateCardSubtitle.SetUpClickableTextView(viewModel.Subtitle,
-                    viewModel.Link.Item1, viewModel.Link.Item2, textAlignment: Alignment.Left);
+                    viewModel.Link.Item1, viewModel.Link.Item2, alignment: Alignment.Left);
             }
 
             // The button is shown or hidden on every call, so reusing the card with a view model

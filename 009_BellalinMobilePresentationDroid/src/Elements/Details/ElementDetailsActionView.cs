@@ -4,6 +4,7 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;

@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Bellalin.Mobile.Components;
-using Bellalin.Mobile.Components.Droid.AnimatedButtons;
+using Bellalin.Mobile.Components.Droid;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;

@@ -12,7 +12,7 @@ using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Notification;
 using AndroidX.ConstraintLayout.Widget;
-using CoreHtmlExtensions = Bellalin.Mobile.Application.Support.Extensions.HtmlExtensions;
+using CoreHtmlExtensions = Bellalin.Mobile.Application.Support.Extensions.StringExtensions;
 
 namespace Bellalin.Mobile.Presentation.Droid.Elements.Notification
 {

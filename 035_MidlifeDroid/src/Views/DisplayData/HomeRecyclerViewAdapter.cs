@@ -12,6 +12,8 @@ using Bellalin.Mobile.Presentation.Elements.Cards;
 using Bellalin.Mobile.ViewModels.DisplayData;
 using Bellalin.Mobile.ViewModels.DisplayData.Propositions;
 using Midlife.Core.ViewModels.DisplayData;
+using DisplayDataSection = Midlife.Core.ViewModels.DisplayData.DisplayDataSection;
+using IDisplayDataSectionCollection = Midlife.Core.ViewModels.DisplayData.IDisplayDataSectionCollection;
 
 namespace Midlife.Droid.Views.DisplayData
 {

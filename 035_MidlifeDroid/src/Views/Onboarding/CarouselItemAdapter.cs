@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AndroidX.Fragment.App;
 using Midlife.Core.ViewModels.Onboarding;
-using Midlife.Core.ViewModels.Onboarding.CarouselItems;
 
 namespace Midlife.Droid.Views.Onboarding
 {

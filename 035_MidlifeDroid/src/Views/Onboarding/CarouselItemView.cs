@@ -5,7 +5,6 @@ using AndroidX.Fragment.App;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.Presentation.Elements;
 using Midlife.Core.ViewModels.Onboarding;
-using Midlife.Core.ViewModels.Onboarding.CarouselItems;
 
 namespace Midlife.Droid.Views.Onboarding
 {

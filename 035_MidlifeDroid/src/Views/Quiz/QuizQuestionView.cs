@@ -20,7 +20,7 @@ using Midlife.Core.ViewModels.Quiz;
 using Bellalin.Mobile.ViewModels.Binding;
 using AndroidX.Fragment.App;
 using Google.Android.Material.Button;
-using Midlife.Droid.Binding;
+using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 
 namespace Midlife.Droid.Views.Quiz
 {

@@ -15,7 +15,6 @@ using Midlife.Core.StringResources;
 using Midlife.Core.ViewModels.Quiz;
 using Bellalin.Mobile.ViewModels.Binding;
 using Google.Android.Material.Button;
-using Midlife.Droid.Binding;
 
 namespace Midlife.Droid.Views.Quiz
 {
@@ -112,7 +111,7 @@ namespace Midlife.Droid.Views.Quiz
         /// CommitAllowingStateLoss lets the swap run even when the change arrives after the
         /// activity has saved its state; such a swap may not survive recreation.
         /// </summary>
-        private void UpdateFragmentContainer(Fragment fragment)
+        private void UpdateFragmentContainer(AndroidX.Fragment.App.Fragment fragment)
         {
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.quiz_results_fragment_container, fragment)

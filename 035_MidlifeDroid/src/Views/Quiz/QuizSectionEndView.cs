@@ -14,7 +14,7 @@ using Midlife.Core.ViewModels.Quiz;
 using Bellalin.Mobile.ViewModels.Binding;
 using Android.Widget;
 using Google.Android.Material.Button;
-using Midlife.Droid.Binding;
+using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 
 namespace Midlife.Droid.Views.Quiz
 {

@@ -21,7 +21,6 @@ namespace Android.Animation
         public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
         public event EventHandler AnimationCancel;
-        public event EventHandler AnimationRepeat;
 
         public virtual long StartDelay { get; set; }
         public abstract long Duration { get; }
@@ -119,8 +118,6 @@ namespace Android.Animation
         }
     }
 
-    public enum ValueAnimatorRepeatMode { }
-
     public sealed class ObjectAnimator : ValueAnimator
     {
         Java.Lang.Object target;
@@ -157,10 +154,13 @@ namespace Android.Animation
         public void AddState(int[] specs, Animator animator) { }
     }
 
+    public enum LayoutTransitionType { Appearing = 2, Disappearing = 3, Changing = 4, ChangingAppearing = 0 }
+
     public class LayoutTransition : Java.Lang.Object
     {
         public const int Changing = 4;
         public void EnableTransitionType(int transitionType) { }
+        public void EnableTransitionType(LayoutTransitionType transitionType) { }
         public void SetDuration(long duration) { }
     }
 }

@@ -14,7 +14,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1}
+    public enum Result { Canceled = 0, Ok = -1 }
 
     public class Application : ContextWrapper
     {
@@ -44,8 +44,6 @@ namespace Android.App
             void OnActivityStopped(Activity activity);
         }
     }
-
-    public enum TrimMemory { Complete = 80, Moderate = 60, Background = 40}
 
     public class Activity : ContextThemeWrapper
     {
@@ -288,7 +286,6 @@ namespace Android.App
 
         public override string ToString() => GetType().FullName;
     }
-
 }
 
 namespace Android.Views

@@ -130,7 +130,6 @@ namespace Android.App
             View view;
             bool cancelable = true;
             readonly Dictionary<DialogButtonType, (string, EventHandler<DialogClickEventArgs>)> buttons = new Dictionary<DialogButtonType, (string, EventHandler<DialogClickEventArgs>)>();
-            IDialogInterfaceOnDismissListener onDismiss;
 
             public Builder(Context context) { this.context = context; }
             public Builder(Context context, int themeResId) { this.context = context; theme = themeResId; }
@@ -141,6 +140,10 @@ namespace Android.App
             public Builder SetView(View value) { view = value; return this; }
             public Builder SetView(int layoutResId) { view = LayoutInflater.From(context).Inflate(layoutResId, null); return this; }
             public Builder SetCancelable(bool value) { cancelable = value; return this; }
+            public Builder SetMessage(string value) { message = value; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Positive] = (text, handler); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Negative] = (text, handler); return this; }
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons[DialogButtonType.Neutral] = (text, handler); return this; }
 
             internal virtual AlertDialog NewDialog(Context context, int theme) => new AlertDialog(context, theme);
 
@@ -152,7 +155,6 @@ namespace Android.App
                 if (view != null) d.SetContentView(view);
                 d.SetCancelable(cancelable);
                 foreach (var kv in buttons) d.buttons[kv.Key] = kv.Value;
-                if (onDismiss != null) d.SetOnDismissListener(onDismiss);
                 return d;
             }
 
@@ -183,6 +185,7 @@ namespace Android.App
 
         public DatePicker DatePicker { get; }
         public void UpdateDate(int year, int month, int dayOfMonth) => DatePicker.UpdateDate(year, month, dayOfMonth);
+        public void UpdateDate(DateTime date) => UpdateDate(date.Year, date.Month - 1, date.Day);
 
         public class DateSetEventArgs : EventArgs
         {

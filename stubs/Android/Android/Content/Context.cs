@@ -17,7 +17,7 @@ using System.Text.Json;
 
 namespace Android.Content
 {
-    public enum FileCreationMode { Private = 0, Append = 32768}
+    public enum FileCreationMode { Private = 0, Append = 32768 }
 
     [Flags]
     public enum ActivityFlags
@@ -31,24 +31,17 @@ namespace Android.Content
     }
 
     [Flags]
-    public enum ReceiverFlags { None = 0, Exported = 2}
+    public enum ReceiverFlags { None = 0, Exported = 2 }
 
     public abstract class Context : Java.Lang.Object
     {
-        public const string ActivityService = "activity";
-        public const string AlarmService = "alarm";
-        public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string KeyguardService = "keyguard";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string LocationService = "location";
         public const string NotificationService = "notification";
         public const string PowerService = "power";
-        public const string TelephonyService = "phone";
-        public const string VibratorService = "vibrator";
         public const string WindowService = "window";
-        public const string AudioService = "audio";
 
         protected Context() { }
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -352,7 +345,6 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
-
         public string GetType(Android.Net.Uri uri) => null;
 
         public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;

@@ -79,17 +79,9 @@ namespace Android.Net
         public ConnectivityType Type => ConnectivityType.Wifi;
     }
 
-    public enum ConnectivityType { Mobile = 0, Wifi = 1}
+    public enum ConnectivityType { Mobile = 0, Wifi = 1 }
 
     public class Network : Java.Lang.Object { }
-
-    public enum TransportType { }
-
-    public class NetworkCapabilities : Java.Lang.Object
-    {
-    }
-
-    public enum NetCapability { Validated = 16 }
 
     /// <summary>The host's network: always connected (on Wi-Fi).</summary>
     public class ConnectivityManager : Java.Lang.Object
@@ -121,7 +113,6 @@ namespace Android
         {
             public const int Home = 16908332;
             public const int Content = 16908290;
-            public const int Text1 = 16908308;
             public const int Message = 16908299;
         }
 
@@ -136,26 +127,14 @@ namespace Android
         {
             public const int Background = 16842964;
             public const int ActionBarSize = 16843499;
-            public const int SelectableItemBackground = 16843534;
-            public const int TextColorPrimary = 16842806;
-            public const int StateChecked = 16842912;
-            public const int StatePressed = 16842919;
-            public const int StateEnabled = 16842910;
         }
 
         public static class Animation
         {
-            public const int FadeIn = 17432576;
-            public const int FadeOut = 17432577;
-            public const int SlideInLeft = 17432578;
-            public const int SlideOutRight = 17432579;
         }
 
         public static class Layout
         {
-            public const int SimpleListItem1 = 17367043;
-            public const int SimpleSpinnerItem = 17367048;
-            public const int SimpleSpinnerDropDownItem = 17367049;
         }
     }
 }

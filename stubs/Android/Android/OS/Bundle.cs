@@ -75,8 +75,7 @@ namespace Android.OS
     public sealed class Parcel : Java.Lang.Object
     {
         readonly List<object> items = new List<object>();
-        int read;
-        public void Recycle() { items.Clear(); read = 0; }
+        public void Recycle() => items.Clear();
         public void WriteString(string val) => items.Add(val);
     }
 
@@ -160,13 +159,10 @@ namespace Android.OS
 
     public enum BatteryStatus { Unknown = 1, Charging = 2, Full = 5 }
 
-    public enum BatteryPlugged { None = 0}
-
     public class BatteryManager : Java.Lang.Object
     {
         public const string ExtraLevel = "level";
         public const string ExtraScale = "scale";
-        public const string ExtraStatus = "status";
         public const string ExtraPlugged = "plugged";
         public bool IsCharging => false;
     }
@@ -178,10 +174,6 @@ namespace Android.OS
 
     public static class Environment
     {
-        public const string DirectoryDownloads = "Download";
-        public const string DirectoryPictures = "Pictures";
-        public const string DirectoryDocuments = "Documents";
-        public const string MediaMounted = "mounted";
         public static Java.IO.File DataDirectory => new Java.IO.File(AndroidHost.DataDirectory);
         public static Java.IO.File ExternalStorageDirectory
         {
@@ -192,11 +184,6 @@ namespace Android.OS
                 return new Java.IO.File(path);
             }
         }
-    }
-
-    public static class SystemClock
-    {
-        static class Environment_ { }
     }
 
     public class CancellationSignal : Java.Lang.Object

@@ -22,9 +22,9 @@ namespace Android.Text
         Null = 0, ClassText = 1, ClassNumber = 2,         TextVariationEmailAddress = 32, TextVariationPassword = 128, NumberFlagDecimal = 8192, NumberVariationPassword = 16,     }
 
     [Flags]
-    public enum SpanTypes { ExclusiveExclusive = 33, Paragraph = 51}
+    public enum SpanTypes { ExclusiveExclusive = 33, Paragraph = 51 }
 
-    public enum FromHtmlOptions { ModeLegacy = 0}
+    public enum FromHtmlOptions { ModeLegacy = 0 }
 
     public interface ISpanned : ICharSequence
     {
@@ -169,13 +169,11 @@ namespace Android.Text
         public static string Join(string delimiter, IEnumerable tokens) => string.Join(delimiter, tokens.Cast<object>());
         public static bool Equals(string a, string b) => a == b;
 
-        public enum TruncateAt { Start = 0, Middle = 1, End = 2}
+        public enum TruncateAt { Start = 0, Middle = 1, End = 2 }
     }
 
     public static class Html
     {
-        public const int FromHtmlModeLegacy = 0;
-        public const int FromHtmlModeCompact = 63;
 
         /// <summary>The text of an HTML fragment: line breaks and paragraphs kept as new lines, tags dropped, entities decoded.</summary>
         public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
@@ -199,6 +197,9 @@ namespace Android.Text
     {
         public TextPaint() { }
         public TextPaint(PaintFlags flags) : base(flags) { }
+        public float MeasureText(string text, int start, int end) => MeasureText(text?.Substring(start, end - start));
+        public float Ascent() => -TextSize * 0.9f;
+        public float Descent() => TextSize * 0.25f;
     }
 
     public abstract class Layout : Java.Lang.Object
@@ -280,21 +281,10 @@ namespace Android.Text.Style
         public override void UpdateDrawState(TextPaint tp) { }
     }
 
-    public class BackgroundColorSpan : CharacterStyle
-    {
-        public BackgroundColorSpan(Color color) { }
-        public override void UpdateDrawState(TextPaint tp) { }
-    }
-
     public class StyleSpan : MetricAffectingSpan
     {
         public StyleSpan(TypefaceStyle style) { Style = style; }
         public TypefaceStyle Style { get; }
-        public override void UpdateDrawState(TextPaint tp) { }
-    }
-
-    public class UnderlineSpan : CharacterStyle
-    {
         public override void UpdateDrawState(TextPaint tp) { }
     }
 
@@ -309,13 +299,6 @@ namespace Android.Text.Style
     {
         public AbsoluteSizeSpan(int size, bool dip) { Size = size; }
         public int Size { get; }
-        public override void UpdateDrawState(TextPaint tp) { }
-    }
-
-    public class TypefaceSpan : MetricAffectingSpan
-    {
-        public TypefaceSpan(string family) { }
-        public TypefaceSpan(Typeface typeface) { }
         public override void UpdateDrawState(TextPaint tp) { }
     }
 }

@@ -39,7 +39,7 @@ namespace Android.Util
     public enum ComplexUnitType { Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
 
     [Flags]
-    public enum DataType { Null = 0, Reference = 1, Attribute = 2, String = 3, Dimension = 5}
+    public enum DataType { Null = 0, Reference = 1, Attribute = 2, String = 3, Dimension = 5 }
 
     public class TypedValue : Java.Lang.Object
     {
@@ -78,8 +78,6 @@ namespace Android.Util
         public static int Info(string tag, string format, params object[] args) => Write("I", tag, string.Format(format, args));
         public static int Error(string tag, string format, params object[] args) => Write("E", tag, string.Format(format, args));
     }
-
-    public enum LogPriority { Debug = 3, Info = 4, Error = 6}
 
     public class Property : Java.Lang.Object
     {

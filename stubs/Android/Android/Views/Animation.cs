@@ -30,7 +30,6 @@ namespace Android.Views.Animations
 
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
-        public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
         IAnimationListener listener;
 
         public void SetAnimationListener(IAnimationListener l) => listener = l;
@@ -83,22 +82,6 @@ namespace Android.Views.Animations
         public AlphaAnimation(float fromAlpha, float toAlpha) { }
     }
 
-    public class ScaleAnimation : Animation
-    {
-        public ScaleAnimation(float fromX, float toX, float fromY, float toY) { }
-    }
-
-    public class RotateAnimation : Animation
-    {
-        public RotateAnimation(float fromDegrees, float toDegrees) { }
-        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
-    }
-
-    public class AnimationSet : Animation
-    {
-        public AnimationSet(bool shareInterpolator) { }
-    }
-
     public static class AnimationUtils
     {
         public static Animation LoadAnimation(Context context, int id) => new AlphaAnimation(1f, 1f);
@@ -110,8 +93,6 @@ namespace Android.Views.Animations
     {
         public virtual float GetInterpolation(float input) => input;
     }
-
-    public class LinearInterpolator : BaseInterpolator { }
 
     public class AccelerateDecelerateInterpolator : BaseInterpolator
     {
@@ -130,11 +111,5 @@ namespace Android.Views.Animations
         public DecelerateInterpolator() { }
         public DecelerateInterpolator(float factor) { }
         public override float GetInterpolation(float input) => 1f - (1f - input) * (1f - input);
-    }
-
-    public class OvershootInterpolator : BaseInterpolator
-    {
-        public OvershootInterpolator() { }
-        public OvershootInterpolator(float tension) { }
     }
 }

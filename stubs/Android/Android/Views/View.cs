@@ -17,19 +17,9 @@ using Android.Views.Animations;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-
-    public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2}
+    public enum ImportantForAutofill { Auto = 0, Yes = 1, No = 2}
 
     public enum LayoutDirection { Locale = 3 }
-
-    public enum TextAlignment { Gravity = 1, Center = 4}
-
-    public enum FeedbackConstants { }
-
-    [Flags]
-    public enum SystemUiFlags { Visible = 0}
-
-    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
 
     [Flags]
     public enum GravityFlags
@@ -53,13 +43,9 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         ViewStates visibility = ViewStates.Visible;
         bool enabled = true;
         Java.Lang.Object tag;
-        Dictionary<int, Java.Lang.Object> keyedTags;
         IOnClickListener clickListener;
-        IOnLongClickListener longClickListener;
-        IOnTouchListener touchListener;
         IOnFocusChangeListener focusChangeListener;
         ViewGroup.LayoutParams layoutParams;
-        ViewTreeObserver viewTreeObserver;
         internal ViewGroup parent;
         bool attached;
 
@@ -103,6 +89,7 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         public LayoutDirection LayoutDirection { get; set; }
 
         public string ContentDescription { get; set; }
+        public ImportantForAutofill ImportantForAutofill { get; set; }
 
         public float Alpha { get; set; } = 1f;
         public float TranslationX { get; set; }
@@ -205,11 +192,9 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         // ---- events ----
 
         public event EventHandler Click;
-        public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
-        public event EventHandler<KeyEventArgs> KeyPress;
         public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
@@ -231,7 +216,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
             if (Touch != null) { var a = new TouchEventArgs(true, e); Touch(this, a); if (a.Handled) return true; }
-            if (touchListener != null && touchListener.OnTouch(this, e)) return true;
             return OnTouchEvent(e);
         }
 
@@ -308,17 +292,12 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
 
         public interface IOnClickListener : IJavaObject, IDisposable { void OnClick(View v); }
         public interface IOnLongClickListener : IJavaObject, IDisposable { bool OnLongClick(View v); }
-        public interface IOnTouchListener : IJavaObject, IDisposable { bool OnTouch(View v, MotionEvent e); }
         public interface IOnFocusChangeListener : IJavaObject, IDisposable { void OnFocusChange(View v, bool hasFocus); }
         public interface IOnKeyListener : IJavaObject, IDisposable { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
         public interface IOnScrollChangeListener : IJavaObject, IDisposable { void OnScrollChange(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY); }
         public interface IOnLayoutChangeListener : IJavaObject, IDisposable { void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom); }
         public interface IOnAttachStateChangeListener : IJavaObject, IDisposable { void OnViewAttachedToWindow(View attachedView); void OnViewDetachedFromWindow(View detachedView); }
         public interface IOnApplyWindowInsetsListener : IJavaObject, IDisposable { WindowInsets OnApplyWindowInsets(View v, WindowInsets insets); }
-
-        public class AccessibilityDelegate : Java.Lang.Object
-        {
-        }
 
         public static class MeasureSpec
         {
@@ -382,20 +361,9 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         }
 
         internal void RaiseScrollChange(int x, int y, int ox, int oy) => ScrollChange?.Invoke(this, new ScrollChangeEventArgs(this, x, y, ox, oy));
-
-        public static readonly Android.Util.Property AlphaProperty = new Android.Util.Property("alpha");
-        public static readonly Android.Util.Property TranslationXProperty = new Android.Util.Property("translationX");
-        public static readonly Android.Util.Property TranslationYProperty = new Android.Util.Property("translationY");
-        public static readonly Android.Util.Property ScaleXProperty = new Android.Util.Property("scaleX");
-        public static readonly Android.Util.Property ScaleYProperty = new Android.Util.Property("scaleY");
-        public static readonly Android.Util.Property RotationProperty = new Android.Util.Property("rotation");
     }
 
-    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824}
-
-    public enum OverScrollMode { Always = 0, Never = 2 }
-
-    public enum SoundEffects { Click = 0 }
+    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824 }
 
     public enum FocusSearchDirection { Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
 
@@ -407,23 +375,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
 
     public class WindowInsets : Java.Lang.Object
     {
-    }
-
-    public class ViewTreeObserver : Java.Lang.Object
-    {
-        public event EventHandler GlobalLayout;
-        public event EventHandler<PreDrawEventArgs> PreDraw;
-        public event EventHandler ScrollChanged;
-        readonly List<IOnGlobalLayoutListener> globalLayoutListeners = new List<IOnGlobalLayoutListener>();
-
-        public interface IOnGlobalLayoutListener : IJavaObject, IDisposable { void OnGlobalLayout(); }
-        public interface IOnPreDrawListener : IJavaObject, IDisposable { bool OnPreDraw(); }
-
-        public class PreDrawEventArgs : EventArgs
-        {
-            public PreDrawEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -527,7 +478,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height) { Width = width; Height = height; }
@@ -591,15 +541,13 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         }
     }
 
-    public enum DescendantFocusability { }
-
     public class ViewPropertyAnimator : Java.Lang.Object
     {
         readonly View view;
         readonly List<Action> changes = new List<Action>();
         Action startAction, endAction;
         Android.Animation.Animator.IAnimatorListener listener;
-        long duration = 300, startDelay;
+        long duration = 300;
         bool scheduled;
 
         internal ViewPropertyAnimator(View view) { this.view = view; }

@@ -15,7 +15,7 @@ using Android.Util;
 namespace Android.Views
 {
     [Flags]
-    public enum ShowAsAction { Never = 0, Always = 2}
+    public enum ShowAsAction { Never = 0, Always = 2 }
 
     public interface IMenuItem : IJavaObject, IDisposable
     {
@@ -147,10 +147,7 @@ namespace Android.Views
     {
 Secure = 8192,     }
 
-    [Flags]
-    public enum SoftInput { }
-
-    public enum WindowFeatures { NoTitle = 1, ActionBar = 8}
+    public enum WindowFeatures { NoTitle = 1, ActionBar = 8 }
 
     public class Window : Java.Lang.Object
     {
@@ -195,8 +192,6 @@ Secure = 8192,     }
         public Display DefaultDisplay { get; } = new Display();
     }
 
-    public enum SurfaceOrientation { }
-
     public class Display : Java.Lang.Object
     {
         public void GetMetrics(DisplayMetrics outMetrics) => outMetrics?.SetTo(new DisplayMetrics());
@@ -218,7 +213,7 @@ Secure = 8192,     }
 
     public enum KeyEventActions { Down = 0, Up = 1, Multiple = 2 }
 
-    public enum Keycode { Unknown = 0, Back = 4, Enter = 66, Menu = 82, Search = 84, Tab = 61, Space = 62}
+    public enum Keycode { Unknown = 0, Back = 4, Enter = 66, Menu = 82, Search = 84, Tab = 61, Space = 62 }
 
     public class KeyEvent : Java.Lang.Object
     {
@@ -246,16 +241,13 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags { None = 0, NotAlways = 2 }
 
     [Flags]
-    public enum ShowFlags { Implicit = 1}
+    public enum ShowFlags { Implicit = 1 }
 
     [Flags]
-    public enum ShowSoftInputFlags { None = 0, Implicit = 1}
+    public enum ShowSoftInputFlags { None = 0, Implicit = 1 }
 
     [Flags]
-    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7}
-
-    [Flags]
-    public enum ImeFlags { }
+    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7 }
 
     public class InputMethodManager : Java.Lang.Object
     {
@@ -265,19 +257,10 @@ namespace Android.Views.InputMethods
         public bool ShowSoftInput(View view, ShowFlags flags) { IsSoftKeyboardShown = true; return true; }
         public bool ShowSoftInput(View view, ShowSoftInputFlags flags) { IsSoftKeyboardShown = true; return true; }
     }
-
-    public class EditorInfo : Java.Lang.Object
-    {
-        public ImeAction ImeOptions { get; set; }
-        public Android.Text.InputTypes InputType { get; set; }
-    }
 }
 
 namespace Android.Views.Accessibility
 {
-    [Flags]
-    public enum EventTypes { }
-
     public class AccessibilityNodeInfo : Java.Lang.Object
     {
         public bool Clickable { get; set; }
@@ -293,10 +276,5 @@ namespace Android.Views.Accessibility
             public int Id { get; }
             public string Label { get; }
         }
-    }
-
-    public class AccessibilityManager : Java.Lang.Object
-    {
-        public bool IsEnabled => false;
     }
 }

@@ -17,8 +17,6 @@ using Android.Views.InputMethods;
 
 namespace Android.Widget
 {
-    public enum TextAlignment { Gravity = 1, Center = 4}
-
     public class TextView : View
     {
         ICharSequenceHolder text = new ICharSequenceHolder();
@@ -84,6 +82,8 @@ namespace Android.Widget
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void SetText(char[] text, int start, int len) => Text = new string(text, start, len);
         public void Append(string text) => Text = Text + text;
+        public bool IsCursorVisible { get; private set; } = true;
+        public void SetCursorVisible(bool visible) => IsCursorVisible = visible;
 
         public void AddTextChangedListener(ITextWatcher watcher) => watchers.Add(watcher);
 
@@ -92,10 +92,8 @@ namespace Android.Widget
         {
             var args = new EditorActionEventArgs(false, actionCode, null);
             EditorAction?.Invoke(this, args);
-            editorActionListener?.OnEditorAction(this, actionCode, null);
         }
 
-        IOnEditorActionListener editorActionListener;
 
         public string Hint { get; set; }
         public float TextSize { get; set; } = 14f;
@@ -130,7 +128,7 @@ namespace Android.Widget
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) =>
             SetCompoundDrawables(Res(left), Res(top), Res(right), Res(bottom));
         Drawable Res(int id) => id == 0 ? null : new ResourceDrawable(id, null);
-        public Layout Layout => null;
+        public new Layout Layout => null;
         public void SetHighlightColor(Color color) { }
 
         internal override string DescribeText() => Text;
@@ -150,11 +148,6 @@ namespace Android.Widget
 
         public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
     }
-
-    public enum AutoSizeTextType { None = 0}
-
-    [Flags]
-    public enum MatchOptions { PhoneNumbers = 4, All = 15 }
 
     public class EditText : TextView
     {
@@ -194,7 +187,6 @@ namespace Android.Widget
     public abstract class CompoundButton : Button, ICheckable
     {
         bool isChecked;
-        IOnCheckedChangeListener listener;
 
         protected CompoundButton(Context context) : base(context) { }
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -211,7 +203,6 @@ namespace Android.Widget
                 if (isChecked == value) return;
                 isChecked = value;
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-                listener?.OnCheckedChanged(this, value);
             }
         }
 

@@ -24,7 +24,6 @@ namespace Android.Widget
 
         public Drawable Drawable { get; private set; }
         public int ImageResource { get; private set; }
-        public ScaleType ScaleType => scaleType;
         ScaleType scaleType = ScaleType.FitCenter;
         public ColorFilter ColorFilter { get; private set; }
         public int ImageAlpha { get; set; } = 255;
@@ -38,9 +37,9 @@ namespace Android.Widget
         public virtual void SetAlpha(int alpha) => ImageAlpha = alpha;
 
         internal override string DescribeText() => Drawable is ResourceDrawable r && r.Name != null ? "image:" + r.Name : null;
-    }
 
-    public enum ScaleType { FitCenter = 3, Center = 5}
+        public enum ScaleType { FitCenter = 3, Center = 5 }
+    }
 
     public class ImageButton : ImageView
     {
@@ -92,6 +91,8 @@ namespace Android.Widget
         public GravityFlags Gravity { get; set; }
         public void SetGravity(GravityFlags gravity) => Gravity = gravity;
         public ShowDividers ShowDividers { get; set; }
+        public Drawable DividerDrawable { get; private set; }
+        public void SetDividerDrawable(Drawable divider) => DividerDrawable = divider;
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
@@ -113,7 +114,7 @@ namespace Android.Widget
     [Flags]
     public enum ShowDividers { None = 0, Beginning = 1, Middle = 2, End = 4 }
 
-    public enum LayoutRules { Below = 3, CenterHorizontal = 14, CenterVertical = 15}
+    public enum LayoutRules { Below = 3, CenterHorizontal = 14, CenterVertical = 15 }
 
     public class RelativeLayout : ViewGroup
     {
@@ -124,7 +125,6 @@ namespace Android.Widget
 
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
-            readonly Dictionary<LayoutRules, int> rules = new Dictionary<LayoutRules, int>();
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(ViewGroup.LayoutParams p) : base(p) { }
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
@@ -174,7 +174,6 @@ namespace Android.Widget
         public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected SeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        IOnSeekBarChangeListener listener;
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
 
         public override int Progress
@@ -184,7 +183,6 @@ namespace Android.Widget
             {
                 base.Progress = value;
                 ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, base.Progress, false));
-                listener?.OnProgressChanged(this, base.Progress, false);
             }
         }
 
@@ -295,8 +293,6 @@ namespace Android.Widget
         protected AdapterView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
-        public event EventHandler<ItemClickEventArgs> ItemClick;
         public int SelectedItemPosition { get; private set; } = -1;
         public virtual IAdapter RawAdapter { get; set; }
 

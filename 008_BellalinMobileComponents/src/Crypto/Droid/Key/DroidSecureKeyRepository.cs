@@ -7,6 +7,7 @@ using Bellalin.Mobile.Application.Support.Bus;
 using Bellalin.Mobile.Application.Support.Bus.Publisher;
 using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Extensions;
+using Bellalin.Mobile.Components.Biometrics;
 using Bellalin.Mobile.Components.Biometrics.Droid;
 using Bellalin.Mobile.Components.Crypto.Key;
 using Java.IO;

@@ -46,9 +46,9 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             // Fully qualified here and on later lines to pick the class from the named resource
             // namespace; removing the prefix could bind a different type if another namespace in
             // scope declares the same name.
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IAccountHelpResources, Resources.Help.AccountHelpResources>();
             container.RegisterType<ICarouselResources, Resources.Carousel.CarouselResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ILoginResources, LoginResources>();
             container.RegisterType<INoPoliciesResources, NoPoliciesResources>();
             container.RegisterType<IRegistrationResources, RegistrationResources>();
@@ -66,27 +66,34 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             container.RegisterType<ICreateAccountResources, CreateAccountResources>();
 #endif
             container.RegisterType<IFastTrackRegistrationResources, FastTrackRegistrationResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPaperlessPreferencesResources, Resources.Preferences.PaperlessPreferencesResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IRenewYourPolicyResources, Resources.Renew.RenewYourPolicyResources>();
 #endif
             container.RegisterType<IAccountLockedResources, AccountLockedResources>();
             container.RegisterType<IPushOnboardingResources, PushOnboardingResources>();
 #if MIDLIFE_LEFT_OUT
             container.RegisterType<IDeviceManagementResources, DeviceManagementResources>();
+#endif
             container.RegisterType<IBookGuidanceCallResources, Resources.Pension.BookGuidanceCallResources>();
 
             //Home
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppResources, Resources.Pension.SinglePaymentInAppResources>();
+#endif
             container.RegisterType<ISinglePaymentInAppDetailResources, Resources.Pension.SinglePaymentInAppDetailResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppIdentityCheckResources, Resources.Pension.SinglePaymentInAppIdentityCheckResources>();
             container.RegisterType<ISinglePaymentInAppSubmitResources, Resources.Pension.SinglePaymentInAppSubmitResources>();
             container.RegisterType<ISinglePaymentInAppPayResources, Resources.Pension.SinglePaymentInAppPayResources>();
             container.RegisterType<ISinglePaymentInAppFundAllocationResources, Resources.Pension.SinglePaymentInAppFundAllocationResources>();
             container.RegisterType<ISinglePaymentInAppEditFundAllocationResources, Resources.Pension.SinglePaymentInAppEditFundAllocationResources>();
+#endif
             container.RegisterType<ISinglePaymentInAppCommonResources, Resources.Pension.SinglePaymentInAppCommonResources>();
             container.RegisterType<ISinglePaymentInAppCompleteResources, Resources.Pension.SinglePaymentInAppCompleteResources>();
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentMyMoneyResources, Resources.Pension.SinglePaymentMyMoneyResources>();
+#endif
             container.RegisterType<IPensionTabResources, Resources.Pension.PensionTabResources>();
             container.RegisterType<IYourPaymentBreakdownResources, Resources.Pension.YourPaymentBreakdownResources>();
             container.RegisterType<ITransferPensionFundResources, Resources.Pension.TransferPensionFundResources>();
@@ -94,14 +101,15 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             container.RegisterType<IFundAllocationResources, Resources.Pension.FundAllocationResources>();
             // The full namespace path fixes which PasswordValidatorResources is bound, independent
             // of the using list at the top.
+#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPasswordValidatorResources, Bellalin.Mobile.ViewModels.Resources.PasswordValidation.PasswordValidatorResources>();
             container.RegisterType<IAccountLockedPasswordResetPromptResources, Resources.Authentication.AccountLockedPasswordResetPromptResources>();
             container.RegisterType<IAppUpdateRequiredResources, Resources.Authentication.AppUpdateRequiredResources>();
             container.RegisterType<IPrivateMedicalInsuranceResources, Resources.Products.PrivateMedicalInsuranceResources>();
+#endif
             container.RegisterType<ISinglePaymentDetailsMyMoneyResources, Resources.Pension.SinglePaymentDetailsMyMoneyResources>();
             container.RegisterType<ISinglePaymentCalsaroResources, Resources.Pension.SinglePaymentCalsaroResources>();
             container.RegisterType<IChangeRetirementAgeResources, Resources.Pension.ChangeRetirementAgeResources>();
-#endif
 
             // This mapping is the only one that comes from the Products.Help namespace instead of
             // Resources, so moving or renaming that class breaks only this line.

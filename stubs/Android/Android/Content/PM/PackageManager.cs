@@ -8,13 +8,10 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation { Unspecified = -1, Portrait = 1, User = 2, Behind = 3, Locked = 14 }
 
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2}
+    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2 }
 
     [Flags]
-    public enum ConfigChanges { Locale = 4, Navigation = 64, Orientation = 128, Density = 4096, LayoutDirection = 8192}
-
-    [Flags]
-    public enum PackageInfoFlags { Activities = 1, Services = 4, Providers = 8}
+    public enum PackageInfoFlags { Activities = 1, Services = 4, Providers = 8 }
 
     public enum Permission { Denied = -1, Granted = 0 }
 
@@ -24,6 +21,7 @@ namespace Android.Content.PM
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => new List<ResolveInfo>();
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) => null;
         public Intent GetLaunchIntentForPackage(string packageName) => null;
+        public string BackgroundPermissionOptionLabel => "Allow all the time";
 
         public class NameNotFoundException : Java.Lang.Exception
         {
@@ -32,22 +30,13 @@ namespace Android.Content.PM
         }
     }
 
-    public class PackageInfo : Java.Lang.Object
-    {
-        public string PackageName { get; set; }
-        public ApplicationInfo ApplicationInfo { get; set; } = new ApplicationInfo();
-    }
-
     public class ApplicationInfo : Java.Lang.Object
     {
         public string PackageName { get; set; } = AndroidHost.PackageName;
         public int Flags { get; set; }
-    }
-
-    public class ActivityInfo : Java.Lang.Object
-    {
-        public string Name { get; set; }
-        public string PackageName { get; set; }
+        /// <summary>The label of the running app's [Application], else its package name.</summary>
+        public string LoadLabel(PackageManager pm) =>
+            (AndroidHost.Application?.GetType().GetCustomAttributes(typeof(Android.App.ApplicationAttribute), true) is Android.App.ApplicationAttribute[] { Length: > 0 } a ? a[0].Label : null) ?? PackageName;
     }
 
     public class ResolveInfo : Java.Lang.Object

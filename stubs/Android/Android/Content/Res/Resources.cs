@@ -204,7 +204,7 @@ namespace Android.Content.Res
     public enum Orientation { Undefined = 0, Portrait = 1, Square = 3 }
 
     [Flags]
-    public enum UiMode { TypeNormal = 1, NightNo = 16}
+    public enum UiMode { TypeNormal = 1, NightNo = 16 }
 
     public class Configuration : Java.Lang.Object
     {

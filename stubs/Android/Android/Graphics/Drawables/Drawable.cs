@@ -68,7 +68,7 @@ namespace Android.Graphics.Drawables
         public override int IntrinsicHeight => Bitmap?.Height ?? -1;
     }
 
-    public enum ShapeType { Rectangle = 0, Oval = 1, Line = 2}
+    public enum ShapeType { Rectangle = 0, Oval = 1, Line = 2 }
 
     public class GradientDrawable : Drawable
     {
@@ -92,7 +92,12 @@ namespace Android.Graphics.Drawables
         public void SetStroke(int width, ColorStateList colorStateList) => StrokeWidth = width;
         public void SetStroke(int width, Color color, float dashWidth, float dashGap) => StrokeWidth = width;
 
-        public enum Orientation { TopBottom = 0, BottomTop = 4, LeftRight = 6}
+        public enum Orientation { TopBottom = 0, BottomTop = 4, LeftRight = 6 }
+    }
+
+    public class RotateDrawable : Drawable
+    {
+        public Drawable Drawable { get; set; }
     }
 
     public class LayerDrawable : Drawable
@@ -103,20 +108,9 @@ namespace Android.Graphics.Drawables
         public Drawable FindDrawableByLayerId(int id) => null;
     }
 
-    public class StateListDrawable : Drawable
-    {
-        public void AddState(int[] stateSet, Drawable drawable) { }
-    }
-
     public class RippleDrawable : LayerDrawable
     {
         public RippleDrawable(ColorStateList color, Drawable content, Drawable mask) : base(new[] { content }) { }
-    }
-
-    public class InsetDrawable : Drawable
-    {
-        public InsetDrawable(Drawable drawable, int inset) { }
-        public InsetDrawable(Drawable drawable, int insetLeft, int insetTop, int insetRight, int insetBottom) { }
     }
 
     public interface IAnimatable : IJavaObject, IDisposable

@@ -1,5 +1,4 @@
 using Android.App;
-using MvvmCross;
 using MvvmCross.Platforms.Android;
 
 namespace Bellalin.Mobile.Application.Support.Droid
@@ -13,7 +12,7 @@ namespace Bellalin.Mobile.Application.Support.Droid
         /// Null before MvvmCross has started or while no activity is alive.
         /// </summary>
         public static Activity CurrentTopActivity() =>
-            Mvx.IoCProvider != null && Mvx.IoCProvider.TryResolve(out IMvxAndroidCurrentTopActivity topActivity)
+            MvvmCross.Mvx.IoCProvider != null && MvvmCross.Mvx.IoCProvider.TryResolve(out IMvxAndroidCurrentTopActivity topActivity)
                 ? topActivity.Activity
                 : null;
     }

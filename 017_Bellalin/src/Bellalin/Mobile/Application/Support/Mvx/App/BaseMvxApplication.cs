@@ -49,6 +49,7 @@ namespace Bellalin.Mobile.Application.Support.Mvx.App
             _appContainer = new AutofacAppContainer();
             AppContainerProxy.Create(_appContainer);
             _appContainer.RegisterInstance<IAppContainer>(_appContainer);
+            _appContainer.RegisterType<Support.Injection.ILazyResolver, Support.Injection.LazyResolver>();
             _appContainer.RegisterInstance(assemblyLoader);
             _appContainer.RegisterInstance(injectionConfiguration ?? new InjectionConfiguration());
 

@@ -3,7 +3,7 @@ using Java.Lang;
 
 namespace Bellalin.Mobile.Application.Support.Extensions.Droid
 {
-    public static class HtmlStringExtensions
+    public static class HtmlExtensions
     {
         /// <summary>
         /// The styled text Android makes of an HTML fragment, for views and intents that take a
