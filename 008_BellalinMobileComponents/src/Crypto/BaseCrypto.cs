@@ -172,9 +172,9 @@ namespace Bellalin.Mobile.Components.Crypto
                 using (CryptoStream cs = new CryptoStream(ms, transform, CryptoStreamMode.Read))
                 {
                     decryptedBytes = new byte[cipherBytes.Length];
-                    // A single Read call fills the buffer. Padding removal leaves the bytes past
-                    // the plaintext as zero, and Decrypt drops those.
-                    cs.Read(decryptedBytes, 0, decryptedBytes.Length);
+                    // Reads until the stream ends, as one Read may return a single block. Padding
+                    // removal leaves the bytes past the plaintext as zero, and Decrypt drops those.
+                    cs.ReadAtLeast(decryptedBytes, decryptedBytes.Length, false);
 
                     ms.Close();
                     cs.Close();

@@ -7,7 +7,6 @@ using Android.Widget;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.Presentation.Elements;
-using Bellalin.Mobile.Presentation.Interactions.Actions;
 using AndroidX.ConstraintLayout.Widget;
 using Google.Android.Material.Button;
 

@@ -9,7 +9,6 @@ using Bellalin.Mobile.Presentation.Droid.Elements.Notification;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.List;
 using Bellalin.Mobile.Presentation.Elements.Notification;
-using Bellalin.Mobile.Presentation.Screen.Generic;
 using Exception = System.Exception;
 
 namespace Bellalin.Mobile.Presentation.Droid.Elements

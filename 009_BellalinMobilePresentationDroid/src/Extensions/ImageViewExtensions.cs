@@ -18,7 +18,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
         /// </summary>
         public static void LoadImage(this ImageView imageView, string url)
         {
-            var imageLoader = Application.Support.Injection.Container.AppContainerProxy.Instance.GetInstance<IDroidImageLoaderComponent>();
+            Application.Support.Injection.Container.AppContainerProxy.Instance.TryGetInstance<IDroidImageLoaderComponent>(out var imageLoader);
 
             imageLoader?.LoadFromUrl(url, imageView);
         }

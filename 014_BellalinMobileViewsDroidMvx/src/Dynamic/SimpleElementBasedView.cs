@@ -3,7 +3,6 @@ using Android.OS;
 
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Presentation.Droid.Elements;
-using Bellalin.Mobile.Presentation.Lifecycle;
 
 using AndroidX.AppCompat.Widget;
 

@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Widget;
 using Bellalin.Mobile.Presentation.Droid.Elements.List;
 using Bellalin.Mobile.Presentation.Elements;
-using Bellalin.Mobile.Presentation.Lifecycle;
 using Bellalin.Mobile.ViewModels.Mvx.Dynamic;
 using Google.Android.Material.AppBar;
 using AndroidX.AppCompat.Widget;

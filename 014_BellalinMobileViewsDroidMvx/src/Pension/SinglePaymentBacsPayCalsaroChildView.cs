@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Bellalin.Mobile.Presentation.Drawing;
 using Bellalin.Mobile.Presentation.Droid.Elements;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.ViewModels.Binding;

@@ -4,11 +4,9 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
-using Bellalin.Mobile.Presentation.Drawing;
 using Bellalin.Mobile.Presentation.Droid.Elements;
 using Bellalin.Mobile.Presentation.Droid.Extensions;
 using Bellalin.Mobile.ViewModels.Pensions;
-using Bellalin.Mobile.ViewModels.Resources.Common;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
 using System;
 

@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace Com.Adyen.Checkout.Components {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.adyen.checkout.components']/interface[@name='ComponentProvider']"
 	[Register ("com/adyen/checkout/components/ComponentProvider", "", "Com.Adyen.Checkout.Components.IComponentProviderInvoker")]
-	internal partial interface IComponentProvider : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
+	public partial interface IComponentProvider : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
 	}
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.adyen.checkout.components']/interface[@name='ComponentProvider']"

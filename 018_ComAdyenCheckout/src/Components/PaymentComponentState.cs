@@ -16,7 +16,7 @@ namespace Com.Adyen.Checkout.Components;
 
 [global::Android.Runtime.Register ("com/adyen/checkout/components/PaymentComponentState", DoNotGenerateAcw=true)]
 [global::Java.Interop.JavaTypeParameters (new string[]{"PaymentMethodDetailsT extends com.adyen.checkout.components.model.payments.request.PaymentMethodDetails"})]
-public abstract class PaymentComponentState : global::Java.Lang.Object {
+public abstract unsafe class PaymentComponentState : global::Java.Lang.Object {
 	static readonly JniPeerMembers _members = new XAPeerMembers ("com/adyen/checkout/components/PaymentComponentState", typeof (PaymentComponentState));
 
 	[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Advanced)]

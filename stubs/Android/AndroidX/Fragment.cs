@@ -503,7 +503,7 @@ namespace AndroidX.Fragment.App
         public FragmentActivity Activity => activity;
         public Context Context => activity;
         public Android.Content.Res.Resources Resources => RequireContext().Resources;
-        public View View { get; private set; }
+        public View View { get; internal set; }
         public Fragment ParentFragment { get; private set; }
         public FragmentManager FragmentManager => manager;
         public FragmentManager ChildFragmentManager => childManager ??= new FragmentManager(activity, this) ;
@@ -656,7 +656,7 @@ namespace AndroidX.Fragment.App
         {
             Dialog = OnCreateDialog(null);
             var view = OnCreateView(new LayoutInflater(Activity), null, null);
-            typeof(Fragment).GetProperty(nameof(View)).SetValue(this, view);
+            View = view;
             if (view != null)
             {
                 Dialog.SetContentView(view);

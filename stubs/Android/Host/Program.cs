@@ -9,6 +9,10 @@
 //   back              the back key
 //   shown             toasts, dialogs and notifications shown so far
 //   quit              ends the program
+// Options: --push FILE (repeatable) copies FILE into the app's external files directory before the start, as
+// "adb push" does on a device (e.g. the app-config.json that the app reads from there). The app's data
+// directory is $MIDLIFE_DATA (default: a folder under the temp dir); $MIDLIFE_ROOT names the checkout whose
+// NNN_*/Resources folders hold the layouts (default: found above the app's assembly or this program).
 using System;
 using System.IO;
 using System.Linq;
@@ -37,6 +41,20 @@ namespace Midlife.Host
             }
 
             var dir = Path.GetDirectoryName(path);
+
+            for (int i = 0; i < args.Length - 1; i++)
+            {
+                if (args[i] != "--push") continue;
+                var source = args[++i];
+                if (!File.Exists(source))
+                {
+                    Console.Error.WriteLine("--push: no file " + source);
+                    return 2;
+                }
+                var external = Path.Combine(AndroidHost.DataDirectory, "external", "files");
+                Directory.CreateDirectory(external);
+                File.Copy(source, Path.Combine(external, Path.GetFileName(source)), true);
+            }
             // the app's dependencies (managed and native, e.g. SQLite) come from its own folder and deps.json
             AssemblyDependencyResolver resolver = null;
             try { resolver = new AssemblyDependencyResolver(path); } catch (InvalidOperationException) { }
@@ -245,6 +263,8 @@ namespace Midlife.Host
             if (view == null) return "no view #" + idName + "\n";
             if (!view.IsShown) return "#" + idName + " is not visible\n";
             if (!view.Enabled) return "#" + idName + " is disabled\n";
+            // a finger down reaches the activity first (OnUserInteraction, focus handling), then the view is clicked
+            activity.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0));
             var handled = view.PerformClick();
             return handled ? "ok\n" : "ok (no click handler)\n";
         }
@@ -254,6 +274,7 @@ namespace Midlife.Host
             var view = Find(activity, idName);
             if (view == null) return "no view #" + idName + "\n";
             if (!(view is TextView tv)) return "#" + idName + " is a " + view.GetType().Name + ", not a text view\n";
+            activity.OnUserInteraction();
             tv.RequestFocus();
             tv.Text = text;
             return "ok\n";

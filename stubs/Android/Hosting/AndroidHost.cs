@@ -201,6 +201,15 @@ namespace Android.Hosting
         static readonly Dictionary<string, int> generated = new Dictionary<string, int>();
 
         /// <summary>The int of Resource.KIND.NAME; a name the Resource class lacks gets a stable new id.</summary>
+        /// <summary>The int of Resource.KIND.NAME, or 0 when the Resource class has no such resource.</summary>
+        public static int FindResourceValue(string kind, string name)
+        {
+            LoadNames();
+            foreach (var kv in allNames)
+                if (string.Equals(kv.Value.kind, kind, StringComparison.OrdinalIgnoreCase) && kv.Value.name == name) return kv.Key;
+            return 0;
+        }
+
         public static int ResourceValue(string kind, string name)
         {
             LoadNames();
@@ -332,7 +341,6 @@ namespace Android.Hosting
 
             Activity previous = CurrentActivity;
             var attr = type.GetCustomAttribute<ActivityAttribute>();
-            bool clearTop = (intent.Flags & ActivityFlags.ClearTask) != 0 || (intent.Flags & ActivityFlags.ClearTop) != 0 && stack.Any(a => a.GetType() == type);
 
             if ((intent.Flags & ActivityFlags.ClearTask) != 0)
             {
@@ -413,9 +421,9 @@ namespace Android.Hosting
             ActivityResumed?.Invoke(top);
         }
 
-        /// <summary>Called by Activity.Finish: the activity leaves the stack, the one below comes back.</summary>
         static readonly HashSet<Activity> launching = new HashSet<Activity>();
 
+        /// <summary>Called by Activity.Finish: the activity leaves the stack, the one below comes back.</summary>
         internal static void Finish(Activity activity)
         {
             RunOnMain(() =>
@@ -424,8 +432,6 @@ namespace Android.Hosting
                 if (launching.Contains(activity)) return;
                 bool wasTop = CurrentActivity == activity;
                 if (!Activities.Contains(activity)) return;
-                // while the activity is still being created, the start code removes it afterwards
-                if (!activity.IsCreatedState) return;
                 DestroyActivity(activity);
                 if (wasTop) ResumeTop();
             });
@@ -441,8 +447,6 @@ namespace Android.Hosting
         public static Application StartApplication(Type applicationType)
         {
             Directory.CreateDirectory(DataDirectory);
-            // As on Xamarin.Android, the personal folder (HOME) is the app's files directory.
-            System.Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(Path.Combine(DataDirectory, "files")).FullName);
             var app = applicationType != null ? (Application)CreateInstance(applicationType) : new Application();
             Application = app;
             app.AttachBaseContext(new ContextImpl());

@@ -42,9 +42,6 @@ namespace Com.Adyen.Checkout.Core.Log
 
 namespace Com.Adyen.Checkout.Components
 {
-    [Register("com/adyen/checkout/components/StoredPaymentComponentProvider", "", "Com.Adyen.Checkout.Components.IStoredPaymentComponentProviderInvoker")]
-    public interface IStoredPaymentComponentProvider : IJavaObject, Java.Interop.IJavaPeerable { }
-
     [Register("com/adyen/checkout/components/ViewableComponent", "", "Com.Adyen.Checkout.Components.IViewableComponentInvoker")]
     public interface IViewableComponent : IJavaObject, Java.Interop.IJavaPeerable { }
 }

@@ -9,9 +9,7 @@ using Bellalin.Mobile.ViewModels.Commands;
 using Bellalin.Mobile.ViewModels.ContentValidators;
 using Bellalin.Mobile.ViewModels.Help;
 using Bellalin.Mobile.ViewModels.Navigation;
-using Bellalin.Mobile.ViewModels.Purchase.InlineError;
 using Bellalin.Mobile.ViewModels.Support;
-using Bellalin.Mobile.ViewModels.Travel;
 
 
 namespace Bellalin.Mobile.ViewModels.Injection.Module

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Models.Authentication;
 using Bellalin.Mobile.Presentation;
-using Bellalin.Mobile.Presentation.Presenters;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
 
 namespace Bellalin.Mobile.ViewModels.Operations.Authentication

@@ -205,6 +205,7 @@ Secure = 8192,     }
     public sealed class MotionEvent : Java.Lang.Object
     {
         MotionEvent(MotionEventActions action, float x, float y) { Action = action; X = x; Y = y; }
+        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y);
         public MotionEventActions Action { get; }
         public float X { get; }
         public float Y { get; }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Presentation.Elements;
-using Bellalin.Mobile.ViewModels.DisplayData.Products.Insurance.Generic;
 
 namespace Bellalin.Mobile.ViewModels.DisplayData.Products.Insurance
 {

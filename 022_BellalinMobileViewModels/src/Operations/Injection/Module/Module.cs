@@ -3,7 +3,6 @@ using Bellalin.Mobile.Application.Support.Injection.Configuration;
 using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.ViewModels.Operations.Authentication;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
-using Bellalin.Mobile.ViewModels.Operations.Notifications;
 using Bellalin.Mobile.ViewModels.Operations.Pension;
 using Bellalin.Mobile.ViewModels.Operations.Quotes;
 using IModule = Bellalin.Mobile.Application.Support.Injection.Module.IModule;

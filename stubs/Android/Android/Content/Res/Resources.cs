@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Content.Res: Resources (strings, dimensions, colours, integers read from
-// the project's Resources/values XML where present), Theme, TypedArray, Configuration, ColorStateList.
+// the project's Resources/values XML where present), Theme, TypedArray, Configuration, ColorStateList, and
+// AssetManager (the files of the Assets folders beside the parts' Resources folders).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -154,7 +155,13 @@ namespace Android.Content.Res
         public Drawable GetDrawable(int id) => GetDrawable(id, null);
         public Drawable GetDrawable(int id, Theme theme) => new ResourceDrawable(id, NameOf(id, out _));
 
-        public int GetIdentifier(string name, string defType, string defPackage) => AndroidHost.ResourceValue(defType ?? "Id", name);
+        public int GetIdentifier(string name, string defType, string defPackage)
+        {
+            // "type/name" may come in one string, as Android allows
+            var slash = name.IndexOf('/');
+            if (slash > 0) { defType = name.Substring(0, slash); name = name.Substring(slash + 1); }
+            return AndroidHost.FindResourceValue(defType ?? "Id", name);
+        }
 
         public Theme NewTheme() => new Theme();
 
@@ -227,15 +234,37 @@ namespace Android.Content.Res
 
     public class AssetManager : Java.Lang.Object
     {
+        /// <summary>The Assets folders beside the parts' Resources folders, the app's own first.</summary>
+        static global::System.Collections.Generic.IEnumerable<string> AssetDirectories()
+        {
+            if (AndroidHost.ResourceDirectories.Count == 0) AndroidHost.DiscoverResourceDirectories();
+            foreach (var dir in AndroidHost.ResourceDirectories)
+                yield return Path.Combine(Path.GetDirectoryName(dir) ?? dir, "Assets");
+        }
+
         public global::System.IO.Stream Open(string fileName)
         {
-            foreach (var dir in AndroidHost.ResourceDirectories)
+            foreach (var assets in AssetDirectories())
             {
-                var path = Path.Combine(Path.GetDirectoryName(dir) ?? dir, "Assets", fileName);
+                var path = Path.Combine(assets, fileName);
                 if (File.Exists(path)) return File.OpenRead(path);
             }
-            throw new Java.IO.IOException(fileName);
+            // the framework's FileNotFoundException, which the project's loaders catch
+            throw new FileNotFoundException("Asset not found: " + fileName, fileName);
         }
-        public string[] List(string path) => new string[0];
+
+        /// <summary>The names of the files and folders in an assets folder ("" is the root).</summary>
+        public string[] List(string path)
+        {
+            var names = new global::System.Collections.Generic.List<string>();
+            foreach (var assets in AssetDirectories())
+            {
+                var dir = Path.Combine(assets, path ?? string.Empty);
+                if (!Directory.Exists(dir)) continue;
+                foreach (var entry in Directory.EnumerateFileSystemEntries(dir))
+                    if (!names.Contains(Path.GetFileName(entry))) names.Add(Path.GetFileName(entry));
+            }
+            return names.ToArray();
+        }
     }
 }

@@ -8,7 +8,7 @@ using System.IO;
 namespace Bellalin.Mobile.Components.Data.Sqlite.Droid.Connection
 {
     /// <summary>
-    /// Builds SQLite connections and manages the database file in either the personal folder or
+    /// Builds SQLite connections and manages the database file in either the app's files folder or
     /// external files.
     /// </summary>
     public class DroidSqliteConnectionFactory : NativeSqliteConnectionFactory
@@ -62,7 +62,7 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Droid.Connection
             }
             else
             {
-                databasePath = Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Personal), databaseName);
+                databasePath = Path.Combine(global::Android.App.Application.Context.FilesDir.AbsolutePath, databaseName);
             }
             return databasePath;
         }

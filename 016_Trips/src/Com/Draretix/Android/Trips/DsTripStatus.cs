@@ -5,7 +5,7 @@ namespace Com.Draretix.Android.Trips {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.draretix.android.trips']/class[@name='DsTripStatus']"
 	[global::Android.Runtime.Register ("com/draretix/android/trips/DsTripStatus", DoNotGenerateAcw=true)]
-	public sealed class DsTripStatus : global::Java.Lang.Object {
+	public sealed unsafe class DsTripStatus : global::Java.Lang.Object {
 		/// <summary>
 		/// JNI handle of the Java class. It belongs to _members, so callers must not delete it.
 		/// </summary>

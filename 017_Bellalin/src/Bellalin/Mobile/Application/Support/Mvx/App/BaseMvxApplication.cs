@@ -50,6 +50,7 @@ namespace Bellalin.Mobile.Application.Support.Mvx.App
             AppContainerProxy.Create(_appContainer);
             _appContainer.RegisterInstance<IAppContainer>(_appContainer);
             _appContainer.RegisterType<Support.Injection.ILazyResolver, Support.Injection.LazyResolver>();
+            _appContainer.RegisterType<Support.Injection.ILazyConstructor, Support.Injection.LazyConstructor>();
             _appContainer.RegisterInstance(assemblyLoader);
             _appContainer.RegisterInstance(injectionConfiguration ?? new InjectionConfiguration());
 

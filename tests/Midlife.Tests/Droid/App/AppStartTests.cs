@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Hosting;
+using Android.Views;
+using Android.Widget;
+using Midlife.Core.StringResources;
+using Midlife.Droid;
+using Midlife.Droid.Views.Onboarding;
+using Xunit;
+
+namespace Midlife.Tests.Droid.App
+{
+    public class AppStartTests
+    {
+        [Fact]
+        public void ANewUserStartingTheAppLandsOnTheOnboardingCarouselsFirstPage()
+        {
+            // as the start program does: the app's assemblies, a data folder with nothing in it yet,
+            // the [Application] class, then the activity marked MainLauncher
+            AndroidHost.Reset();
+            AndroidHost.DataDirectory = Path.Combine(Path.GetTempPath(), "midlife-start-" + Guid.NewGuid());
+            AndroidHost.AddAppAssembly(typeof(CustomApplication).Assembly);
+            AndroidHost.AddAppAssembly(typeof(Midlife.Core.App).Assembly);
+            AndroidHost.MainContext.BindToCurrentThread();
+            var launcher = typeof(CustomApplication).Assembly.GetTypes()
+                .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+
+            var application = AndroidHost.StartApplication(typeof(CustomApplication));
+            AndroidHost.StartActivity(application, new Intent(application, launcher));
+            var carousel = RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
+
+            Assert.Equal(OnboardingStrings.CarouselItemOneTitle, TextOf(carousel, "carousel_item_text"));
+            Assert.Equal(OnboardingStrings.CarouselItemOneDescription, TextOf(carousel, "carousel_item_subtext"));
+            Assert.Equal(ViewStates.Visible, carousel.FindViewById(AndroidHost.IdValue("button_onboarding_skip")).Visibility);
+        }
+
+        private static string TextOf(Android.App.Activity activity, string idName) =>
+            activity.FindViewById<TextView>(AndroidHost.IdValue(idName))?.Text;
+
+        /// <summary>Runs the UI thread's queue until the condition gives a value (or 20 seconds pass).</summary>
+        private static T RunUntil<T>(Func<T> condition) where T : class
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                AndroidHost.MainContext.Drain();
+                var value = condition();
+                if (value != null) return value;
+                Thread.Sleep(20);
+            }
+
+            throw new TimeoutException("the app did not reach the screen; on top: " + AndroidHost.CurrentActivity?.GetType().Name);
+        }
+    }
+}
