@@ -28,10 +28,6 @@ APP="$ROOT/build/Midlife.Droid/bin/Debug/net10.0/Midlife.Droid.dll"
 HOST="$ROOT/stubs/Android/Host/bin/Debug/net10.0/Midlife.Host.dll"
 SERVER="$ROOT/stubs/ContentServer/bin/Debug/net10.0/Midlife.ContentServer.dll"
 
-# the app reads its settings from its external files folder: put app-config.json there, as on a device
-mkdir -p "$MIDLIFE_DATA/external/files"
-cp "$CONFIG" "$MIDLIFE_DATA/external/files/app-config.json"
-
 dotnet "$SERVER" --config "$CONFIG" --root "$ROOT/stubs/ContentServer/content" > "$LOGS/content-server.log" 2>&1 &
 SERVER_PID=$!
 trap 'kill $SERVER_PID 2>/dev/null' EXIT
@@ -44,4 +40,5 @@ for _ in $(seq 50); do
     sleep 0.2
 done
 
-dotnet "$HOST" "$APP"
+# the app reads its settings from its external files folder: the start program pushes app-config.json there
+dotnet "$HOST" --push "$CONFIG" "$APP"

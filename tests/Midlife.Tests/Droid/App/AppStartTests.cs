@@ -32,6 +32,9 @@ namespace Midlife.Tests.Droid.App
                 .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 
             var application = AndroidHost.StartApplication(typeof(CustomApplication));
+            // the app reads its settings from its external files folder, where the device has them
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "app-config.json"),
+                      Path.Combine(application.GetExternalFilesDir(null).AbsolutePath, "app-config.json"));
             AndroidHost.StartActivity(application, new Intent(application, launcher));
             var carousel = RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
 

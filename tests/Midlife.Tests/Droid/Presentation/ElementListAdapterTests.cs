@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Android.Hosting;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Bellalin.Mobile.Application.Support.Async.Command;
@@ -23,6 +24,8 @@ namespace Midlife.Tests.Droid.Presentation
         private static (ElementBasedAdapter adapter, RecyclerView list) ShowElements(params ElementViewModel[] elements)
         {
             DroidTestHost.StartAndroid();
+            // the test's thread is the UI thread, so the list lays its rows out at once
+            AndroidHost.MainContext.BindToCurrentThread();
             var context = Android.App.Application.Context;
             var adapter = new ElementBasedAdapter(context, new ElementViewHolderFactory());
             adapter.UpdateData(elements);

@@ -1,25 +1,17 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Hosting;
 using Android.OS;
-using Android.Runtime;
 using Android.Widget;
 using Bellalin.Mobile.ViewModels.Mvx;
 using Bellalin.Mobile.Views.Droid.Mvx;
-using Midlife.Droid;
 using Midlife.Tests.App;
 using Xunit;
 
 namespace Midlife.Tests.Droid.Views
 {
     /// <summary>
-    /// A screen of the app's kind (a BaseView) started on the Android stand-in after the app's own
-    /// application class, so MvvmCross runs the app's Setup and the container holds the modules of
-    /// Midlife.Core and Midlife.Droid.
+    /// A screen of the app's kind (a BaseView) started on the Android stand-in over the app (ViewTestHost).
     /// </summary>
     [Collection(AppCollection.Name)]
     public class BaseViewTests
@@ -52,8 +44,7 @@ namespace Midlife.Tests.Droid.Views
 
         private static GreetingView StartGreetingView(string extraName = null, string extraValue = null)
         {
-            DroidTestHost.StartAndroid(new CustomApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer));
-            PushAppConfig();
+            ViewTestHost.Start();
             var intent = new Intent(AndroidHost.Application, typeof(GreetingView));
             if (extraName != null)
             {
@@ -62,27 +53,6 @@ namespace Midlife.Tests.Droid.Views
 
             AndroidHost.StartActivity(AndroidHost.Application, intent);
             return Assert.IsType<GreetingView>(AndroidHost.CurrentActivity);
-        }
-
-        /// <summary>
-        /// Puts the app's app-config.json (034_MidlifeCore/Resources, under MIDLIFE_ROOT or above the
-        /// output folder) in the external files directory, where the app reads it, as the start
-        /// program's --push does.
-        /// </summary>
-        private static void PushAppConfig()
-        {
-            var roots = new List<string> { System.Environment.GetEnvironmentVariable("MIDLIFE_ROOT") };
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                roots.Add(dir.FullName);
-            }
-
-            var source = roots.Where(r => !string.IsNullOrEmpty(r))
-                              .Select(r => Path.Combine(r, "034_MidlifeCore", "Resources", "app-config.json"))
-                              .First(File.Exists);
-            var external = Path.Combine(AndroidHost.DataDirectory, "external", "files");
-            Directory.CreateDirectory(external);
-            File.Copy(source, Path.Combine(external, "app-config.json"), true);
         }
 
         [Fact]
