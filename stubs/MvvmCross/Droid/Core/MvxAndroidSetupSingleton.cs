@@ -24,10 +24,17 @@ namespace MvvmCross.Platforms.Android.Core
             Setup = setup;
         }
 
+        /// <summary>
+        /// The application class registers its setup type when it is made, once per process on a device; a
+        /// new application class here is a new process, so the setup of an earlier one is dropped.
+        /// </summary>
         public static void RegisterSetupType<TMvxAndroidSetup>() where TMvxAndroidSetup : MvxAndroidSetup, new()
         {
             lock (Lock)
+            {
                 _setupType = typeof(TMvxAndroidSetup);
+                _instance = null;
+            }
         }
 
         public static MvxAndroidSetupSingleton EnsureSingletonAvailable(Context applicationContext)

@@ -9,20 +9,26 @@ using Android.Content;
 using Android.Hosting;
 using Android.Views;
 using Android.Widget;
+using Bellalin.Mobile.Application.Engine;
+using Bellalin.Mobile.Application.Support.Injection.Container;
 using Midlife.Core.StringResources;
 using Midlife.Droid;
 using Midlife.Droid.Views.Onboarding;
+using Midlife.Tests.App;
 using Xunit;
 
 namespace Midlife.Tests.Droid.App
 {
+    [Collection(AppCollection.Name)]
     public class AppStartTests
     {
         [Fact]
         public void ANewUserStartingTheAppLandsOnTheOnboardingCarouselsFirstPage()
         {
-            // as the start program does: the app's assemblies, a data folder with nothing in it yet,
-            // the [Application] class, then the activity marked MainLauncher
+            // as the start program does in a new process: the app's assemblies, a data folder with
+            // nothing in it yet, the [Application] class, then the activity marked MainLauncher
+            AppEngine.Destroy();
+            AppContainerProxy.Destroy();
             AndroidHost.Reset();
             AndroidHost.DataDirectory = Path.Combine(Path.GetTempPath(), "midlife-start-" + Guid.NewGuid());
             AndroidHost.AddAppAssembly(typeof(CustomApplication).Assembly);
