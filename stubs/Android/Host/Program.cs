@@ -3,7 +3,8 @@
 // MainLauncher = true, then reads typed commands on stdin and acts on the current activity's views:
 //   screen            the current activity's view tree (type, #id name, "text", [visible|invisible|gone]), one view a
 //                     line, indented; then its options-menu items and any dialog showing
-//   tap ID            taps the view with that id name (a menu item id taps that menu item; "up" the toolbar's up
+//   tap ID [N]        taps the view with that id name, or the Nth (from 1) of the views sharing it, e.g. list rows
+//                     (a menu item id taps that menu item; "up" the toolbar's up
 //                     button; positive/negative/neutral the showing dialog's button)
 //   type ID TEXT      sets the text of that view (an EditText), raising its text-change events
 //   back              the back key
@@ -153,7 +154,7 @@ namespace Midlife.Host
                     return "ok\n";
                 case "tap":
                     if (parts.Length < 2) return "usage: tap ID\n";
-                    return Tap(activity, parts[1]);
+                    return Tap(activity, parts[1], parts.Length > 2 && int.TryParse(parts[2], out var nth) ? nth : 1);
                 case "type":
                     if (parts.Length < 2) return "usage: type ID TEXT\n";
                     return TypeText(activity, parts[1], parts.Length > 2 ? parts[2] : "");
@@ -227,7 +228,7 @@ namespace Midlife.Host
             return null;
         }
 
-        static string Tap(Activity activity, string idName)
+        static string Tap(Activity activity, string idName, int nth = 1)
         {
             if (activity == null) return "no activity\n";
             var dialog = AndroidHost.Shown.Select(s => s.Source).OfType<AlertDialog>().LastOrDefault(d => d.IsShowing);
@@ -244,7 +245,9 @@ namespace Midlife.Host
                 else activity.PerformOptionsItemSelected(new MenuItemImpl(0, Android.Resource.Id.Home, 0, null));
                 return "ok\n";
             }
-            var view = Find(activity, idName);
+            var view = nth > 1
+                ? Views(activity.Window.DecorView).Where(v => v.Id == AndroidHost.IdValue(idName) && v.IsShown).Skip(nth - 1).FirstOrDefault()
+                : Find(activity, idName);
             if (view == null)
             {
                 var itemId = AndroidHost.IdValue(idName);
@@ -265,6 +268,8 @@ namespace Midlife.Host
             if (!view.Enabled) return "#" + idName + " is disabled\n";
             // a finger down reaches the activity first (OnUserInteraction, focus handling), then the view is clicked
             activity.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0));
+            // as on a device, a touch on a view that takes no clicks goes to its nearest clickable parent
+            while (!view.Clickable && !view.HasOnClickListeners && view.Parent is View parent) view = parent;
             var handled = view.PerformClick();
             return handled ? "ok\n" : "ok (no click handler)\n";
         }

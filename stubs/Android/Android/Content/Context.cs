@@ -133,8 +133,10 @@ namespace Android.Content
         {
             lock (preferences)
             {
-                if (!preferences.TryGetValue(name, out var p))
-                    preferences[name] = p = new SharedPreferences(Path.Combine(AndroidHost.DataDirectory, "shared_prefs", name + ".json"));
+                // kept per file: another data directory is another install, with preferences of its own
+                var file = Path.Combine(AndroidHost.DataDirectory, "shared_prefs", name + ".json");
+                if (!preferences.TryGetValue(file, out var p))
+                    preferences[file] = p = new SharedPreferences(file);
                 return p;
             }
         }

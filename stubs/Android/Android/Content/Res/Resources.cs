@@ -153,7 +153,13 @@ namespace Android.Content.Res
         public ColorStateList GetColorStateList(int id, Theme theme) => ColorStateList.ValueOf(GetColor(id, theme));
 
         public Drawable GetDrawable(int id) => GetDrawable(id, null);
-        public Drawable GetDrawable(int id, Theme theme) => new ResourceDrawable(id, NameOf(id, out _));
+        public Drawable GetDrawable(int id, Theme theme)
+        {
+            // as on Android, an id that names no resource (0 from GetIdentifier of an unknown name) throws
+            var name = id == 0 ? null : NameOf(id, out _);
+            if (name == null) throw new NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
+            return new ResourceDrawable(id, name);
+        }
 
         public int GetIdentifier(string name, string defType, string defPackage)
         {
