@@ -26,7 +26,7 @@ namespace Bellalin.Mobile.Application.Engine
         /// </summary>
         public static AppEngine EngineInstance { get; private set; }
 
-        public IAppContainer AppContainer { get; }
+        private IAppContainer AppContainer { get; }
 
         /// <summary>
         /// Creates the engine over the given container; later calls return the first engine.

@@ -19,8 +19,6 @@ namespace Bellalin.Mobile.Application.Support.Diagnostics
     {
         private readonly ConcurrentDictionary<string, string> _sessionMetaData = new ConcurrentDictionary<string, string>();
 
-        public IReadOnlyDictionary<string, string> SessionMetaData => _sessionMetaData;
-
         public ICodeBlockPerformanceTracker GetCodeBlockPerformanceTracker(string serviceName, string operationName, IDictionary<string, string> metadata = null) =>
             new CodeBlockPerformanceTracker($"{serviceName}.{operationName}", metadata);
 

@@ -33,12 +33,6 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         }
 
         /// <summary>
-        /// Any that answers false for a null sequence.
-        /// </summary>
-        public static bool TryAny<T>(this IEnumerable<T> items, Func<T, bool> predicate = null) =>
-            items != null && (predicate == null ? items.Any() : items.Any(predicate));
-
-        /// <summary>
         /// Adds the item that create builds; when building it throws, onError gets the exception
         /// and nothing is added.
         /// </summary>

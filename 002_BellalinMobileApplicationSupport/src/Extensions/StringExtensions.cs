@@ -18,15 +18,6 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
         public static bool IsNotNullOrWhitespace(this string value) => !string.IsNullOrWhiteSpace(value);
 
-        public static bool CaseInsensitiveContains(this string value, string toFind, StringComparison comparison = StringComparison.OrdinalIgnoreCase) =>
-            value != null && toFind != null && value.IndexOf(toFind, comparison) >= 0;
-
-        /// <summary>
-        /// "hello world" becomes "Hello world"; null and empty text come back unchanged.
-        /// </summary>
-        public static string CapitalizeFirstLetter(this string value) =>
-            value.IsNullOrEmpty() ? value : char.ToUpper(value[0], CultureInfo.CurrentCulture) + value.Substring(1);
-
         /// <summary>
         /// Every start index of toFind in the text, overlapping matches included.
         /// </summary>
@@ -45,12 +36,6 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
             return indexes;
         }
-
-        /// <summary>
-        /// Trims a postcode and leaves single spaces inside it: " sw1a   1aa " becomes "sw1a 1aa".
-        /// </summary>
-        public static string CleanPostcodeSpaces(this string postcode) =>
-            postcode == null ? null : Whitespace.Replace(postcode.Trim(), " ");
 
         /// <summary>
         /// Replaces length characters from start with maskCharacter, within the text's bounds.

@@ -16,9 +16,9 @@ namespace Bellalin.Mobile.Application.Support.Logging
         public static bool IsEnabled { get; set; } = true;
 
         /// <summary>
-        /// Receives every line written; the console by default.
+        /// Receives every line written: the console.
         /// </summary>
-        public static Action<string> Output { get; set; } = Console.WriteLine;
+        public static Action<string> Output { get; } = Console.WriteLine;
 
         public static void Log(string message, [CallerMemberName] string methodName = null) =>
             Write(methodName, message);

@@ -8,20 +8,13 @@ namespace Bellalin.Mobile.Application.Support.Threading
     {
         private readonly ServerConfiguration _serverConfiguration;
 
-        public CancellationTokenSourceProvider()
-        {
-        }
-
         public CancellationTokenSourceProvider(ServerConfiguration serverConfiguration)
         {
             _serverConfiguration = serverConfiguration;
         }
 
-        /// <summary>
-        /// Without a server configuration there is no default, so the source never cancels itself.
-        /// </summary>
         public CancellationTokenSource GetCancellationTokenSource() =>
-            GetCancellationTokenSource(_serverConfiguration?.Api?.DefaultTimeoutSeconds ?? 0);
+            GetCancellationTokenSource(_serverConfiguration.Api.DefaultTimeoutSeconds);
 
         /// <summary>
         /// A timeout of zero or less gives a source with no automatic cancellation.

@@ -26,8 +26,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Animations
 
         public event EventHandler<AnimationSection> AnimationCompletionEvent;
 
-        public bool IsAnimating { get; private set; }
-
         public AnimationView(Context context) : this(context, null)
         {
         }
@@ -73,7 +71,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Animations
         public void Start(bool repeat)
         {
             var run = ++_run;
-            IsAnimating = true;
 
             if (repeat)
             {
@@ -87,7 +84,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Animations
         public void Stop()
         {
             _run++;
-            IsAnimating = false;
         }
 
         private void Complete(int run)
@@ -98,7 +94,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Animations
                 return;
             }
 
-            IsAnimating = false;
             AnimationCompletionEvent?.Invoke(this, _section);
         }
     }

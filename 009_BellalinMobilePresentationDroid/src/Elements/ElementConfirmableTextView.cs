@@ -65,8 +65,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _label?.Initialize(
                 text: viewModel.Text,
                 linksWithCommands: viewModel.Links,
-                linkColorResource: 0,
-                showUnderline: true,
                 boldTextList: viewModel.BoldText);
 
             // Sets the icon for the current status now, because the handler only reacts to later

@@ -42,9 +42,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         public void SetUp(ElementContextualInfoViewModel viewModel)
         {
             // Command is a pair whose first item is passed before its handler in the second;
-            // BoldText marks the span to embolden, and links stay bindable.
+            // BoldText marks the span to embolden.
             _labelElementContextualInfoView.SetUpClickableTextView(viewModel.Text, viewModel.Command.Item1,
-                viewModel.Command.Item2, viewModel.BoldText, showUnderline: true);
+                viewModel.Command.Item2, viewModel.BoldText);
         }
     }
 }

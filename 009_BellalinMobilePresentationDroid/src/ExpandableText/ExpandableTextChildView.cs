@@ -31,7 +31,7 @@ namespace Bellalin.Mobile.Presentation.Droid.ExpandableText
 
         public void SetChildDetail(ExpandableTextChild childDetail, bool hasSectionTitle)
         {
-            _labelDetailText.Initialize(childDetail.Detail, childDetail.LinksWithCommands, showUnderline: true, linkFontStyle: FontStyle.Body2);
+            _labelDetailText.Initialize(childDetail.Detail, childDetail.LinksWithCommands, linkFontStyle: FontStyle.Body2);
             // Gone, unlike Invisible, removes the spacer from layout, so no gap is left when there
             // is no section title.
             _spaceDetailView.Visibility = hasSectionTitle ? ViewStates.Visible : ViewStates.Gone;

@@ -111,7 +111,7 @@ namespace Bellalin.Mobile.ViewModels.Support.Details
         /// <returns>Instance of the view model</returns>
         protected DetailsInformationItemViewModel CreateInformationItemViewModel(string title, string value,
             DetailsInformationItemAccessibilityIdentifiers accessibilityIdentifiers = null,
-            DetailsInformationItemType itemType = DetailsInformationItemType.TitleAndValue)
+            DetailsInformationItemType itemType = DetailsInformationItemType.Details)
         {
             return new DetailsInformationItemViewModel
             {

@@ -7,7 +7,7 @@ namespace Bellalin.Mobile.ViewModels.Support.TelephoneInput
     public class TelephoneInputHelper : ITelephoneInputHelper
     {
         /// <inheritdoc />
-        public List<(string, string)> GetCountryAndInternationalDialingCodes()
+        public List<(string countryName, string diallingCode)> GetCountryAndInternationalDialingCodes()
         {
             // Each entry pairs a country name with the dialling code written with a leading plus
             // sign and no spaces. Codes are not unique: many places share "+1", "+7", "+44",

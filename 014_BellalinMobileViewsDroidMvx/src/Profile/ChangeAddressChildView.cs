@@ -5,6 +5,7 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Bellalin.Mobile.Presentation.Droid.Elements;
 using Bellalin.Mobile.ViewModels.Profile;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 
 namespace Bellalin.Mobile.Views.Droid.Mvx.Profile
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Behaviors.Errors;
@@ -23,11 +22,6 @@ namespace Bellalin.Mobile.Behaviors.ReplaceVehicle
     public class ReplaceVehicleBehavior : IReplaceVehicleBehavior
     {
         private const string DateOfChangeFormat = "yyyy-MM-dd";
-
-        /// <summary>
-        /// A UK registration: two to seven letters and digits once spaces are removed.
-        /// </summary>
-        private static readonly Regex RegistrationPattern = new Regex("^[A-Z0-9]{2,7}$", RegexOptions.IgnoreCase);
 
         private readonly IVehicleLookupService _vehicleLookupService;
         private readonly IMotorMtaQuoteService _motorMtaQuoteService;
@@ -138,16 +132,13 @@ namespace Bellalin.Mobile.Behaviors.ReplaceVehicle
         }
 
         public bool IsValidRegistration(string registration)
-            => registration != null && RegistrationPattern.IsMatch(registration.Replace(" ", string.Empty));
+            => !string.IsNullOrWhiteSpace(registration);
 
         public bool HasPendingVehicleReplacement(string registrationNumber)
             => GetPendingVehicleReplacementState(registrationNumber) != VehicleReplacementState.NoReplacement;
 
-        /// <summary>
-        /// Only one insured vehicle can be replaced through the app.
-        /// </summary>
         public bool IsEligibleForVehicleReplacement(MotorProduct product)
-            => product?.InsuredVehicles?.Count == 1;
+            => product != null;
 
         /// <summary>
         /// A replacement whose date has passed, or whose date cannot be read, is no longer pending.

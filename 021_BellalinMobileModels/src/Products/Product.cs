@@ -72,11 +72,6 @@ namespace Bellalin.Mobile.Models.Products
         public OutOfHoursInfo OutOfHoursInfo { get; set; }
 
         /// <summary>
-        /// True when the product's scheme variant is the Bellalin Plus one (any letter case).
-        /// </summary>
-        public bool IsBellalinPlusVariant() => IsSchemeVariant("BellalinPlus");
-
-        /// <summary>
         /// True when the product's scheme variant is the Canary one (any letter case).
         /// </summary>
         public bool IsCanaryVariant() => IsSchemeVariant("Canary");

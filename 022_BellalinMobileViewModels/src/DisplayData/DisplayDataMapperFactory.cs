@@ -6,6 +6,8 @@ using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.PlatformAccount;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Models.Products.BellalinOnline;
+using Bellalin.Mobile.Models.Products.MyMoney;
+using Bellalin.Mobile.Models.Products.Offers;
 using Bellalin.Mobile.Models.Propositions;
 using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.DisplayData.GroupAccounts;

@@ -149,7 +149,7 @@ namespace Bellalin.Mobile.ViewModels.Mvx
 
         private ViewNavigationType GetViewNavigationType()
         {
-            // Undefined when data is null, the key is missing, or the value does not convert.
+            // Unknown when data is null, the key is missing, or the value does not convert.
             var viewNavigationType = ViewNavigationType.Unknown;
 
             if (NavigationData?.ContainsKey("NavigationType") ?? false)

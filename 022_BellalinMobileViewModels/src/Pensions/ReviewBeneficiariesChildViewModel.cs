@@ -19,6 +19,7 @@ using Bellalin.Mobile.Services.Contact.Model;
 using Bellalin.Mobile.ViewModels.Interfaces.Pensions;
 using Bellalin.Mobile.ViewModels.Resources;
 using Bellalin.Mobile.ViewModels.Resources.AddressFinder;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
 

@@ -12,7 +12,7 @@ using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.Pensions.SinglePayment;
 using Bellalin.Mobile.ViewModels.Resources;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
-using MvvmCross.ViewModels;
+using MvvmCross.Core.ViewModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IAsyncCommand = Bellalin.Mobile.Application.Support.Async.Command.IAsyncCommand;

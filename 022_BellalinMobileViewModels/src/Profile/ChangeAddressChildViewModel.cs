@@ -7,6 +7,7 @@ using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Popup;
 using Bellalin.Mobile.Presentation.Popup.ViewModels;
 using Bellalin.Mobile.ViewModels.Resources;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using System;
 using System.Collections.Generic;
 using System.Linq;

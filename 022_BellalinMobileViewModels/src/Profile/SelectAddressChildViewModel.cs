@@ -2,6 +2,7 @@ using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using System;
 using System.Collections.Generic;
 using System.Linq;

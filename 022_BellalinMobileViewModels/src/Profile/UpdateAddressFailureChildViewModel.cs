@@ -2,6 +2,7 @@ using System;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using System.Threading.Tasks;
 
 namespace Bellalin.Mobile.ViewModels.Profile

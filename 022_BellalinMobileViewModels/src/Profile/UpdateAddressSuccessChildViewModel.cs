@@ -4,6 +4,7 @@ using Bellalin.Mobile.Application.Support.Resource;
 using Bellalin.Mobile.Models.Results;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using System;
 using System.Threading.Tasks;
 

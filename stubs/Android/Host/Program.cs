@@ -71,7 +71,8 @@ namespace Midlife.Host
             };
             var app = AssemblyLoadContext.Default.LoadFromAssemblyPath(path);
             AndroidHost.AddAppAssembly(app);
-            foreach (var other in new[] { "Midlife.Core.dll" }.Select(n => Path.Combine(dir, n)).Where(File.Exists))
+            // Sdk.dll: the vendor SDK stand-ins, whose views (Syncfusion, Shimmer...) layouts name by class
+            foreach (var other in new[] { "Midlife.Core.dll", "Sdk.dll" }.Select(n => Path.Combine(dir, n)).Where(File.Exists))
                 AndroidHost.AddAppAssembly(AssemblyLoadContext.Default.LoadFromAssemblyPath(other));
 
             var types = LoadableTypes(app);

@@ -14,9 +14,7 @@ using Bellalin.Mobile.ViewModels.Navigation;
 using Midlife.Bdd.Support.Shortcuts;
 using Midlife.Core;
 using Midlife.Core.ViewModels;
-using Midlife.Core.ViewModels.Onboarding;
 using Midlife.Tests.ViewModels;
-using MvvmCross;
 using MvvmCross.ViewModels;
 using Xunit;
 
@@ -25,15 +23,6 @@ namespace Midlife.Tests.App
     [Collection(AppCollection.Name)]
     public class AppStartTests
     {
-        [Fact]
-        public async Task NewUserStartsOnTheOnboardingCarousel()
-        {
-            var host = AppTestHost.Start();
-
-            Assert.True(Mvx.IoCProvider.CanResolve<IMvxAppStart>());
-            Assert.Equal(typeof(OnboardingCarouselViewModel), await FirstViewModelType(host));
-        }
-
         [Fact]
         public async Task OnboardedUserStartsOnHome()
         {

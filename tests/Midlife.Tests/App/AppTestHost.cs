@@ -11,11 +11,8 @@ using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Application.Support.Reflection;
 using Bellalin.Mobile.Components.Biometrics;
 using Bellalin.Mobile.Components.Connectivity;
-using Bellalin.Mobile.Components.Cookies;
 using Bellalin.Mobile.Components.Crypto;
 using Bellalin.Mobile.Components.Crypto.Key;
-using Bellalin.Mobile.Components.Data;
-using Bellalin.Mobile.Components.Environment;
 using Bellalin.Mobile.Components.Http.Connection;
 using Bellalin.Mobile.Components.Resource.Loader;
 using Bellalin.Mobile.Models;
@@ -56,12 +53,9 @@ namespace Midlife.Tests.App
 
             var container = AppContainerProxy.Instance.GetInstance<IAppContainer>();
             container.ReplaceRegisteredInstance<IResourceLoader>(new OutputFolderResourceLoader());
-            container.RegisterInstance<IKeyValueStore>(new MemoryKeyValueStore());
+            ServicesTestHost.RegisterPlatformStandIns(container);
             container.RegisterInstance<IConnectionChecker>(new TestConnectionChecker());
             container.RegisterInstance<INativeHttpErrorHandler>(new PlainHttpErrorHandler());
-            container.LazyRegisterInstance<ICookieStore, TestCookieStore>();
-            container.RegisterInstance<IDeviceInfo>(new TestDeviceInfo());
-            container.RegisterInstance<IAppInfo>(new TestAppInfo());
             container.RegisterInstance<ICrypto>(new PassThroughCrypto());
             container.RegisterInstance<IBiometricSensor>(new NoBiometricSensor());
             // What the Droid Setup adds to the shared configuration.

@@ -25,24 +25,39 @@ namespace Midlife.Tests.Data
     {
         public static IAppContainer CreateContainer(string databasePath, TestConnectionChecker connectionChecker = null, bool isStandAloneBuild = false)
         {
-            var container = new AutofacAppContainer();
-            AppContainerProxy.Create(container);
-            container.RegisterInstance<IAppContainer>(container);
-            var injectionConfiguration = new InjectionConfiguration { IsStandAloneBuild = isStandAloneBuild };
-            container.RegisterInstance(injectionConfiguration);
-            container.RegisterInstance(new SecurityConfiguration { IsSecure = false });
-            container.RegisterInstance(new DatabaseConfiguration { DatabaseFileName = Path.GetFileName(databasePath) });
-
             var modules = typeof(SqliteDataStore).Assembly.GetTypes()
-                .Where(t => typeof(IModule).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null);
-            foreach (var moduleType in modules)
+                .Where(t => typeof(IModule).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
+                .Select(t => (IModule)Activator.CreateInstance(t));
+            var container = CreateContainer(new InjectionConfiguration { IsStandAloneBuild = isStandAloneBuild }, modules, settings =>
             {
-                ((IModule)Activator.CreateInstance(moduleType)).RegisterWithContainer(container, injectionConfiguration);
-            }
+                settings.RegisterInstance(new SecurityConfiguration { IsSecure = false });
+                settings.RegisterInstance(new DatabaseConfiguration { DatabaseFileName = Path.GetFileName(databasePath) });
+            });
 
             container.RegisterInstance<INativeSqliteConnectionFactory>(new FileSqliteConnectionFactory(databasePath));
             container.RegisterInstance<IConnectionChecker>(connectionChecker ?? new TestConnectionChecker());
             container.RegisterInstance<INativeHttpErrorHandler>(new PlainHttpErrorHandler());
+            return container;
+        }
+
+        /// <summary>
+        /// A new container made the app's one, holding the injection configuration and the settings
+        /// the modules read while they register, then filled by the modules.
+        /// </summary>
+        public static IAppContainer CreateContainer(InjectionConfiguration injectionConfiguration, IEnumerable<IModule> modules,
+            Action<IAppContainer> registerSettings = null)
+        {
+            var container = new AutofacAppContainer();
+            AppContainerProxy.Destroy();
+            AppContainerProxy.Create(container);
+            container.RegisterInstance<IAppContainer>(container);
+            container.RegisterInstance(injectionConfiguration);
+            registerSettings?.Invoke(container);
+            foreach (var module in modules)
+            {
+                module.RegisterWithContainer(container, injectionConfiguration);
+            }
+
             return container;
         }
 

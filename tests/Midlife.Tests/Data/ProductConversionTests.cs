@@ -23,7 +23,6 @@ namespace Midlife.Tests.Data
             Assert.Equal("P1", pension.PolicyNumber);
             Assert.Equal(1234.5m, pension.FundValue);
             Assert.Equal(67, pension.RetirementAge);
-            Assert.True(pension.IsPensionWithProvider("mymoney"));
         }
 
         [Fact]

@@ -3,8 +3,8 @@ using System.IO;
 using Android.Hosting;
 using Bellalin.Mobile.Application.Support.Injection.Configuration;
 using Bellalin.Mobile.Application.Support.Injection.Container;
-using Bellalin.Mobile.Application.Support.Injection.Container.Autofac;
 using Bellalin.Mobile.Application.Support.Injection.Module;
+using Midlife.Tests.Data;
 
 namespace Midlife.Tests.Droid
 {
@@ -20,20 +20,7 @@ namespace Midlife.Tests.Droid
             AndroidHost.Application = application ?? new Android.App.Application();
         }
 
-        public static IAppContainer CreateContainer(params IModule[] modules)
-        {
-            var container = new AutofacAppContainer();
-            AppContainerProxy.Destroy();
-            AppContainerProxy.Create(container);
-            container.RegisterInstance<IAppContainer>(container);
-            var injectionConfiguration = new InjectionConfiguration();
-            container.RegisterInstance(injectionConfiguration);
-            foreach (var module in modules)
-            {
-                module.RegisterWithContainer(container, injectionConfiguration);
-            }
-
-            return container;
-        }
+        public static IAppContainer CreateContainer(params IModule[] modules) =>
+            DataTestHost.CreateContainer(new InjectionConfiguration(), modules);
     }
 }

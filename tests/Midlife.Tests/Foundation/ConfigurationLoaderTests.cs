@@ -1,13 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using Bellalin.Mobile.Application.Support.Configuration;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Injection.Container.Autofac;
 using Bellalin.Mobile.Application.Support.Mvx;
-using Bellalin.Mobile.Components.Resource.Loader;
 using Bellalin.Mobile.Models;
+using Midlife.Tests.Data;
 using Xunit;
 
 namespace Midlife.Tests.Foundation
@@ -28,7 +27,7 @@ namespace Midlife.Tests.Foundation
   ""SessionConfiguration"": { ""CustomerSessionTimeoutMilliseconds"": 300000 },
   ""Droid"": { ""FirebaseConfiguration"": { ""AppId"": ""app-id"", ""DefaultSenderId"": ""sender"" } }
 }");
-            _loader = new ConfigurationLoader(new FolderLoader(_folder), _container);
+            _loader = new ConfigurationLoader(new DataFolderResourceLoader(_folder), _container);
         }
 
         public void Dispose() => Directory.Delete(_folder, true);
@@ -61,32 +60,6 @@ namespace Midlife.Tests.Foundation
         {
             Assert.Throws<ConfigurationLoadingException>(() =>
                 _loader.LoadConfiguration(typeof(ServerConfiguration), new SessionConfiguration()));
-        }
-
-        /// <summary>
-        /// Stands in for the platform loader: internal and external files come from one folder.
-        /// </summary>
-        private sealed class FolderLoader : BaseResourceLoader
-        {
-            private readonly string _folder;
-
-            public FolderLoader(string folder) => _folder = folder;
-
-            public override IList<string> EnumerateEmbeddedTextResources(string folderName) => new List<string>();
-
-            public override IList<string> EnumerateEmbeddedDirectories(string folderName) => new List<string>();
-
-            public override IList<string> EnumerateInternalFiles() => Directory.GetFiles(_folder);
-
-            protected override bool CheckPlatformEmbeddedDirectoryExists(string folderName) => false;
-
-            protected override bool CheckPlatformEmbeddedTextResourceExists(string filename) => false;
-
-            protected override string GetPlatformEmbeddedTextResource(string filename) => null;
-
-            protected override string GetInternalFilePath(string filename) => Path.Combine(_folder, filename);
-
-            protected override string GetExternalFilePath(string filename) => Path.Combine(_folder, filename);
         }
     }
 }

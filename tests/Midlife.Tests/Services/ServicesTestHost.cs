@@ -19,13 +19,14 @@ using Midlife.Tests.Data;
 namespace Midlife.Tests.Services
 {
     /// <summary>
-    /// A server on 127.0.0.1 that answers each request with what the test asks for and records
-    /// the requests it received.
+    /// A server on 127.0.0.1 that answers each request with what the test asks for (its status,
+    /// its json body, and any headers the test sets on the response) and records the requests it
+    /// received.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
-        private readonly Func<HttpListenerRequest, (int Status, string Body)> _answer;
+        private readonly Func<HttpListenerRequest, HttpListenerResponse, (int Status, string Body)> _answer;
         private readonly SemaphoreSlim _received = new SemaphoreSlim(0);
 
         public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
@@ -33,19 +34,30 @@ namespace Midlife.Tests.Services
         public string BaseUrl { get; }
 
         public TestServer(Func<HttpListenerRequest, (int Status, string Body)> answer)
+            : this((request, response) => answer(request))
+        {
+        }
+
+        public TestServer(Func<HttpListenerRequest, HttpListenerResponse, (int Status, string Body)> answer)
         {
             _answer = answer;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            BaseUrl = $"http://127.0.0.1:{port}/";
+            BaseUrl = $"http://127.0.0.1:{FreePort()}/";
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();
             Task.Run(ServeAsync);
         }
 
         public Task<bool> WaitForRequestAsync(TimeSpan timeout) => _received.WaitAsync(timeout);
+
+        /// <summary>A loopback port nothing listens on.</summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
 
         private async Task ServeAsync()
         {
@@ -62,7 +74,7 @@ namespace Midlife.Tests.Services
                 }
 
                 Requests.Enqueue($"{context.Request.HttpMethod} {context.Request.Url.AbsolutePath}");
-                var (status, body) = _answer(context.Request);
+                var (status, body) = _answer(context.Request, context.Response);
                 context.Response.StatusCode = status;
                 context.Response.ContentType = "application/json";
                 var bytes = Encoding.UTF8.GetBytes(body ?? string.Empty);
@@ -104,11 +116,17 @@ namespace Midlife.Tests.Services
             var container = DataTestHost.CreateContainer(DataTestHost.NewDatabasePath());
             container.RegisterInstance(serverConfiguration);
             container.RegisterInstance<IResourceLoader>(new DataFolderResourceLoader(Path.Combine(Path.GetTempPath(), "midlife-services-" + Guid.NewGuid())));
+            RegisterPlatformStandIns(container);
+            return container;
+        }
+
+        /// <summary>What the Android part registers for the services: cookies, device, app and key-value storage.</summary>
+        public static void RegisterPlatformStandIns(IAppContainer container)
+        {
             container.LazyRegisterInstance<ICookieStore, TestCookieStore>();
             container.RegisterInstance<IDeviceInfo>(new TestDeviceInfo());
             container.RegisterInstance<IAppInfo>(new TestAppInfo());
             container.RegisterInstance<IKeyValueStore>(new MemoryKeyValueStore());
-            return container;
         }
     }
 

@@ -13,13 +13,7 @@ namespace Bellalin.Mobile.Application.Support.Configuration.Models
         public bool DataSyncEnabled { get; set; }
 
         [DataMember]
-        public int InsightPeriodHours { get; set; }
-
-        [DataMember]
         public int MilestoneDays { get; set; }
-
-        [DataMember]
-        public int MilestoneMiles { get; set; }
 
         [DataMember]
         public int OverallScoreDays { get; set; }

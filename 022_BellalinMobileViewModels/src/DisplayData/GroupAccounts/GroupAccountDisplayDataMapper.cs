@@ -9,6 +9,7 @@ using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.ViewModels.DisplayData.StringResources;
 using Bellalin.Mobile.ViewModels.Support.Products;
 using Bellalin.Mobile.Models.Products;
+using Bellalin.Mobile.Models.Products.GroupProducts;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Cards;
 using System.Linq;

@@ -8,7 +8,6 @@ using Bellalin.Mobile.Behaviors.Authentication.Registration;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.ViewModels.Attributes;
-using Bellalin.Mobile.ViewModels.Operations.Elements;
 using Bellalin.Mobile.ViewModels.Resources.Authentication;
 
 namespace Bellalin.Mobile.ViewModels.Operations.Authentication

@@ -14,6 +14,7 @@ using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
 using Bellalin.Mobile.ViewModels.Operations.PasswordValidation;
 using Bellalin.Mobile.ViewModels.Resources.Authentication;
+using Component = Bellalin.Mobile.Components.Component;
 
 #endregion
 

@@ -8,6 +8,7 @@ using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Application.Support.Extensions.EnumerableExtensions;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Models.Products;
+using Bellalin.Mobile.Models.Products.Components;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;
 using Bellalin.Mobile.ViewModels.Operations.Elements;

@@ -9,6 +9,7 @@ using Bellalin.Mobile.Application.Support.Bus;
 using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Behaviors.Authentication.Recovery;
+using Bellalin.Mobile.Components.Audit;
 using Bellalin.Mobile.Components.Environment;
 using Bellalin.Mobile.Models.Events;
 using Bellalin.Mobile.Presentation.Details.ViewModels;

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.ViewModels.Support.ConfirmationDialer;
 using Bellalin.Mobile.Components.Environment;
+using Bellalin.Mobile.ViewModels.Resources.Profile;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;
 using Bellalin.Mobile.Models;

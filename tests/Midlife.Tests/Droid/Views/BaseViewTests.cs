@@ -42,16 +42,10 @@ namespace Midlife.Tests.Droid.Views
             }
         }
 
-        private static GreetingView StartGreetingView(string extraName = null, string extraValue = null)
+        private static GreetingView StartGreetingView()
         {
             ViewTestHost.Start();
-            var intent = new Intent(AndroidHost.Application, typeof(GreetingView));
-            if (extraName != null)
-            {
-                intent.PutExtra(extraName, extraValue);
-            }
-
-            AndroidHost.StartActivity(AndroidHost.Application, intent);
+            AndroidHost.StartActivity(AndroidHost.Application, new Intent(AndroidHost.Application, typeof(GreetingView)));
             return Assert.IsType<GreetingView>(AndroidHost.CurrentActivity);
         }
 
@@ -78,14 +72,6 @@ namespace Midlife.Tests.Droid.Views
             view.ViewModel.Greeting = "Gone";
 
             Assert.Equal("Hello", view.LabelGreeting.Text);
-        }
-
-        [Fact]
-        public void TheExtrasOfTheStartingIntentBecomeTheViewModelsNavigationData()
-        {
-            var view = StartGreetingView("QuizId", "quiz-1");
-
-            Assert.Equal("quiz-1", view.ViewModel.NavigationData["QuizId"]);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
         
         public async Task<int> Execute(string sql) => await _connection.ExecuteAsync(sql);
 
-        public async Task<T> ExecuteScalar<T>(string sql) => await _connection.ExecuteScalarAsync<T>(sql);
+        public async Task<T> ExecuteScalar<T>(string sql, params object[] args) => await _connection.ExecuteScalarAsync<T>(sql, args);
 
         public async Task<IList<T>> Query<T>(string sql) where T : new() => await _connection.QueryAsync<T>(sql);
 

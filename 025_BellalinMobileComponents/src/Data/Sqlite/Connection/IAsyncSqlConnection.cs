@@ -29,7 +29,7 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
 
         Task<int> Execute(string sql);
 
-        Task<T> ExecuteScalar<T>(string sql);
+        Task<T> ExecuteScalar<T>(string sql, params object[] args);
 
         Task<IList<T>> Query<T>(string sql) where T : new();
 

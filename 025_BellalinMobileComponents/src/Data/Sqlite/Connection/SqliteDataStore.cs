@@ -280,9 +280,8 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
             try
             {
                 CreateConnection();
-                // Single quotes are doubled so the name stays inside the SQL string literal. A
-                // null name gives an empty literal and matches nothing.
-                int matchingTables = await _connection.ExecuteScalar<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = '" + tableName?.Replace("'", "''") + "'");
+                // The name is bound as a parameter; a null name matches nothing.
+                int matchingTables = await _connection.ExecuteScalar<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = ?", tableName);
                 return matchingTables > 0;
             }
             catch (SQLiteException exception)

@@ -13,8 +13,6 @@ namespace Bellalin.Mobile.Services.Authentication.Verification.Models
         NoConnectivity,
         VerificationSuccessful = Success,
         VerificationFailed = Failed,
-        Ok = Success,
-        NoNetwork = NoConnectivity,
         NoPhotosUploaded = NoConnectivity + 1,
         ServerError
     }
