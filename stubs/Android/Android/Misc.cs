@@ -206,17 +206,20 @@ namespace Android.Gms.Common
 
 namespace Android.Gms.Tasks
 {
-    public interface IOnCompleteListener : IJavaObject, IDisposable { }
+    // Named by a using in the Droid parts; no member of it is called.
+    internal static class NamespaceAnchor { }
 }
 
 namespace Android.Gms.Extensions
 {
-    public static class GmsTaskExtensions { }
+    // Named by a using in the Droid parts; no member of it is called.
+    internal static class NamespaceAnchor { }
 }
 
 namespace Android.Icu.Lang
 {
-    public static class UCharacter { }
+    // Named by a using in the Droid parts; no member of it is called.
+    internal static class NamespaceAnchor { }
 }
 
 namespace Android.App

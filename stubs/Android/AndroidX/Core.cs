@@ -76,9 +76,8 @@ namespace AndroidX.Core.View
 
 namespace AndroidX.Core.Text
 {
-    public class HtmlCompat : Java.Lang.Object
-    {
-    }
+    // Named by a using in the Droid parts; no member of it is called.
+    internal static class NamespaceAnchor { }
 }
 
 namespace AndroidX.Core.App

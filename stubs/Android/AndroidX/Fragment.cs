@@ -178,10 +178,6 @@ namespace AndroidX.Lifecycle
 
     public abstract class Lifecycle : Java.Lang.Object
     {
-        public abstract State CurrentState { get; }
-        public abstract void AddObserver(ILifecycleObserver observer);
-        public abstract void RemoveObserver(ILifecycleObserver observer);
-
         public sealed class State : Java.Lang.Object
         {
             readonly int order;
@@ -201,10 +197,7 @@ namespace AndroidX.Lifecycle
         readonly List<ILifecycleObserver> observers = new List<ILifecycleObserver>();
         State state = State.Initialized;
         public LifecycleRegistry(ILifecycleOwner owner) { }
-        public override State CurrentState => state;
         internal void Set(State s) => state = s;
-        public override void AddObserver(ILifecycleObserver observer) => observers.Add(observer);
-        public override void RemoveObserver(ILifecycleObserver observer) => observers.Remove(observer);
     }
 }
 
@@ -499,7 +492,6 @@ namespace AndroidX.Fragment.App
         public int Id { get; internal set; }
         internal int ContainerId { get; set; }
         public string Tag { get; internal set; }
-        public Bundle Arguments { get; set; }
         public FragmentActivity Activity => activity;
         public Context Context => activity;
         public Android.Content.Res.Resources Resources => RequireContext().Resources;
@@ -713,14 +705,6 @@ namespace AndroidX.Fragment.App
         {
             if (@object is Fragment f) manager.BeginTransaction().Remove(f).CommitNowAllowingStateLoss();
         }
-
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object) => (@object as Fragment)?.View == view;
-    }
-
-    public abstract class FragmentPagerAdapter : FragmentStatePagerAdapter
-    {
-        protected FragmentPagerAdapter(FragmentManager fm) : base(fm) { }
-        protected FragmentPagerAdapter(FragmentManager fm, int behavior) : base(fm, behavior) { }
     }
 }
 
@@ -765,12 +749,7 @@ namespace AndroidX.AppCompat.App
         public abstract void SetDisplayHomeAsUpEnabled(bool showHomeAsUp);
         public abstract void SetDisplayShowHomeEnabled(bool showHome);
         public abstract void SetDisplayShowTitleEnabled(bool showTitle);
-        public abstract void SetHomeButtonEnabled(bool enabled);
-        public abstract void SetHomeAsUpIndicator(int resId);
-        public abstract void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator);
         public abstract void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d);
-        public abstract void SetDisplayShowCustomEnabled(bool showCustom);
-        public abstract void SetCustomView(View view);
         public abstract float Elevation { get; set; }
         public abstract void Show();
         public abstract void Hide();
@@ -789,12 +768,7 @@ namespace AndroidX.AppCompat.App
         public override void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => toolbar.ShowsUp = showHomeAsUp;
         public override void SetDisplayShowHomeEnabled(bool showHome) { }
         public override void SetDisplayShowTitleEnabled(bool showTitleValue) { showTitle = showTitleValue; toolbar.Title = showTitleValue ? title : null; }
-        public override void SetHomeButtonEnabled(bool enabled) { }
-        public override void SetHomeAsUpIndicator(int resId) { }
-        public override void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator) { }
         public override void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) => toolbar.Background = d;
-        public override void SetDisplayShowCustomEnabled(bool showCustom) { }
-        public override void SetCustomView(View view) => toolbar.AddView(view);
         public override float Elevation { get => toolbar.Elevation; set => toolbar.Elevation = value; }
         public override void Show() => toolbar.Visibility = ViewStates.Visible;
         public override void Hide() => toolbar.Visibility = ViewStates.Gone;

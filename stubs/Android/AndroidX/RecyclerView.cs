@@ -79,12 +79,6 @@ namespace AndroidX.RecyclerView.Widget
             });
         }
 
-        public new class ScrollChangeEventArgs : EventArgs
-        {
-            public ScrollChangeEventArgs(int dx, int dy) { Dx = dx; Dy = dy; }
-            public int Dx { get; } public int Dy { get; }
-        }
-
         public abstract class ViewHolder : Java.Lang.Object
         {
             protected ViewHolder(View itemView)
@@ -168,9 +162,6 @@ namespace AndroidX.RecyclerView.Widget
             public int ChildCount => RecyclerView?.ChildCount ?? 0;
             public View GetChildAt(int index) => RecyclerView?.GetChildAt(index);
             public int ItemCount => RecyclerView?.GetAdapter()?.ItemCount ?? 0;
-            public virtual void ScrollToPosition(int position) { }
-            public virtual bool CanScrollHorizontally() => false;
-            public virtual bool CanScrollVertically() => false;
             public int Width => RecyclerView?.Width ?? 0;
             public int Height => RecyclerView?.Height ?? 0;
         }
@@ -187,12 +178,6 @@ namespace AndroidX.RecyclerView.Widget
             public virtual void GetItemOffsets(Rect outRect, View view, RecyclerView parent, State state) { }
             public virtual void OnDraw(Canvas c, RecyclerView parent, State state) { }
         }
-
-        public abstract class OnScrollListener : Java.Lang.Object
-        {
-        }
-
-        public abstract class ItemAnimator : Java.Lang.Object { }
 
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
@@ -219,22 +204,8 @@ namespace AndroidX.RecyclerView.Widget
         public int Orientation { get; set; }
         public bool ReverseLayout { get; set; }
         int first;
-        public override void ScrollToPosition(int position) => first = position;
-        public override bool CanScrollHorizontally() => Orientation == Horizontal;
-        public override bool CanScrollVertically() => Orientation == Vertical;
     }
 
-    public class GridLayoutManager : LinearLayoutManager
-    {
-        public GridLayoutManager(Context context, int spanCount) : base(context) { SpanCount = spanCount; }
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { SpanCount = spanCount; }
-        public int SpanCount { get; set; }
-
-        public abstract class SpanSizeLookup : Java.Lang.Object
-        {
-            public abstract int GetSpanSize(int position);
-        }
-    }
     public class LinearSnapHelper : SnapHelper { }
 
     public abstract class SnapHelper : Java.Lang.Object
@@ -253,7 +224,6 @@ namespace AndroidX.ViewPager.Widget
         protected PagerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public abstract int Count { get; }
-        public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => throw new Java.Lang.IllegalStateException("Required method instantiateItem was not overridden");
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) { }
         public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
@@ -332,27 +302,10 @@ namespace AndroidX.ViewPager.Widget
             void OnPageSelected(int position);
         }
 
-        public interface IPageTransformer : IJavaObject, IDisposable
-        {
-            void TransformPage(View page, float position);
-        }
-
         public class PageSelectedEventArgs : EventArgs
         {
             public PageSelectedEventArgs(int position) { Position = position; }
             public int Position { get; }
-        }
-
-        public class PageScrolledEventArgs : EventArgs
-        {
-            public PageScrolledEventArgs(int position, float positionOffset, int positionOffsetPixels) { Position = position; PositionOffset = positionOffset; PositionOffsetPixels = positionOffsetPixels; }
-            public int Position { get; } public float PositionOffset { get; } public int PositionOffsetPixels { get; }
-        }
-
-        public class PageScrollStateChangedEventArgs : EventArgs
-        {
-            public PageScrollStateChangedEventArgs(int state) { State = state; }
-            public int State { get; }
         }
     }
 }
@@ -445,11 +398,6 @@ namespace AndroidX.ViewPager2.Widget
             public virtual void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels) { }
             public virtual void OnPageSelected(int position) { }
             public virtual void OnPageScrollStateChanged(int state) { }
-        }
-
-        public interface IPageTransformer : IJavaObject, IDisposable
-        {
-            void TransformPage(View page, float position);
         }
     }
 }

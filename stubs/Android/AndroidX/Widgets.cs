@@ -56,11 +56,6 @@ namespace AndroidX.AppCompat.Widget
 
         internal override string DescribeText() => Title;
 
-        public interface IOnMenuItemClickListener : IJavaObject, IDisposable
-        {
-            bool OnMenuItemClick(IMenuItem item);
-        }
-
         public class MenuItemClickEventArgs : EventArgs
         {
             public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
@@ -77,22 +72,6 @@ namespace AndroidX.AppCompat.Widget
         }
     }
 
-    public class AppCompatTextView : TextView
-    {
-        public AppCompatTextView(Context context) : base(context) { }
-        public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    public class AppCompatButton : Button
-    {
-        public AppCompatButton(Context context) : base(context) { }
-        public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected AppCompatButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
     public class AppCompatEditText : EditText
     {
         public AppCompatEditText(Context context) : base(context) { }
@@ -101,24 +80,10 @@ namespace AndroidX.AppCompat.Widget
         protected AppCompatEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public class AppCompatImageView : ImageView
-    {
-        public AppCompatImageView(Context context) : base(context) { }
-        public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public AppCompatImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected AppCompatImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
     public class AppCompatImageButton : ImageButton
     {
         public AppCompatImageButton(Context context) : base(context) { }
         public AppCompatImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class AppCompatCheckBox : CheckBox
-    {
-        public AppCompatCheckBox(Context context) : base(context) { }
-        public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class SwitchCompat : CompoundButton
@@ -231,24 +196,11 @@ namespace AndroidX.ConstraintLayout.Widget
         }
     }
 
-    public class Guideline : View
-    {
-        public Guideline(Context context) : base(context) { }
-        public Guideline(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class Barrier : ConstraintHelper
-    {
-        public Barrier(Context context) : base(context) { }
-        public Barrier(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     /// <summary>Constraints as data: ApplyTo copies what was set into the children's layout params.</summary>
     public class ConstraintSet : Java.Lang.Object
     {
         public const int ParentId = 0;
         public const int Left = 1, Right = 2, Top = 3, Bottom = 4, Baseline = 5, Start = 6, End = 7;
-        public const int MatchConstraint = 0, WrapContent = -2;
         public const int ChainSpread = 0, ChainSpreadInside = 1, ChainPacked = 2;
         public const int Horizontal = 0, Vertical = 1;
         public const int Visible = 0, Invisible = 4, Gone = 8;
@@ -340,12 +292,7 @@ namespace AndroidX.Core.Widget
         public NestedScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public NestedScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected NestedScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public void SmoothScrollTo(int x, int y) { int ox = ScrollX, oy = ScrollY; ScrollTo(x, y); RaiseScrollChange(x, y, ox, oy); }
-
-        public new interface IOnScrollChangeListener : IJavaObject, IDisposable
-        {
-            void OnScrollChange(NestedScrollView v, int scrollX, int scrollY, int oldScrollX, int oldScrollY);
-        }
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 
     /// <summary>A progress bar whose Show/Hide set its visibility (no delay here).</summary>

@@ -162,19 +162,6 @@ namespace Google.Android.Material.AppBar
         public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = global::Android.Widget.Orientation.Vertical; }
         protected AppBarLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
-
-    public class CollapsingToolbarLayout : FrameLayout
-    {
-        public CollapsingToolbarLayout(Context context) : base(context) { }
-        public CollapsingToolbarLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public string Title { get; set; }
-    }
-
-    public class MaterialToolbar : AndroidX.AppCompat.Widget.Toolbar
-    {
-        public MaterialToolbar(Context context) : base(context) { }
-        public MaterialToolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
 }
 
 namespace Google.Android.Material.Chip

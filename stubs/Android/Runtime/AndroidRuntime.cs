@@ -17,7 +17,6 @@ namespace Android.Runtime
         public string? Signature { get; set; }
         public string? Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Field | AttributeTargets.Property)]
@@ -30,20 +29,11 @@ namespace Android.Runtime
         public bool Conditional { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
-    public sealed class IntDefinitionAttribute : Attribute
-    {
-        public IntDefinitionAttribute(string constantMember) { ConstantMember = constantMember; }
-        public string ConstantMember { get; }
-        public string? JniField { get; set; }
-    }
-
     [Flags]
     public enum JniHandleOwnership
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
         DoNotRegister = 16,
     }
 
@@ -123,8 +113,6 @@ namespace Android.Runtime
         public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) { }
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { }
         public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) { }
-        public static void CallNonvirtualVoidMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
-        public static unsafe void CallNonvirtualVoidMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
         public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
         public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
         public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) => IntPtr.Zero;
@@ -133,12 +121,6 @@ namespace Android.Runtime
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) => false;
         public static int CallIntMethod(IntPtr jobject, IntPtr jmethod) => 0;
         public static unsafe int CallIntMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-        public static long CallLongMethod(IntPtr jobject, IntPtr jmethod) => 0;
-        public static unsafe long CallLongMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-        public static double CallDoubleMethod(IntPtr jobject, IntPtr jmethod) => 0;
-        public static unsafe double CallDoubleMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-        public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod) => 0;
-        public static unsafe float CallFloatMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
     }
 
     /// <summary>Turns a managed method into the delegate that a JNI callback would use.</summary>

@@ -20,7 +20,7 @@ namespace Java.Interop
         public string[] TypeParameters { get; }
     }
 
-    public enum JniObjectReferenceType { Invalid = 0, Local = 1, Global = 2, WeakGlobal = 3 }
+    public enum JniObjectReferenceType { Invalid = 0, Local = 1, Global = 2 }
 
     public struct JniObjectReference
     {
@@ -30,8 +30,6 @@ namespace Java.Interop
         public bool IsValid => Handle != IntPtr.Zero;
         public static void Dispose(ref JniObjectReference reference) { reference = default; }
     }
-
-    public enum JniObjectReferenceOptions { None = 0, Copy = 1, CopyAndDispose = 3 }
 
     public struct JniArgumentValue
     {
@@ -94,28 +92,16 @@ namespace Java.Interop
 
             public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
             public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public sbyte InvokeVirtualSByteMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public char InvokeVirtualCharMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => '\0';
-            public short InvokeVirtualInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeVirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 
-            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
             public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
             public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 
             public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
             public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
             public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeAbstractDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
         }
 
@@ -124,10 +110,6 @@ namespace Java.Interop
             internal JniStaticMethods(JniPeerMembers members) { Members = members; }
             public JniPeerMembers Members { get; }
             public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
-            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => false;
-            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => 0;
-            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => 0;
-            public double InvokeDoubleMethod(string encodedMember, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => default;
         }
 
@@ -135,10 +117,6 @@ namespace Java.Interop
         {
             internal JniInstanceFields(JniPeerMembers members) { Members = members; }
             public JniPeerMembers Members { get; }
-            public bool GetBooleanValue(string encodedMember, IJavaPeerable self) => false;
-            public int GetInt32Value(string encodedMember, IJavaPeerable self) => 0;
-            public long GetInt64Value(string encodedMember, IJavaPeerable self) => 0;
-            public double GetDoubleValue(string encodedMember, IJavaPeerable self) => 0;
             public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => default;
             public void SetValue(string encodedMember, IJavaPeerable self, bool value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, int value) { }
@@ -151,10 +129,6 @@ namespace Java.Interop
         {
             internal JniStaticFields(JniPeerMembers members) { Members = members; }
             public JniPeerMembers Members { get; }
-            public bool GetBooleanValue(string encodedMember) => false;
-            public int GetInt32Value(string encodedMember) => 0;
-            public long GetInt64Value(string encodedMember) => 0;
-            public double GetDoubleValue(string encodedMember) => 0;
             public JniObjectReference GetObjectValue(string encodedMember) => default;
         }
     }

@@ -8,7 +8,6 @@ namespace Java.Lang
 {
     public interface ICharSequence : IJavaObject, IJavaPeerable, System.Collections.Generic.IEnumerable<char>
     {
-        char CharAt(int index);
         int Length();
         ICharSequence SubSequenceFormatted(int start, int end);
         string ToString();
@@ -53,7 +52,6 @@ namespace Java.Lang
         protected virtual Type ThresholdType => GetType();
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer) { handle = value; }
 
-        public virtual Throwable? Cause => InnerException as Throwable;
         public Class Class => new Class(GetType());
 
         public static Throwable FromException(System.Exception e) => e as Throwable ?? new Throwable(e.Message);
@@ -127,7 +125,6 @@ namespace Java.Lang
         public String() { value = string.Empty; }
         public String(string? value) { this.value = value ?? string.Empty; }
         public String(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { value = string.Empty; }
-        public char CharAt(int index) => value[index];
         public int Length() => value.Length;
         public ICharSequence SubSequenceFormatted(int start, int end) => new String(value.Substring(start, end - start));
         public int CompareTo(Object? o) => string.CompareOrdinal(value, o?.ToString());

@@ -42,11 +42,6 @@ namespace Java.Security
         public InvalidAlgorithmParameterException(string message) : base(message) { }
     }
 
-    public class UnrecoverableKeyException : GeneralSecurityException
-    {
-        public UnrecoverableKeyException(string message) : base(message) { }
-    }
-
     /// <summary>A key store by type; every store of one type shares its entries, as the device's key store does.</summary>
     [Register("java/security/KeyStore", DoNotGenerateAcw = true)]
     public class KeyStore : Java.Lang.Object

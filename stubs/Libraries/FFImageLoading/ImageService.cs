@@ -1,7 +1,9 @@
 // Stand-in for FFImageLoading's ImageService (the FFImageLoading package is not served here): the members
-// the image loader component calls. It keeps no image cache, so clearing one has nothing to do.
+// the image loader components call. It keeps no image cache, so clearing one has nothing to do; LoadUrl names
+// the image that the platform's Into (stubs/Sdk/FFImageLoading) then loads.
 using System.Threading.Tasks;
 using FFImageLoading.Config;
+using FFImageLoading.Work;
 
 namespace FFImageLoading
 {
@@ -21,6 +23,8 @@ namespace FFImageLoading
         }
 
         public Task InvalidateDiskCacheAsync() => Task.CompletedTask;
+
+        public TaskParameter LoadUrl(string url) => TaskParameter.FromUrl(url);
     }
 }
 

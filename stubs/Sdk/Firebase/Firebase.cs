@@ -70,7 +70,6 @@ namespace Firebase.Iid
     public abstract class FirebaseInstanceIdService : Service
     {
         public virtual void OnTokenRefresh() { }
-        public override IBinder OnBind(Intent intent) => null;
     }
 }
 
@@ -91,7 +90,6 @@ namespace Firebase.Messaging
     public abstract class FirebaseMessagingService : Service
     {
         public virtual void OnMessageReceived(RemoteMessage message) { }
-        public override IBinder OnBind(Intent intent) => null;
     }
 }
 

@@ -39,25 +39,25 @@ namespace Com.Syncfusion.Charts
 
     public enum Visibility { Visible, Invisible, Gone }
 
-    public enum ChartDock { Bottom, Left, Right, Top, Floating }
+    public enum ChartDock { Bottom, Left, Right, Top }
 
     public enum ChartOrientation { Auto, Horizontal, Vertical }
 
-    public enum ChartLegendOverflowMode { Scroll, Wrap }
+    public enum ChartLegendOverflowMode { Wrap }
 
     public enum ChartAxisLabelAlignment { Start, Center, End }
 
-    public enum DateTimeIntervalType { Auto, Milliseconds, Seconds, Minutes, Hours, Days, Months, Years }
+    public enum DateTimeIntervalType { Auto, Seconds, Minutes, Hours, Days, Months, Years }
 
-    public enum ChartColorPalette { Metro, Natural, Pineapple, TomotoSpectrum, Custom, None }
+    public enum ChartColorPalette { Custom, None }
 
-    public enum ChartTrackballActivationMode { LongPress, TouchDown, None }
+    public enum ChartTrackballActivationMode { TouchDown, None }
 
-    public enum MarkerType { Square, Ellipse, Cross, Triangle, Diamond, Hexagon, Pentagon, InvertedTriangle, HorizontalLine, VerticalLine, Plus, Circle }
+    public enum MarkerType { Square, Circle }
 
-    public enum LabelContent { YValue, Percentage }
+    public enum LabelContent { Percentage }
 
-    public enum CircularSeriesDataMarkerPosition { Inside, Outside, OutsideExtended }
+    public enum CircularSeriesDataMarkerPosition { OutsideExtended }
 
     public class ChartLabelStyle : Java.Lang.Object
     {

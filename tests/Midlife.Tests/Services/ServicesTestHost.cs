@@ -21,12 +21,14 @@ namespace Midlife.Tests.Services
     /// <summary>
     /// A server on 127.0.0.1 that answers each request with what the test asks for (its status,
     /// its json body, and any headers the test sets on the response) and records the requests it
-    /// received.
+    /// received; or with the same bytes of a content type (an image) for every request.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly Func<HttpListenerRequest, HttpListenerResponse, (int Status, string Body)> _answer;
+        private readonly byte[] _bytes;
+        private readonly string _contentType = "application/json";
         private readonly SemaphoreSlim _received = new SemaphoreSlim(0);
 
         public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
@@ -45,6 +47,13 @@ namespace Midlife.Tests.Services
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();
             Task.Run(ServeAsync);
+        }
+
+        public TestServer(byte[] bytes, string contentType)
+            : this(request => (200, null))
+        {
+            _bytes = bytes;
+            _contentType = contentType;
         }
 
         public Task<bool> WaitForRequestAsync(TimeSpan timeout) => _received.WaitAsync(timeout);
@@ -76,8 +85,8 @@ namespace Midlife.Tests.Services
                 Requests.Enqueue($"{context.Request.HttpMethod} {context.Request.Url.AbsolutePath}");
                 var (status, body) = _answer(context.Request, context.Response);
                 context.Response.StatusCode = status;
-                context.Response.ContentType = "application/json";
-                var bytes = Encoding.UTF8.GetBytes(body ?? string.Empty);
+                context.Response.ContentType = _contentType;
+                var bytes = _bytes ?? Encoding.UTF8.GetBytes(body ?? string.Empty);
                 context.Response.ContentLength64 = bytes.Length;
                 await context.Response.OutputStream.WriteAsync(bytes, 0, bytes.Length);
                 context.Response.Close();

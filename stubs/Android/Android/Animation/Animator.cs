@@ -10,7 +10,6 @@ namespace Android.Animation
 {
     public interface ITimeInterpolator : IJavaObject, IDisposable
     {
-        float GetInterpolation(float input);
     }
 
     public abstract class Animator : Java.Lang.Object
@@ -27,7 +26,6 @@ namespace Android.Animation
         public bool IsRunning { get; protected set; }
         public bool IsStarted { get; protected set; }
         public void RemoveAllListeners() => listeners.Clear();
-        public virtual void SetTarget(Java.Lang.Object target) { }
 
         public virtual void Start()
         {
@@ -62,14 +60,6 @@ namespace Android.Animation
             void OnAnimationRepeat(Animator animation);
             void OnAnimationStart(Animator animation);
         }
-    }
-
-    public abstract class AnimatorListenerAdapter : Java.Lang.Object, Animator.IAnimatorListener
-    {
-        public virtual void OnAnimationCancel(Animator animation) { }
-        public virtual void OnAnimationEnd(Animator animation) { }
-        public virtual void OnAnimationRepeat(Animator animation) { }
-        public virtual void OnAnimationStart(Animator animation) { }
     }
 
     public class ValueAnimator : Animator
@@ -127,7 +117,6 @@ namespace Android.Animation
         public static ObjectAnimator OfFloat(Java.Lang.Object target, string propertyName, params float[] values) => new ObjectAnimator { target = target, propertyName = propertyName, values = Box(values) };
         public static ObjectAnimator OfFloat(Java.Lang.Object target, Android.Util.Property property, params float[] values) => new ObjectAnimator { target = target, propertyName = property.Name, values = Box(values) };
         public new ObjectAnimator SetDuration(long value) { base.SetDuration(value); return this; }
-        public override void SetTarget(Java.Lang.Object t) => target = t;
         public string PropertyName { get => propertyName; set => propertyName = value; }
 
         /// <summary>Sets the named property of the target (the C# property of that name, any case) to the end value.</summary>

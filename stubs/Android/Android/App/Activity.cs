@@ -39,7 +39,6 @@ namespace Android.App
             void OnActivityDestroyed(Activity activity);
             void OnActivityPaused(Activity activity);
             void OnActivityResumed(Activity activity);
-            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
             void OnActivityStarted(Activity activity);
             void OnActivityStopped(Activity activity);
         }
@@ -87,11 +86,9 @@ namespace Android.App
         // ---- lifecycle, as Android calls it ----
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
-        protected virtual void OnPostResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
@@ -100,14 +97,12 @@ namespace Android.App
         public virtual void OnBackPressed() => Finish();
         public virtual void OnUserInteraction() { }
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         public virtual bool DispatchTouchEvent(MotionEvent ev)
         {
             if (ev.Action == MotionEventActions.Down) OnUserInteraction();
-            return Window.DecorView?.DispatchTouchEvent(ev) == true || OnTouchEvent(ev);
+            return Window.DecorView?.DispatchTouchEvent(ev) == true;
         }
 
         internal void AttachHost(Application application, Intent intent, Activity from, int requestCode, ActivityAttribute attr)
@@ -125,7 +120,6 @@ namespace Android.App
             state = State.Created;
             OnCreate(savedInstanceState);
             Application?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
-            OnPostCreate(savedInstanceState);
             CreateOptionsMenu();
         }
 
@@ -144,7 +138,6 @@ namespace Android.App
             state = State.Resumed;
             OnResume();
             Application?.Dispatch(c => c.OnActivityResumed(this));
-            OnPostResume();
             Window.DecorView?.DispatchAttached(true);
             ResumeFragments();
         }
@@ -214,7 +207,7 @@ namespace Android.App
         void CreateOptionsMenu()
         {
             var menu = new MenuImpl();
-            if (OnCreateOptionsMenu(menu)) OnPrepareOptionsMenu(menu);
+            OnCreateOptionsMenu(menu);
             optionsMenu = menu;
         }
 
@@ -257,10 +250,7 @@ namespace Android.App
             Window.DecorView?.DispatchAttached(false);
             Window.DecorView = content;
             if (state == State.Resumed) content.DispatchAttached(true);
-            OnContentChanged();
         }
-
-        public virtual void OnContentChanged() { }
 
         public View FindViewById(int id) => Window.DecorView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => Window.DecorView?.FindViewById<T>(id);
@@ -293,8 +283,7 @@ namespace Android.Views
     public class ContextThemeWrapper : ContextWrapper
     {
         public ContextThemeWrapper() { }
-        public ContextThemeWrapper(Context @base, int themeResId) : base(@base) { ThemeResId = themeResId; }
+        public ContextThemeWrapper(Context @base, int themeResId) : base(@base) { }
         protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public int ThemeResId { get; private set; }
     }
 }

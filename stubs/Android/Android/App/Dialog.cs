@@ -30,10 +30,6 @@ namespace Android.App
         public string Title { get; protected set; }
         public View ContentView => content;
 
-        public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
-        public event EventHandler ShowEvent;
-
         IDialogInterfaceOnDismissListener dismissListener;
         IDialogInterfaceOnCancelListener cancelListener;
 
@@ -59,7 +55,6 @@ namespace Android.App
             OnStart();
             content?.DispatchAttached(true);
             AndroidHost.Record("dialog", Describe(), this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual string Describe() => Title ?? GetType().Name;
@@ -70,14 +65,12 @@ namespace Android.App
             IsShowing = false;
             OnStop();
             content?.DispatchAttached(false);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
             dismissListener?.OnDismiss(this);
         }
 
         public virtual void Cancel()
         {
             if (!IsShowing) return;
-            CancelEvent?.Invoke(this, EventArgs.Empty);
             cancelListener?.OnCancel(this);
             Dismiss();
         }
@@ -225,7 +218,7 @@ namespace Android.App
     }
 
     [Flags]
-    public enum PendingIntentFlags { Immutable = 67108864, Mutable = 33554432 }
+    public enum PendingIntentFlags { Immutable = 67108864 }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
@@ -233,7 +226,6 @@ namespace Android.App
         public Context Context { get; }
         public Intent Intent { get; }
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent);
-        public void Send() => Context?.StartActivity(Intent);
     }
 
     public class KeyguardManager : Java.Lang.Object
@@ -247,6 +239,5 @@ namespace Android.App
         protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public virtual void OnCreate() { }
         public virtual void OnDestroy() { }
-        public abstract IBinder OnBind(Intent intent);
     }
 }

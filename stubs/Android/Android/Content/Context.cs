@@ -334,7 +334,6 @@ namespace Android.Content
         readonly List<string> actions = new List<string>();
         public IntentFilter() { }
         public IntentFilter(string action) { actions.Add(action); }
-        public void AddAction(string action) => actions.Add(action);
         public bool HasAction(string action) => actions.Contains(action);
     }
 
@@ -493,11 +492,6 @@ namespace Android.Content
     {
         void Cancel();
         void Dismiss();
-    }
-
-    public interface IDialogInterfaceOnClickListener : IJavaObject, IDisposable
-    {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public interface IDialogInterfaceOnDismissListener : IJavaObject, IDisposable

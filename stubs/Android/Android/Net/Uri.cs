@@ -9,7 +9,6 @@ namespace Android.Net
 {
     public abstract class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
-        public int DescribeContents() => 0;
         public void WriteToParcel(Android.OS.Parcel dest, Android.OS.ParcelableWriteFlags flags) => dest.WriteString(ToString());
         public static Uri Parse(string uriString) => new StringUri(uriString);
         public static Uri Empty { get; } = new StringUri("");
@@ -21,9 +20,7 @@ namespace Android.Net
         public abstract string Query { get; }
         public abstract string Fragment { get; }
         public abstract int Port { get; }
-        public abstract IList<string> PathSegments { get; }
         public abstract string GetQueryParameter(string key);
-        public abstract ICollection<string> QueryParameterNames { get; }
 
         sealed class StringUri : Uri
         {
@@ -40,12 +37,10 @@ namespace Android.Net
             public override string Query => parsed?.Query.TrimStart('?');
             public override string Fragment => parsed?.Fragment.TrimStart('#');
             public override int Port => parsed?.IsDefaultPort == false ? parsed.Port : -1;
-            public override IList<string> PathSegments => (parsed?.AbsolutePath ?? text).Split('/', StringSplitOptions.RemoveEmptyEntries).Select(System.Uri.UnescapeDataString).ToList();
             Dictionary<string, string> QueryMap => (Query ?? "").Split('&', StringSplitOptions.RemoveEmptyEntries)
                 .Select(p => p.Split('=', 2)).GroupBy(p => System.Uri.UnescapeDataString(p[0]))
                 .ToDictionary(g => g.Key, g => g.First().Length > 1 ? System.Uri.UnescapeDataString(g.First()[1].Replace('+', ' ')) : "");
             public override string GetQueryParameter(string key) => QueryMap.TryGetValue(key, out var v) ? v : null;
-            public override ICollection<string> QueryParameterNames => QueryMap.Keys.ToList();
             public override string ToString() => text;
             public override bool Equals(Java.Lang.Object obj) => obj is Uri u && u.ToString() == text;
             public override int GetHashCode() => text.GetHashCode();
@@ -95,9 +90,6 @@ namespace Android.Database
     public interface ICursor : IJavaObject, IDisposable
     {
         int Count { get; }
-        bool MoveToFirst();
-        bool MoveToNext();
-        int GetColumnIndex(string columnName);
         string GetString(int columnIndex);
         long GetLong(int columnIndex);
         void Close();

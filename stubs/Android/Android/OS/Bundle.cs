@@ -51,7 +51,6 @@ namespace Android.OS
         public float GetFloat(string key, float defaultValue) => Value(key, defaultValue);
         public string[] GetStringArray(string key) => Value<string[]>(key, null);
 
-        public int DescribeContents() => 0;
         public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) { }
 
         public override string ToString() => "Bundle[{" + string.Join(", ", map.Select(kv => kv.Key + "=" + kv.Value)) + "}]";
@@ -62,14 +61,7 @@ namespace Android.OS
 
     public interface IParcelable : IJavaObject, IDisposable
     {
-        int DescribeContents();
         void WriteToParcel(Parcel dest, ParcelableWriteFlags flags);
-    }
-
-    public interface IParcelableCreator : IJavaObject, IDisposable
-    {
-        Java.Lang.Object CreateFromParcel(Parcel source);
-        Java.Lang.Object[] NewArray(int size);
     }
 
     public sealed class Parcel : Java.Lang.Object
@@ -126,18 +118,16 @@ namespace Android.OS
 
         public interface ICallback : IJavaObject, IDisposable
         {
-            bool HandleMessage(Message msg);
         }
     }
 
     public sealed class Message : Java.Lang.Object
     {
-        public int What { get; set; }
     }
 
     public enum BuildVersionCodes
     {
-        Base = 1, M = 23, N = 24, P = 28, R = 30, S = 31, Tiramisu = 33,     }
+        Base = 1, M = 23, N = 24, R = 30, S = 31, Tiramisu = 33,     }
 
     public static class Build
     {

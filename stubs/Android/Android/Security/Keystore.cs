@@ -6,19 +6,13 @@ using Android.Runtime;
 namespace Android.Security.Keystore
 {
     [Flags]
-    public enum KeyStorePurpose { Encrypt = 1, Decrypt = 2, Sign = 4, Verify = 8 }
+    public enum KeyStorePurpose { Encrypt = 1, Decrypt = 2, Sign = 4 }
 
     public static class KeyProperties
     {
         public const string KeyAlgorithmAes = "AES";
         public const string BlockModeCbc = "CBC";
         public const string EncryptionPaddingPkcs7 = "PKCS7Padding";
-    }
-
-    public class KeyPermanentlyInvalidatedException : Java.Security.InvalidKeyException
-    {
-        public KeyPermanentlyInvalidatedException() : base("Key permanently invalidated") { }
-        public KeyPermanentlyInvalidatedException(string message) : base(message) { }
     }
 
     public sealed class KeyGenParameterSpec : Java.Lang.Object, Java.Security.Spec.IAlgorithmParameterSpec

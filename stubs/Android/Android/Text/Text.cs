@@ -28,7 +28,6 @@ namespace Android.Text
 
     public interface ISpanned : ICharSequence
     {
-        Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type);
         int GetSpanStart(Java.Lang.Object tag);
         int GetSpanEnd(Java.Lang.Object tag);
         SpanTypes GetSpanFlags(Java.Lang.Object tag);
@@ -37,7 +36,6 @@ namespace Android.Text
     public interface ISpannable : ISpanned
     {
         void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
-        void RemoveSpan(Java.Lang.Object what);
     }
 
     public interface IEditable : ISpannable, IAppendable
@@ -49,7 +47,6 @@ namespace Android.Text
         IEditable Replace(int st, int en, ICharSequence text);
         IEditable Delete(int st, int en);
         IEditable Append(string text);
-        void ClearSpans();
     }
 
     public interface IAppendable : IJavaObject, IDisposable { }
@@ -60,13 +57,11 @@ namespace Android.Text
         protected readonly List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans = new List<(Java.Lang.Object, int, int, SpanTypes)>();
         public SpannedString(string text) { value = text ?? ""; }
         public SpannedString(ICharSequence text) { value = text?.ToString() ?? ""; if (text is SpannedString s) spans.AddRange(s.spans); }
-        public char CharAt(int index) => value[index];
         public int Length() => value.Length;
         public ICharSequence SubSequenceFormatted(int start, int end) => new SpannableString(value.Substring(start, end - start));
         public override string ToString() => value;
         public IEnumerator<char> GetEnumerator() => value.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => value.GetEnumerator();
-        public Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type) => spans.Where(s => s.start < end && s.end > start).Select(s => s.what).ToArray();
         public int GetSpanStart(Java.Lang.Object tag) => spans.Where(s => s.what == tag).Select(s => s.start).DefaultIfEmpty(-1).First();
         public int GetSpanEnd(Java.Lang.Object tag) => spans.Where(s => s.what == tag).Select(s => s.end).DefaultIfEmpty(-1).First();
         public SpanTypes GetSpanFlags(Java.Lang.Object tag) => spans.Where(s => s.what == tag).Select(s => s.flags).FirstOrDefault();
@@ -84,7 +79,6 @@ namespace Android.Text
             if (start < 0 || end > value.Length || start > end) throw new Java.Lang.IllegalArgumentException($"setSpan ({start} ... {end}) ends beyond length {value.Length}");
             spans.Add((what, start, end, flags));
         }
-        public void RemoveSpan(Java.Lang.Object what) => spans.RemoveAll(s => s.what == what);
     }
 
     public class SpannableStringBuilder : SpannableString, IEditable
@@ -104,7 +98,6 @@ namespace Android.Text
         }
 
         public IEditable Clear() { spans.Clear(); return Set(""); }
-        public void ClearSpans() => spans.Clear();
         public IEditable Insert(int where, string text) => Set(value.Insert(where, text ?? ""));
         public IEditable Insert(int where, ICharSequence text) => Insert(where, text?.ToString());
         public IEditable Replace(int st, int en, string text) => Set(value.Substring(0, st) + text + value.Substring(en));
@@ -157,11 +150,6 @@ namespace Android.Text
         }
     }
 
-    public class InputFilterAllCaps : Java.Lang.Object, IInputFilter
-    {
-        public ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend) => new Java.Lang.String(source.ToString().Substring(start, end - start).ToUpperInvariant());
-    }
-
     public static class TextUtils
     {
         public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
@@ -188,9 +176,6 @@ namespace Android.Text
             s = Regex.Replace(s, @"<[^>]+>", "");
             return new SpannableString(System.Net.WebUtility.HtmlDecode(s).Trim());
         }
-
-        public interface IImageGetter : IJavaObject, IDisposable { Android.Graphics.Drawables.Drawable GetDrawable(string source); }
-        public interface ITagHandler : IJavaObject, IDisposable { void HandleTag(bool opening, string tag, IEditable output, System.Xml.XmlReader xmlReader); }
     }
 
     public class TextPaint : Paint
@@ -204,7 +189,6 @@ namespace Android.Text
 
     public abstract class Layout : Java.Lang.Object
     {
-        public abstract int LineCount { get; }
     }
 }
 
@@ -266,13 +250,6 @@ namespace Android.Text.Style
         public override void UpdateDrawState(TextPaint ds) { }
     }
 
-    public class URLSpan : ClickableSpan
-    {
-        public URLSpan(string url) { URL = url; }
-        public string URL { get; }
-        public override void OnClick(View widget) => widget?.Context?.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(URL)));
-    }
-
     public class ForegroundColorSpan : CharacterStyle
     {
         public ForegroundColorSpan(Color color) { ForegroundColor = color; }
@@ -292,13 +269,6 @@ namespace Android.Text.Style
     {
         public RelativeSizeSpan(float proportion) { SizeChange = proportion; }
         public float SizeChange { get; }
-        public override void UpdateDrawState(TextPaint tp) { }
-    }
-
-    public class AbsoluteSizeSpan : MetricAffectingSpan
-    {
-        public AbsoluteSizeSpan(int size, bool dip) { Size = size; }
-        public int Size { get; }
         public override void UpdateDrawState(TextPaint tp) { }
     }
 }

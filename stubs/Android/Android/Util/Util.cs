@@ -8,17 +8,8 @@ namespace Android.Util
 {
     public interface IAttributeSet : IJavaObject, IDisposable
     {
-        int AttributeCount { get; }
-        string ClassAttribute { get; }
-        string IdAttribute { get; }
-        string PositionDescription { get; }
-        string StyleAttribute { get; }
-        string GetAttributeName(int index);
         string GetAttributeValue(int index);
         string GetAttributeValue(string @namespace, string name);
-        bool GetAttributeBooleanValue(string @namespace, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string @namespace, string attribute, int defaultValue);
-        float GetAttributeFloatValue(string @namespace, string attribute, float defaultValue);
         int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue);
         int GetAttributeResourceValue(int index, int defaultValue);
     }
@@ -83,14 +74,5 @@ namespace Android.Util
     {
         public Property(string name) { Name = name; }
         public string Name { get; }
-    }
-
-    public class SparseArray : Java.Lang.Object
-    {
-        readonly SortedDictionary<int, Java.Lang.Object> map = new SortedDictionary<int, Java.Lang.Object>();
-        public void Put(int key, Java.Lang.Object value) => map[key] = value;
-        public Java.Lang.Object Get(int key) => map.TryGetValue(key, out var v) ? v : null;
-        public void Remove(int key) => map.Remove(key);
-        public int Size() => map.Count;
     }
 }

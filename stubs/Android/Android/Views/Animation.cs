@@ -68,7 +68,6 @@ namespace Android.Views.Animations
 
         public class AnimationStartEventArgs : EventArgs { public AnimationStartEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
         public class AnimationEndEventArgs : EventArgs { public AnimationEndEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
-        public class AnimationRepeatEventArgs : EventArgs { public AnimationRepeatEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
     }
 
     public class TranslateAnimation : Animation
@@ -91,25 +90,15 @@ namespace Android.Views.Animations
 
     public class BaseInterpolator : Java.Lang.Object, IInterpolator
     {
-        public virtual float GetInterpolation(float input) => input;
     }
 
     public class AccelerateDecelerateInterpolator : BaseInterpolator
     {
-        public override float GetInterpolation(float input) => (float)(Math.Cos((input + 1) * Math.PI) / 2.0) + 0.5f;
-    }
-
-    public class AccelerateInterpolator : BaseInterpolator
-    {
-        public AccelerateInterpolator() { }
-        public AccelerateInterpolator(float factor) { }
-        public override float GetInterpolation(float input) => input * input;
     }
 
     public class DecelerateInterpolator : BaseInterpolator
     {
         public DecelerateInterpolator() { }
         public DecelerateInterpolator(float factor) { }
-        public override float GetInterpolation(float input) => 1f - (1f - input) * (1f - input);
     }
 }

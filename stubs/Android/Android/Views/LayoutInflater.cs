@@ -305,36 +305,12 @@ namespace Android.Views
             attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToList();
         }
 
-        public int AttributeCount => attributes.Count;
-        public string ClassAttribute => GetAttributeValue(null, "class");
-        public string IdAttribute => GetAttributeValue(LayoutInflater.AndroidNamespace, "id");
-        public string StyleAttribute => GetAttributeValue(null, "style");
-        public string PositionDescription => "layout";
-        public string GetAttributeName(int index) => attributes[index].Name.LocalName;
         public string GetAttributeValue(int index) => attributes[index].Value;
 
         public string GetAttributeValue(string @namespace, string name)
         {
             var match = attributes.FirstOrDefault(a => a.Name.LocalName == name && (@namespace == null || a.Name.NamespaceName == @namespace || a.Name.NamespaceName == "" && @namespace == ""));
             return match?.Value;
-        }
-
-        public bool GetAttributeBooleanValue(string @namespace, string attribute, bool defaultValue)
-        {
-            var v = GetAttributeValue(@namespace, attribute);
-            return v == null ? defaultValue : v == "true";
-        }
-
-        public int GetAttributeIntValue(string @namespace, string attribute, int defaultValue)
-        {
-            var v = GetAttributeValue(@namespace, attribute);
-            return v != null && int.TryParse(v, out var i) ? i : defaultValue;
-        }
-
-        public float GetAttributeFloatValue(string @namespace, string attribute, float defaultValue)
-        {
-            var v = GetAttributeValue(@namespace, attribute);
-            return v != null && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var f) ? f : defaultValue;
         }
 
         public int GetAttributeResourceValue(string @namespace, string attribute, int defaultValue)

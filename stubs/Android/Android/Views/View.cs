@@ -24,13 +24,12 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17, Fill = 119, Start = 8388611, End = 8388613,     }
+Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fill = 119, Start = 8388611, End = 8388613,     }
 
     public interface IViewParent : IJavaObject, IDisposable
     {
         IViewParent Parent { get; }
         void RequestLayout();
-        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
     }
 
     public class View : Java.Lang.Object
@@ -93,11 +92,8 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
 
         public float Alpha { get; set; } = 1f;
         public float TranslationX { get; set; }
-        public float TranslationY { get; set; }
         public float Rotation { get; set; }
         public float Elevation { get; set; }
-        public void SetX(float x) => TranslationX = x - Left;
-        public void SetY(float y) => TranslationY = y - Top;
 
         public virtual Java.Lang.Object Tag { get => tag; set => tag = value; }
 
@@ -122,29 +118,16 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         public int Bottom { get; private set; }
         public int Width => Right - Left;
         public int Height => Bottom - Top;
-        public int MeasuredWidth { get; private set; }
         public int MeasuredHeight { get; private set; }
-        public int MinimumHeight { get; private set; }
-        public int MinimumWidth { get; private set; }
         public int ScrollX { get; set; }
         public int ScrollY { get; set; }
-        public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-        public int PaddingEnd => PaddingRight;
 
-        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+        public void SetPadding(int left, int top, int right, int bottom) { PaddingTop = top; PaddingBottom = bottom; }
         public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
 
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
-
-        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            SetMeasuredDimension(Math.Max(MinimumWidth, MeasureSpec.GetSize(widthMeasureSpec)), Math.Max(MinimumHeight, MeasureSpec.GetSize(heightMeasureSpec)));
-        }
-
-        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) { MeasuredWidth = measuredWidth; MeasuredHeight = measuredHeight; }
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) => MeasuredHeight = MeasureSpec.GetSize(heightMeasureSpec);
 
         public void Layout(int l, int t, int r, int b)
         {
@@ -152,17 +135,12 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
             int ow = Width, oh = Height;
             Left = l; Top = t; Right = r; Bottom = b;
             if (changed && (Width != ow || Height != oh)) OnSizeChanged(Width, Height, ow, oh);
-            OnLayout(changed, l, t, r, b);
-            if (changed) LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, l, t, r, b));
         }
 
-        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected virtual void OnDraw(Canvas canvas) { }
         public virtual void Draw(Canvas canvas) => OnDraw(canvas);
         protected virtual void OnFinishInflate() { }
-        protected virtual void OnAttachedToWindow() { }
-        protected virtual void OnDetachedFromWindow() { }
         protected virtual int[] OnCreateDrawableState(int extraSpace) => new int[extraSpace];
         protected static int[] MergeDrawableStates(int[] baseState, int[] additionalState) => baseState.Concat(additionalState).ToArray();
 
@@ -172,8 +150,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         {
             if (attached == isAttached) return;
             attached = isAttached;
-            if (isAttached) { OnAttachedToWindow(); ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this)); }
-            else { OnDetachedFromWindow(); ViewDetachedFromWindow?.Invoke(this, new ViewDetachedFromWindowEventArgs(this)); }
         }
 
         public virtual void RequestLayout() { }
@@ -194,10 +170,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         public event EventHandler Click;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
-        public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
-        public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
-        public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; if (l != null) Clickable = true; }
         public IOnFocusChangeListener OnFocusChangeListener { get => focusChangeListener; set => focusChangeListener = value; }
@@ -291,13 +263,7 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
         // ---- nested types ----
 
         public interface IOnClickListener : IJavaObject, IDisposable { void OnClick(View v); }
-        public interface IOnLongClickListener : IJavaObject, IDisposable { bool OnLongClick(View v); }
         public interface IOnFocusChangeListener : IJavaObject, IDisposable { void OnFocusChange(View v, bool hasFocus); }
-        public interface IOnKeyListener : IJavaObject, IDisposable { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
-        public interface IOnScrollChangeListener : IJavaObject, IDisposable { void OnScrollChange(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY); }
-        public interface IOnLayoutChangeListener : IJavaObject, IDisposable { void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom); }
-        public interface IOnAttachStateChangeListener : IJavaObject, IDisposable { void OnViewAttachedToWindow(View attachedView); void OnViewDetachedFromWindow(View detachedView); }
-        public interface IOnApplyWindowInsetsListener : IJavaObject, IDisposable { WindowInsets OnApplyWindowInsets(View v, WindowInsets insets); }
 
         public static class MeasureSpec
         {
@@ -305,12 +271,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
             const int ModeMask = 0x3 << ModeShift;
             public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & ~ModeMask) | ((int)mode & ModeMask);
             public static int GetSize(int measureSpec) => measureSpec & ~ModeMask;
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
         }
 
         public class TouchEventArgs : EventArgs
@@ -326,55 +286,16 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
             public bool HasFocus { get; }
         }
 
-        public class KeyEventArgs : EventArgs
-        {
-            public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
-            public bool Handled { get; set; }
-            public Keycode KeyCode { get; }
-            public KeyEvent Event { get; }
-        }
-
-        public class LayoutChangeEventArgs : EventArgs
-        {
-            public LayoutChangeEventArgs(int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
-            { Left = left; Top = top; Right = right; Bottom = bottom; OldLeft = oldLeft; OldTop = oldTop; OldRight = oldRight; OldBottom = oldBottom; }
-            public int Left { get; } public int Top { get; } public int Right { get; } public int Bottom { get; }
-            public int OldLeft { get; } public int OldTop { get; } public int OldRight { get; } public int OldBottom { get; }
-        }
-
-        public class ViewAttachedToWindowEventArgs : EventArgs
-        {
-            public ViewAttachedToWindowEventArgs(View attachedView) { AttachedView = attachedView; }
-            public View AttachedView { get; }
-        }
-
-        public class ViewDetachedFromWindowEventArgs : EventArgs
-        {
-            public ViewDetachedFromWindowEventArgs(View detachedView) { DetachedView = detachedView; }
-            public View DetachedView { get; }
-        }
-
-        public class ScrollChangeEventArgs : EventArgs
-        {
-            public ScrollChangeEventArgs(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY) { V = v; ScrollX = scrollX; ScrollY = scrollY; OldScrollX = oldScrollX; OldScrollY = oldScrollY; }
-            public View V { get; } public int ScrollX { get; } public int ScrollY { get; } public int OldScrollX { get; } public int OldScrollY { get; }
-        }
-
-        internal void RaiseScrollChange(int x, int y, int ox, int oy) => ScrollChange?.Invoke(this, new ScrollChangeEventArgs(this, x, y, ox, oy));
     }
 
     public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824 }
 
-    public enum FocusSearchDirection { Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
+    public enum FocusSearchDirection { Left = 17, Up = 33, Right = 66, Down = 130 }
 
     public class ViewOutlineProvider : Java.Lang.Object
     {
         public static ViewOutlineProvider Background { get; } = new ViewOutlineProvider();
         public static ViewOutlineProvider Bounds { get; } = new ViewOutlineProvider();
-    }
-
-    public class WindowInsets : Java.Lang.Object
-    {
     }
 
     public class ViewGroup : View, IViewParent
@@ -441,7 +362,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
-        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
 
         public void OffsetDescendantRectToMyCoords(View descendant, Rect rect) { }
 
@@ -577,8 +497,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizonta
 
         public ViewPropertyAnimator Alpha(float value) => Add(() => view.Alpha = value);
         public ViewPropertyAnimator TranslationX(float value) => Add(() => view.TranslationX = value);
-        public ViewPropertyAnimator X(float value) => Add(() => view.SetX(value));
-        public ViewPropertyAnimator Y(float value) => Add(() => view.SetY(value));
         public ViewPropertyAnimator RotationBy(float value) => Add(() => view.Rotation += value);
         public ViewPropertyAnimator SetDuration(long value) { duration = value; return this; }
         public ViewPropertyAnimator SetInterpolator(Android.Animation.ITimeInterpolator value) => this;

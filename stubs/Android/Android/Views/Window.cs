@@ -26,21 +26,13 @@ namespace Android.Views
         bool IsVisible { get; }
         bool IsEnabled { get; }
         bool IsChecked { get; }
-        bool IsCheckable { get; }
         Drawable Icon { get; }
         View ActionView { get; }
         IMenuItem SetTitle(string title);
         IMenuItem SetTitle(int title);
         IMenuItem SetVisible(bool visible);
-        IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetChecked(bool @checked);
-        IMenuItem SetCheckable(bool checkable);
         IMenuItem SetIcon(int iconRes);
         IMenuItem SetIcon(Drawable icon);
-        IMenuItem SetShowAsActionFlags(ShowAsAction actionEnum);
-        IMenuItem SetActionView(View view);
-        IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener menuItemClickListener);
-        void SetShowAsAction(ShowAsAction actionEnum);
     }
 
     public interface IMenuItemOnMenuItemClickListener : IJavaObject, IDisposable
@@ -56,16 +48,8 @@ namespace Android.Views
         IMenuItem Add(string title);
         IMenuItem Add(int groupId, int itemId, int order, string title);
         IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title);
-        void RemoveItem(int id);
         void Clear();
-        bool HasVisibleItems { get; }
     }
-
-    public interface ISubMenu : IMenu { }
-
-    public interface IContextMenu : IMenu { }
-
-    public interface IContextMenuContextMenuInfo : IJavaObject, IDisposable { }
 
     /// <summary>A menu kept as a list of items (the toolbar's menu; the host's screen command lists it).</summary>
     public class MenuImpl : Java.Lang.Object, IMenu
@@ -85,9 +69,7 @@ namespace Android.Views
             return item;
         }
         public IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title) => Add(groupId, itemId, order, title?.ToString());
-        public void RemoveItem(int id) => items.RemoveAll(i => i.ItemId == id);
         public void Clear() => items.Clear();
-        public bool HasVisibleItems => items.Any(i => i.IsVisible);
     }
 
     public class MenuItemImpl : Java.Lang.Object, IMenuItem
@@ -100,7 +82,6 @@ namespace Android.Views
         public bool IsVisible { get; private set; } = true;
         public bool IsEnabled { get; private set; } = true;
         public bool IsChecked { get; private set; }
-        public bool IsCheckable { get; private set; }
         public Drawable Icon { get; private set; }
         public View ActionView { get; private set; }
         public string ContentDescription { get; set; }
@@ -108,15 +89,8 @@ namespace Android.Views
         public IMenuItem SetTitle(string title) { TitleFormatted = title; return this; }
         public IMenuItem SetTitle(int title) { TitleFormatted = AndroidHost.Application?.GetString(title); return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
-        public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
-        public IMenuItem SetChecked(bool @checked) { IsChecked = @checked; return this; }
-        public IMenuItem SetCheckable(bool checkable) { IsCheckable = checkable; return this; }
         public IMenuItem SetIcon(int iconRes) { Icon = new ResourceDrawable(iconRes, null); return this; }
         public IMenuItem SetIcon(Drawable icon) { Icon = icon; return this; }
-        public IMenuItem SetShowAsActionFlags(ShowAsAction actionEnum) => this;
-        public IMenuItem SetActionView(View view) { ActionView = view; return this; }
-        public IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener l) { ClickListener = l; return this; }
-        public void SetShowAsAction(ShowAsAction actionEnum) { }
     }
 
     public class MenuInflater : Java.Lang.Object
@@ -168,7 +142,6 @@ Secure = 8192,     }
         public void SetLayout(int width, int height) { Attributes.Width = width; Attributes.Height = height; }
         public bool RequestFeature(WindowFeatures featureId) => true;
         public void SetBackgroundDrawable(Drawable drawable) => BackgroundDrawable = drawable;
-        public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
         public View FindViewById(int id) => DecorView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => DecorView?.FindViewById<T>(id);
     }
@@ -200,7 +173,7 @@ Secure = 8192,     }
     }
 
     [Flags]
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, Mask = 255 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Mask = 255 }
 
     public sealed class MotionEvent : Java.Lang.Object
     {
@@ -214,25 +187,13 @@ Secure = 8192,     }
 
     public enum KeyEventActions { Down = 0, Up = 1, Multiple = 2 }
 
-    public enum Keycode { Unknown = 0, Back = 4, Enter = 66, Menu = 82, Search = 84, Tab = 61, Space = 62 }
+    public enum Keycode { Unknown = 0, Back = 4, Menu = 82, Tab = 61, Space = 62 }
 
     public class KeyEvent : Java.Lang.Object
     {
         public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
-    }
-
-    public abstract class ActionMode : Java.Lang.Object
-    {
-        public abstract void Finish();
-        public interface ICallback : IJavaObject, IDisposable
-        {
-            bool OnActionItemClicked(ActionMode mode, IMenuItem item);
-            bool OnCreateActionMode(ActionMode mode, IMenu menu);
-            void OnDestroyActionMode(ActionMode mode);
-            bool OnPrepareActionMode(ActionMode mode, IMenu menu);
-        }
     }
 }
 
@@ -248,7 +209,7 @@ namespace Android.Views.InputMethods
     public enum ShowSoftInputFlags { None = 0, Implicit = 1 }
 
     [Flags]
-    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7 }
+    public enum ImeAction { Unspecified = 0, None = 1, Next = 5, Done = 6 }
 
     public class InputMethodManager : Java.Lang.Object
     {
@@ -262,20 +223,6 @@ namespace Android.Views.InputMethods
 
 namespace Android.Views.Accessibility
 {
-    public class AccessibilityNodeInfo : Java.Lang.Object
-    {
-        public bool Clickable { get; set; }
-        public bool Heading { get; set; }
-        public string ContentDescription { get; set; }
-        public string Text { get; set; }
-        public string HintText { get; set; }
-        public void AddAction(AccessibilityAction action) { }
-
-        public class AccessibilityAction : Java.Lang.Object
-        {
-            public AccessibilityAction(int actionId, string label) { Id = actionId; Label = label; }
-            public int Id { get; }
-            public string Label { get; }
-        }
-    }
+    // Named by a using in the Droid parts; no member of it is called.
+    internal static class NamespaceAnchor { }
 }

@@ -163,12 +163,6 @@ namespace Android.Widget
         internal override string DescribeText() => base.Text;
     }
 
-    public class AutoCompleteTextView : EditText
-    {
-        public AutoCompleteTextView(Context context) : base(context) { }
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class Button : TextView
     {
         public Button(Context context) : base(context) { Clickable = true; }
@@ -218,11 +212,6 @@ namespace Android.Widget
 
         internal override string DescribeText() => (Checked ? "[x] " : "[ ] ") + Text;
 
-        public interface IOnCheckedChangeListener : IJavaObject, IDisposable
-        {
-            void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
-        }
-
         public class CheckedChangeEventArgs : EventArgs
         {
             public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
@@ -238,24 +227,10 @@ namespace Android.Widget
         protected CheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public class RadioButton : CompoundButton
-    {
-        public RadioButton(Context context) : base(context) { }
-        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected RadioButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public override void Toggle() { if (!Checked) Checked = true; }
-    }
-
     public class Switch : CompoundButton
     {
         public Switch(Context context) : base(context) { }
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected Switch(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    public class ToggleButton : CompoundButton
-    {
-        public ToggleButton(Context context) : base(context) { }
-        public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -30,13 +30,15 @@ namespace Android.Widget
 
         public virtual void SetImageResource(int resId) { ImageResource = resId; Drawable = resId == 0 ? null : new ResourceDrawable(resId, null); }
         public virtual void SetImageDrawable(Drawable drawable) { Drawable = drawable; ImageResource = (drawable as ResourceDrawable)?.ResourceId ?? 0; }
+        public virtual void SetImageBitmap(Bitmap bm) => SetImageDrawable(new BitmapDrawable(Resources, bm));
         public void SetScaleType(ScaleType type) => scaleType = type;
         public virtual void SetColorFilter(ColorFilter cf) => ColorFilter = cf;
         public void SetColorFilter(Color color) => ColorFilter = new PorterDuffColorFilter(color, PorterDuff.Mode.SrcAtop);
         public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
         public virtual void SetAlpha(int alpha) => ImageAlpha = alpha;
 
-        internal override string DescribeText() => Drawable is ResourceDrawable r && r.Name != null ? "image:" + r.Name : null;
+        internal override string DescribeText() => Drawable is ResourceDrawable r && r.Name != null ? "image:" + r.Name
+            : Drawable is BitmapDrawable b && b.Bitmap != null ? $"image:bitmap {b.Bitmap.Width}x{b.Bitmap.Height}" : null;
 
         public enum ScaleType { FitCenter = 3, Center = 5 }
     }
@@ -89,7 +91,6 @@ namespace Android.Widget
 
         public Orientation Orientation { get; set; }
         public GravityFlags Gravity { get; set; }
-        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
         public ShowDividers ShowDividers { get; set; }
         public Drawable DividerDrawable { get; private set; }
         public void SetDividerDrawable(Drawable divider) => DividerDrawable = divider;
@@ -112,9 +113,9 @@ namespace Android.Widget
     }
 
     [Flags]
-    public enum ShowDividers { None = 0, Beginning = 1, Middle = 2, End = 4 }
+    public enum ShowDividers { None = 0, Middle = 2, End = 4 }
 
-    public enum LayoutRules { Below = 3, CenterHorizontal = 14, CenterVertical = 15 }
+    public enum LayoutRules { CenterVertical = 15 }
 
     public class RelativeLayout : ViewGroup
     {
@@ -186,13 +187,6 @@ namespace Android.Widget
             }
         }
 
-        public interface IOnSeekBarChangeListener : IJavaObject, IDisposable
-        {
-            void OnProgressChanged(SeekBar seekBar, int progress, bool fromUser);
-            void OnStartTrackingTouch(SeekBar seekBar);
-            void OnStopTrackingTouch(SeekBar seekBar);
-        }
-
         public class ProgressChangedEventArgs : EventArgs
         {
             public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; }
@@ -221,7 +215,6 @@ namespace Android.Widget
         public View View { get; set; }
         public void SetText(string s) => text = s;
         public void SetText(int resId) => text = context.GetString(resId);
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
         public void Show() => AndroidHost.Record("toast", text, this);
         public void Cancel() { }
     }
@@ -307,18 +300,6 @@ namespace Android.Widget
         public class ItemSelectedEventArgs : EventArgs
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; } public View View { get; } public int Position { get; } public long Id { get; }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent) { Parent = parent; }
-            public AdapterView Parent { get; }
-        }
-
-        public class ItemClickEventArgs : EventArgs
-        {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
             public AdapterView Parent { get; } public View View { get; } public int Position { get; } public long Id { get; }
         }
     }

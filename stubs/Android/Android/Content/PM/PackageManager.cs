@@ -6,7 +6,7 @@ using Android.Hosting;
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Portrait = 1, User = 2, Behind = 3, Locked = 14 }
+    public enum ScreenOrientation { Unspecified = -1, Portrait = 1, User = 2, Locked = 14 }
 
     public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2 }
 
@@ -22,12 +22,6 @@ namespace Android.Content.PM
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) => null;
         public Intent GetLaunchIntentForPackage(string packageName) => null;
         public string BackgroundPermissionOptionLabel => "Allow all the time";
-
-        public class NameNotFoundException : Java.Lang.Exception
-        {
-            public NameNotFoundException() { }
-            public NameNotFoundException(string message) : base(message) { }
-        }
     }
 
     public class ApplicationInfo : Java.Lang.Object

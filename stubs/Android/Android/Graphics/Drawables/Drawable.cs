@@ -28,12 +28,6 @@ namespace Android.Graphics.Drawables
         public virtual void Draw(Canvas canvas) { }
         public Drawable Current => this;
 
-        public class ConstantState : Java.Lang.Object
-        {
-            readonly Drawable drawable;
-            internal ConstantState(Drawable d) { drawable = d; }
-        }
-
         public interface Callback : IJavaObject, IDisposable { }
     }
 
@@ -68,7 +62,7 @@ namespace Android.Graphics.Drawables
         public override int IntrinsicHeight => Bitmap?.Height ?? -1;
     }
 
-    public enum ShapeType { Rectangle = 0, Oval = 1, Line = 2 }
+    public enum ShapeType { Rectangle = 0, Oval = 1 }
 
     public class GradientDrawable : Drawable
     {
@@ -106,17 +100,5 @@ namespace Android.Graphics.Drawables
         public Drawable[] Layers { get; }
         public Drawable GetDrawable(int index) => Layers[index];
         public Drawable FindDrawableByLayerId(int id) => null;
-    }
-
-    public class RippleDrawable : LayerDrawable
-    {
-        public RippleDrawable(ColorStateList color, Drawable content, Drawable mask) : base(new[] { content }) { }
-    }
-
-    public interface IAnimatable : IJavaObject, IDisposable
-    {
-        bool IsRunning { get; }
-        void Start();
-        void Stop();
     }
 }
