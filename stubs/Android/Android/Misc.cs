@@ -35,7 +35,6 @@ namespace Android.Webkit
         {
             Url = baseUrl;
             Data = data;
-            client?.OnPageFinished(this, baseUrl);
         }
         public void GoBack() { }
         public void ClearCache(bool includeDiskFiles) { }
@@ -53,7 +52,6 @@ namespace Android.Webkit
         protected WebViewClient(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
         public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => ShouldOverrideUrlLoading(view, request?.Url?.ToString());
-        public virtual void OnPageFinished(WebView view, string url) { }
     }
 
     public class WebResourceResponse : Java.Lang.Object
@@ -141,8 +139,7 @@ namespace Android.Widget
         public virtual void OnGroupExpanded(int groupPosition) { }
         public virtual void OnGroupCollapsed(int groupPosition) { }
         public virtual bool IsEnabled(int position) => true;
-        public event EventHandler DataSetChanged;
-        public void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
+        public void NotifyDataSetChanged() { }
     }
 }
 

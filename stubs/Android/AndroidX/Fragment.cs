@@ -1,7 +1,7 @@
 // Stand-in for AndroidX.Activity, AndroidX.Fragment.App and AndroidX.AppCompat.App: ComponentActivity
 // (activity-result launchers), FragmentActivity with a FragmentManager whose transactions attach fragments
-// and call their lifecycle in Android's order (OnAttach, OnCreate, OnCreateView, OnViewCreated,
-// OnActivityCreated, OnStart, OnResume; OnPause, OnStop, OnDestroyView, OnDestroy, OnDetach), DialogFragment,
+// and call their lifecycle in Android's order (OnCreate, OnCreateView, OnViewCreated,
+// OnStart, OnResume; OnPause, OnStop, OnDestroyView, OnDestroy), DialogFragment,
 // the fragment pager adapters, AppCompatActivity (support action bar) and the AppCompat AlertDialog.
 using System;
 using System.Collections.Generic;
@@ -258,8 +258,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public event EventHandler<FragmentOnAttachEventArgs> FragmentOnAttach;
-
         public bool ExecutePendingTransactions()
         {
             bool any = pending.Count > 0;
@@ -341,7 +339,6 @@ namespace AndroidX.Fragment.App
                     case None:
                         f.PerformAttach(activity);
                         f.state = Attached;
-                        FragmentOnAttach?.Invoke(this, new FragmentOnAttachEventArgs(this, f));
                         break;
                     case Attached:
                         f.PerformCreate();
@@ -388,13 +385,6 @@ namespace AndroidX.Fragment.App
                 }
             }
         }
-    }
-
-    public class FragmentOnAttachEventArgs : EventArgs
-    {
-        public FragmentOnAttachEventArgs(FragmentManager p0, Fragment p1) { P0 = p0; P1 = p1; }
-        public FragmentManager P0 { get; }
-        public Fragment P1 { get; }
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -512,21 +502,16 @@ namespace AndroidX.Fragment.App
         public void StartActivity(Intent intent) => RequireContext().StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityForResult(intent, requestCode);
 
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) =>
             ContentLayoutId != 0 ? inflater.Inflate(ContentLayoutId, container, false) : null;
         public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
-        public virtual void OnViewStateRestored(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnActivityResult(int requestCode, [GeneratedEnum] Android.App.Result resultCode, Intent data) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -536,14 +521,12 @@ namespace AndroidX.Fragment.App
             if (Hidden == hidden) return;
             Hidden = hidden;
             if (View != null) View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            OnHiddenChanged(hidden);
         }
 
         internal void PerformAttach(FragmentActivity host)
         {
             activity = host;
             ParentFragment = null;
-            OnAttach(host);
         }
 
         internal void PerformCreate()
@@ -560,8 +543,6 @@ namespace AndroidX.Fragment.App
                 if (container != null && View.Parent == null) container.AddView(View);
                 OnViewCreated(View, null);
             }
-            OnActivityCreated(null);
-            OnViewStateRestored(null);
         }
 
         internal void PerformStart()
@@ -609,7 +590,6 @@ namespace AndroidX.Fragment.App
 
         internal void PerformDetach()
         {
-            OnDetach();
             activity = null;
             manager = null;
         }
@@ -657,7 +637,6 @@ namespace AndroidX.Fragment.App
             Dialog.SetCancelable(Cancelable);
             Dialog.SetOnCancelListener(this);
             Dialog.SetOnDismissListener(this);
-            OnActivityCreated(null);
             Dialog.Show();
         }
 

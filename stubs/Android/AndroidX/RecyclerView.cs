@@ -51,7 +51,6 @@ namespace AndroidX.RecyclerView.Widget
         {
             AndroidHost.RunOnMain(() =>
             {
-                foreach (var h in holders) adapter?.OnViewRecycled(h);
                 holders.Clear();
                 RemoveAllViews();
                 if (adapter == null) return;
@@ -109,9 +108,6 @@ namespace AndroidX.RecyclerView.Widget
             public virtual int GetItemViewType(int position) => 0;
             public virtual long GetItemId(int position) => -1;
             public bool HasStableIds { get; set; }
-            public virtual void OnViewRecycled(Java.Lang.Object holder) { }
-            public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView) { }
-            public virtual void OnDetachedFromRecyclerView(RecyclerView recyclerView) { }
 
             public ViewHolder CreateViewHolder(ViewGroup parent, int viewType)
             {
@@ -128,8 +124,8 @@ namespace AndroidX.RecyclerView.Widget
                 OnBindViewHolder(holder, position, new List<Java.Lang.Object>());
             }
 
-            internal void Attach(RecyclerView rv) { attached.Add(rv); OnAttachedToRecyclerView(rv); }
-            internal void Detach(RecyclerView rv) { attached.Remove(rv); OnDetachedFromRecyclerView(rv); }
+            internal void Attach(RecyclerView rv) => attached.Add(rv);
+            internal void Detach(RecyclerView rv) => attached.Remove(rv);
 
             public void RegisterAdapterDataObserver(AdapterDataObserver observer) => observers.Add(observer);
 
@@ -226,9 +222,6 @@ namespace AndroidX.ViewPager.Widget
         public abstract int Count { get; }
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => throw new Java.Lang.IllegalStateException("Required method instantiateItem was not overridden");
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) { }
-        public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
-        public virtual void StartUpdate(ViewGroup container) { }
-        public virtual void FinishUpdate(ViewGroup container) { }
         public void NotifyDataSetChanged() => Pager?.Populate();
     }
 
@@ -243,8 +236,6 @@ namespace AndroidX.ViewPager.Widget
         public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public event EventHandler<PageSelectedEventArgs> PageSelected;
 
         public PagerAdapter Adapter
         {
@@ -273,7 +264,6 @@ namespace AndroidX.ViewPager.Widget
             if (item == current && currentObject != null) return;
             current = item;
             Populate();
-            PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
             foreach (var l in listeners.ToList()) l.OnPageSelected(item);
         }
 
@@ -286,10 +276,7 @@ namespace AndroidX.ViewPager.Widget
                 RemoveAllViews();
                 if (adapter == null || adapter.Count == 0) return;
                 if (current >= adapter.Count) current = adapter.Count - 1;
-                adapter.StartUpdate(this);
                 currentObject = adapter.InstantiateItem(this, current);
-                adapter.SetPrimaryItem(this, current, currentObject);
-                adapter.FinishUpdate(this);
             });
         }
 
@@ -300,12 +287,6 @@ namespace AndroidX.ViewPager.Widget
             void OnPageScrollStateChanged(int state);
             void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
             void OnPageSelected(int position);
-        }
-
-        public class PageSelectedEventArgs : EventArgs
-        {
-            public PageSelectedEventArgs(int position) { Position = position; }
-            public int Position { get; }
         }
     }
 }

@@ -59,8 +59,6 @@ namespace Google.Android.Material.Tabs
         protected TabLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
-        public event EventHandler<TabUnselectedEventArgs> TabUnselected;
-        public event EventHandler<TabReselectedEventArgs> TabReselected;
 
         public Tab NewTab() => new Tab(this);
         public Tab GetTabAt(int index) => index >= 0 && index < tabs.Count ? tabs[index] : null;
@@ -73,14 +71,9 @@ namespace Google.Android.Material.Tabs
 
         public void SelectTab(Tab tab)
         {
-            if (tab == selected)
-            {
-                if (tab != null) TabReselected?.Invoke(this, new TabReselectedEventArgs(tab));
-                return;
-            }
+            if (tab == selected) return;
             var old = selected;
             selected = tab;
-            if (old != null) TabUnselected?.Invoke(this, new TabUnselectedEventArgs(old));
             if (tab != null) TabSelected?.Invoke(this, new TabSelectedEventArgs(tab));
         }
 
@@ -106,8 +99,6 @@ namespace Google.Android.Material.Tabs
         }
 
         public class TabSelectedEventArgs : EventArgs { public TabSelectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
-        public class TabUnselectedEventArgs : EventArgs { public TabUnselectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
-        public class TabReselectedEventArgs : EventArgs { public TabReselectedEventArgs(Tab tab) { Tab = tab; } public Tab Tab { get; } }
     }
 }
 
@@ -197,7 +188,6 @@ namespace Google.Android.Material.BottomNavigation
         int selectedId;
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<ItemReselectedEventArgs> ItemReselected;
 
         public void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, menu);
 
@@ -206,7 +196,7 @@ namespace Google.Android.Material.BottomNavigation
         {
             var item = menu.FindItem(itemId);
             if (item == null) return;
-            if (itemId == selectedId) { ItemReselected?.Invoke(this, new ItemReselectedEventArgs(item)); return; }
+            if (itemId == selectedId) return;
             var args = new ItemSelectedEventArgs(true, item);
             ItemSelected?.Invoke(this, args);
             if (args.Handled) selectedId = itemId;
@@ -219,12 +209,6 @@ namespace Google.Android.Material.BottomNavigation
             public ItemSelectedEventArgs(bool handled, IMenuItem p0) { Handled = handled; P0 = p0; }
             public bool Handled { get; set; }
             public IMenuItem P0 { get; }
-        }
-
-        public class ItemReselectedEventArgs : EventArgs
-        {
-            public ItemReselectedEventArgs(IMenuItem item) { Item = item; }
-            public IMenuItem Item { get; }
         }
     }
 }

@@ -90,37 +90,25 @@ namespace Android.Runtime
         public static void DeleteLocalRef(IntPtr jobject) { }
 
         public static IntPtr NewString(string? text) => IntPtr.Zero;
-        public static IntPtr NewString(Java.Lang.ICharSequence? text) => IntPtr.Zero;
         public static string? GetString(IntPtr value, JniHandleOwnership transfer) => null;
 
         public static IntPtr ToLocalJniHandle(IJavaObject? value) => value?.Handle ?? IntPtr.Zero;
 
         public static IntPtr NewArray<T>(T[]? array) => IntPtr.Zero;
-        public static IntPtr NewArray(Array? array, Type? elementType = null) => IntPtr.Zero;
         public static void CopyArray<T>(IntPtr src, T[]? dest) { }
         public static void CopyArray<T>(T[]? src, IntPtr dest) { }
-        public static void CopyArray(IntPtr src, Array? dest, Type? elementType = null) { }
-        public static void CopyArray(Array? src, Type elementType, IntPtr dest) { }
         public static Array? GetArray(IntPtr array_ptr, JniHandleOwnership transfer, Type element_type) => null;
-        public static T[]? GetArray<T>(IntPtr array_ptr) => null;
 
         public static IntPtr StartCreateInstance(string jniClassName, string signature, params JValue[] constructorParameters) => IntPtr.Zero;
-        public static IntPtr StartCreateInstance(Type type, string signature, params JValue[] constructorParameters) => IntPtr.Zero;
-        public static IntPtr StartCreateInstance(IntPtr jclass, IntPtr constructorId, params JValue[] constructorParameters) => IntPtr.Zero;
         public static void FinishCreateInstance(IntPtr instance, string signature, params JValue[] constructorParameters) { }
-        public static void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId, params JValue[] constructorParameters) { }
 
         public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) { }
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { }
-        public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) { }
         public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
         public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) => IntPtr.Zero;
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod) => false;
         public static unsafe bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
-        public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue[]? parms) => false;
         public static int CallIntMethod(IntPtr jobject, IntPtr jmethod) => 0;
-        public static unsafe int CallIntMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
     }
 
     /// <summary>Turns a managed method into the delegate that a JNI callback would use.</summary>

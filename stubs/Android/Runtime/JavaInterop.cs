@@ -118,10 +118,6 @@ namespace Java.Interop
             internal JniInstanceFields(JniPeerMembers members) { Members = members; }
             public JniPeerMembers Members { get; }
             public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => default;
-            public void SetValue(string encodedMember, IJavaPeerable self, bool value) { }
-            public void SetValue(string encodedMember, IJavaPeerable self, int value) { }
-            public void SetValue(string encodedMember, IJavaPeerable self, long value) { }
-            public void SetValue(string encodedMember, IJavaPeerable self, double value) { }
             public void SetValue(string encodedMember, IJavaPeerable self, JniObjectReference value) { }
         }
 

@@ -17,9 +17,7 @@ namespace Android.Animation
         protected Animator() { }
         protected Animator(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         readonly List<IAnimatorListener> listeners = new List<IAnimatorListener>();
-        public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
-        public event EventHandler AnimationCancel;
 
         public virtual long StartDelay { get; set; }
         public abstract long Duration { get; }
@@ -33,7 +31,6 @@ namespace Android.Animation
             AndroidHost.Post(() =>
             {
                 IsRunning = true;
-                AnimationStart?.Invoke(this, EventArgs.Empty);
                 foreach (var l in listeners.ToArray()) l.OnAnimationStart(this);
                 RunToEnd();
                 IsRunning = false;
@@ -48,7 +45,6 @@ namespace Android.Animation
         {
             if (!IsRunning) return;
             foreach (var l in listeners.ToArray()) l.OnAnimationCancel(this);
-            AnimationCancel?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void End() { }

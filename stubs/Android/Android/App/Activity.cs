@@ -25,23 +25,6 @@ namespace Android.App
         public static Context Context => AndroidHost.Application;
 
         public virtual void OnCreate() { }
-
-        readonly List<IActivityLifecycleCallbacks> callbacks = new List<IActivityLifecycleCallbacks>();
-
-        internal void Dispatch(Action<IActivityLifecycleCallbacks> call)
-        {
-            foreach (var c in callbacks.ToArray()) call(c);
-        }
-
-        public interface IActivityLifecycleCallbacks : IJavaObject, IDisposable
-        {
-            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
-            void OnActivityDestroyed(Activity activity);
-            void OnActivityPaused(Activity activity);
-            void OnActivityResumed(Activity activity);
-            void OnActivityStarted(Activity activity);
-            void OnActivityStopped(Activity activity);
-        }
     }
 
     public class Activity : ContextThemeWrapper
@@ -119,7 +102,6 @@ namespace Android.App
         {
             state = State.Created;
             OnCreate(savedInstanceState);
-            Application?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
             CreateOptionsMenu();
         }
 
@@ -127,7 +109,6 @@ namespace Android.App
         {
             state = State.Started;
             OnStart();
-            Application?.Dispatch(c => c.OnActivityStarted(this));
         }
 
         internal void PerformRestart() => OnRestart();
@@ -137,7 +118,6 @@ namespace Android.App
             if (state == State.Resumed) return;
             state = State.Resumed;
             OnResume();
-            Application?.Dispatch(c => c.OnActivityResumed(this));
             Window.DecorView?.DispatchAttached(true);
             ResumeFragments();
         }
@@ -148,7 +128,6 @@ namespace Android.App
             state = State.Paused;
             PauseFragments();
             OnPause();
-            Application?.Dispatch(c => c.OnActivityPaused(this));
         }
 
         internal void PerformStop()
@@ -158,7 +137,6 @@ namespace Android.App
             state = State.Stopped;
             StopFragments();
             OnStop();
-            Application?.Dispatch(c => c.OnActivityStopped(this));
         }
 
         internal void PerformDestroy()
@@ -167,7 +145,6 @@ namespace Android.App
             DestroyFragments();
             OnDestroy();
             Window.DecorView?.DispatchAttached(false);
-            Application?.Dispatch(c => c.OnActivityDestroyed(this));
         }
 
         internal void PerformNewIntent(Intent intent)

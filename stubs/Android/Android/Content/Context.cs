@@ -286,15 +286,10 @@ namespace Android.Content
         public Intent PutExtra(string name, string value) { E.PutString(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { E.PutStringArray(name, value); return this; }
         public Intent PutExtra(string name, int value) { E.PutInt(name, value); return this; }
-        public Intent PutExtra(string name, long value) { E.PutLong(name, value); return this; }
-        public Intent PutExtra(string name, bool value) { E.PutBoolean(name, value); return this; }
-        public Intent PutExtra(string name, double value) { E.PutDouble(name, value); return this; }
-        public Intent PutExtra(string name, float value) { E.PutFloat(name, value); return this; }
         public Intent PutExtra(string name, Bundle value) { E.PutBundle(name, value); return this; }
         public Intent PutExtra(string name, IParcelable value) { E.PutParcelable(name, value); return this; }
         public Intent PutExtra(string name, Java.Lang.ICharSequence value) { E.PutString(name, value?.ToString()); return this; }
         public Intent PutExtras(Bundle extrasToAdd) { E.PutAll(extrasToAdd); return this; }
-        public Intent PutExtras(Intent src) { if (src?.extras != null) E.PutAll(src.extras); return this; }
         public int GetIntExtra(string name, int defaultValue) => extras != null ? extras.GetInt(name, defaultValue) : defaultValue;
 
         public ComponentName ResolveActivity(PackageManager pm) => Component ?? (Action != null ? new ComponentName("android", Action) : null);

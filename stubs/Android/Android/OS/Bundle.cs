@@ -33,7 +33,6 @@ namespace Android.OS
         public void PutInt(string key, int value) => map[key] = value;
         public void PutLong(string key, long value) => map[key] = value;
         public void PutBoolean(string key, bool value) => map[key] = value;
-        public void PutDouble(string key, double value) => map[key] = value;
         public void PutFloat(string key, float value) => map[key] = value;
         public void PutStringArray(string key, string[] value) => map[key] = value;
         public void PutBundle(string key, Bundle value) => map[key] = value;

@@ -28,7 +28,6 @@ namespace Android.Views.Animations
         public bool HasStarted { get; private set; }
         public bool HasEnded { get; private set; }
 
-        public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
         IAnimationListener listener;
 
@@ -49,7 +48,6 @@ namespace Android.Views.Animations
             AndroidHost.Post(() =>
             {
                 HasStarted = true;
-                AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
                 listener?.OnAnimationStart(this);
                 ApplyTransformation(1f, new Transformation());
                 HasEnded = true;
@@ -66,7 +64,6 @@ namespace Android.Views.Animations
             void OnAnimationStart(Animation animation);
         }
 
-        public class AnimationStartEventArgs : EventArgs { public AnimationStartEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
         public class AnimationEndEventArgs : EventArgs { public AnimationEndEventArgs(Animation a) { Animation = a; } public Animation Animation { get; } }
     }
 

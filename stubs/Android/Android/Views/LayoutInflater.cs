@@ -72,7 +72,6 @@ namespace Android.Views
                 if (!attachToRoot) view.LayoutParameters = lp;
             }
             if (view is ViewGroup group) InflateChildren(element, group);
-            view.PerformFinishInflate();
             if (root != null && attachToRoot)
             {
                 root.AddView(view, lp);

@@ -140,11 +140,8 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected virtual void OnDraw(Canvas canvas) { }
         public virtual void Draw(Canvas canvas) => OnDraw(canvas);
-        protected virtual void OnFinishInflate() { }
         protected virtual int[] OnCreateDrawableState(int extraSpace) => new int[extraSpace];
         protected static int[] MergeDrawableStates(int[] baseState, int[] additionalState) => baseState.Concat(additionalState).ToArray();
-
-        internal void PerformFinishInflate() => OnFinishInflate();
 
         internal virtual void DispatchAttached(bool isAttached)
         {
@@ -313,9 +310,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
         internal IReadOnlyList<View> Children => children;
         public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 
-        public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
-        public event EventHandler<ChildViewRemovedEventArgs> ChildViewRemoved;
-
         public virtual void AddView(View child) => AddView(child, -1);
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
@@ -330,7 +324,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
             child.parent = this;
             if (IsAttachedToWindow) child.DispatchAttached(true);
             OnViewAdded(child);
-            ChildViewAdded?.Invoke(this, new ChildViewAddedEventArgs(this, child));
         }
 
         public virtual void RemoveView(View view)
@@ -344,8 +337,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
             view.parent = null;
             if (view.IsFocused) view.ClearFocus();
             view.DispatchAttached(false);
-            OnViewRemoved(view);
-            ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, view));
         }
 
         public virtual void RemoveViewAt(int index) { var v = GetChildAt(index); if (v != null) RemoveView(v); }
@@ -358,7 +349,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
         }
 
         public virtual void OnViewAdded(View child) { }
-        public virtual void OnViewRemoved(View child) { }
 
         protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
@@ -446,18 +436,6 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
             public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
             public int MarginEnd { get => RightMargin; set => RightMargin = value; }
             public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
-        }
-
-        public class ChildViewAddedEventArgs : EventArgs
-        {
-            public ChildViewAddedEventArgs(View parent, View child) { Parent = parent; Child = child; }
-            public View Parent { get; } public View Child { get; }
-        }
-
-        public class ChildViewRemovedEventArgs : EventArgs
-        {
-            public ChildViewRemovedEventArgs(View parent, View child) { Parent = parent; Child = child; }
-            public View Parent { get; } public View Child { get; }
         }
     }
 

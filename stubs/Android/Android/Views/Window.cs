@@ -55,7 +55,6 @@ namespace Android.Views
     public class MenuImpl : Java.Lang.Object, IMenu
     {
         readonly List<MenuItemImpl> items = new List<MenuItemImpl>();
-        public event EventHandler<MenuItemImpl> ItemAdded;
         public IReadOnlyList<MenuItemImpl> Items => items;
         public int Size() => items.Count;
         public IMenuItem GetItem(int index) => items[index];
@@ -65,7 +64,6 @@ namespace Android.Views
         {
             var item = new MenuItemImpl(groupId, itemId, order, title);
             items.Add(item);
-            ItemAdded?.Invoke(this, item);
             return item;
         }
         public IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title) => Add(groupId, itemId, order, title?.ToString());

@@ -33,7 +33,6 @@ namespace Android.Widget
         public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
-        public event EventHandler<EditorActionEventArgs> EditorAction;
 
         public virtual string Text
         {
@@ -87,13 +86,6 @@ namespace Android.Widget
 
         public void AddTextChangedListener(ITextWatcher watcher) => watchers.Add(watcher);
 
-        /// <summary>Raises the editor action (the keyboard's done/next key).</summary>
-        public void OnEditorAction(ImeAction actionCode)
-        {
-            var args = new EditorActionEventArgs(false, actionCode, null);
-            EditorAction?.Invoke(this, args);
-        }
-
 
         public string Hint { get; set; }
         public float TextSize { get; set; } = 14f;
@@ -136,14 +128,6 @@ namespace Android.Widget
         public interface IOnEditorActionListener : IJavaObject, IDisposable
         {
             bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e);
-        }
-
-        public class EditorActionEventArgs : EventArgs
-        {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
-            public bool Handled { get; set; }
-            public ImeAction ActionId { get; }
-            public KeyEvent Event { get; }
         }
 
         public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }

@@ -244,8 +244,7 @@ namespace Android.Widget
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
         public virtual bool IsEnabled(int position) => true;
-        public event EventHandler DataSetChanged;
-        public virtual void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
+        public virtual void NotifyDataSetChanged() { }
     }
 
     public class ArrayAdapter : BaseAdapter
