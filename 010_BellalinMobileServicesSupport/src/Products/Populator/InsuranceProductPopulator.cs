@@ -47,10 +47,10 @@ namespace Bellalin.Mobile.Services.Support.Products.Populator
             {
                 product.LastDateOfCover = convertedLastDateOfCover;
             }
-            product.Premium = GetPremium(jsonObject[JsonKeyPremium]);
+            product.Premium = GetPremium(jsonObject[JsonKeyPremium], _jsonTokenConverter, _paymentConverter);
         }
 
-        private RegularPremium GetPremium(JToken premiumToken)
+        internal static RegularPremium GetPremium(JToken premiumToken, IJsonTokenConverter jsonTokenConverter, IPaymentFrequencyConverter paymentConverter)
         {
             RegularPremium premium = null;
             // A premium that is missing or not an object leaves the premium null.
@@ -58,9 +58,9 @@ namespace Bellalin.Mobile.Services.Support.Products.Populator
             {
                premium = new RegularPremium
                 {
-                    Value = _jsonTokenConverter.Convert<decimal>(premiumToken[JsonKeyPremiumValue]),
-                    PaymentFrequency = _paymentConverter.GetPaymentFrequency(_jsonTokenConverter.Convert<int>(premiumToken[JsonKeyPremiumFrequency])),
-                    NextInstallment = _jsonTokenConverter.Convert<decimal?>(premiumToken[JsonKeyPremiumNextInstallment]),
+                    Value = jsonTokenConverter.Convert<decimal>(premiumToken[JsonKeyPremiumValue]),
+                    PaymentFrequency = paymentConverter.GetPaymentFrequency(jsonTokenConverter.Convert<int>(premiumToken[JsonKeyPremiumFrequency])),
+                    NextInstallment = jsonTokenConverter.Convert<decimal?>(premiumToken[JsonKeyPremiumNextInstallment]),
                 };
             }
             return premium;

@@ -7,10 +7,6 @@ namespace Bellalin.Mobile.Services.Support.Products.Populator
 {
     public class RenewableInsuranceProductPopulator : IProductPopulator<RenewableInsuranceProduct>
     {
-        private const string JsonKeyPremiumValue = "Value";
-        private const string JsonKeyPremiumFrequency = "PaymentFrequency";
-        private const string JsonKeyPremiumNextInstallment = "NextInstalment";
-
         private readonly IProductPopulator<InsuranceProduct> _insuranceProductPopulator;
         private readonly IJsonTokenConverter _jsonTokenConverter;
         private readonly IPaymentFrequencyConverter _paymentConverter;
@@ -33,29 +29,12 @@ namespace Bellalin.Mobile.Services.Support.Products.Populator
             _insuranceProductPopulator.Populate(product, jsonObject);
 
             product.RenewalDate = _jsonTokenConverter.Convert<DateTime?>(jsonObject[nameof(RenewableInsuranceProduct.RenewalDate)]);
-            product.RenewalPremium = GetPremium(jsonObject[nameof(RenewableInsuranceProduct.RenewalPremium)]);
+            // Read the same way as the current premium.
+            product.RenewalPremium = InsuranceProductPopulator.GetPremium(jsonObject[nameof(RenewableInsuranceProduct.RenewalPremium)], _jsonTokenConverter, _paymentConverter);
             product.Tier = _jsonTokenConverter.Convert(jsonObject[nameof(RenewableInsuranceProduct.Tier)], Tier.Unknown);
             product.SubscriptionNumber = _jsonTokenConverter.Convert<string>(jsonObject[nameof(RenewableInsuranceProduct.SubscriptionNumber)]);
             product.Renewal = _jsonTokenConverter.Convert<Renewal>(jsonObject[nameof(RenewableInsuranceProduct.Renewal)]);
             product.AutoRenewalOptIn = _jsonTokenConverter.Convert<bool?>(jsonObject[nameof(RenewableInsuranceProduct.AutoRenewalOptIn)]);
-        }
-
-        /// <summary>
-        /// Read the same way as the current premium; a premium that is missing or not an object stays null.
-        /// </summary>
-        private RegularPremium GetPremium(JToken premiumToken)
-        {
-            RegularPremium premium = null;
-            if (premiumToken?.Type == JTokenType.Object)
-            {
-                premium = new RegularPremium
-                {
-                    Value = _jsonTokenConverter.Convert<decimal>(premiumToken[JsonKeyPremiumValue]),
-                    PaymentFrequency = _paymentConverter.GetPaymentFrequency(_jsonTokenConverter.Convert<int>(premiumToken[JsonKeyPremiumFrequency])),
-                    NextInstallment = _jsonTokenConverter.Convert<decimal?>(premiumToken[JsonKeyPremiumNextInstallment]),
-                };
-            }
-            return premium;
         }
     }
 }
