@@ -11,10 +11,15 @@ using Android.Views;
 using Android.Widget;
 using Bellalin.Mobile.Application.Engine;
 using Bellalin.Mobile.Application.Support.Injection.Container;
+using Bellalin.Mobile.Testing.Bdd.Droid.Backdoor;
+using Bellalin.Mobile.Testing.Bdd.Shortcuts;
+using Midlife.Bdd.Support.Shortcuts;
 using Midlife.Core.StringResources;
 using Midlife.Droid;
+using Midlife.Droid.Views;
 using Midlife.Droid.Views.Onboarding;
 using Midlife.Tests.App;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Midlife.Tests.Droid.App
@@ -24,6 +29,30 @@ namespace Midlife.Tests.Droid.App
     {
         [Fact]
         public void ANewUserStartingTheAppLandsOnTheOnboardingCarouselsFirstPage()
+        {
+            StartTheApp();
+            var carousel = RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
+
+            Assert.Equal(OnboardingStrings.CarouselItemOneTitle, TextOf(carousel, "carousel_item_text"));
+            Assert.Equal(OnboardingStrings.CarouselItemOneDescription, TextOf(carousel, "carousel_item_subtext"));
+            Assert.Equal(ViewStates.Visible, carousel.FindViewById(AndroidHost.IdValue("button_onboarding_skip")).Visibility);
+        }
+
+        [Fact]
+        public void TheSoftRestartBackdoorStartsTheRunningAppAgainOnHomeWithTheQuizResultCard()
+        {
+            StartTheApp();
+            RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
+            var quizCompleted = new BddShortcutInvocation { AppName = "Midlife", Name = ShortcutNames.QuizCompleted };
+            Assert.Null(ShortcutBackdoor.TakeShortcut(JsonConvert.SerializeObject(quizCompleted)));
+
+            Assert.Null(SoftRestartBackdoor.RestartApp());
+
+            var home = RunUntil(() => AndroidHost.CurrentActivity as HomeView);
+            RunUntil(() => home.FindViewById(AndroidHost.IdValue("button_quiz_result_card_view_result")));
+        }
+
+        private static void StartTheApp()
         {
             // as the start program does in a new process: the app's assemblies, a data folder with
             // nothing in it yet, the [Application] class, then the activity marked MainLauncher
@@ -42,11 +71,6 @@ namespace Midlife.Tests.Droid.App
             File.Copy(Path.Combine(AppContext.BaseDirectory, "app-config.json"),
                       Path.Combine(application.GetExternalFilesDir(null).AbsolutePath, "app-config.json"));
             AndroidHost.StartActivity(application, new Intent(application, launcher));
-            var carousel = RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
-
-            Assert.Equal(OnboardingStrings.CarouselItemOneTitle, TextOf(carousel, "carousel_item_text"));
-            Assert.Equal(OnboardingStrings.CarouselItemOneDescription, TextOf(carousel, "carousel_item_subtext"));
-            Assert.Equal(ViewStates.Visible, carousel.FindViewById(AndroidHost.IdValue("button_onboarding_skip")).Visibility);
         }
 
         private static string TextOf(Android.App.Activity activity, string idName) =>

@@ -110,6 +110,17 @@ namespace Bellalin.Mobile.Application.Support.Mvx.App
         }
 
         /// <summary>
+        /// The app registers its start after Initialize; the start that MvvmCross holds is handed
+        /// to the app container as well, as the other MvvmCross services are in Setup (resolved
+        /// from MvvmCross when asked for, as MvvmCross builds it when first asked for).
+        /// </summary>
+        protected new void RegisterCustomAppStart<TMvxAppStart>() where TMvxAppStart : class, IMvxAppStart
+        {
+            base.RegisterCustomAppStart<TMvxAppStart>();
+            _appContainer.RegisterFactory(() => MvvmCross.Mvx.IoCProvider.Resolve<IMvxAppStart>());
+        }
+
+        /// <summary>
         /// Loads the app's configuration sections into the container.
         /// </summary>
         protected abstract void LoadAppConfiguration(IConfigurationLoader configLoader);

@@ -175,6 +175,13 @@ namespace Bellalin.Mobile.Application.Support.Injection.Container.Autofac
             }
         }
 
+        /// <summary>
+        /// Serves the abstraction with what the factory gives on each resolve.
+        /// </summary>
+        public void RegisterFactory<TAbstraction>(Func<TAbstraction> factory) where TAbstraction : class =>
+            Add(new Registration(null, false, new[] { typeof(TAbstraction) },
+                (builder, registration) => Expose(builder.Register(c => factory()).ExternallyOwned(), registration)));
+
         public void RegisterLazyResolver<TAbstraction>() where TAbstraction : class =>
             RegisterShared(typeof(LazyResolver<TAbstraction>), typeof(ILazyResolver<TAbstraction>));
 
