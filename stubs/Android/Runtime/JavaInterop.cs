@@ -1,8 +1,10 @@
 // Stand-in for Java.Interop as the generated SDK bindings call it: JniPeerMembers (the instance/static method and
 // field accessors), JniType, JniObjectReference, JniArgumentValue, IJavaPeerable, TypeManager. No Java VM runs
-// here: every invocation returns the default value (a null reference, false, 0) and field writes are dropped.
+// here: every invocation returns the default value (a null reference, false, 0) and field writes are dropped,
+// unless an SDK stand-in plays the Java object called (JavaObjects).
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Android.Runtime;
 
 namespace Java.Interop
@@ -91,7 +93,7 @@ namespace Java.Interop
             public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
 
             public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaObjects.Call(self, encodedMember) is true;
             public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
 
             public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
@@ -127,6 +129,18 @@ namespace Java.Interop
             public JniPeerMembers Members { get; }
             public JniObjectReference GetObjectValue(string encodedMember) => default;
         }
+    }
+
+    /// <summary>The Java objects that an SDK stand-in plays: a method that the bindings call on such a peer is answered
+    /// by the stand-in, by its encoded name and signature (e.g. "passed.()Z"); null answers the default value.</summary>
+    public static class JavaObjects
+    {
+        static readonly ConditionalWeakTable<IJavaPeerable, Func<string, object?>> answers = new();
+
+        public static void Play(IJavaPeerable peer, Func<string, object?> answer) => answers.AddOrUpdate(peer, answer);
+
+        internal static object? Call(IJavaPeerable self, string encodedMember) =>
+            self != null && answers.TryGetValue(self, out var answer) ? answer(encodedMember) : null;
     }
 
     /// <summary>Java-to-managed type lookup used by the __TypeRegistrations of the bindings.</summary>
