@@ -10,8 +10,8 @@ namespace Bellalin.Mobile.Models.Apps
         MidLife,
         SolsaVia,
         MyWorkplace,
-        MidlifeUkMain,
         Personal,
-        SolsaViaDigital
+        SolsaViaDigital,
+        MidlifeUkMain = MidLife
     }
 }

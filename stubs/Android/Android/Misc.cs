@@ -190,14 +190,13 @@ namespace Android.Gms.Common
     public static class ConnectionResult
     {
         public const int Success = 0;
-        public const int ServiceMissing = 1;
     }
 
-    /// <summary>Google Play services are not installed on this host.</summary>
+    /// <summary>Google Play services are installed on this host (Firebase is the stand-in in stubs/Sdk).</summary>
     public class GoogleApiAvailability : Java.Lang.Object
     {
         public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
-        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
     }
 }
 

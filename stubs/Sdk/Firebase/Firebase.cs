@@ -1,9 +1,12 @@
 // Stand-in for the Firebase Android SDK bindings (Xamarin.Firebase.Common, .Iid, .Messaging, .Config) that the
 // framework's Firebase, push and app store components (008) name. Written from those callers. No Google services
-// run here: an app initialised is only remembered, no push token is issued and no message arrives, and remote
-// config serves the defaults it was given, since a fetch finds no server values.
+// run here: an app initialised is only remembered, no push token is issued and no message arrives. Remote config
+// fetches the values published for the app from the JSON file that $MIDLIFE_REMOTE_CONFIG names (none if unset).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -98,6 +101,8 @@ namespace Firebase.RemoteConfig
     public sealed class FirebaseRemoteConfig : Java.Lang.Object
     {
         private readonly Dictionary<string, string> _defaults = new Dictionary<string, string>();
+        private Dictionary<string, string> _fetched = new Dictionary<string, string>();
+        private Dictionary<string, string> _activated = new Dictionary<string, string>();
 
         public static FirebaseRemoteConfig Instance { get; } = new FirebaseRemoteConfig();
 
@@ -110,15 +115,36 @@ namespace Firebase.RemoteConfig
             return Task.CompletedTask;
         }
 
-        /// <summary>There is no server to fetch from, so nothing new is fetched.</summary>
-        public Task FetchAsync(long cacheExpirationSeconds) => Task.CompletedTask;
+        /// <summary>Fetches the published values (a JSON object of keys and values); they become current on Activate.</summary>
+        public Task FetchAsync(long cacheExpirationSeconds)
+        {
+            var file = System.Environment.GetEnvironmentVariable("MIDLIFE_REMOTE_CONFIG");
+            var published = string.IsNullOrEmpty(file) || !File.Exists(file)
+                ? new Dictionary<string, string>()
+                : JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)).ToDictionary(p => p.Key, p => p.Value.ToString());
+            lock (_defaults) _fetched = published;
+            return Task.CompletedTask;
+        }
 
-        public Task<bool> Activate() => Task.FromResult(false);
+        /// <summary>Makes what was fetched current; true when a fetch not yet activated was.</summary>
+        public Task<bool> Activate()
+        {
+            lock (_defaults)
+            {
+                var changed = _fetched != _activated;
+                _activated = _fetched;
+                return Task.FromResult(changed);
+            }
+        }
 
-        /// <summary>The default set for the key, or the empty string as Firebase gives for an unknown key.</summary>
+        /// <summary>The activated value for the key, else its default, else the empty string as Firebase gives.</summary>
         public string GetString(string key)
         {
-            lock (_defaults) return _defaults.TryGetValue(key, out var value) && value != null ? value : string.Empty;
+            lock (_defaults)
+            {
+                if (_activated.TryGetValue(key, out var value)) return value;
+                return _defaults.TryGetValue(key, out value) && value != null ? value : string.Empty;
+            }
         }
     }
 }
