@@ -335,7 +335,11 @@ namespace Android.Hosting
             var type = ResolveActivityType(intent);
             if (type == null)
             {
-                Record("activity-not-found", intent.ToString(), intent);
+                // an implicit intent (a chooser: the intent it wraps) goes to the phone's app that takes it
+                var target = intent.Action == Intent.ActionChooser ? intent.Extras?.Get(Intent.ExtraIntent) as Intent : intent;
+                var app = target != null ? Android.Content.PM.PackageManager.AppFor(target) : null;
+                if (app == null) Record("activity-not-found", intent.ToString(), intent);
+                else Record(app, app == "mail" ? MailText(target.Extras) : target.Data.ToString(), target);
                 return;
             }
 
@@ -385,6 +389,11 @@ namespace Android.Hosting
             DestroyFinished();
             ActivityResumed?.Invoke(activity);
         }
+
+        /// <summary>What a mail intent carries: the recipients, the subject and the body text.</summary>
+        static string MailText(Bundle extras) =>
+            "to: " + string.Join(", ", (extras?.GetStringArray(Intent.ExtraEmail) ?? new string[0]).Concat(extras?.GetStringArray(Intent.ExtraCc) ?? new string[0]))
+            + " | subject: " + extras?.GetString(Intent.ExtraSubject) + " | body: " + extras?.GetString(Intent.ExtraText);
 
         internal static object CreateInstance(Type type)
         {

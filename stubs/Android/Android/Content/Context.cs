@@ -223,7 +223,7 @@ namespace Android.Content
         public override string ToString() => FlattenToString();
     }
 
-    public class Intent : Java.Lang.Object
+    public class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
@@ -292,7 +292,9 @@ namespace Android.Content
         public Intent PutExtras(Bundle extrasToAdd) { E.PutAll(extrasToAdd); return this; }
         public int GetIntExtra(string name, int defaultValue) => extras != null ? extras.GetInt(name, defaultValue) : defaultValue;
 
-        public ComponentName ResolveActivity(PackageManager pm) => Component ?? (Action != null ? new ComponentName("android", Action) : null);
+        public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) => dest.WriteString(ToString());
+
+        public ComponentName ResolveActivity(PackageManager pm) => Component ?? (PackageManager.AppFor(this) is string app ? new ComponentName(app, Action) : null);
 
         public static Intent CreateChooser(Intent target, string title)
         {

@@ -1,7 +1,9 @@
-// Stand-in for Mono.Android's Android.Content.PM: the package manager (no other apps are installed here, so
-// queries for activities that handle an intent find none), package/application info and the manifest enums.
+// Stand-in for Mono.Android's Android.Content.PM: the package manager (the phone's other apps are a mail app,
+// a store app and a browser; an intent that none of them takes finds no activity), package/application info
+// and the manifest enums.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Hosting;
 
 namespace Android.Content.PM
@@ -17,9 +19,20 @@ namespace Android.Content.PM
 
     public class PackageManager : Java.Lang.Object
     {
-        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
-        public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => new List<ResolveInfo>();
-        public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) => null;
+        /// <summary>The phone's other apps, each with the implicit intents it takes.</summary>
+        static readonly (string app, Func<Intent, bool> takes)[] apps =
+        {
+            ("mail", i => i.Action == Intent.ActionSendto && i.Data?.Scheme == "mailto" || i.Action == Intent.ActionSend && i.Type == "message/rfc822"),
+            ("store", i => i.Action == Intent.ActionView && i.Data?.Scheme == "market"),
+            ("browser", i => i.Action == Intent.ActionView && (i.Data?.Scheme == "http" || i.Data?.Scheme == "https")),
+        };
+
+        /// <summary>The app that takes an implicit intent, or null.</summary>
+        internal static string AppFor(Intent intent) => intent.Component == null ? apps.FirstOrDefault(a => a.takes(intent)).app : null;
+
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => QueryIntentActivities(intent, (int)flags);
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => AppFor(intent) != null ? new List<ResolveInfo> { new ResolveInfo() } : new List<ResolveInfo>();
+        public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) => AppFor(intent) != null ? new ResolveInfo() : null;
         public Intent GetLaunchIntentForPackage(string packageName) => null;
         public string BackgroundPermissionOptionLabel => "Allow all the time";
     }
