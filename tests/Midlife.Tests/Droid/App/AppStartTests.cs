@@ -19,6 +19,7 @@ using Midlife.Droid;
 using Midlife.Droid.Views;
 using Midlife.Droid.Views.Onboarding;
 using Midlife.Tests.App;
+using Midlife.Tests.Services;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -41,7 +42,9 @@ namespace Midlife.Tests.Droid.App
         [Fact]
         public void TheSoftRestartBackdoorStartsTheRunningAppAgainOnHomeWithTheQuizResultCard()
         {
-            StartTheApp();
+            var content = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, AppTestHost.ContentDocument));
+            using var contentServer = new TestServer(request => (200, content));
+            StartTheApp(contentServer.BaseUrl);
             RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
             var quizCompleted = new BddShortcutInvocation { AppName = "Midlife", Name = ShortcutNames.QuizCompleted };
             Assert.Null(ShortcutBackdoor.TakeShortcut(JsonConvert.SerializeObject(quizCompleted)));
@@ -52,7 +55,8 @@ namespace Midlife.Tests.Droid.App
             RunUntil(() => home.FindViewById(AndroidHost.IdValue("button_quiz_result_card_view_result")));
         }
 
-        private static void StartTheApp()
+        /// <param name="serverUrl">the content server's address, in place of the one app-config.json names</param>
+        private static void StartTheApp(string serverUrl = "http://127.0.0.1:5080")
         {
             // as the start program does in a new process: the app's assemblies, a data folder with
             // nothing in it yet, the [Application] class, then the activity marked MainLauncher
@@ -68,8 +72,8 @@ namespace Midlife.Tests.Droid.App
 
             var application = AndroidHost.StartApplication(typeof(CustomApplication));
             // the app reads its settings from its external files folder, where the device has them
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "app-config.json"),
-                      Path.Combine(application.GetExternalFilesDir(null).AbsolutePath, "app-config.json"));
+            File.WriteAllText(Path.Combine(application.GetExternalFilesDir(null).AbsolutePath, "app-config.json"),
+                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "app-config.json")).Replace("http://127.0.0.1:5080", serverUrl));
             AndroidHost.StartActivity(application, new Intent(application, launcher));
         }
 
