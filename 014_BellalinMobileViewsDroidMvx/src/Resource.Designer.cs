@@ -66,6 +66,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F062002
 			public static int BrandSecondaryVariant = 2131107842;
 			
+			// aapt resource value: 0x7F061009
+			public static int DividerLight = 2131103753;
+			
 			// aapt resource value: 0x7F061014
 			public static int StatusErrorTint = 2131103764;
 			
@@ -74,6 +77,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F061022
 			public static int TextSecondary = 2131103778;
+			
+			// aapt resource value: 0x7F061023
+			public static int TextStandard = 2131103779;
 			
 			static Color()
 			{
@@ -138,6 +144,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0004
 			public static int AccountNumberView = 2131361796;
 			
+			// aapt resource value: 0x7F0A0009
+			public static int AddressesElementStatableListView = 2131361801;
+			
 			// aapt resource value: 0x7F0A000B
 			public static int AdyenCardDetailsView = 2131361803;
 			
@@ -158,6 +167,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0038
 			public static int ButtonAdd = 2131361848;
+			
+			// aapt resource value: 0x7F0A0041
+			public static int ButtonCallUs = 2131361857;
 			
 			// aapt resource value: 0x7F0A0047
 			public static int ButtonClose = 2131361863;
@@ -191,6 +203,18 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A007D
 			public static int ButtonViewAllDocuments = 2131361917;
+			
+			// aapt resource value: 0x7F0A0085
+			public static int CantFindAddressActionView = 2131361925;
+			
+			// aapt resource value: 0x7F0A008D
+			public static int ChangeAddressNeedHelpButton = 2131361933;
+			
+			// aapt resource value: 0x7F0A008E
+			public static int ChangeAddressPostcodeLookupHeader = 2131361934;
+			
+			// aapt resource value: 0x7F0A008F
+			public static int ChangeAddressPostcodeSearchInput = 2131361935;
 			
 			// aapt resource value: 0x7F0A0090
 			public static int ChangeNumberActionView = 2131361936;
@@ -261,6 +285,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A00FE
 			public static int ElementAnimation = 2131362046;
 			
+			// aapt resource value: 0x7F0A00FF
+			public static int ElementFullDividerAboveCallCTA = 2131362047;
+			
+			// aapt resource value: 0x7F0A0100
+			public static int ElementFullDividerBellowCallCTA = 2131362048;
+			
 			// aapt resource value: 0x7F0A0101
 			public static int ElementHolderFundBreakdown = 2131362049;
 			
@@ -302,6 +332,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0138
 			public static int ImageBrandLogo = 2131362104;
+			
+			// aapt resource value: 0x7F0A0140
+			public static int ImageContactUs = 2131362112;
 			
 			// aapt resource value: 0x7F0A014B
 			public static int ImageErrorIcon = 2131362123;
@@ -390,6 +423,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A020C
 			public static int LabelErrorText = 2131362316;
 			
+			// aapt resource value: 0x7F0A0217
+			public static int LabelFooter = 2131362327;
+			
 			// aapt resource value: 0x7F0A0218
 			public static int LabelFooterMessage = 2131362328;
 			
@@ -468,6 +504,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0298
 			public static int LabelSectionHeader = 2131362456;
 			
+			// aapt resource value: 0x7F0A02B6
+			public static int LabelSubTitle = 2131362486;
+			
 			// aapt resource value: 0x7F0A02B8
 			public static int LabelTelephoneNumberHeader = 2131362488;
 			
@@ -524,6 +563,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A02F7
 			public static int LinkAntiFinancialCrimeChecksSinglePaymentInAppDetailCalsaro = 2131362551;
+			
+			// aapt resource value: 0x7F0A02F8
+			public static int LinkHelpPolicyDescription = 2131362552;
+			
+			// aapt resource value: 0x7F0A02FC
+			public static int LinkSubtitle = 2131362556;
 			
 			// aapt resource value: 0x7F0A02FD
 			public static int LinkUnemployedPaymentDescriptionSinglePaymentInAppDetailCalsaro = 2131362557;
@@ -585,6 +630,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A031E
 			public static int PercentageToAllocate = 2131362590;
 			
+			// aapt resource value: 0x7F0A031F
+			public static int PhoneNumberElementDetailsAction = 2131362591;
+			
 			// aapt resource value: 0x7F0A0322
 			public static int PickerEmploymentStatusSinglePaymentInAppDetailCalsaro = 2131362594;
 			
@@ -593,6 +641,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0329
 			public static int PickerSourceOfFundsSinglePaymentInAppDetailCalsaro = 2131362601;
+			
+			// aapt resource value: 0x7F0A032B
+			public static int PolicyNumberElementText = 2131362603;
 			
 			// aapt resource value: 0x7F0A032E
 			public static int ProcessingIdvConfirmationMessageTextView = 2131362606;
@@ -653,6 +704,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0375
 			public static int SuccessImage = 2131362677;
+			
+			// aapt resource value: 0x7F0A0376
+			public static int SupportTimes = 2131362678;
 			
 			// aapt resource value: 0x7F0A0379
 			public static int SwitchInputView = 2131362681;
@@ -745,11 +799,17 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D0034
 			public static int biometrics_settings_child_view = 2131558452;
 			
+			// aapt resource value: 0x7F0D0057
+			public static int change_address_child_view = 2131558487;
+			
 			// aapt resource value: 0x7F0D0061
 			public static int conversation_option_view_holder = 2131558497;
 			
 			// aapt resource value: 0x7F0D0062
 			public static int conversation_prompt_view_holder = 2131558498;
+			
+			// aapt resource value: 0x7F0D0065
+			public static int deceased_customer_child_view = 2131558501;
 			
 			// aapt resource value: 0x7F0D0066
 			public static int delete_account_child_view = 2131558502;
@@ -796,6 +856,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D010D
 			public static int fund_information_dialog_fragment = 2131558669;
 			
+			// aapt resource value: 0x7F0D010E
+			public static int help_policy_child_view = 2131558670;
+			
 			// aapt resource value: 0x7F0D0114
 			public static int manage_beneficiaries_child_view = 2131558676;
 			
@@ -828,6 +891,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0D01C3
 			public static int pension_emv_child_view = 2131558851;
+			
+			// aapt resource value: 0x7F0D01E8
+			public static int select_address_child_view = 2131558888;
 			
 			// aapt resource value: 0x7F0D01F0
 			public static int single_payment_bacs_pay_calsaro_child_view = 2131558896;

@@ -18,7 +18,10 @@ namespace Bellalin.Mobile.Models
     {
         Unknown,
         Android,
-        iOS
+        iOS,
+        Windows,
+        Ios = iOS,
+        UWP = Windows
     }
 
     public enum SupportChannelType

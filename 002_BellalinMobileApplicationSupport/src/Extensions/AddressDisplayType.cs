@@ -8,5 +8,6 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         OneLineAddress = 0,
         TwoLinesAddress = 1,
         ThreeLinesAddress = 2,
+        AddressOnly = 3,
     }
 }

@@ -35,7 +35,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Help
 		public HelpPolicyChildView(Context context, IAttributeSet attrs, int defStyleAttr) :
 			base(context, attrs, defStyleAttr)
 		{
-			Orientation = Orientation.Vertical;
+			Orientation = Android.Widget.Orientation.Vertical;
 			// Inflating with this as root attaches the layout's children directly, so the
 			// FindViewById calls below must run after this line.
 			Inflate(context, Resource.Layout.help_policy_child_view, this);

@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Util;
+using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Bellalin.Mobile.Presentation.Droid.Elements;
 using Bellalin.Mobile.ViewModels.Profile;
@@ -11,7 +12,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Profile
     /// </summary>
     public class SelectAddressChildView : ConstraintLayout
     {
-        private readonly ElementStatableListView _addressListView;
+        private readonly LinearLayout _addressListView;
         private readonly ElementActionView _cantFindAddressView;
 
         public SelectAddressChildView(Context? context) : this(context, null)
@@ -27,7 +28,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Profile
         {
             // The layout is inflated into this view, so both lookups need these ids in the layout.
             Inflate(context, Resource.Layout.select_address_child_view, this);
-            _addressListView = FindViewById<ElementStatableListView>(Resource.Id.AddressesElementStatableListView);
+            _addressListView = FindViewById<LinearLayout>(Resource.Id.AddressesElementStatableListView);
             _cantFindAddressView = FindViewById<ElementActionView>(Resource.Id.CantFindAddressActionView);
         }
 
@@ -36,7 +37,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Profile
         /// </summary>
         public void SetUp(ISelectAddressChildViewModel childViewModel)
         {
-            _addressListView.SetUp(childViewModel.AddressListViewModel);
+            foreach (var addressListItemViewModel in childViewModel.AddressListItemViewModels)
+            {
+                var addressListItemView = new ElementSelectableListItemView(Context);
+                addressListItemView.SetUp(Context, addressListItemViewModel);
+                _addressListView.AddView(addressListItemView);
+            }
             _cantFindAddressView.SetUp(childViewModel.CantFindAddressViewModel);
         }
     }

@@ -13,6 +13,6 @@ namespace Bellalin.Mobile.Behaviors.Customer
     {
         Task<Channel> GetAddressChangeChannelAsync(CancellationToken token);
 
-        Task<Result> UpdateAddressAsync(Models.ChangeAddress changeAddress, CancellationToken cancellationToken);
+        Task<Result> UpdateAddressAsync(Models.ChangeAddress changeAddress, CancellationToken cancellationToken = default);
     }
 }

@@ -9,7 +9,6 @@ using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Threading;
 using Bellalin.Mobile.Behaviors.Authentication.WebJourney;
 using Bellalin.Mobile.Behaviors.Support;
-using Bellalin.Mobile.Behaviors.Support.Models;
 using Bellalin.Mobile.Components.Environment;
 using Bellalin.Mobile.Components.Threading;
 using Bellalin.Mobile.Models;
@@ -192,7 +191,7 @@ namespace Bellalin.Mobile.ViewModels.Help
 						// reference.
 						return policyDetailsProvider.DescriptionCommand?.Invoke() ?? Task.CompletedTask;
 					}))
-				}, policyDetailsProvider.Description, true, textStyle: ElementTextStyle.Body10);
+				}, policyDetailsProvider.Description, true, style: ElementTextStyle.Body10);
 			}
 
 			FooterText = _helpPolicyResources.HelpFooter;
@@ -217,23 +216,23 @@ namespace Bellalin.Mobile.ViewModels.Help
 			// The policy number is marked as an activated phrase so it can be styled or acted on
 			// within the sentence.
 			var policyText = string.Format(_helpPolicyResources.PolicyNumberSecurityTextFormat, _policyNumber);
-			PolicyNumberElementText = new ElementTextViewModel(policyText, activatedPhrases: new List<string>{_policyNumber});
+			PolicyNumberElementText = new ElementTextViewModel(policyText, ElementTextStyle.BodyRegularStandard, boldTextList: new List<string>{_policyNumber});
 
 			OnlineHelpElementText = new ElementTextViewModel(PensionStrings.ChooseHelpAndSupport, 
-				activatedPhrases: new List<string> { PensionStrings.HelpAndSupport, PensionStrings.GoToWebsite });
+				ElementTextStyle.BodyRegularStandard, boldTextList: new List<string> { PensionStrings.HelpAndSupport, PensionStrings.GoToWebsite });
 
 			// The command ignores its argument and always dials _contactNumber; the 1000 passed is
 			// the activity indicator time for the auto-resetting command.
 			PhoneNumberElementDetailsAction = 
-				new ElementDetailsActionViewModel(new NonMvvmCrossAutoResettingAsyncCommand<string>(CallProvidedNumber, mciiActivityIndicatorTime: 1000),
+				new ElementDetailsActionViewModel(new NonMvvmCrossAutoResettingAsyncCommand<string>(CallProvidedNumber, autoResetTimeoutMs: 1000),
 					_contactNumber, textStyle: ElementTextStyle.Button2)
 				{
 					DataContext = _contactNumber
 				};
 
 			GoToWebsiteActionViewModel = new ElementDetailsActionViewModel(
-				new NonMvvmCrossAutoResettingAsyncCommand<string>(PerformGoToWebsite, mciiActivityIndicatorTime: 1000), 
-				PensionStrings.GoToWebsite, styleType: DetailsActionStyleType.Arrowhead) { DataContext = _securePolicyNumber };
+				new NonMvvmCrossAutoResettingAsyncCommand<string>(PerformGoToWebsite, autoResetTimeoutMs: 1000), 
+				PensionStrings.GoToWebsite, detailStyleType: DetailsActionStyleType.Arrowhead) { DataContext = _securePolicyNumber };
 		}
 
 		private Task CallProvidedNumber(string _)

@@ -66,14 +66,14 @@ public class DeceasedCustomerChildViewModel : BaseChildViewModel, IDeceasedCusto
     {
         // The icon path is relative and is resolved against contentBaseUrl.
         Image = new ImageData(Presentation.Elements.ImageSource.FileSystem, UriConcatenator.CreateUri(contentBaseUrl, ImagePathContactUsIcon).AbsoluteUri);
-        var subtitle = string.Format(Resources.Support.DeceasedCustomerStrings.SubtitleFormat, Resources.Help.PhoneNumberStrings.DeceasedCustomerHelpNumber);
+        var subtitle = string.Format(Resources.Support.DeceasedCustomerStrings.SubtitleFormat, Products.Cards.PhoneNumberStrings.DeceasedCustomerHelpNumber);
         var commands = new List<KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>>();
         // Only the combination of tablet and UWP drops the phone link. A UWP phone or an iOS
         // tablet still gets it.
         var isSubtitlePhoneLinkVisible = _deviceInfo.DeviceIdiom != DeviceIdiom.Tablet || _deviceInfo.Platform != Platform.UWP;
         if (isSubtitlePhoneLinkVisible)
         {
-            commands.Add(new KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>(Resources.Help.PhoneNumberStrings.DeceasedCustomerHelpNumber, new NonMvvmCrossAsyncCommand(
+            commands.Add(new KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>(Products.Cards.PhoneNumberStrings.DeceasedCustomerHelpNumber, new NonMvvmCrossAsyncCommand(
                                                      () => SubtitlePhoneLinkAction(DeceasedCustomerEventType.SubtitlePhoneLinkClicked))));
         }
 
@@ -106,7 +106,7 @@ public class DeceasedCustomerChildViewModel : BaseChildViewModel, IDeceasedCusto
 
         _confirmationDialer.Dial(new ConfirmationDialer.ConfirmationDialerCallModel
         {
-            PhoneNumber = Resources.Help.PhoneNumberStrings.DeceasedCustomerHelpNumber
+            PhoneNumber = Products.Cards.PhoneNumberStrings.DeceasedCustomerHelpNumber
         });
         return Task.CompletedTask;
     }

@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Default,
         Bullet,
         Confirmed,
-        Denied
+        Denied,
+        Selected = Confirmed
     }
 }

@@ -20,5 +20,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Large,
         ExtraLarge,
         EdgeToEdge,
+        L = Large,
+        XLarge = ExtraLarge,
     }
 }

@@ -34,7 +34,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         )
         { }
 
-        public ElementMargins(ElementMargin left, ElementMargin top, ElementMargin right, ElementMargin bottom)
+        public ElementMargins(ElementMargin left = ElementMargin.None, ElementMargin top = ElementMargin.None, ElementMargin right = ElementMargin.None, ElementMargin bottom = ElementMargin.None)
         {
             Left = left;
             Top = top;

@@ -61,6 +61,20 @@ namespace Bellalin.Mobile.Presentation.Elements
 
         MediumLightText,
 
+        Body10,
+
+        Button2,
+
+        Header,
+
+        StrapLine,
+
+        Link,
+
+        PhoneNumberPrimary,
+
+        R5,
+
         Title = Heading3SemiBoldSecondary,
 
         TitleBold = Heading3BoldSecondary,

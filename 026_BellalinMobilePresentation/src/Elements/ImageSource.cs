@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Resource,
         Url,
+        FileSystem,
         Image = Resource
     }
 }

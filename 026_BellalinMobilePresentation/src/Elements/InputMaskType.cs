@@ -11,6 +11,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         NumericDecimal,
         Postcode,
         SortCode,
-        Decimal = NumericDecimal
+        PhoneNumber,
+        Decimal = NumericDecimal,
+        PostCode = Postcode
     }
 }

@@ -9,6 +9,8 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
         /// <summary>
         /// Blocks later runs until ResetExecution is called.
         /// </summary>
-        OnceOnly
+        OnceOnly,
+        Shared = AllowMultiple,
+        SingleUse = OnceOnly
     }
 }

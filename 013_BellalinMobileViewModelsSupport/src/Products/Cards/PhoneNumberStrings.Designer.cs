@@ -364,5 +364,11 @@ namespace Bellalin.Mobile.ViewModels.Support.Products.Cards {
                 return ResourceManager.GetString("CorporateMedicalInsuranceGeneralEnquiries", resourceCulture);
             }
         }
+        
+        public static string DeceasedCustomerHelpNumber {
+            get {
+                return ResourceManager.GetString("DeceasedCustomerHelpNumber", resourceCulture);
+            }
+        }
     }
 }

@@ -36,6 +36,6 @@ namespace Bellalin.Mobile.ViewModels.Operations.Preferences
         /// </summary>
         /// <param name="preferenceIdentifier">The identifier to check</param>
         /// <param name="isPreferred">Whether also to check for the preferred value or not Value is optional</param>
-        bool Contains(string preferenceIdentifier, bool? isPreferred);
+        bool Contains(string preferenceIdentifier, bool? isPreferred = null);
     }
 }

@@ -10,6 +10,8 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         ExternalLink,
         FactSheet,
         Pdf,
+        Arrowhead,
+        Inline,
         FactSheets = FactSheet,
         PDF = Pdf
     }

@@ -91,6 +91,7 @@ namespace Android.Widget
 
         public Orientation Orientation { get; set; }
         public GravityFlags Gravity { get; set; }
+        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
         public ShowDividers ShowDividers { get; set; }
         public Drawable DividerDrawable { get; private set; }
         public void SetDividerDrawable(Drawable divider) => DividerDrawable = divider;

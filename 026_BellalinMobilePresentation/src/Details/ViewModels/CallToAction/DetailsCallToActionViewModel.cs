@@ -45,6 +45,9 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Custom,
         IncreaseLimit,
         LinkMedium,
-        SingleHuge
+        SingleHuge,
+        Link,
+        Minimal,
+        NarrowTertiary
     }
 }
