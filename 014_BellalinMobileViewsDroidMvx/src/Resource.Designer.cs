@@ -168,6 +168,15 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A004B
 			public static int ButtonContinue = 2131361867;
 			
+			// aapt resource value: 0x7F0A0054
+			public static int ButtonHomeClaimCallEmergency = 2131361876;
+			
+			// aapt resource value: 0x7F0A0055
+			public static int ButtonHomeClaimCallHome = 2131361877;
+			
+			// aapt resource value: 0x7F0A0056
+			public static int ButtonHomeClaimOnline = 2131361878;
+			
 			// aapt resource value: 0x7F0A0059
 			public static int ButtonNeedHelp = 2131361881;
 			
@@ -288,6 +297,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A011B
 			public static int FundInformation = 2131362075;
 			
+			// aapt resource value: 0x7F0A0120
+			public static int GroupHomeClaimCallEmergency = 2131362080;
+			
 			// aapt resource value: 0x7F0A0123
 			public static int GroupMoreAboutYouCalsaro = 2131362083;
 			
@@ -404,6 +416,24 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0223
 			public static int LabelHeader = 2131362339;
+			
+			// aapt resource value: 0x7F0A022E
+			public static int LabelHomeClaimCallEmergencySubtitle = 2131362350;
+			
+			// aapt resource value: 0x7F0A022F
+			public static int LabelHomeClaimCallEmergencyTitle = 2131362351;
+			
+			// aapt resource value: 0x7F0A0230
+			public static int LabelHomeClaimCallHomeSubtitle = 2131362352;
+			
+			// aapt resource value: 0x7F0A0231
+			public static int LabelHomeClaimCallHomeTitle = 2131362353;
+			
+			// aapt resource value: 0x7F0A0232
+			public static int LabelHomeClaimCallUsTitle = 2131362354;
+			
+			// aapt resource value: 0x7F0A0233
+			public static int LabelHomeClaimOnlineTitle = 2131362355;
 			
 			// aapt resource value: 0x7F0A0235
 			public static int LabelImportantInformationConfirmationError = 2131362357;
@@ -524,6 +554,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A02F7
 			public static int LinkAntiFinancialCrimeChecksSinglePaymentInAppDetailCalsaro = 2131362551;
+			
+			// aapt resource value: 0x7F0A02F9
+			public static int LinkHomeClaimOnlineDescription = 2131362553;
 			
 			// aapt resource value: 0x7F0A02FD
 			public static int LinkUnemployedPaymentDescriptionSinglePaymentInAppDetailCalsaro = 2131362557;
@@ -795,6 +828,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0D010D
 			public static int fund_information_dialog_fragment = 2131558669;
+			
+			// aapt resource value: 0x7F0D010F
+			public static int home_claim_child_view = 2131558671;
 			
 			// aapt resource value: 0x7F0D0114
 			public static int manage_beneficiaries_child_view = 2131558676;

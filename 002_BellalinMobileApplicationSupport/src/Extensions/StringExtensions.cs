@@ -19,6 +19,12 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         public static bool IsNotNullOrWhitespace(this string value) => !string.IsNullOrWhiteSpace(value);
 
         /// <summary>
+        /// True when both strings are set and value holds toFind under the given comparison.
+        /// </summary>
+        public static bool CaseInsensitiveContains(this string value, string toFind, StringComparison comparison) =>
+            value != null && toFind != null && value.IndexOf(toFind, comparison) >= 0;
+
+        /// <summary>
         /// Every start index of toFind in the text, overlapping matches included.
         /// </summary>
         public static IList<int> IndexOfAll(this string value, string toFind)

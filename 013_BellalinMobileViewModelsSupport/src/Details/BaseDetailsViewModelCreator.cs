@@ -111,7 +111,7 @@ namespace Bellalin.Mobile.ViewModels.Support.Details
         /// <returns>Instance of the view model</returns>
         protected DetailsInformationItemViewModel CreateInformationItemViewModel(string title, string value,
             DetailsInformationItemAccessibilityIdentifiers accessibilityIdentifiers = null,
-            DetailsInformationItemType itemType = DetailsInformationItemType.Details)
+            DetailsInformationItemType itemType = DetailsInformationItemType.TitleAndValue)
         {
             return new DetailsInformationItemViewModel
             {

@@ -9,11 +9,10 @@ namespace Bellalin.Mobile.ViewModels.Support.TelephoneInput
     public interface ITelephoneInputHelper
     {
         /// <summary>
-        /// The pairs are plain ValueTuple&lt;string, string&gt; values with no element names, so
-        /// callers read them by position as Item1 and Item2. The list is a mutable List, and
+        /// The pairs are named countryName and diallingCode (Item1 and Item2 by position). The list is a mutable List, and
         /// changes a caller makes may affect other callers if an implementation returns a shared
         /// instance.
         /// </summary>
-        List<ValueTupleStringString> GetCountryAndInternationalDialingCodes();
+        List<(string countryName, string diallingCode)> GetCountryAndInternationalDialingCodes();
     }
 }

@@ -14,6 +14,7 @@ namespace Bellalin.Mobile.Models.Products
         LunarMonthly,
         BiAnnually,
         Fortnightly,
-        Weekly
+        Weekly,
+        Annually = Yearly
     }
 }

@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Models.Products
         Unknown,
         BellalinPlus,
         ECP,
+        Ishares,
         None = Unknown
     }
 }

@@ -13,6 +13,10 @@ namespace Bellalin.Mobile.Models.Products
         Suspended,
         Prospect,
         PendingCompliance,
+        Pending,
+        NoActivePlans,
+        Renewal,
+        Unavailable,
         Compliance = PendingCompliance,
         None = Unknown
     }

@@ -9,6 +9,8 @@ namespace Bellalin.Mobile.Models.Products
         Unknown,
         Contents,
         Buildings,
-        BuildingsAndContents
+        BuildingsAndContents,
+        BuildingsOnly = Buildings,
+        ContentsOnly = Contents
     }
 }

@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Models.Products
         DentalBenefitLimit,
         DentalExcessLimit,
         OpticalBenefitLimit,
-        OpticalExcessLimit
+        OpticalExcessLimit,
+        Outpatient = OutpatientLimit
     }
 }

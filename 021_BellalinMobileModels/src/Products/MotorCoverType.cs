@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Models.Products
     {
         Unknown,
         Comprehensive,
-        ThirdPartyFireAndTheft
+        ThirdPartyFireAndTheft,
+        ThirdPartyOnly
     }
 }

@@ -76,6 +76,11 @@ namespace Bellalin.Mobile.Models.Products
         /// </summary>
         public bool IsCanaryVariant() => IsSchemeVariant("Canary");
 
+        /// <summary>
+        /// True when the product's scheme variant is the BellalinPlus one (any letter case).
+        /// </summary>
+        public bool IsBellalinPlusVariant() => IsSchemeVariant("BellalinPlus");
+
         private bool IsSchemeVariant(string variant) => string.Equals(SchemeVariant, variant, System.StringComparison.OrdinalIgnoreCase);
     }
 }

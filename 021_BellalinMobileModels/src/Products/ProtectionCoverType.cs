@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Models.Products
     {
         Unknown,
         Increasing,
-        Decreasing
+        Decreasing,
+        DecreasingCover = Decreasing,
+        LevelCover
     }
 }

@@ -18,6 +18,20 @@ namespace Bellalin.Mobile.Models.Products
         AlpsIncomeProtection,
         AlpsSimpleLifeInsurance,
         AlpsQuoteMeHappyCriticalIllness,
-        AlpsQuoteMeHappyLifeInsurance
+        AlpsQuoteMeHappyLifeInsurance,
+        Alps,
+        AlpsInsuranceCover,
+        AlpsInsuranceCoverCritical,
+        CriticalIllness,
+        CriticalIllnessPremium,
+        Life,
+        PhiCriticalIllness,
+        PhiCriticalIllnessWithDeath,
+        PhiFamilyCriticalIllness,
+        PhiHospital,
+        PhiLifeTerm,
+        PhiTermWithDeath,
+        QuoteMeHappy,
+        SimpleLifeInsurance
     }
 }

@@ -25,5 +25,15 @@ namespace Bellalin.Mobile.Models.Products
         /// If <see langword="null"/>, then the supported type in this specific product has not been specified.
         /// </summary>
         public bool? AutoRenewalOptIn { get; set; }
+
+        /// <summary>
+        /// A Canary product on the premium tier.
+        /// </summary>
+        public bool IsPremiumCanaryVariant() => IsCanaryVariant() && Tier == Tier.Premium;
+
+        /// <summary>
+        /// A Canary product on any other tier, sold online.
+        /// </summary>
+        public bool IsOnlineCanaryVariant() => IsCanaryVariant() && Tier != Tier.Premium;
     }
 }

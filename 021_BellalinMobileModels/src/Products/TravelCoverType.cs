@@ -12,6 +12,7 @@ namespace Bellalin.Mobile.Models.Products
         Annual = AnnualMultiTrip,
         None = Unknown,
         Prestige = TravelPrestige,
-        SingleTrip = Single
+        SingleTrip = Single,
+        MultiTrip = AnnualMultiTrip
     }
 }

@@ -12,6 +12,7 @@ namespace Bellalin.Mobile.Models.Propositions
         ItTakesBellalin,
         MidLife,
         Sherpa,
-        OneBellalin
+        OneBellalin,
+        Personalisation = Sherpa
     }
 }

@@ -6,14 +6,16 @@ using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.PlatformAccount;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Models.Products.BellalinOnline;
-using Bellalin.Mobile.Models.Products.MyMoney;
-using Bellalin.Mobile.Models.Products.Offers;
 using Bellalin.Mobile.Models.Propositions;
 using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.DisplayData.GroupAccounts;
 using Bellalin.Mobile.ViewModels.DisplayData.HighPriorityPropositions;
 using Bellalin.Mobile.ViewModels.DisplayData.Offers;
 using Bellalin.Mobile.ViewModels.DisplayData.Products;
+using Bellalin.Mobile.ViewModels.DisplayData.Products.Insurance;
+using Bellalin.Mobile.ViewModels.DisplayData.Products.Investment;
+using Bellalin.Mobile.ViewModels.DisplayData.Products.Retirement;
+using Bellalin.Mobile.ViewModels.DisplayData.PlatformAccounts;
 using Bellalin.Mobile.ViewModels.DisplayData.Propositions;
 using Container = Bellalin.Mobile.Application.Support.Injection.Container.AppContainerProxy;
 

@@ -1,5 +1,4 @@
 using Bellalin.Mobile.Application.Support.Extensions;
-using Bellalin.Mobile.Application.Support.Injection.Attribute;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Models.Products.BellalinOnline;
 using Bellalin.Mobile.Presentation.Elements;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
-using Bellalin.Mobile.Application.Support.Injection.Attribute;
 using Bellalin.Mobile.Application.Support.Resource;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Presentation.Elements.Cards;

@@ -1,5 +1,4 @@
 using Bellalin.Mobile.Application.Support.Extensions;
-using Bellalin.Mobile.Application.Support.Injection.Attribute;
 using Bellalin.Mobile.Models.Configuration.Corporate;
 using Bellalin.Mobile.Repositories;
 

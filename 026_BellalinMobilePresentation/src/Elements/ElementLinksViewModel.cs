@@ -33,6 +33,10 @@ namespace Bellalin.Mobile.Presentation.Elements
         public Alignment Alignment { get; set; }
         public IList<KeyValuePair<string, IAsyncCommand>> LinksWithCommands { get; }
         public IList<string> BoldTextList { get; }
+        /// <summary>
+        /// Set by callers that want the medium-text count of the view overridden.
+        /// </summary>
+        public bool MediumCountOverride { get; }
 
         public ElementLinksViewModel(
             IList<KeyValuePair<string, IAsyncCommand>> linksWithCommands,
@@ -45,7 +49,8 @@ namespace Bellalin.Mobile.Presentation.Elements
             Alignment alignment = Alignment.Start,
             IList<string> boldTextList = null,
             ElementTextStyle boldStyle = ElementTextStyle.BodySemiBoldStandard,
-            bool replaceAll = false)
+            bool replaceAll = false,
+            bool mediumCountOverride = false)
         {
             LinksWithCommands = linksWithCommands;
             Text = text;
@@ -58,6 +63,7 @@ namespace Bellalin.Mobile.Presentation.Elements
             BoldTextList = boldTextList;
             BoldStyle = boldStyle;
             ReplaceAll = replaceAll;
+            MediumCountOverride = mediumCountOverride;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public bool IsEmphasized { get; }
         public ElementMargins? ElementMargins { get; }
 
-        public ElementProductPremiumViewModel(string intro, ElementCardStatusIndicatorViewModel status, string premium, string frequency, ElementLinksViewModel infoWithLinks, bool isEmphasized, ElementMargins? elementMargins = null)
+        public ElementProductPremiumViewModel(string intro, ElementCardStatusIndicatorViewModel status, string premium, string frequency, ElementLinksViewModel infoWithLinks, bool isEmphasized = false, ElementMargins? elementMargins = null)
         {
             Intro = intro;
             Status = status;

@@ -60,6 +60,11 @@ namespace Bellalin.Mobile.Presentation.Elements
         MediumText,
 
         MediumLightText,
+        Footer,
+        FootnoteLargeMedium,
+        LargeLight,
+        MediumSecondary,
+        SubheadlineMedium,
 
         Title = Heading3SemiBoldSecondary,
 
@@ -92,5 +97,6 @@ namespace Bellalin.Mobile.Presentation.Elements
         BodySmallInverted = BodySmallRegularInverted,
 
         BodySmallSemiBold = BodySmallSemiBoldStandard,
+        MediumLight = MediumLightText,
     }
 }

@@ -7,6 +7,9 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Resource,
         Url,
-        Image = Resource
+        Image = Resource,
+        App = Resource,
+        Embedded = Resource,
+        Remote = Url
     }
 }

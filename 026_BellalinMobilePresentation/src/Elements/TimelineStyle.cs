@@ -9,6 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         LightVariant,
         Dark,
         Callout,
-        Header
+        Header,
+        Dated
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Application.Support.Extensions;

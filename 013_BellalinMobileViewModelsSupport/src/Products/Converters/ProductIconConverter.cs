@@ -1,6 +1,7 @@
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Models.PlatformAccount;
 using Bellalin.Mobile.Models.Products;
+using Bellalin.Mobile.ViewModels.DisplayData.StringResources;
 
 namespace Bellalin.Mobile.ViewModels.Support.Products.Converters
 {

@@ -4,6 +4,7 @@ using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Models.PlatformAccount;
 using Bellalin.Mobile.Models.Products;
 using ProductStrings = Bellalin.Mobile.ViewModels.Support.Products.Cards.ProductStrings;
+using Bellalin.Mobile.ViewModels.DisplayData.StringResources;
 
 namespace Bellalin.Mobile.ViewModels.Support.Products.Converters
 {

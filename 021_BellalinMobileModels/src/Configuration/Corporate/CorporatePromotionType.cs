@@ -18,6 +18,8 @@ namespace Bellalin.Mobile.Models.Configuration.Corporate
         /// <summary>
         /// The Wellbeing Essentials promotion.
         /// </summary>
-        Wel
+        Wel,
+        DigitalGp = Dgp,
+        Wellbeing = Wel
     }
 }

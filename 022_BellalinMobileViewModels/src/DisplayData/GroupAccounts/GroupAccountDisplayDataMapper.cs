@@ -9,7 +9,6 @@ using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.ViewModels.DisplayData.StringResources;
 using Bellalin.Mobile.ViewModels.Support.Products;
 using Bellalin.Mobile.Models.Products;
-using Bellalin.Mobile.Models.Products.GroupProducts;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Cards;
 using System.Linq;
@@ -70,7 +69,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.GroupAccounts
                 // loading states cannot open details.
                 case GroupAccountDataState.Sufficient:
                     items.AddRange(GetSynchronizedDataElements(groupAccount, products));
-                    displayData.DisplayDataTappedCommand = commandCreator.CreateViewDetailsCommand(content: groupAccount);
+                    displayData.DisplayDataTappedCommand = commandCreator.CreateViewDetailsCommand(groupAccount: groupAccount);
                     break;
                 case GroupAccountDataState.Insufficient:
                     // Only the first product, or null when the list is empty, goes to the error

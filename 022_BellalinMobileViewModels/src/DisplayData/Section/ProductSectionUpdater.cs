@@ -66,7 +66,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
                     var indexToInsertSnapshotCard =
                         workplaceSection.Items.ToList().FindIndex(i => i.Tier.CompareTo(snapshotCardData.Tier) == 1);
 
-                    sectionCollection.Add(workplaceSectionIndex, indexToInsertSnapshotCard, snapshotCardData, updateUi: true);
+                    sectionCollection.Add(workplaceSectionIndex, indexToInsertSnapshotCard, snapshotCardData, notifyListener: true);
                 }
                 else if (workplaceSection == null && productSection != null &&
                          productSection.Items.ToList().Exists(i => i.Tier.Tier == 825) == false)
@@ -75,7 +75,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
                     var indexToInsertSnapshotCard =
                         productSection.Items.ToList().FindIndex(i => i.Tier.CompareTo(snapshotCardData.Tier) == 1);
 
-                    sectionCollection.Add(productSectionIndex, indexToInsertSnapshotCard, snapshotCardData, updateUi: true);
+                    sectionCollection.Add(productSectionIndex, indexToInsertSnapshotCard, snapshotCardData, notifyListener: true);
                 }
             }
         }

@@ -201,5 +201,95 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.StringResources {
                 return ResourceManager.GetString("Norravo", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Alps simple life insurance.
+        /// </summary>
+        public static string AlpsSimpleLifeInsurance {
+            get {
+                return ResourceManager.GetString("AlpsSimpleLifeInsurance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Bulk purchase annuity.
+        /// </summary>
+        public static string BulkPurchaseAnnuity {
+            get {
+                return ResourceManager.GetString("BulkPurchaseAnnuity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Income drawdown.
+        /// </summary>
+        public static string IncomeDrawdown {
+            get {
+                return ResourceManager.GetString("IncomeDrawdown", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Investment bond.
+        /// </summary>
+        public static string InvestmentBond {
+            get {
+                return ResourceManager.GetString("InvestmentBond", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} investment bond.
+        /// </summary>
+        public static string InvestmentBondEmployerFormat {
+            get {
+                return ResourceManager.GetString("InvestmentBondEmployerFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to My money account product.
+        /// </summary>
+        public static string MyMoneyAccountProduct {
+            get {
+                return ResourceManager.GetString("MyMoneyAccountProduct", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Norravo general investment.
+        /// </summary>
+        public static string NorravoGeneralInvestment {
+            get {
+                return ResourceManager.GetString("NorravoGeneralInvestment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Norravo isa.
+        /// </summary>
+        public static string NorravoIsa {
+            get {
+                return ResourceManager.GetString("NorravoIsa", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pension.
+        /// </summary>
+        public static string Pension {
+            get {
+                return ResourceManager.GetString("Pension", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} pension.
+        /// </summary>
+        public static string PensionEmployerFormat {
+            get {
+                return ResourceManager.GetString("PensionEmployerFormat", resourceCulture);
+            }
+        }
     }
 }

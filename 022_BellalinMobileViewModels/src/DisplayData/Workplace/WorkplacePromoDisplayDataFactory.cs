@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
-using Bellalin.Mobile.Application.Support.Injection.Attribute;
 using Bellalin.Mobile.Application.Support.Resource;
 using Bellalin.Mobile.Models.Configuration.Corporate;
 using Bellalin.Mobile.Repositories;

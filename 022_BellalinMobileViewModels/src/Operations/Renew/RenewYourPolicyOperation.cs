@@ -195,7 +195,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Renew
 					linksElement,
 					GetPaymentsExplainer(product),
 					true,
-					textStyle: ElementTextStyle.MediumSecondary
+					style: ElementTextStyle.MediumSecondary
 				)
 			);
 		}
@@ -220,9 +220,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Renew
 				null,
 				premium.Value.ToCurrencyString(),
 				_renewYourPolicyResources.PremiumFrequency,
-				new ElementLinksViewModel(
-					explainerText: learnMoreDescription,
-					textStyle: ElementTextStyle.MediumSecondary
+				new ElementLinksViewModel(null,
+					learnMoreDescription,
+					style: ElementTextStyle.MediumSecondary
 				),
 				true
 			);

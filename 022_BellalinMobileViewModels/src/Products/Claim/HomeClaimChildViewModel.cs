@@ -60,7 +60,7 @@ namespace Bellalin.Mobile.ViewModels.Products.Claim
                                                                   ClaimStrings.DescriptionClaimOnline,
                                                                   true,
                                                                   null,
-                                                                  textStyle: ElementTextStyle.Footer);
+                                                                  style: ElementTextStyle.Footer);
 
             // The online claim itself is handled by the command supplied by the caller, not by
             // this class.

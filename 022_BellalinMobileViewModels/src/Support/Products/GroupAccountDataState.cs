@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.ViewModels.Support.Products
     {
         Uninitialized,
         Sufficient,
-        Insufficient
+        Insufficient,
+        Populated = Sufficient,
+        Synchronized = Insufficient
     }
 }

@@ -12,6 +12,8 @@ namespace Bellalin.Mobile.ViewModels.Support.Products
         ValuationPresent,
         NoActivePlans,
         Prospect,
-        PendingCompliance
+        PendingCompliance,
+        ValuationAvailable = ValuationPresent,
+        Unavailable = ValuationUnavailable
     }
 }

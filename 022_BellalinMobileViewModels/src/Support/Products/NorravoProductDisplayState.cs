@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.ViewModels.Support.Products
         /// </summary>
         ValuationUnavailable,
         ValuationPresent,
-        ValuationPending
+        ValuationPending,
+        ValuationAvailable = ValuationPresent
     }
 }

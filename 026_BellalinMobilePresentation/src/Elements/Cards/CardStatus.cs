@@ -14,6 +14,14 @@ namespace Bellalin.Mobile.Presentation.Elements.Cards
         IncompleteTask,
         IncompleteTaskChevron,
         Urgent,
-        OldVersion
+        OldVersion,
+        Add,
+        Available,
+        Green,
+        Info,
+        Neutral,
+        Ok,
+        StatusDefault,
+        Verify
     }
 }

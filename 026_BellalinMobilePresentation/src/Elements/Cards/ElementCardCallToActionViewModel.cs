@@ -8,12 +8,17 @@ namespace Bellalin.Mobile.Presentation.Elements.Cards {
   /// </summary>
   [ExcludeFromCodeCoverage]
   public sealed class ElementCardCallToActionViewModel : ElementViewModel {
-    public ElementCardCallToActionViewModel(Tuple<string, IAsyncCommand> callToAction, bool isEnabled = true) {
+    public ElementCardCallToActionViewModel(Tuple<string, IAsyncCommand> callToAction, bool isEnabled = true,
+      bool isSpannedHorizontally = false, bool hideWhenOffline = false) {
       CallToAction = callToAction;
       IsEnabled = isEnabled;
+      IsSpannedHorizontally = isSpannedHorizontally;
+      HideWhenOffline = hideWhenOffline;
     }
 
     public Tuple<string, IAsyncCommand> CallToAction { get; }
     public bool IsEnabled { get; }
+    public bool IsSpannedHorizontally { get; }
+    public bool HideWhenOffline { get; }
   }
 }

@@ -27,6 +27,8 @@ namespace Bellalin.Mobile.Presentation.Elements.Cards
     {
         Undefined,
         Horizontal,
-        Vertical
+        Vertical,
+        Horizontally = Horizontal,
+        Vertically = Vertical
     }
 }

@@ -28,11 +28,17 @@ namespace Bellalin.Mobile.Presentation.Elements.Cards
 
         public bool IsLastItem { get; }
 
-        public ElementCardTitleValueViewModel(string title, string value, bool isLastItem = false)
+        /// <summary>
+        /// True while the value is still being fetched.
+        /// </summary>
+        public bool IsLoading { get; }
+
+        public ElementCardTitleValueViewModel(string title, string value, bool isLastItem = false, bool isLoading = false)
         {
             Title = title;
             Value = value;
             IsLastItem = isLastItem;
+            IsLoading = isLoading;
         }
     }
 }

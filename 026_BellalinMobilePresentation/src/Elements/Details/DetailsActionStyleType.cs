@@ -10,6 +10,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         ExternalLink,
         FactSheet,
         Pdf,
+        Active,
         FactSheets = FactSheet,
         PDF = Pdf
     }

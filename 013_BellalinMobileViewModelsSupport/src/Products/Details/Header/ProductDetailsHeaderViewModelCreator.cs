@@ -1,6 +1,6 @@
 using Bellalin.Mobile.Presentation.Details.ViewModels.Header;
 using Bellalin.Mobile.Models.Products;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.ViewModels.Support.Products.Details.StringResources;
 
 namespace Bellalin.Mobile.ViewModels.Support.Products.Details.Header

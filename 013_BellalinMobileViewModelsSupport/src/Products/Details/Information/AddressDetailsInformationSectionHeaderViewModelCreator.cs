@@ -1,6 +1,6 @@
 using Bellalin.Mobile.Presentation.Details.ViewModels.Information;
 using Bellalin.Mobile.Models;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Extensions;
 
 namespace Bellalin.Mobile.ViewModels.Support.Products.Details.Information

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Bellalin.Mobile.Presentation.Details.ViewModels.Information;
 using Bellalin.Mobile.Models.Products;
-using Bellalin.Mobile.Application.Support.Error;
+using Exception = Bellalin.Mobile.Application.Support.Error.Exception;
 using Bellalin.Mobile.Application.Support.Extensions;
 
 namespace Bellalin.Mobile.ViewModels.Support.Products.Details.Information

@@ -1,5 +1,4 @@
 using Bellalin.Mobile.Application.Support.Configuration;
-using Bellalin.Mobile.Application.Support.Configuration.Secure.SettingsDescription;
 
 namespace Bellalin.Mobile.ViewModels.DisplayData.Products.Insurance
 {

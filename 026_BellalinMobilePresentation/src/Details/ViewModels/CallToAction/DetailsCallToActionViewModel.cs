@@ -32,7 +32,8 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
     public enum CallToActionProcessType
     {
         Unknown,
-        Renew
+        Renew,
+        CreateQuote
     }
 
     public enum CallToActionStyleType
@@ -45,6 +46,8 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Custom,
         IncreaseLimit,
         LinkMedium,
-        SingleHuge
+        SingleHuge,
+        Border,
+        LinkText
     }
 }

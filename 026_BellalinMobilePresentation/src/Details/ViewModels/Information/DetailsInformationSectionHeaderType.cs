@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels.Information
     {
         Default,
         Home,
-        Motor
+        Motor,
+        Address = Home,
+        Vehicle = Motor
     }
 }

@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels.Information
     {
         Information,
         Clickable,
-        Url
+        Url,
+        Policy = Information
     }
 }

@@ -1,6 +1,5 @@
 using Bellalin.Mobile.Application.Support.Injection.Configuration;
 using Bellalin.Mobile.Application.Support.Injection.Container;
-using ICommander = Bellalin.Mobile.ViewModels.ICommander;
 
 namespace Bellalin.Mobile.ViewModels.DisplayData.Workplace.Injection.Module
 {
