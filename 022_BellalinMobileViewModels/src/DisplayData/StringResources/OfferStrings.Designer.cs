@@ -1,4 +1,4 @@
-namespace Bellalin.Mobile.ViewModels.DisplayData.Offers {
+namespace Bellalin.Mobile.ViewModels.DisplayData.StringResources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Offers {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Bellalin.Mobile.ViewModels.DisplayData.Offers.OfferStrings", typeof(OfferStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Bellalin.Mobile.ViewModels.DisplayData.StringResources.OfferStrings", typeof(OfferStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,0 +1,27 @@
+using System.Linq;
+using Bellalin.Mobile.Models.Customer;
+using Bellalin.Mobile.Models.Products;
+using Bellalin.Mobile.Repositories;
+
+namespace Bellalin.Mobile.ViewModels.DisplayData.Propositions
+{
+    /// <summary>
+    /// Eligible when the customer holds a BellalinPlus motor policy, whose other cars can join it.
+    /// </summary>
+    public class BellalinPlusOtherCarsPropositionEligibilityCalculator : IPropositionEligibilityCalculator
+    {
+        private readonly IBasicRepository<Customer> _customerRepository;
+
+        public BellalinPlusOtherCarsPropositionEligibilityCalculator(IBasicRepository<Customer> customerRepository)
+        {
+            _customerRepository = customerRepository;
+        }
+
+        public bool IsEligible()
+        {
+            // Blocks on the repository call, as the display data mapper factory does.
+            var customer = _customerRepository.Get<Customer>().GetAwaiter().GetResult();
+            return customer?.Products != null && customer.Products.Any(p => p is MotorProduct && p.IsBellalinPlusVariant());
+        }
+    }
+}
