@@ -60,6 +60,11 @@ namespace Bellalin.Mobile.Presentation.Elements
         MediumText,
 
         MediumLightText,
+        Footer,
+        FootnoteLargeMedium,
+        LargeLight,
+        MediumSecondary,
+        SubheadlineMedium,
 
         Body10,
 
@@ -106,5 +111,6 @@ namespace Bellalin.Mobile.Presentation.Elements
         BodySmallInverted = BodySmallRegularInverted,
 
         BodySmallSemiBold = BodySmallSemiBoldStandard,
+        MediumLight = MediumLightText,
     }
 }

@@ -8,6 +8,9 @@ namespace Bellalin.Mobile.Presentation.Elements
         Resource,
         Url,
         FileSystem,
-        Image = Resource
+        Image = Resource,
+        App = Resource,
+        Embedded = Resource,
+        Remote = Url
     }
 }

@@ -12,6 +12,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Pdf,
         Arrowhead,
         Inline,
+        Active,
         FactSheets = FactSheet,
         PDF = Pdf
     }

@@ -32,7 +32,8 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
     public enum CallToActionProcessType
     {
         Unknown,
-        Renew
+        Renew,
+        CreateQuote
     }
 
     public enum CallToActionStyleType
@@ -48,6 +49,8 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         SingleHuge,
         Link,
         Minimal,
-        NarrowTertiary
+        NarrowTertiary,
+        Border,
+        LinkText
     }
 }
