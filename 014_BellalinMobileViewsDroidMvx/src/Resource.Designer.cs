@@ -829,6 +829,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D01C3
 			public static int pension_emv_child_view = 2131558851;
 			
+			// aapt resource value: 0x7F0D01ED
+			public static int settings_footer_item = 2131558893;
+			
 			// aapt resource value: 0x7F0D01F0
 			public static int single_payment_bacs_pay_calsaro_child_view = 2131558896;
 			
@@ -867,6 +870,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0D0209
 			public static int snapshot_retirement_income_potential_child_view = 2131558921;
+			
+			// aapt resource value: 0x7F0D021D
+			public static int text_with_action_item = 2131558941;
 			
 			// aapt resource value: 0x7F0D0223
 			public static int trusted_device_item = 2131558947;

@@ -57,6 +57,6 @@ namespace Bellalin.Mobile.Application.Support.Async
         /// </summary>
         public static Task SafelyExtractTask(Func<Task> func) => func?.Invoke() ?? Task.CompletedTask;
 
-        public static Task SafelyExtractTask<T>(Func<T, Task> func, T arg) => func?.Invoke(arg) ?? Task.CompletedTask;
+        public static Task SafelyExtractTask<T>(this Func<T, Task> func, T arg) => func?.Invoke(arg) ?? Task.CompletedTask;
     }
 }

@@ -18,6 +18,9 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
         public static bool IsNotNullOrWhitespace(this string value) => !string.IsNullOrWhiteSpace(value);
 
+        public static string CapitalizeFirstLetter(this string value) =>
+            string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1);
+
         /// <summary>
         /// Every start index of toFind in the text, overlapping matches included.
         /// </summary>
@@ -92,5 +95,11 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
         public static string JoinItemsWithSeparator<T>(this IEnumerable<T> items, string separator) =>
             items == null ? string.Empty : string.Join(separator, items.Select(item => item?.ToString()));
+
+        /// <summary>
+        /// The postcode trimmed, with each run of spaces inside it made one space; null stays null.
+        /// </summary>
+        public static string CleanPostcodeSpaces(this string postcode) =>
+            postcode == null ? null : string.Join(" ", postcode.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
     }
 }

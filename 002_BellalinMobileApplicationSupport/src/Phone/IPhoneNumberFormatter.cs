@@ -14,6 +14,7 @@ namespace Bellalin.Mobile.Application.Support.Phone
         Mobile,
         MobileOrLandline,
         Landline,
-        Other
+        Other,
+        FixedLine = Landline,
     }
 }

@@ -41,6 +41,7 @@ namespace Bellalin.Mobile.Models.Authentication
         OK = Success,
         PolicyDoesntExist = NoPolicyFound,
         UnexpectedError = UnknownError,
-        ValidationFailure = ValidationFailed
+        ValidationFailure = ValidationFailed,
+        Successful = Success,
     }
 }

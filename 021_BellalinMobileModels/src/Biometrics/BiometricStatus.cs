@@ -18,6 +18,10 @@ namespace Bellalin.Mobile.Models.Biometrics
         Ready,
         SecurityStorageLockOut,
         Unavailable,
-        UnknownError
+        UnknownError,
+        Enabled = Active,
+        Available = Active,
+        UnavailableDisabled = Configurable,
+        UnavailableLockedOut = SecurityStorageLockOut,
     }
 }

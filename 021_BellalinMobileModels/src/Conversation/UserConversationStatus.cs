@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Models.Conversation
         ProcessingUserResponse,
         Ended,
         InProgress,
-        NotStarted
+        NotStarted,
+        Busy = ProcessingUserResponse,
     }
 }

@@ -30,7 +30,11 @@ namespace Bellalin.Mobile.ViewModels.Settings
         RemoveOtherDevice,
         DoNotRemoveOtherDevice,
         RemoveCurrentDevice,
-        DoNotRemoveCurrentDevice
+        DoNotRemoveCurrentDevice,
+        RemoveTrustedDeviceConfirmed = RemoveOtherDevice,
+        RemoveTrustedDeviceDismissed = DoNotRemoveOtherDevice,
+        RemoveTrustedDeviceCurrentDeviceConfirmed = RemoveCurrentDevice,
+        RemoveTrustedDeviceCurrentDeviceDismissed = DoNotRemoveCurrentDevice,
     }
 
     /// <summary>

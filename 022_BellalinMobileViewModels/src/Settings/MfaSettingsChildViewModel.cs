@@ -427,8 +427,8 @@ namespace Bellalin.Mobile.ViewModels.Settings
         {
             ErrorImageViewModel = new ElementImageViewModel(
                 new ImageData(ImageSource.Embedded, ErrorImageName),
-                imageSize: ImageSize.Small,
-                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.XLarge));
+                size: ImageSize.Small,
+                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.XLarge));
         }
 
         private void SetUpConnectionErrorTryAgainMessage()
@@ -442,10 +442,10 @@ namespace Bellalin.Mobile.ViewModels.Settings
                 linkedElementActions,
                 messageText,
                 isHighContrast,
-                margins: ElementMargins.ExternalNoneExternalExternal(),
+                elementMargins: ElementMargins.ExternalNoneExternalExternal(),
                 style: style,
-                identifier: LabelTryAgainIdentifier,
-                lastParagraphAlignment :Alignment.Center);
+                dataContext: LabelTryAgainIdentifier,
+                alignment :Alignment.Center);
         }
 
         private List<KeyValuePair<string, IAsyncCommand>> CreateConnectionErrorTryAgainCommand()
@@ -485,9 +485,9 @@ namespace Bellalin.Mobile.ViewModels.Settings
                 linkedElementActions,
                 messageText,
                 isHighContrast,
-                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.Medium),
+                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.Medium),
                 style: style,
-                identifier: LabelHowItWorksIdentifier);
+                dataContext: LabelHowItWorksIdentifier);
         }
 
         private List<KeyValuePair<string, IAsyncCommand>> CreateHowItWorksCommand()
@@ -512,14 +512,14 @@ namespace Bellalin.Mobile.ViewModels.Settings
             {
                 ElementViewModels = new List<ElementViewModel>
                 {
-                    new ElementTextViewModel(_mfaResources.HowItWorks, ElementTextStyle.Title, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
-                    new ElementTextViewModel(_mfaResources.HowItWorksPopupBody, ElementTextStyle.Body, margins: ElementMargins.ExternalInternalExternalNone()),
-                    new ElementTextViewModel(_mfaResources.WhyMfaHeader, ElementTextStyle.SmallTitle, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
-                    new ElementTextViewModel(_mfaResources.WhyMfaBody, ElementTextStyle.Body, margins: ElementMargins.ExternalInternalExternalNone()),
+                    new ElementTextViewModel(_mfaResources.HowItWorks, ElementTextStyle.Title, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
+                    new ElementTextViewModel(_mfaResources.HowItWorksPopupBody, ElementTextStyle.Body, elementMargins: ElementMargins.ExternalInternalExternalNone()),
+                    new ElementTextViewModel(_mfaResources.WhyMfaHeader, ElementTextStyle.SmallTitle, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
+                    new ElementTextViewModel(_mfaResources.WhyMfaBody, ElementTextStyle.Body, elementMargins: ElementMargins.ExternalInternalExternalNone()),
                     new ElementImageViewModel(
                         new ImageData(ImageSource.Embedded, HowItWorksImageName),
-                        imageSize: ImageSize.Small,
-                        margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Medium))
+                        size: ImageSize.Small,
+                        elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Medium))
                 },
                 IsCancelable = true,
                 NeutralAction = new Tuple<string, IAsyncCommand>(CommonStrings.Close, null)
@@ -569,7 +569,7 @@ namespace Bellalin.Mobile.ViewModels.Settings
         private void SetUpChangeNumberDivider()
         {
             ChangeNumberDividerViewModel = new ElementDividerViewModel(
-                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.None, ElementMargin.None));
+                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.None, ElementMargin.None));
         }
 
         private void SetUpChangeNumberAction()
@@ -597,8 +597,8 @@ namespace Bellalin.Mobile.ViewModels.Settings
         {
             TrustThisDeviceImageViewModel = new ElementImageViewModel(
                 new ImageData(ImageSource.Embedded, TrustThisDevicesImageName),
-                imageSize: ImageSize.Medium,
-                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.XLarge));
+                size: ImageSize.Medium,
+                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.XLarge));
         }
 
         private void SetUpTrustedDevicesListErrorImageData()
@@ -617,10 +617,10 @@ namespace Bellalin.Mobile.ViewModels.Settings
                 new NonMvvmCrossAsyncCommand<string>(TrustThisDeviceCommand),
                 CallToActionStyleType.MediumPrimary,
                 _mfaResources.TrustThisDeviceButtonTitle,
-                contextId: null,
-                style: ElementTextStyle.Body,
-                margins: ElementMargins.ExternalNoneExternalExternal(),
-                identifier: TrustThisDeviceIdentifier);
+                prependedText: null,
+                textStyle: ElementTextStyle.Body,
+                elementMargins: ElementMargins.ExternalNoneExternalExternal(),
+                dataContext: TrustThisDeviceIdentifier);
         }
 
         /// <summary>

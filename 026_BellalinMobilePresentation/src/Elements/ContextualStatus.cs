@@ -9,6 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Success,
         Warning,
         Error,
-        Info = Information
+        Info = Information,
+        Alert = Warning,
     }
 }

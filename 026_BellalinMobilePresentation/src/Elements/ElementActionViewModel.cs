@@ -39,7 +39,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// <summary>
         /// For subclasses that supply no style type, so StyleType keeps its default enum value.
         /// </summary>
-        protected ElementActionViewModel(
+        public ElementActionViewModel(
             IAsyncCommand<string> command,
             string text,
             string prependedText = null,

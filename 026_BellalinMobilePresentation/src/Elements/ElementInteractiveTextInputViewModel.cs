@@ -19,6 +19,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string PlaceholderText { get; }
         public string LeadingIcon { get; }
         public bool IsObfuscated { get; }
+        public bool ShowErrorAutomatic { get; }
+        public bool IsPasswordVisibilityButtonEnabled { get; }
         public ElementMargins? ElementMargins { get; }
         /// <summary>
         /// IsSensitiveField and IsFinalInput stay settable after construction, and no event reports
@@ -93,8 +95,12 @@ namespace Bellalin.Mobile.Presentation.Elements
             string dataContext = null,
             bool isFinalInput = false,
             InputMaskType inputMaskType = InputMaskType.None,
-            bool isSensitiveField = false) : base(onInput)
+            bool isSensitiveField = false,
+            bool showErrorAutomatic = false,
+            bool isPasswordVisibilityButtonEnabled = false) : base(onInput)
         {
+            ShowErrorAutomatic = showErrorAutomatic;
+            IsPasswordVisibilityButtonEnabled = isPasswordVisibilityButtonEnabled;
             // No handler can be attached before construction ends, so these assignments raise
             // nothing. Views read the initial values when they bind.
             Text = text;

@@ -54,6 +54,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string AdditionalInfo { get; set; }
         public ElementMargins? ElementMargins { get; }
         public ElementLargeActionStyle Style { get; }
+        public bool IsTextStyleBold { get; }
 
         public ElementLargeActionViewModel(
             string title,
@@ -63,8 +64,10 @@ namespace Bellalin.Mobile.Presentation.Elements
             ElementMargins? elementMargins = null,
             string additionalInfo = null,
             ElementLargeActionStyle style = ElementLargeActionStyle.Default,
-            bool showIcon = true)
+            bool showIcon = true,
+            bool isTextStyleBold = false)
         {
+            IsTextStyleBold = isTextStyleBold;
             Title = title;
             Detail = detail;
             ImageData = imageData;

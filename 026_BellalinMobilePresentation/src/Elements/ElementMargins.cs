@@ -34,7 +34,15 @@ namespace Bellalin.Mobile.Presentation.Elements
         )
         { }
 
-        public ElementMargins(ElementMargin left, ElementMargin top, ElementMargin right, ElementMargin bottom)
+        /// <summary>
+        /// Each edge as the number of its ElementMargin step, e.g. (3, 4, 3, 0) gives External,
+        /// MediumExternal, External, None.
+        /// </summary>
+        public ElementMargins(int left, int top, int right, int bottom)
+            : this((ElementMargin)left, (ElementMargin)top, (ElementMargin)right, (ElementMargin)bottom)
+        { }
+
+        public ElementMargins(ElementMargin left = ElementMargin.None, ElementMargin top = ElementMargin.None, ElementMargin right = ElementMargin.None, ElementMargin bottom = ElementMargin.None)
         {
             Left = left;
             Top = top;

@@ -16,8 +16,12 @@ namespace Bellalin.Mobile.Presentation.Elements
             ElementMargins? elementMargins = null,
             bool isAnimated = true,
             string counterPrefix = null,
-            string counterTitle = null)
+            string counterTitle = null,
+            bool isAccessibilityEnabled = false,
+            bool showTrailingDivider = false)
         {
+            IsAccessibilityEnabled = isAccessibilityEnabled;
+            ShowTrailingDivider = showTrailingDivider;
             // A null prefix falls back to the localized default.
             ProgressText = counterPrefix ?? ElementStringResources.StepCounterProgressTextPrefix;
             NumberOfSteps = numberOfSteps;
@@ -31,6 +35,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         public int CurrentStep { get; private set; }
         public ElementMargins? ElementMargins { get; }
         public bool IsAnimated { get; }
+        public bool IsAccessibilityEnabled { get; }
+        public bool ShowTrailingDivider { get; }
         public string AdditionalText { get; }
         public StepCounterStyle Style { get; set; } = StepCounterStyle.Light;
         public string StepCounterProgressText => GetProgressStringFormat();

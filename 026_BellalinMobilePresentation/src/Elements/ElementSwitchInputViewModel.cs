@@ -25,7 +25,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string AdditionalInfoTitle { get; set; }
         public string AdditionalInfoDescription { get; set; }
 
-        public ElementSwitchInputViewModel(string text, bool? switchState, Func<ElementSwitchInputViewModel, bool?, Task> onInput, string dataContext, string additionalInfoTitle = null, string additionalInfoDescription = null, ElementMargins? elementMargins = null)
+        public ElementSwitchInputViewModel(string text, bool? switchState, Func<ElementSwitchInputViewModel, bool?, Task> onInput, string dataContext = null, string additionalInfoTitle = null, string additionalInfoDescription = null, ElementMargins? elementMargins = null)
         {
             Text = text;
             SwitchState = switchState;

@@ -11,8 +11,9 @@ namespace Bellalin.Mobile.Presentation.Elements {
   public class ElementTextInputViewModel :ElementInputViewModel {
     public ElementTextInputViewModel(string text, string leadingText, string placeholderText, Action<string, string> onInput,
       InputMaskType inputMaskType = InputMaskType.None, ValidationFunc validationFunc = null, bool isFinalInput = false,
-      bool showDoneButton = false, bool isEmptyStringValid = true, ElementMargins? elementMargins = null) : base(
+      bool showDoneButton = false, bool isEmptyStringValid = true, ElementMargins? elementMargins = null, bool isBold = false) : base(
       onInput) {
+      IsBold = isBold;
       Text = text;
       PlaceholderText = placeholderText;
       LeadingText = leadingText;
@@ -24,6 +25,13 @@ namespace Bellalin.Mobile.Presentation.Elements {
       ElementMargins = elementMargins;
     }
 
+    /// <summary>
+    /// A text input with no leading text or placeholder.
+    /// </summary>
+    public ElementTextInputViewModel(string text, Action<string, string> onInput = null, bool isBold = false) : this(text,
+      null, null, onInput, isBold: isBold) { }
+
+    public bool IsBold { get; }
     public string Text { get; set; }
     public string PlaceholderText { get; }
     public string LeadingText { get; }

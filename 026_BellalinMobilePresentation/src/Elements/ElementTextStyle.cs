@@ -92,5 +92,91 @@ namespace Bellalin.Mobile.Presentation.Elements
         BodySmallInverted = BodySmallRegularInverted,
 
         BodySmallSemiBold = BodySmallSemiBoldStandard,
+
+        H1 = Heading3BoldSecondary,
+
+        Heading1 = Heading3BoldSecondary,
+
+        TitleLarge = Heading3BoldSecondary,
+
+        ScreenHeader = Heading3BoldSecondary,
+
+        Header = Heading3SemiBoldSecondary,
+
+        Heading = Heading3SemiBoldSecondary,
+
+        Heading2 = Heading3SemiBoldSecondary,
+
+        HeadlineTwo = Heading3SemiBoldSecondary,
+
+        Heading3 = Heading3SemiBoldSecondary,
+
+        Subheading = Heading4SemiBoldSecondary,
+
+        Subhead = Heading4SemiBoldSecondary,
+
+        SmallHeading = Heading4SemiBoldSecondary,
+
+        SmallTitle = Heading4SemiBoldSecondary,
+
+        Gamma = Heading4SemiBoldSecondary,
+
+        Heading5 = Heading5SemiBoldSecondary,
+
+        H5 = Heading5SemiBoldSecondary,
+
+        Header5 = Heading5SemiBoldSecondary,
+
+        Delta = Heading5SemiBoldSecondary,
+
+        H6 = Heading5RegularSecondary,
+
+        BodySeparatorHeading = Heading5BoldSecondary,
+
+        BodyText = BodyRegularStandard,
+
+        BodyOne = BodyRegularStandard,
+
+        Paragraph2 = BodyRegularStandard,
+
+        Paragraph3 = BodyRegularStandard,
+
+        TextM = BodyRegularStandard,
+
+        NormalBlack = BodyRegularStandard,
+
+        Primary16Black1Left = BodyRegularStandard,
+
+        TextInputField = BodyRegularStandard,
+
+        LightUnderlinePurpleLink = BodyRegularStandard,
+
+        Width = BodyRegularStandard,
+
+        BodyGrey = BodyRegularSecondary,
+
+        Primary16Grey4Left = BodyRegularSecondary,
+
+        ActionMain = BodySemiBoldStandard,
+
+        LinkTextBold = BodySemiBoldStandard,
+
+        Paragraph4 = BodySmallRegularStandard,
+
+        TextS = BodySmallRegularStandard,
+
+        Small = BodySmallRegularStandard,
+
+        SmallBlack = BodySmallRegularStandard,
+
+        InlineSmallContent = BodySmallRegularStandard,
+
+        Label1 = BodySmallRegularStandard,
+
+        Copyright = BodySmallRegularStandard,
+
+        Italic = BodySmallRegularStandard,
+
+        SmallTextGrey = SmallLightText,
     }
 }

@@ -18,10 +18,11 @@ namespace Bellalin.Mobile.Presentation.Elements {
     public ElementValidatedTextInputViewModel(IList<ValidationRuleViewModel> validationRules, string placeholderText,
       Action<string, string> onInput, bool isEnabled = true, string text = null,
       string errorText = null, bool isObfuscated = false, ElementMargins? elementMargins = null,
-      string dataContext = null, bool isSensitiveField = false) : base(
+      string dataContext = null, bool isSensitiveField = false, bool isPasswordVisibilityButtonEnabled = false) : base(
       placeholderText, onInput, isEnabled, text, errorText, leadingIcon: null,
       isObfuscated, elementMargins, dataContext, isFinalInput: false,
-      inputMaskType: InputMaskType.None, isSensitiveField: isSensitiveField)
+      inputMaskType: InputMaskType.None, isSensitiveField: isSensitiveField,
+      isPasswordVisibilityButtonEnabled: isPasswordVisibilityButtonEnabled)
     {
       ValidationRules = validationRules;
     }

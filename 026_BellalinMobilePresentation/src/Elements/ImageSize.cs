@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Large,
         Medium,
-        Small
+        Small,
+        Default = Medium,
     }
 }

@@ -7,6 +7,10 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Resource,
         Url,
-        Image = Resource
+        Image = Resource,
+        Embedded = Resource,
+        Local = Resource,
+        Platform = Resource,
+        Drawable = Resource,
     }
 }

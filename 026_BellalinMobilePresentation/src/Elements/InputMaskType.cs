@@ -11,6 +11,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         NumericDecimal,
         Postcode,
         SortCode,
-        Decimal = NumericDecimal
+        Decimal = NumericDecimal,
+        Default = None,
+        Username = None,
     }
 }

@@ -25,7 +25,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     }
 
     public ValidationRuleViewModel(string message,
-      Func<string, bool> validator, bool onlyShowWhenInvalid)
+      Func<string, bool> validator, bool onlyShowWhenInvalid = false)
     {
       Message = message;
       Validator = validator;

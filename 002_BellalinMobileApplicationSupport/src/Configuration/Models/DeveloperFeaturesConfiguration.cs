@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace Bellalin.Mobile.Application.Support.Configuration.Models
@@ -10,5 +11,15 @@ namespace Bellalin.Mobile.Application.Support.Configuration.Models
     {
         [DataMember]
         public bool WiremockSupportEnabled { get; set; }
+
+        /// <summary>
+        /// Stand-alone mode: the API paths answered by the stand-alone responses (enabled) or
+        /// left to the real server (disabled); the mix screen fills one list at a time.
+        /// </summary>
+        [DataMember]
+        public IList<string> StandaloneEnabledPaths { get; set; } = new List<string>();
+
+        [DataMember]
+        public IList<string> StandaloneDisabledPaths { get; set; } = new List<string>();
     }
 }

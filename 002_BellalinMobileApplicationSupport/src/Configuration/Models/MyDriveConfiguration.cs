@@ -17,5 +17,11 @@ namespace Bellalin.Mobile.Application.Support.Configuration.Models
 
         [DataMember]
         public int OverallScoreDays { get; set; }
+
+        [DataMember]
+        public int InsightPeriodHours { get; set; }
+
+        [DataMember]
+        public int MilestoneMiles { get; set; }
     }
 }

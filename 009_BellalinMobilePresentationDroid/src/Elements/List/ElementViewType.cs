@@ -69,6 +69,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.List
         TitleValuePair = 60,
         TitleValueWithAction = 61,
         Undo = 62,
-        WellbeingLibraryCard = 63
+        WellbeingLibraryCard = 63,
+        TextWithActionItem = 64,
+        Footer = 65,
     }
 }

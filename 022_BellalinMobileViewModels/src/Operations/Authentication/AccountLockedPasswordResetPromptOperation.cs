@@ -76,14 +76,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private static ElementViewModel CreateImage() =>
             new ElementImageViewModel
             (
-                imageData: new ImageData(ImageSource.Platform, ImageName),
-                imageSize: ImageSize.Medium,
-                margins: new ElementMargins
+                image: new ImageData(ImageSource.Platform, ImageName),
+                size: ImageSize.Medium,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Medium,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Medium,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.None
                 )
             );
 
@@ -91,30 +91,30 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             new ElementTextViewModel
             (
                 text: _resources.HeaderText,
-                textStyle: ElementTextStyle.TitleLarge,
-                margins: new ElementMargins
+                style: ElementTextStyle.TitleLarge,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Medium,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Medium,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.None
                 ),
-                textAlignment: Alignment.Center
+                alignment: Alignment.Center
             );
 
         private ElementViewModel CreateBody() =>
             new ElementTextViewModel
             (
                 text: _resources.BodyText,
-                textStyle: ElementTextStyle.BodyText,
-                margins: new ElementMargins
+                style: ElementTextStyle.BodyText,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Large,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Large,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.None
                 ),
-                textAlignment: Alignment.Center
+                alignment: Alignment.Center
             );
 
         /// <summary>
@@ -125,16 +125,16 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             new ElementActionViewModel
             (
                 command: command,
-                style: CallToActionStyleType.Action,
+                styleType: CallToActionStyleType.Action,
                 text: _resources.ButtonText,
-                margins: new ElementMargins
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.None,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.Small
+                    left: ElementMargin.Large,
+                    top: ElementMargin.None,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.Small
                 ),
-                automationId: ButtonResetPasswordIdentifier
+                dataContext: ButtonResetPasswordIdentifier
             );
     }
 

@@ -72,14 +72,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private static ElementViewModel CreateImage() =>
             new ElementImageViewModel
             (
-                imageData: new ImageData(ImageSource.Platform, ImageName),
-                imageSize: ImageSize.Large,
-                margins: new ElementMargins
+                image: new ImageData(ImageSource.Platform, ImageName),
+                size: ImageSize.Large,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Medium,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Medium,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.None
                 )
             );
 
@@ -87,15 +87,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             new ElementTextViewModel
             (
                 text: _resources.HeaderText,
-                textStyle: ElementTextStyle.TitleLarge,
-                margins: new ElementMargins
+                style: ElementTextStyle.TitleLarge,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Small,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Small,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.None
                 ),
-                textAlignment: Alignment.Center
+                alignment: Alignment.Center
             );
 
         /// <summary>
@@ -106,15 +106,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             new ElementTextViewModel
             (
                 text: _resources.BodyText,
-                textStyle: ElementTextStyle.BodyText,
-                margins: new ElementMargins
+                style: ElementTextStyle.BodyText,
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Medium,
-                    topMargin: ElementMargin.Small,
-                    rightMargin: ElementMargin.Medium,
-                    bottomMargin: ElementMargin.None
+                    left: ElementMargin.Medium,
+                    top: ElementMargin.Small,
+                    right: ElementMargin.Medium,
+                    bottom: ElementMargin.None
                 ),
-                textAlignment: Alignment.Center
+                alignment: Alignment.Center
             );
 
         /// <summary>
@@ -125,16 +125,16 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             new ElementActionViewModel
             (
                 command: command,
-                style: CallToActionStyleType.Action,
+                styleType: CallToActionStyleType.Action,
                 text: _resources.ButtonText,
-                margins: new ElementMargins
+                elementMargins: new ElementMargins
                 (
-                    leftMargin: ElementMargin.Large,
-                    topMargin: ElementMargin.Medium,
-                    rightMargin: ElementMargin.Large,
-                    bottomMargin: ElementMargin.Medium
+                    left: ElementMargin.Large,
+                    top: ElementMargin.Medium,
+                    right: ElementMargin.Large,
+                    bottom: ElementMargin.Medium
                 ),
-                automationId: ButtonUpdateNowIdentifier
+                dataContext: ButtonUpdateNowIdentifier
             );
     }
 

@@ -132,7 +132,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             // Starts disabled on first build, because _isActionEnabled is false until all fields
             // are filled.
             _continueActionViewModel = new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(ContinueAction), CallToActionStyleType.Primary,
-                _resources.Continue, style: ElementTextStyle.ActionMain, margins: itemMargins, identifier: ButtonContinueIdentifier)
+                _resources.Continue, textStyle: ElementTextStyle.ActionMain, elementMargins: itemMargins, dataContext: ButtonContinueIdentifier)
             {
                 Enabled = _isActionEnabled
             };
@@ -164,8 +164,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                 _checkBoxViewModel,
                                 _termsDetailMapper.GetTermsElement(_operationModel.TermsDetail),
                                 _continueActionViewModel,
-                                new ElementActionViewModel(_operationModel.NeedHelpCommand, CallToActionStyleType.Action, _resources.NeedHelp, style: ElementTextStyle.ActionMain,
-                                    margins: new ElementMargins(ElementMargin.L, ElementMargin.L, ElementMargin.L, ElementMargin.M), identifier: ButtonHelpIdentifier)
+                                new ElementActionViewModel(_operationModel.NeedHelpCommand, CallToActionStyleType.Action, _resources.NeedHelp, textStyle: ElementTextStyle.ActionMain,
+                                    elementMargins: new ElementMargins(ElementMargin.L, ElementMargin.L, ElementMargin.L, ElementMargin.M), dataContext: ButtonHelpIdentifier)
                             }
                         }
                     }

@@ -58,20 +58,20 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                             Elements = new List<ElementViewModel>
                             {
                                 new ElementTextViewModel(_dpaUnlockResources.ConsentTitle,
-                                    margins: new ElementMargins(left:Size2, top: Size3, right: Size2, bottom: Size1),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size3, right: Size2, bottom: Size1),
                                     style: ElementTextStyle.TextM),
                                 new ElementTextViewModel(_dpaUnlockResources.ByContinuingYouConsentMessage,
-                                    margins: new ElementMargins(left:Size2, top: Size1, right: Size2, bottom: Size2),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size1, right: Size2, bottom: Size2),
                                     style: ElementTextStyle.TextS),
-                                new ElementLinksViewModel(links: new List<KeyValuePair<string, IAsyncCommand>>
+                                new ElementLinksViewModel(linksWithCommands: new List<KeyValuePair<string, IAsyncCommand>>
                                     {
                                         new KeyValuePair<string, IAsyncCommand>(_dpaUnlockResources.ConsentMoreInfoLink, operationModel.PrivacyNoticeAction)
                                     },
                                     text: _dpaUnlockResources.ConsentMoreInfoMessage,
-                                    textMargins: new ElementMargins(left: Size2, top: Size1),
-                                    textStyle: ElementTextStyle.TextS),
+                                    elementMargins: new ElementMargins(left: Size2, top: Size1),
+                                    style: ElementTextStyle.TextS),
                                 new ElementTextViewModel(_dpaUnlockResources.IfYouDoNotConsentMessage,
-                                    margins: new ElementMargins(left:Size2, top: Size2, right: Size2, bottom: Size1),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size2, right: Size2, bottom: Size1),
                                     style: ElementTextStyle.TextS)
                             }
                         }
@@ -92,12 +92,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                     CallToActionStyleType.Primary,
                                     _dpaUnlockResources.Continue,
                                     textStyle:ElementTextStyle.TextS,
-                                    margins: new ElementMargins(left:Size2, top: Size1, right: Size2)),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size1, right: Size2)),
                                 new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(UnlockWithPolicyQuestionsAction),
                                     CallToActionStyleType.Tertiary,
                                     _dpaUnlockResources.UnlockWithPolicyQuestionsShortTitle,
                                     textStyle:ElementTextStyle.TextS,
-                                    margins: new ElementMargins(left:Size2, top: Size1, right: Size2, bottom: Size1)),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size1, right: Size2, bottom: Size1)),
                              }
                         }
                     }

@@ -47,10 +47,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                             Elements = new List<ElementViewModel>
                             {
                                 new ElementTextViewModel(_resources.UnlockYourPolicyText,
-                                    margins: new ElementMargins(left: Size2, top: Size3, right:Size2),
+                                    elementMargins: new ElementMargins(left: Size2, top: Size3, right:Size2),
                                     style:ElementTextStyle.TextM),
                                 new ElementTextViewModel(_resources.UnlockYourPolicyDescription,
-                                    margins: new ElementMargins(left:Size2, top: Size1, right: Size2),
+                                    elementMargins: new ElementMargins(left:Size2, top: Size1, right: Size2),
                                     style:ElementTextStyle.TextS),
                             }
                         }
@@ -69,22 +69,22 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                             {
                                 new ElementConfirmableTextViewModel(
                                     _resources.FastEasySecureText,
-                                    margins: new ElementMargins(left: Size2, right: Size2, bottom: Size1),
-                                    textStyle : ElementTextStyle.TextS
+                                    elementMargins: new ElementMargins(left: Size2, right: Size2, bottom: Size1),
+                                    style : ElementTextStyle.TextS
                                 ),
                                 new ElementConfirmableTextViewModel(
                                     _resources.DrivingLicenseOrPassportText,
-                                    margins: new ElementMargins(left: Size2, right: Size2, bottom: Size1),
-                                    textStyle : ElementTextStyle.TextS
+                                    elementMargins: new ElementMargins(left: Size2, right: Size2, bottom: Size1),
+                                    style : ElementTextStyle.TextS
                                 ),
                                 new ElementConfirmableTextViewModel(
                                     _resources.NeedOnlyOnceText,
-                                    margins: new ElementMargins(left: Size2, right: Size2, bottom: Size3),
-                                    textStyle : ElementTextStyle.TextS
+                                    elementMargins: new ElementMargins(left: Size2, right: Size2, bottom: Size3),
+                                    style : ElementTextStyle.TextS
                                 ),
                                 new ElementActionViewModel(operationModel.ContinueAction,
                                     text:_resources.UnlockPolicyText,
-                                    margins: new ElementMargins(left:Size2, right: Size2, bottom: Size2),
+                                    elementMargins: new ElementMargins(left:Size2, right: Size2, bottom: Size2),
                                     textStyle:ElementTextStyle.TextS)
                             }
                         }
@@ -108,8 +108,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                         new KeyValuePair<string, IAsyncCommand>(_resources.PolicyQuestionsText, new NonMvvmCrossAsyncCommand(UnlockPolicyQuestionsAction))
                                     },
                                     text:_resources.UnlockWithPolicyQuestions,
-                                    textMargins:new ElementMargins(top: Size3),
-                                    textAlignment:Alignment.Center)
+                                    elementMargins:new ElementMargins(top: Size3),
+                                    alignment:Alignment.Center)
                             }
                         }
                     }

@@ -53,21 +53,21 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                             Elements = new List<ElementViewModel>
                             {
                                 new ElementTextViewModel(_resources.ChooseAnId,
-                                    margins: new ElementMargins(left: Size2, top: Size3,right:Size2),
+                                    elementMargins: new ElementMargins(left: Size2, top: Size3,right:Size2),
                                     style:ElementTextStyle.TextM),
                                 new ElementLargeActionViewModel(
                                     _resources.DrivingLicense,
                                     _resources.DrivingLicenseText,
-                                    new ImageData(_resources.UnlockWithDriversLicenseIcon),
-                                    action: new NonMvvmCrossAsyncCommand(UnlockWithDrivingLicense),
-                                    margins: new ElementMargins(left: Size2, top: Size1, right:Size2),
+                                    new ImageData(ImageSource.Resource, _resources.UnlockWithDriversLicenseIcon),
+                                    command: new NonMvvmCrossAsyncCommand(UnlockWithDrivingLicense),
+                                    elementMargins: new ElementMargins(left: Size2, top: Size1, right:Size2),
                                     isTextStyleBold: true),
                                 new ElementLargeActionViewModel(
                                     _resources.Passport,
                                     _resources.PassportText,
-                                    new ImageData(_resources.UnlockWithPassportIcon),
-                                    action: new NonMvvmCrossAsyncCommand(UnlockWithPassport),
-                                    margins: new ElementMargins(left: Size2, top: Size1, right:Size2),
+                                    new ImageData(ImageSource.Resource, _resources.UnlockWithPassportIcon),
+                                    command: new NonMvvmCrossAsyncCommand(UnlockWithPassport),
+                                    elementMargins: new ElementMargins(left: Size2, top: Size1, right:Size2),
                                     isTextStyleBold: true)
                             }
                         }

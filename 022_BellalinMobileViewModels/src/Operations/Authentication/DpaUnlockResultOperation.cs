@@ -59,7 +59,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                     new NonMvvmCrossAsyncCommand<string>(ContinueAction),
                                     CallToActionStyleType.Contained,
                                     continueButtonText,
-                                    margins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginSmall, ElementMargin.MarginMedium, ElementMargin.MarginLarge))
+                                    elementMargins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginSmall, ElementMargin.MarginMedium, ElementMargin.MarginLarge))
                             }
                         }
                     }

@@ -73,11 +73,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
             ElementMargins labelMargins = new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginLarge, ElementMargin.MarginMedium, ElementMargin.MarginSmall);
 
-            _activationCodeTextInputModel = new ElementInteractiveTextInputViewModel(_fastTrackRegistrationResources.ActivationCodeHint, OnActivationCodeInput, true, operationModel.InitialFastTrackCode, keyboardInputMaskType: InputMaskType.Default, margins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginNone), accessibilityLabel: _fastTrackRegistrationResources.InputActivationCodeIdentifier);
+            _activationCodeTextInputModel = new ElementInteractiveTextInputViewModel(_fastTrackRegistrationResources.ActivationCodeHint, OnActivationCodeInput, true, operationModel.InitialFastTrackCode, inputMaskType: InputMaskType.Default, elementMargins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginNone), dataContext: _fastTrackRegistrationResources.InputActivationCodeIdentifier);
             _continueActionViewModel = new ElementActionViewModel(
                 new NonMvvmCrossAsyncCommand<string>(ValidateFastTrackCodeCommand), CallToActionStyleType.Filled, _fastTrackRegistrationResources.Continue,
-                margins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginLarge, ElementMargin.MarginMedium, ElementMargin.MarginLarge),
-                accessibilityLabel: _fastTrackRegistrationResources.ButtonFastTrackRegisterIdentifier) { Enabled = _fastTrackActivationCode.IsNotNullOrEmpty() };
+                elementMargins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginLarge, ElementMargin.MarginMedium, ElementMargin.MarginLarge),
+                dataContext: _fastTrackRegistrationResources.ButtonFastTrackRegisterIdentifier) { Enabled = _fastTrackActivationCode.IsNotNullOrEmpty() };
 
             return new List<ElementSectionViewModel>
             {
@@ -90,8 +90,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                         {
                             Elements = new List<ElementViewModel>
                             {
-                                new ElementTextViewModel(_fastTrackRegistrationResources.EnterActivationCode, ElementTextStyle.H6, labelMargins, accessibilityLabel: _fastTrackRegistrationResources.LabelEnterActivationCodeIdentifier),
-                                new ElementTextViewModel(_fastTrackRegistrationResources.ActivationCodeInfo, ElementTextStyle.BodyText, new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginSmall, ElementMargin.MarginMedium, ElementMargin.MarginLarge), accessibilityLabel: _fastTrackRegistrationResources.LabelActivationCodeInfoIdentifier)
+                                new ElementTextViewModel(_fastTrackRegistrationResources.EnterActivationCode, ElementTextStyle.H6, labelMargins, dataContext: _fastTrackRegistrationResources.LabelEnterActivationCodeIdentifier),
+                                new ElementTextViewModel(_fastTrackRegistrationResources.ActivationCodeInfo, ElementTextStyle.BodyText, new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginSmall, ElementMargin.MarginMedium, ElementMargin.MarginLarge), dataContext: _fastTrackRegistrationResources.LabelActivationCodeInfoIdentifier)
                             }
                         }
                     }
@@ -121,14 +121,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                         {
                             Elements = new List<ElementViewModel>
                             {
-                                new ElementTextViewModel(_fastTrackRegistrationResources.NoActivationCode, ElementTextStyle.BodyText, new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginNone), Alignment.Center, accessibilityLabel: _fastTrackRegistrationResources.LabelNoActivationCodeIdentifier),
+                                new ElementTextViewModel(_fastTrackRegistrationResources.NoActivationCode, ElementTextStyle.BodyText, new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginNone), Alignment.Center, dataContext: _fastTrackRegistrationResources.LabelNoActivationCodeIdentifier),
                                 new ElementActionViewModel(
                                     new NonMvvmCrossAsyncCommand<string>(RegisterFastTrackCommand),
                                     CallToActionStyleType.BorderedWithSecondaryColorScheme,
                                     _fastTrackRegistrationResources.CreateAccount,
-                                    margins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginLarge, ElementMargin.MarginMedium, ElementMargin.MarginSmall),
-                                    accessibilityLabel: _fastTrackRegistrationResources.ButtonRegisterIdentifier) { Enabled = true },
-                                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(StartHelpJourneyCommand), CallToActionStyleType.Clear, _fastTrackRegistrationResources.StartHelpJourney, margins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginSmall), accessibilityLabel: _fastTrackRegistrationResources.ButtonStartHelpJourneyIdentifier) { Enabled = true },
+                                    elementMargins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginLarge, ElementMargin.MarginMedium, ElementMargin.MarginSmall),
+                                    dataContext: _fastTrackRegistrationResources.ButtonRegisterIdentifier) { Enabled = true },
+                                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(StartHelpJourneyCommand), CallToActionStyleType.Clear, _fastTrackRegistrationResources.StartHelpJourney, elementMargins: new ElementMargins(ElementMargin.MarginMedium, ElementMargin.MarginNone, ElementMargin.MarginMedium, ElementMargin.MarginSmall), dataContext: _fastTrackRegistrationResources.ButtonStartHelpJourneyIdentifier) { Enabled = true },
                             }
                         }
                     }

@@ -127,14 +127,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
             // The initial Enabled comes from _isActionEnabled. Rebuilding the sections keeps the
             // button's current state.
-            _loginElementActionModel = new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(OnLogin), CallToActionStyleType.None, _loginResources.Login, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge))
+            _loginElementActionModel = new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(OnLogin), CallToActionStyleType.None, _loginResources.Login, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge))
             {
                 DataContext = LoginActionDataContext,
                 Enabled = _isActionEnabled
             };
 
             // Kept in a field so that Initialize can push the stored username into it.
-            _usernameInput = new ElementInteractiveTextInputViewModel(placeholder: _loginResources.EmailAddressOrUsernamePlaceholder, onInput: OnUsernameInput, isEnabled: true, inputText: Username, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge), dataContext:UsernameDataContext, inputMaskType: InputMaskType.Email);
+            _usernameInput = new ElementInteractiveTextInputViewModel(placeholderText: _loginResources.EmailAddressOrUsernamePlaceholder, onInput: OnUsernameInput, isEnabled: true, text: Username, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge), dataContext:UsernameDataContext, inputMaskType: InputMaskType.Email);
             return new List<ElementSectionViewModel>
             {
                 new ElementSectionViewModel
@@ -149,7 +149,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                 new ElementTextViewModel(_loginResources.EmailAddressOrUsername, ElementTextStyle.Label1, new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Small, right: ElementMargin.Huge, bottom: ElementMargin.Tiny)),
                                 _usernameInput,
                                 new ElementTextViewModel(_loginResources.Password, ElementTextStyle.Label1, new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Tiny)),
-                                new ElementInteractiveTextInputViewModel(placeholder: _loginResources.EnterPassword, onInput: OnPasswordInput, isEnabled: true, inputText: Password, isPassword: true, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge), dataContext:PasswordDataContext, isPasswordVisibilityButtonEnabled: true, inputMaskType: InputMaskType.None)
+                                new ElementInteractiveTextInputViewModel(placeholderText: _loginResources.EnterPassword, onInput: OnPasswordInput, isEnabled: true, text: Password, isObfuscated: true, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge), dataContext:PasswordDataContext, isPasswordVisibilityButtonEnabled: true, inputMaskType: InputMaskType.None)
                             }
                         }
                     }
@@ -166,7 +166,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                 new ElementLinksViewModel(
                                 new List<KeyValuePair<string, IAsyncCommand>> { new KeyValuePair<string, IAsyncCommand>(_loginResources.TermsOfUse, new NonMvvmCrossAsyncCommand(context.TermsOfUseCommand)) }, _loginResources.LoginTermsOfUse, true, new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge)),
                                 _loginElementActionModel,
-                                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(context.ForgottenDetailsCommand), CallToActionStyleType.Text, _loginResources.ForgotPassword, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Small))
+                                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(context.ForgottenDetailsCommand), CallToActionStyleType.Text, _loginResources.ForgotPassword, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Small))
                             }
                         }
                     }
@@ -249,7 +249,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 _loginElementActionModel.Enabled = _isActionEnabled;
                 // Targets BottomSectionKey because the login button lives in the bottom section.
                 // Moving the button to another section requires changing this key.
-                _context.ElementUpdater.UpdateElement(BottomSectionKey, dataContext: null, viewModel: _loginElementActionModel);
+                _context.ElementUpdater.UpdateElement(BottomSectionKey, collectionContext: null, elementViewModel: _loginElementActionModel);
             }
         }
     }

@@ -80,15 +80,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
         private static ElementViewModel CreateHeader(string text) => new ElementTextViewModel(
             text: text,
-            textType: ElementTextStyle.Header5,
-            margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Medium, right: ElementMargin.Huge, bottom: ElementMargin.None),
+            style: ElementTextStyle.Header5,
+            elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Medium, right: ElementMargin.Huge, bottom: ElementMargin.None),
             alignment: Alignment.Center
         );
 
         private static ElementViewModel CreateBody(string text) => new ElementTextViewModel(
             text: text,
-            textType: ElementTextStyle.BodyText,
-            margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Huge, right: ElementMargin.Huge, bottom: ElementMargin.None),
+            style: ElementTextStyle.BodyText,
+            elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Huge, right: ElementMargin.Huge, bottom: ElementMargin.None),
             alignment: Alignment.Center
         );
 
@@ -99,14 +99,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private static ElementViewModel CreateImage(string imageName) => new ElementImageViewModel(
             image: new ImageData(ImageSource.Local, imageName),
             size: ImageSize.Large,
-            margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Medium, right: ElementMargin.Huge, bottom: ElementMargin.None)
+            elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.Medium, right: ElementMargin.Huge, bottom: ElementMargin.None)
             );
 
         private static ElementViewModel CreateContinueButton(string text, IAsyncCommand<string> command) => new ElementActionViewModel(
             command: command,
-            callToActionStyleType: CallToActionStyleType.None,
+            styleType: CallToActionStyleType.None,
             text: text,
-            margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Small),
-            identifier: ButtonContinueIdentifier);
+            elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Small),
+            dataContext: ButtonContinueIdentifier);
     }
 }

@@ -65,16 +65,16 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         }
 
         private void SetUpTwoStepVerificationAction() => SetUpTwoStepVerificationButtonViewModel = new ElementActionViewModel(
-            new NonMvvmCrossAsyncCommand<string>(SetUpTwoStepVerificationCommand), CallToActionStyleType.None, _dpaUnlockResources.SetUpTwoStepVerification, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Tiny));
+            new NonMvvmCrossAsyncCommand<string>(SetUpTwoStepVerificationCommand), CallToActionStyleType.None, _dpaUnlockResources.SetUpTwoStepVerification, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Tiny));
 
         /// <summary>
         /// Uses the two-argument ElementMargins form, unlike the other elements here.
         /// </summary>
-        private void SetUpMfaActivationIdvSuccessImages() => MfaActivationIdvSuccessImageViewModel = new ElementImageViewModel(new ImageData(ImageSource.Local, MfaActivationIdvSuccessImageName), ImageSize.Small, margins: new ElementMargins(ElementMargin.Huge, ElementMargin.Medium));
+        private void SetUpMfaActivationIdvSuccessImages() => MfaActivationIdvSuccessImageViewModel = new ElementImageViewModel(new ImageData(ImageSource.Local, MfaActivationIdvSuccessImageName), ImageSize.Small, elementMargins: new ElementMargins(ElementMargin.Huge, ElementMargin.Medium));
 
         private void SetUpReturnToDashboardAction() => ReturnToDashboardButtonViewModel = new ElementActionViewModel(
             new NonMvvmCrossAsyncCommand<string>(ReturnToDashBoardCommand), CallToActionStyleType.Text,
-            _dpaUnlockResources.ReturnToDashboard, margins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge));
+            _dpaUnlockResources.ReturnToDashboard, elementMargins: new ElementMargins(left: ElementMargin.Huge, top: ElementMargin.None, right: ElementMargin.Huge, bottom: ElementMargin.Huge));
 
         /// <summary>
         /// Completes at once. With no subscriber, the tap has no effect.

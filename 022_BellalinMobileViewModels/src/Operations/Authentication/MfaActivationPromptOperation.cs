@@ -129,9 +129,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 command,
                 CallToActionStyleType.Primary,
                 _mfaResources.Title,
-                style: ElementTextStyle.Body,
-                margins: new ElementMargins(3, 0, 3, 2),
-                logEvent: ButtonEnableIdentifier
+                textStyle: ElementTextStyle.Body,
+                elementMargins: new ElementMargins(3, 0, 3, 2),
+                dataContext: ButtonEnableIdentifier
             );
         }
 
@@ -145,9 +145,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 command,
                 CallToActionStyleType.Quaternary,
                 _mfaResources.SetupLater,
-                style: ElementTextStyle.Body,
-                margins: new ElementMargins(3, 0, 3, 4),
-                logEvent: ButtonSkipIdentifier
+                textStyle: ElementTextStyle.Body,
+                elementMargins: new ElementMargins(3, 0, 3, 4),
+                dataContext: ButtonSkipIdentifier
             );
         }
     }

@@ -120,8 +120,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private static ElementStepCounterViewModel CreateStepCounter()
         {
             return new ElementStepCounterViewModel(
-                totalStepCount: 2,
-                currentStepNumber: 1,
+                numberOfSteps: 2,
+                currentStep: 1,
                 showTrailingDivider: true);
         }
 
@@ -159,9 +159,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 _telephoneInputHelper.GetCountryAndInternationalDialingCodes(),
                 DefaultCountryName,
                 string.Empty,
-                onSelectedCountryNameSelectedAction: OnSelectedCountryNameSelected,
+                inputMaskType: InputMaskType.Numeric,
+                onSelectedCountryNameSelected: OnSelectedCountryNameSelected,
                 onPhoneNumberInput: OnPhoneNumberInput,
-                margins: new ElementMargins(3, 0, 3, 0));
+                elementMargins: new ElementMargins(3, 0, 3, 0));
         }
 
         private ElementActionViewModel CreateNextButton()

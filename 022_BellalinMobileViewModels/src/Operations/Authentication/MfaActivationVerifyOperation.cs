@@ -100,8 +100,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private static ElementStepCounterViewModel CreateStepCounter()
         {
             return new ElementStepCounterViewModel(
-                totalStepCount: 2,
-                currentStepNumber: 2,
+                numberOfSteps: 2,
+                currentStep: 2,
                 showTrailingDivider: true);
         }
 

@@ -51,7 +51,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         /// Every body gets the same phone link list, so the number is tappable wherever its text
         /// appears.
         /// </summary>
-        ElementLinksViewModel CreateBody(string text) => new ElementLinksViewModel(CreatePhoneNumberCommands(), text, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.None));
+        ElementLinksViewModel CreateBody(string text) => new ElementLinksViewModel(CreatePhoneNumberCommands(), text, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.None));
 
         List<System.Collections.Generic.KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>> CreatePhoneNumberCommands()
         {

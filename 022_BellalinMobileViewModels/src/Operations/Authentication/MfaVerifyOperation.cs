@@ -82,7 +82,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         {
             return new ElementTextViewModel(_resources.EnterVerificationCodeHeader,
                 ElementTextStyle.LinkTextBold, new ElementMargins(
-                    marginTop: ElementMargin.Large, marginBottom: ElementMargin.Tiny));
+                    top: ElementMargin.Large, bottom: ElementMargin.Tiny));
         }
 
         public ElementTextViewModel CreateEnterVerificationCodeBody(string phoneNumber)
@@ -107,8 +107,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
             return new ElementTextViewModel(text, ElementTextStyle.BodyBold,
                 new ElementMargins(
-                    marginTop: ElementMargin.Small, 
-                    marginBottom: ElementMargin.Tiny),
+                    top: ElementMargin.Small, 
+                    bottom: ElementMargin.Tiny),
                 paddedPhoneNumbers);
         }
 
@@ -118,14 +118,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
             return new ElementTextViewModel(verificationCodeSubHeader,
                 ElementTextStyle.BodyGrey, new ElementMargins(
-                    marginTop: ElementMargin.Large, marginBottom: ElementMargin.Tiny));
+                    top: ElementMargin.Large, bottom: ElementMargin.Tiny));
         }
 
         public ElementTextViewModel CreateDidntReceiveACodeBody()
         {
             return new ElementTextViewModel(_resources.CodeNotReceived,
                 ElementTextStyle.Body, new ElementMargins(
-                    marginTop: ElementMargin.Small, marginBottom: ElementMargin.Tiny));
+                    top: ElementMargin.Small, bottom: ElementMargin.Tiny));
         }
 
         public ElementActionViewModel CreatePrimaryButton(
@@ -138,14 +138,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 CallToActionStyleType.Primary,
                 text,
                 dataContext: dataContext,
-                margins: new ElementMargins(marginTop: ElementMargin.Tiny, marginBottom: ElementMargin.ExtraSmall),
+                elementMargins: new ElementMargins(top: ElementMargin.Tiny, bottom: ElementMargin.ExtraSmall),
                 textStyle: ElementTextStyle.BodyBold);
         }
 
         public ElementActionViewModel CreateNeedHelpButton()
         {
             return new ElementActionViewModel(_context.NeedHelpCommand,
-                CallToActionStyleType.Secondary, _resources.NeedHelp, margins: new ElementMargins(marginTop: ElementMargin.Tiny, marginBottom: ElementMargin.Tiny), textStyle: ElementTextStyle.BodyBold, dataContext: ButtonNeedHelpIdentifier);
+                CallToActionStyleType.Secondary, _resources.NeedHelp, elementMargins: new ElementMargins(top: ElementMargin.Tiny, bottom: ElementMargin.Tiny), textStyle: ElementTextStyle.BodyBold, dataContext: ButtonNeedHelpIdentifier);
         }
 
         //Create elements
@@ -153,7 +153,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         private ElementInteractiveTextInputViewModel CreateVerificationInput()
         {
             var textInput = new ElementInteractiveTextInputViewModel(string.Empty, OnVerificationInput, true,
-                null, null, null, false, new ElementMargins(marginTop: ElementMargin.ExtraSmall, marginBottom: ElementMargin.Tiny),
+                null, null, null, false, new ElementMargins(top: ElementMargin.ExtraSmall, bottom: ElementMargin.Tiny),
                 null, true, InputMaskType.Numeric, false)
             {
                 DataContext = InputVerificationCodeIdentifier
@@ -188,7 +188,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 text = _resources.RequestCodeNow;
             }
 
-            var requestNewCodeLinkVm = new ElementLinksViewModel(commands, text, true, textStyle: ElementTextStyle.SmallTextGrey, dataContext: LabelNewCodeIdentifier);
+            var requestNewCodeLinkVm = new ElementLinksViewModel(commands, text, true, style: ElementTextStyle.SmallTextGrey, dataContext: LabelNewCodeIdentifier);
 
             return requestNewCodeLinkVm;
         }

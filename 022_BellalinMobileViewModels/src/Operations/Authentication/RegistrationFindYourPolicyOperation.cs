@@ -8,6 +8,7 @@ using Bellalin.Mobile.Behaviors.Authentication.Registration;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.ViewModels.Attributes;
+using Bellalin.Mobile.ViewModels.Operations.Elements;
 using Bellalin.Mobile.ViewModels.Resources.Authentication;
 
 namespace Bellalin.Mobile.ViewModels.Operations.Authentication
@@ -59,23 +60,23 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         public IList<ElementSectionViewModel> CreateElementSections(RegistrationOperationModel operationModel)
         {
             _operationModel = operationModel;
-            ElementMargins spacingBetweenElements = new ElementMargins(marginLeft: ElementMargin.Small, marginTop: ElementMargin.ExtraSmall, marginRight: ElementMargin.Small, marginBottom: ElementMargin.Tiny);
-            ElementMargins marginBetweenTitleAndElements = new ElementMargins(marginLeft: ElementMargin.Small,
-                marginRight: ElementMargin.Small, marginTop: ElementMargin.Large, marginBottom: ElementMargin.Tiny);
+            ElementMargins spacingBetweenElements = new ElementMargins(left: ElementMargin.Small, top: ElementMargin.ExtraSmall, right: ElementMargin.Small, bottom: ElementMargin.Tiny);
+            ElementMargins marginBetweenTitleAndElements = new ElementMargins(left: ElementMargin.Small,
+                right: ElementMargin.Small, top: ElementMargin.Large, bottom: ElementMargin.Tiny);
 
             _registerActionViewModel = new ElementActionViewModel(
                 new NonMvvmCrossAsyncCommand<string>(RegistrationRegisterAction),
                 CallToActionStyleType.Primary,
                 _registrationResources.Register,
                 textStyle: ElementTextStyle.BodyBold,
-                margins: marginBetweenTitleAndElements,
+                elementMargins: marginBetweenTitleAndElements,
                 dataContext: ButtonContinueIdentifier)
             {
                 Enabled = _isActionEnabled
             };
 
             _policyNumberTextInputViewModel = new ElementInteractiveTextInputViewModel(_registrationResources.EnterYourPolicyNumber, OnPolicyNumberInput,
-                showErrorAutomatic: true,margins: spacingBetweenElements, dataContext: PolicyNumberInputIdentifier);
+                showErrorAutomatic: true,elementMargins: spacingBetweenElements, dataContext: PolicyNumberInputIdentifier);
 
             return new List<ElementSectionViewModel>()
             {
@@ -101,9 +102,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                     ElementTextStyle.BodyBold, spacingBetweenElements),
                                 new ElementTextViewModel(_registrationResources.PolicyNumber,
                                     ElementTextStyle.BodyGrey,
-                                    margins: marginBetweenTitleAndElements),
-                                new ElementLinksViewModel(CreateLinksWithCommands(operationModel),_registrationResources.WhatIsPolicyNumber, underline: true,margins: spacingBetweenElements,
-                                    textStyle: ElementTextStyle.SmallTextGrey, iconDataContext: InformationIcon),
+                                    elementMargins: marginBetweenTitleAndElements),
+                                new ElementLinksViewModel(CreateLinksWithCommands(operationModel),_registrationResources.WhatIsPolicyNumber, shouldUnderlineLinks: true,elementMargins: spacingBetweenElements,
+                                    style: ElementTextStyle.SmallTextGrey, leadingIcon: InformationIcon),
                                 _policyNumberTextInputViewModel,
                             }
                         }
@@ -122,7 +123,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                 new ElementActionViewModel(operationModel.NeedHelpAction,
                                     CallToActionStyleType.Secondary,
                                     _registrationResources.StartHelpJourney,
-                                    margins: new ElementMargins(marginLeft: ElementMargin.Small, marginRight: ElementMargin.Small, marginTop: ElementMargin.Small, marginBottom: ElementMargin.Large),
+                                    elementMargins: new ElementMargins(left: ElementMargin.Small, right: ElementMargin.Small, top: ElementMargin.Small, bottom: ElementMargin.Large),
                                     textStyle:  ElementTextStyle.BodyBold)
                             }
                         }

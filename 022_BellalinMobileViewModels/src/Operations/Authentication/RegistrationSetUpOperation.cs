@@ -14,7 +14,6 @@ using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
 using Bellalin.Mobile.ViewModels.Operations.PasswordValidation;
 using Bellalin.Mobile.ViewModels.Resources.Authentication;
-using Component = Bellalin.Mobile.Components.Component;
 
 #endregion
 
@@ -92,9 +91,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             _continueActionViewModel = new ElementActionViewModel(nonMvvmCrossAsyncCommand,
                                                                   CallToActionStyleType.Primary,
                                                                   _registrationResources.Continue,
-                                                                  margins: buttonMargin,
+                                                                  elementMargins: buttonMargin,
                                                                   textStyle: ElementTextStyle.Gamma,
-                                                                  accessibilityId: ButtonContinueIdentifier)
+                                                                  dataContext: ButtonContinueIdentifier)
             {
                 Enabled = _isActionEnabled
             };
@@ -102,22 +101,22 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
             _emailTextInputViewModel = new ElementInteractiveTextInputViewModel(_registrationResources.EnterYourEmailAddress,
                                                                                 OnEmailInput,
                                                                                 true,
-                                                                                margins: linkMargin,
-                                                                                accessibilityIdText: EmailInputIdentifier);
+                                                                                elementMargins: linkMargin,
+                                                                                dataContext: EmailInputIdentifier);
 
             _confirmEmailTextInputViewModel = new ElementInteractiveTextInputViewModel(_registrationResources.ConfirmYourEmailAddress,
                                                                                        OnConfirmEmailInput,
                                                                                        true,
-                                                                                       margins: linkMargin,
-                                                                                       accessibilityIdText: EmailConfirmInputIdentifier);
+                                                                                       elementMargins: linkMargin,
+                                                                                       dataContext: EmailConfirmInputIdentifier);
 
             _passwordTextInputViewModel = new ElementValidatedTextInputViewModel(_passwordValidator.CreateValidationRules(false),
                                                                                  _registrationResources.EnterPassword,
                                                                                  OnPasswordInput,
                                                                                  true,
-                                                                                 isPasswordShown: true,
-                                                                                 margins: linkMargin,
-                                                                                 accessibilityIdText: PasswordInputIdentifier);
+                                                                                 isPasswordVisibilityButtonEnabled: true,
+                                                                                 elementMargins: linkMargin,
+                                                                                 dataContext: PasswordInputIdentifier);
 
             _checkBoxViewModel = new ElementCheckBoxViewModel(new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>
                                                                                         {
@@ -149,25 +148,25 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                                                                    ElementMargin.Delta),
                                                                 isAccessibilityEnabled: true),
                                 new ElementTextViewModel(_registrationResources.SetupYourAccount,
-                                                         margins: new ElementMargins(ElementMargin.Gamma,
+                                                         style: ElementTextStyle.Body, elementMargins: new ElementMargins(ElementMargin.Gamma,
                                                                                      ElementMargin.None)),
                                 new ElementTextViewModel(_registrationResources.SetupYourAccountDescription,
                                                          ElementTextStyle.Gamma,
-                                                         margins: linkMargin),
+                                                         elementMargins: linkMargin),
                                 new ElementTextViewModel(_registrationResources.CreateUsername,
                                                          ElementTextStyle.Delta,
-                                                         margins: buttonMargin),
+                                                         elementMargins: buttonMargin),
                                 new ElementTextViewModel(_registrationResources.CreateUsernameDescription,
                                                          ElementTextStyle.Gamma,
-                                                         margins: linkMargin),
+                                                         elementMargins: linkMargin),
                                 _emailTextInputViewModel,
                                 new ElementTextViewModel(_registrationResources.ConfirmUsername,
                                                          ElementTextStyle.Delta,
-                                                         margins: buttonMargin),
+                                                         elementMargins: buttonMargin),
                                 _confirmEmailTextInputViewModel,
                                 new ElementTextViewModel(_registrationResources.CreateSecurePassword,
                                                          ElementTextStyle.Delta,
-                                                         margins: buttonMargin),
+                                                         elementMargins: buttonMargin),
                                 _passwordTextInputViewModel,
                                 _checkBoxViewModel,
                                 _termsDetailMapper.GetTermsElement(operationModel.TermsDetail),
@@ -176,11 +175,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                                            CallToActionStyleType.Tertiary,
                                                            _registrationResources.StartHelpJourney,
                                                            textStyle: ElementTextStyle.Gamma,
-                                                           margins: new ElementMargins(ElementMargin.Gamma,
+                                                           elementMargins: new ElementMargins(ElementMargin.Gamma,
                                                                                        ElementMargin.Gamma,
                                                                                        ElementMargin.Gamma,
                                                                                        ElementMargin.Delta),
-                                                           accessibilityId: ButtonHelpIdentifier)
+                                                           dataContext: ButtonHelpIdentifier)
                             }
                         }
                     }

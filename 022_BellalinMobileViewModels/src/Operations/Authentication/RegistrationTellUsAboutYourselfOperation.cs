@@ -75,8 +75,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
         new NonMvvmCrossAsyncCommand<string>(RegistrationContinueAction),
         CallToActionStyleType.Primary,
         _registrationResources.Continue,
-        margins: headerTextMargin,
-        identifier: ButtonContinueIdentifier)
+        elementMargins: headerTextMargin,
+        dataContext: ButtonContinueIdentifier)
       {
         Enabled = _isActionEnabled
       };
@@ -86,8 +86,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
       _postcodeTextInputViewModel = new ElementInteractiveTextInputViewModel(
         _registrationResources.PostcodePlaceholder,
         OnPostcodeInput,
-        margins: sectionTextMargin,
-        identifier: PostcodeInputIdentifier);
+        elementMargins: sectionTextMargin,
+        dataContext: PostcodeInputIdentifier);
 
       List<ElementSectionViewModel> elementSections = new List<ElementSectionViewModel>
       {
@@ -103,34 +103,34 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
               {
                 new ElementStepCounterViewModel(NumberOfSteps, CurrentStep, new ElementMargins(ElementMargin.Medium, ElementMargin.Large)),
 
-                new ElementTextViewModel(_registrationResources.AboutYou, ElementTextStyle.Title, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None)),
-                new ElementTextViewModel(_registrationResources.AboutYouDescription, margins: sectionTextMargin),
+                new ElementTextViewModel(_registrationResources.AboutYou, ElementTextStyle.Title, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None)),
+                new ElementTextViewModel(_registrationResources.AboutYouDescription, style: ElementTextStyle.Body, elementMargins: sectionTextMargin),
 
-                new ElementTextViewModel(_registrationResources.FirstName, ElementTextStyle.Subhead, margins: headerTextMargin),
+                new ElementTextViewModel(_registrationResources.FirstName, ElementTextStyle.Subhead, elementMargins: headerTextMargin),
                 new ElementInteractiveTextInputViewModel(
                   _registrationResources.FirstNamePlaceholder,
                   OnFirstNameInput,
-                  margins: sectionTextMargin,
-                  identifier: FirstNameInputIdentifier),
+                  elementMargins: sectionTextMargin,
+                  dataContext: FirstNameInputIdentifier),
 
-                new ElementTextViewModel(_registrationResources.LastName, ElementTextStyle.Subhead, margins: headerTextMargin),
+                new ElementTextViewModel(_registrationResources.LastName, ElementTextStyle.Subhead, elementMargins: headerTextMargin),
                 new ElementInteractiveTextInputViewModel(
                   _registrationResources.LastNamePlaceholder,
                   OnLastNameInput,
-                  margins: sectionTextMargin,
-                  identifier: LastNameInputIdentifier),
+                  elementMargins: sectionTextMargin,
+                  dataContext: LastNameInputIdentifier),
 
-                new ElementTextViewModel(_registrationResources.BirthDate, ElementTextStyle.Subhead, margins: headerTextMargin),
-                new ElementTextViewModel(_registrationResources.BirthDateDescription, margins: sectionTextMargin),
+                new ElementTextViewModel(_registrationResources.BirthDate, ElementTextStyle.Subhead, elementMargins: headerTextMargin),
+                new ElementTextViewModel(_registrationResources.BirthDateDescription, style: ElementTextStyle.Body, elementMargins: sectionTextMargin),
                 new ElementDateInputViewModel(
                   DateTime.Now,
                   _registrationResources.BirthDatePlaceholder,
-                  input: OnDateOfBirthInput,
-                  margins: sectionTextMargin,
-                  identifier: DateOfBirthInputIdentifier),
+                  errorText: null, onInput: OnDateOfBirthInput,
+                  elementMargins: sectionTextMargin,
+                  dataContext: DateOfBirthInputIdentifier),
 
-                new ElementTextViewModel(_registrationResources.Postcode, ElementTextStyle.Subhead, margins: headerTextMargin),
-                new ElementTextViewModel(_registrationResources.PostcodeDescription, margins: sectionTextMargin),
+                new ElementTextViewModel(_registrationResources.Postcode, ElementTextStyle.Subhead, elementMargins: headerTextMargin),
+                new ElementTextViewModel(_registrationResources.PostcodeDescription, style: ElementTextStyle.Body, elementMargins: sectionTextMargin),
                 _postcodeTextInputViewModel,
 
                 _continueActionViewModel,
@@ -139,8 +139,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                   operationModel.NeedHelpAction,
                   CallToActionStyleType.BareText,
                   _registrationResources.StartHelpJourney,
-                  margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Large),
-                  identifier: ButtonHelpIdentifier)
+                  elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Large),
+                  dataContext: ButtonHelpIdentifier)
               }
             }
           }

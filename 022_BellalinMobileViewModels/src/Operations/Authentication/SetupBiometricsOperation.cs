@@ -49,12 +49,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                 new ElementTextViewModel(
                                     text: _biometricsResources.HeaderText,
                                     style: ElementTextStyle.Header,
-                                    margins: margin
+                                    elementMargins: margin
                                 ),
                                 new ElementTextViewModel(
                                     text: _biometricsResources.InformationText,
                                     style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large, ElementMargin.XLarge, ElementMargin.XXLarge)
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large, ElementMargin.XLarge, ElementMargin.XXLarge)
                                 ),
                             }
                         }
@@ -75,15 +75,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                     new NonMvvmCrossAsyncCommand<string>(AcceptBiometricsAction),
                                     CallToActionStyleType.Primary,
                                     _biometricsResources.EnableButtonText,
-                                    style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None, ElementMargin.XLarge, ElementMargin.Large)
+                                    textStyle: ElementTextStyle.Body,
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None, ElementMargin.XLarge, ElementMargin.Large)
                                 ),
                                 new ElementActionViewModel(
                                     new NonMvvmCrossAsyncCommand<string>(DeclineBiometricsAction),
                                     CallToActionStyleType.Error,
                                     _biometricsResources.DisableButtonText,
-                                    style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None, ElementMargin.XLarge, ElementMargin.XLarge)
+                                    textStyle: ElementTextStyle.Body,
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None, ElementMargin.XLarge, ElementMargin.XLarge)
                                 )
                             }
                         }

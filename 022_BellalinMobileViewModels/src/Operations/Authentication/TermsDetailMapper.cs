@@ -36,10 +36,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                     new KeyValuePair<string, IAsyncCommand>(_registrationResources.PrivacyPolicy, termsDetail.PrivacyPolicyAction),
                 };
                 return new ElementLinksViewModel(
-                    links: standardLink,
-                    linkText: string.Format(_registrationResources.TermsAndConditionsFormat, _appInfo.AppName),
-                    underlined: true,
-                    margins: margin,
+                    linksWithCommands: standardLink,
+                    text: string.Format(_registrationResources.TermsAndConditionsFormat, _appInfo.AppName),
+                    shouldUnderlineLinks: true,
+                    elementMargins: margin,
                     style: ElementTextStyle.SmallBody
                 );
             }
@@ -51,10 +51,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                     new KeyValuePair<string, IAsyncCommand>(_registrationResources.PrivacyNotice, termsDetail.PrivacyPolicyAction),
                 };
                 return new ElementLinksViewModel(
-                    links: workplaceLink,
-                    linkText: _registrationResources.TermsAndConditionsWorkplace,
-                    underlined: true,
-                    margins: margin,
+                    linksWithCommands: workplaceLink,
+                    text: _registrationResources.TermsAndConditionsWorkplace,
+                    shouldUnderlineLinks: true,
+                    elementMargins: margin,
                     style: ElementTextStyle.SmallBody
                 );
             }

@@ -46,17 +46,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                             {
                                new ElementTextViewModel(_usernameRecoveryResources.ForgottenUsernameSuccess,
                                     style: ElementTextStyle.Title,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None)
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.None)
                                ),
                                new ElementTextViewModel(
                                    text: _usernameRecoveryResources.ForgottenUsernameDetails,
                                    style: ElementTextStyle.Body,
-                                   margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large)
+                                   elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large)
                                ),
                                new ElementTextViewModel(
                                    text: _context.DiscoveredUsername,
                                    style: ElementTextStyle.Body,
-                                   margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large)
+                                   elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.Large)
                                ),
                             }
                         }
@@ -75,15 +75,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                                     new NonMvvmCrossAsyncCommand<string>(DoneAction),
                                     CallToActionStyleType.Primary,
                                     _usernameRecoveryResources.ForgottenUsernameDone,
-                                    style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.None)
+                                    textStyle: ElementTextStyle.Body,
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.None)
                                 ),
                                 new ElementActionViewModel(
                                     new NonMvvmCrossAsyncCommand<string>(ResetPasswordAction),
                                     CallToActionStyleType.Error,
                                     _usernameRecoveryResources.ForgottenUsernameResetPassword,
-                                    style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XXLarge)
+                                    textStyle: ElementTextStyle.Body,
+                                    elementMargins: new ElementMargins(ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XLarge, ElementMargin.XXLarge)
                                 )
                             }
                         }

@@ -91,11 +91,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
                 {
                     new ElementTextViewModel(EnvironmentConfigurationTitle, ElementTextStyle.Heading2),
                     new ElementTextViewModel(BaseUrlPrompt),
-                    new ElementTextInputViewModel(_baseDomain, changeAction: (name, input) => UpdateBaseDomain(input), isBold: true),
+                    new ElementTextInputViewModel(_baseDomain, onInput: (name, input) => UpdateBaseDomain(input), isBold: true),
                     new ElementTextViewModel(BaseSsoUrlPrompt),
-                    new ElementTextInputViewModel(_baseSsoDomain, changeAction: (name, input) => UpdateBaseSsoDomain(input), isBold: true),
+                    new ElementTextInputViewModel(_baseSsoDomain, onInput: (name, input) => UpdateBaseSsoDomain(input), isBold: true),
                     new ElementTextViewModel(BaseContentUrlPrompt),
-                    new ElementTextInputViewModel(_baseContentDomain, changeAction: (name, input) => UpdateBaseContentDomain(input), isBold: true),
+                    new ElementTextInputViewModel(_baseContentDomain, onInput: (name, input) => UpdateBaseContentDomain(input), isBold: true),
                     new ElementTextViewModel(SessionTimeoutPrompt),
                     new ElementTextInputViewModel(_sessionTimeout, null, null, (name, input) => UpdateSessionTimeout(input), InputMaskType.None, null, true, isBold: true)
                 };
@@ -115,7 +115,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
                 new NonMvvmCrossAsyncCommand<string>(SaveConfiguration),
                 CallToActionStyleType.Primary,
                 SaveActionName,
-                fontStyle: ElementTextStyle.SmallHeading));
+                textStyle: ElementTextStyle.SmallHeading));
 
             return new List<ElementCollectionViewModel>
                        {

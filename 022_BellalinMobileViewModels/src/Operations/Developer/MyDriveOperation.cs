@@ -186,7 +186,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
                     new NonMvvmCrossAsyncCommand<String>(StartTripRecording), text: "Start Trip Recording"));
             
             elements.Add(new ElementActionViewModel(
-                new NonMvvmCrossAsyncCommand<String>(StartManualTripRecording), text: "Start Manual Trip Recording", style: CallToActionStyleType.Secondary));
+                new NonMvvmCrossAsyncCommand<String>(StartManualTripRecording), text: "Start Manual Trip Recording", styleType: CallToActionStyleType.Secondary));
 
             elements.Add(new ElementActionViewModel(new NonMvvmCrossAsyncCommand<String>(ActivateUser), text: "Activate user"));
 

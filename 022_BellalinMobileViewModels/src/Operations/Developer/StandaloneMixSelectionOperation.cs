@@ -133,7 +133,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
             });
 
             var saveDefaultStandaloneBehaviourCommand =
-                NonMvvmCrossAsyncCommand<string>.CommandFromAction(ctx => SetDefaultStandaloneBehaviour());
+                NonMvvmCrossAsyncCommand<string>.CommandFromAction<string>(ctx => SetDefaultStandaloneBehaviour());
 
             elementCollections[0].Elements.Add(new ElementActionViewModel(
                 saveDefaultStandaloneBehaviourCommand,
@@ -199,14 +199,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
 
             // ctaText doubles as the list selector: "Enable" picks the enabled list and any other
             // value picks the disabled list.
-            var clearEnabledListCommand = NonMvvmCrossAsyncCommand<string>.CommandFromAction(ctx =>  ClearCurrentApiList(ctaText));
+            var clearEnabledListCommand = NonMvvmCrossAsyncCommand<string>.CommandFromAction<string>(ctx =>  ClearCurrentApiList(ctaText));
 
             elements.Add(new ElementActionViewModel(
                 clearEnabledListCommand,
                 CallToActionStyleType.Secondary,
                 ClearActionName,
-                margins:null,
-                context:ctaText));
+                elementMargins:null,
+                dataContext:ctaText));
 
             return elements;
         }

@@ -99,11 +99,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Notifications
                             {
                                 new ElementTextViewModel(text: _pushOnboardingResources.NotificationsTitle,
                                     style: ElementTextStyle.Primary16Black1Left,
-                                    margins: bottomMargins,
+                                    elementMargins: bottomMargins,
                                     alignment: Alignment.Center),
                                 new ElementTextViewModel(text: _pushOnboardingResources.ViewDetailMessage,
                                     style: ElementTextStyle.Primary16Grey4Left,
-                                    margins: new ElementMargins(
+                                    elementMargins: new ElementMargins(
                                         ElementMargin.Large,
                                         ElementMargin.ExtraSmall,
                                         ElementMargin.Large,
@@ -124,22 +124,22 @@ namespace Bellalin.Mobile.ViewModels.Operations.Notifications
                             Elements = new List<ElementViewModel>
                             {
                                 new ElementActionViewModel(
-                                    asyncCommand: new NonMvvmCrossAsyncCommand<string>(AllowNotificationsAction),
-                                    style: CallToActionStyleType.Primary,
+                                    command: new NonMvvmCrossAsyncCommand<string>(AllowNotificationsAction),
+                                    styleType: CallToActionStyleType.Primary,
                                     text: _pushOnboardingResources.AllowNotifications,
                                     textStyle: ElementTextStyle.Primary16Grey4Left,
-                                    margins: new ElementMargins(
+                                    elementMargins: new ElementMargins(
                                         ElementMargin.Large,
                                         ElementMargin.None,
                                         ElementMargin.Large,
                                         ElementMargin.ExtraSmall)
                                 ),
                                 new ElementActionViewModel(
-                                    asyncCommand: new NonMvvmCrossAsyncCommand<string>(DontAllowNotificationsAction),
-                                    style: CallToActionStyleType.Divider,
+                                    command: new NonMvvmCrossAsyncCommand<string>(DontAllowNotificationsAction),
+                                    styleType: CallToActionStyleType.Divider,
                                     text: _pushOnboardingResources.DontAllowNotifications,
                                     textStyle: ElementTextStyle.Primary16Grey4Left,
-                                    margins: new ElementMargins(
+                                    elementMargins: new ElementMargins(
                                         ElementMargin.Large,
                                         ElementMargin.None,
                                         ElementMargin.Large,

@@ -9,7 +9,6 @@ using Bellalin.Mobile.Application.Support.Bus;
 using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Behaviors.Authentication.Recovery;
-using Bellalin.Mobile.Components.Audit;
 using Bellalin.Mobile.Components.Environment;
 using Bellalin.Mobile.Models.Events;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
@@ -116,22 +115,22 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPassword,
                                     ElementTextStyle.Title,
-                                    margins: marginsTighter
+                                    elementMargins: marginsTighter
                                 ),
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPasswordDetail,
                                     ElementTextStyle.Body,
-                                    margins: marginsTop
+                                    elementMargins: marginsTop
                                 ),
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPasswordUsernameTitle,
                                     ElementTextStyle.Heading,
-                                    margins: marginsTighter
+                                    elementMargins: marginsTighter
                                 ),
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPasswordUsernameDetail,
                                     ElementTextStyle.Body,
-                                    margins: marginsTop
+                                    elementMargins: marginsTop
                                 ),
                                 _usernameInputViewModel,
                                 new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>
@@ -140,16 +139,16 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
 	                                    key: _resources.ForgottenUsername,
 	                                    value: new NonMvvmCrossAsyncCommand(ForgottenUsernameAction)
 	                                )
-                                }, _resources.ForgottenUsername, false, marginsTop, ElementTextStyle.Width, identifier: UsernameRecoveryIdentifier),
+                                }, _resources.ForgottenUsername, false, marginsTop, ElementTextStyle.Width, dataContext: UsernameRecoveryIdentifier),
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPasswordDobTitle,
                                     ElementTextStyle.Heading,
-                                    margins: marginsTighter
+                                    elementMargins: marginsTighter
                                 ),
                                 new ElementTextViewModel(
                                     _resources.RecoverYourPasswordDobDetail,
                                     ElementTextStyle.Body,
-                                    margins: marginsTop
+                                    elementMargins: marginsTop
                                 ),
                                 _dateInputViewModel,
                             }

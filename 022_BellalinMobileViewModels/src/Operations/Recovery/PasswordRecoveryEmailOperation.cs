@@ -79,7 +79,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
 	                                    key: _resources.ResendEmail,
 	                                    value: new NonMvvmCrossAsyncCommand(ResendEmailAction)
 	                                )
-                                }, _resources.NearlyThereDescription, true, new ElementMargins(ElementMargin.Large, ElementMargin.Small, ElementMargin.Large, ElementMargin.None), ElementTextStyle.Body, textAlignment: Alignment.Middle),
+                                }, _resources.NearlyThereDescription, true, new ElementMargins(ElementMargin.Large, ElementMargin.Small, ElementMargin.Large, ElementMargin.None), ElementTextStyle.Body, alignment: Alignment.Middle),
                             }
                         }
                     }

@@ -64,14 +64,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
 		        _resources.EnterPassword,
 		        OnPasswordInput,
 		        true,
-		        margins: new ElementMargins(ElementMargin.Large, ElementMargin.Small, ElementMargin.Large, ElementMargin.None),
-		        secureInput: true);
+		        elementMargins: new ElementMargins(ElementMargin.Large, ElementMargin.Small, ElementMargin.Large, ElementMargin.None),
+		        isObfuscated: true);
 
 	        _resetPasswordActionViewModel = new ElementActionViewModel(
                 new NonMvvmCrossAsyncCommand<string>(ResetPasswordAction), 
                 CallToActionStyleType.Primary, 
                 _resources.ConfirmPassword,
-		        margins: new ElementMargins(ElementMargin.Large, ElementMargin.Large, ElementMargin.Large, ElementMargin.Medium))
+		        elementMargins: new ElementMargins(ElementMargin.Large, ElementMargin.Large, ElementMargin.Large, ElementMargin.Medium))
 	        {
 		        DataContext = ResetPasswordActionDataContext,
 		        Enabled = false
@@ -91,12 +91,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
                                 new ElementTextViewModel(
                                     _resources.ResetYourPassword,
                                     ElementTextStyle.Title,
-                                    margins: marginsTop
+                                    elementMargins: marginsTop
                                 ),
                                 new ElementTextViewModel(
                                     _resources.CreateNewPassword,
                                     ElementTextStyle.Heading,
-                                    margins: marginsTop
+                                    elementMargins: marginsTop
                                 ),
                                 _passwordTextInputViewModel,
                             }

@@ -8,9 +8,7 @@ using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Behaviors.Authentication.Recovery;
 using Bellalin.Mobile.Models.Authentication;
-using Bellalin.Mobile.Models.Errors;
 using Bellalin.Mobile.Models.Events;
-using Bellalin.Mobile.Models.Tags;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.ViewModels.Attributes;
@@ -60,7 +58,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
             _usernameRecoveryActionViewModel = new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(UsernameRecoveryAction),
                 CallToActionStyleType.PrimaryCTA,
                 _resources.RecoverUsername,
-                margins: new ElementMargins(ElementMargin.S200, ElementMargin.S300))
+                elementMargins: new ElementMargins(ElementMargin.S200, ElementMargin.S300))
             { DataContext = UsernameRecoveryActionDataContext, Enabled = _isActionEnabled };
 
             return new List<ElementSectionViewModel>
@@ -78,23 +76,23 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
                                 new ElementTextViewModel(_resources.RecoverUsernameDetail, ElementTextStyle.Body, loginItemDefaultCopyMargins),
                                 new ElementTextViewModel(_resources.FirstNameTitle, ElementTextStyle.BodyBold, loginItemDefaultMargins),
                                 new ElementInteractiveTextInputViewModel(_resources.FirstNameHint,
-                                    OnFirstNameInput, margins: loginItemDefaultCopyMargins, internalKey: InputFirstName),
+                                    OnFirstNameInput, elementMargins: loginItemDefaultCopyMargins, dataContext: InputFirstName),
                                 new ElementTextViewModel(_resources.LastNameTitle, ElementTextStyle.BodyBold, loginItemDefaultMargins),
                                 new ElementInteractiveTextInputViewModel(_resources.LastNameHint, OnLastNameInput,
-                                    margins: loginItemDefaultCopyMargins, internalKey: InputLastName),
+                                    elementMargins: loginItemDefaultCopyMargins, dataContext: InputLastName),
                                 new ElementTextViewModel(_resources.DobTitle, ElementTextStyle.BodyBold,
                                     loginItemDefaultMargins),
                                 new ElementTextViewModel(_resources.DobDetail, ElementTextStyle.Body,
                                     loginItemDefaultCopyMargins),
-                                new ElementDateInputViewModel(dateValue: null, label: _resources.DobHint, onDateUpdated: OnDobInput,
-                                    margins: loginItemDefaultCopyMargins,
-                                    internalKey: InputDateOfBirth,
-                                    minValue: null, maxValue: null),
+                                new ElementDateInputViewModel(initialSelectorDate: null, placeHolderText: _resources.DobHint, errorText: null, onInput: OnDobInput,
+                                    elementMargins: loginItemDefaultCopyMargins,
+                                    dataContext: InputDateOfBirth,
+                                    minimumDate: null, maximumDate: null),
                                 new ElementTextViewModel(_resources.PostcodeTitle, ElementTextStyle.BodyBold, loginItemDefaultMargins),
                                 new ElementTextViewModel(_resources.PostcodeDetail, ElementTextStyle.Body,
                                     loginItemDefaultCopyMargins),
                                 new ElementInteractiveTextInputViewModel(_resources.PostcodeHint, OnPostcodeInput,
-                                    margins: loginItemDefaultCopyMargins, internalKey: InputPostcode),
+                                    elementMargins: loginItemDefaultCopyMargins, dataContext: InputPostcode),
                                 _usernameRecoveryActionViewModel
                             }
                         }

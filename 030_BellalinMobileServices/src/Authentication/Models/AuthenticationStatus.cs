@@ -45,6 +45,10 @@ namespace Bellalin.Mobile.Services.Authentication.Models
         AccountIsAlreadyRegistered,
         PhotoMismatch,
         AuthenticationUnavailable,
-        AccountIsExpired
+        AccountIsExpired,
+        UserLoginSuccess = Success,
+        NoError = Success,
+        MfaError = MfaRequired,
+        UserEnteredIncorrectMfaCode = InvalidOneTimePasscode,
     }
 }

@@ -123,8 +123,10 @@ Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fi
         public int ScrollY { get; set; }
         public int PaddingTop { get; private set; }
         public int PaddingBottom { get; private set; }
+        // Left-to-right only: the end side is the right.
+        public int PaddingEnd { get; private set; }
 
-        public void SetPadding(int left, int top, int right, int bottom) { PaddingTop = top; PaddingBottom = bottom; }
+        public void SetPadding(int left, int top, int right, int bottom) { PaddingTop = top; PaddingEnd = right; PaddingBottom = bottom; }
         public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => MeasuredHeight = MeasureSpec.GetSize(heightMeasureSpec);

@@ -45,6 +45,21 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Custom,
         IncreaseLimit,
         LinkMedium,
-        SingleHuge
+        SingleHuge,
+        Action = Primary,
+        PrimaryCTA = Primary,
+        MediumPrimary = Primary,
+        Filled = Primary,
+        Contained = Primary,
+        BorderedWithSecondaryColorScheme = Secondary,
+        Clear = Tertiary,
+        Quaternary = Tertiary,
+        Text = LinkMedium,
+        BareText = LinkMedium,
+        InlineText = LinkMedium,
+        ActionTitleWithHintBelow = Custom,
+        None = Custom,
+        Divider = Custom,
+        Error = Custom,
     }
 }

@@ -14,6 +14,8 @@ namespace Bellalin.Mobile.Services.Authentication.Verification.Models
         VerificationSuccessful = Success,
         VerificationFailed = Failed,
         NoPhotosUploaded = NoConnectivity + 1,
-        ServerError
+        ServerError,
+        Ok = Success,
+        NoNetwork = NoConnectivity,
     }
 }
