@@ -15,6 +15,6 @@ namespace Bellalin.Mobile.Application.Support.Phone
         MobileOrLandline,
         Landline,
         Other,
-        FixedLine = Landline
+        FixedLine = Landline,
     }
 }

@@ -11,6 +11,9 @@ namespace Bellalin.Mobile.Presentation.Elements
         Image = Resource,
         App = Resource,
         Embedded = Resource,
-        Remote = Url
+        Remote = Url,
+        Local = Resource,
+        Platform = Resource,
+        Drawable = Resource,
     }
 }

@@ -13,6 +13,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         SortCode,
         PhoneNumber,
         Decimal = NumericDecimal,
-        PostCode = Postcode
+        PostCode = Postcode,
+        Default = None,
+        Username = None,
     }
 }

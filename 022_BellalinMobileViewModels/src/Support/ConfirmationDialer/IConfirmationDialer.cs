@@ -5,7 +5,7 @@ namespace Bellalin.Mobile.ViewModels.Support.ConfirmationDialer
         Failed,
         Canceled,
         Success,
-        Attempted = Success
+        Attempted = Success,
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Inline,
         Active,
         FactSheets = FactSheet,
-        PDF = Pdf
+        PDF = Pdf,
+        Link = ExternalLink,
     }
 }

@@ -33,7 +33,7 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
     {
         Unknown,
         Renew,
-        CreateQuote
+        CreateQuote,
     }
 
     public enum CallToActionStyleType
@@ -51,6 +51,21 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Minimal,
         NarrowTertiary,
         Border,
-        LinkText
+        LinkText,
+        Action = Primary,
+        PrimaryCTA = Primary,
+        MediumPrimary = Primary,
+        Filled = Primary,
+        Contained = Primary,
+        BorderedWithSecondaryColorScheme = Secondary,
+        Clear = Tertiary,
+        Quaternary = Tertiary,
+        Text = LinkMedium,
+        BareText = LinkMedium,
+        InlineText = LinkMedium,
+        ActionTitleWithHintBelow = Custom,
+        None = Custom,
+        Divider = Custom,
+        Error = Custom,
     }
 }
