@@ -69,8 +69,14 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F061014
 			public static int StatusErrorTint = 2131103764;
 			
+			// aapt resource value: 0x7F061015
+			public static int StatusErrorVariant = 2131103765;
+			
 			// aapt resource value: 0x7F061021
 			public static int TextInverted = 2131103777;
+			
+			// aapt resource value: 0x7F061024
+			public static int TextTertiary = 2131103780;
 			
 			// aapt resource value: 0x7F061022
 			public static int TextSecondary = 2131103778;
@@ -144,6 +150,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A000D
 			public static int AnimationContainer = 2131361805;
 			
+			// aapt resource value: 0x7F0A0022
+			public static int BackgroundSinglePaymentDetailsMyMoneyAccountValidation = 2131361826;
+			
 			// aapt resource value: 0x7F0A0025
 			public static int BankDetailsTitle = 2131361829;
 			
@@ -162,11 +171,20 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0047
 			public static int ButtonClose = 2131361863;
 			
+			// aapt resource value: 0x7F0A0048
+			public static int ButtonCloseSinglePayment = 2131361864;
+			
 			// aapt resource value: 0x7F0A004A
 			public static int ButtonConfirmAction = 2131361866;
 			
 			// aapt resource value: 0x7F0A004B
 			public static int ButtonContinue = 2131361867;
+			
+			// aapt resource value: 0x7F0A0051
+			public static int ButtonFundAllocationNeedHelp = 2131361873;
+			
+			// aapt resource value: 0x7F0A0052
+			public static int ButtonFundAllocationNext = 2131361874;
 			
 			// aapt resource value: 0x7F0A0059
 			public static int ButtonNeedHelp = 2131361881;
@@ -179,6 +197,27 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A005E
 			public static int ButtonOptions = 2131361886;
+			
+			// aapt resource value: 0x7F0A0066
+			public static int ButtonRequestSubmittedDone = 2131361894;
+			
+			// aapt resource value: 0x7F0A0070
+			public static int ButtonSinglePaymentCalsaroContinue = 2131361904;
+			
+			// aapt resource value: 0x7F0A0071
+			public static int ButtonSinglePaymentCalsaroNeedHelp = 2131361905;
+			
+			// aapt resource value: 0x7F0A006C
+			public static int ButtonSinglePaymentDetailsMyMoneyNeedHelp = 2131361900;
+			
+			// aapt resource value: 0x7F0A006D
+			public static int ButtonSinglePaymentDetailsMyMoneyNext = 2131361901;
+			
+			// aapt resource value: 0x7F0A006E
+			public static int ButtonSinglePaymentMyMoneyFooterContinue = 2131361902;
+			
+			// aapt resource value: 0x7F0A006F
+			public static int ButtonSinglePaymentMyMoneyFooterNeedHelp = 2131361903;
 			
 			// aapt resource value: 0x7F0A0074
 			public static int ButtonSubmit = 2131361908;
@@ -228,8 +267,14 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A00B4
 			public static int ContainerFragments = 2131361972;
 			
+			// aapt resource value: 0x7F0A00B7
+			public static int ContainerFundAllocations = 2131361975;
+			
 			// aapt resource value: 0x7F0A00D7
 			public static int ContextualNotificationImportantInformationChanged = 2131362007;
+			
+			// aapt resource value: 0x7F0A00D8
+			public static int ContextualStatusFundAllocation = 2131362008;
 			
 			// aapt resource value: 0x7F0A00D9
 			public static int ContextualStatusView = 2131362009;
@@ -270,6 +315,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A010B
 			public static int ErrorImageView = 2131362059;
 			
+			// aapt resource value: 0x7F0A010C
+			public static int ErrorSinglePaymentDetailsMyMoneyAccountDetails = 2131362060;
+			
 			// aapt resource value: 0x7F0A010D
 			public static int EstimatedValuesOne = 2131362061;
 			
@@ -288,8 +336,26 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A011B
 			public static int FundInformation = 2131362075;
 			
+			// aapt resource value: 0x7F0A011D
+			public static int FundSinglePaymentCalsaroAllocate = 2131362077;
+			
+			// aapt resource value: 0x7F0A011C
+			public static int FundSinglePaymentMyMoneyAllocate = 2131362076;
+			
+			// aapt resource value: 0x7F0A011F
+			public static int GroupBusinessAccountRestrictedElements = 2131362079;
+			
+			// aapt resource value: 0x7F0A0122
+			public static int GroupMoreAboutYou = 2131362082;
+			
 			// aapt resource value: 0x7F0A0123
 			public static int GroupMoreAboutYouCalsaro = 2131362083;
+			
+			// aapt resource value: 0x7F0A0124
+			public static int GroupNonUkRestrictedElements = 2131362084;
+			
+			// aapt resource value: 0x7F0A0125
+			public static int GroupOtherFundSource = 2131362085;
 			
 			// aapt resource value: 0x7F0A0126
 			public static int GroupOtherFundSourceCalsaro = 2131362086;
@@ -306,8 +372,23 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A014B
 			public static int ImageErrorIcon = 2131362123;
 			
+			// aapt resource value: 0x7F0A014F
+			public static int ImageHighFive = 2131362127;
+			
+			// aapt resource value: 0x7F0A0168
+			public static int ImageRequestSubmitted = 2131362152;
+			
 			// aapt resource value: 0x7F0A0175
 			public static int ImageUpdateOverlayIcon = 2131362165;
+			
+			// aapt resource value: 0x7F0A017D
+			public static int InfoSinglePaymentCalsaroAllocate = 2131362173;
+			
+			// aapt resource value: 0x7F0A017B
+			public static int InfoSinglePaymentDetailsMyMoneyTaxRelief = 2131362171;
+			
+			// aapt resource value: 0x7F0A017C
+			public static int InfoSinglePaymentMyMoneyAllocate = 2131362172;
 			
 			// aapt resource value: 0x7F0A017E
 			public static int InfoTaxReliefSinglePaymentInAppDetailCalsaro = 2131362174;
@@ -330,6 +411,30 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A018F
 			public static int InputSalarySinglePaymentInAppDetailCalsaro = 2131362191;
 			
+			// aapt resource value: 0x7F0A0191
+			public static int InputSinglePaymentDetailsMyMoneyAccountHolder = 2131362193;
+			
+			// aapt resource value: 0x7F0A0192
+			public static int InputSinglePaymentDetailsMyMoneyAccountNumber = 2131362194;
+			
+			// aapt resource value: 0x7F0A0193
+			public static int InputSinglePaymentDetailsMyMoneyCurrentSalary = 2131362195;
+			
+			// aapt resource value: 0x7F0A0194
+			public static int InputSinglePaymentDetailsMyMoneyOccupation = 2131362196;
+			
+			// aapt resource value: 0x7F0A0195
+			public static int InputSinglePaymentDetailsMyMoneyOtherFundSource = 2131362197;
+			
+			// aapt resource value: 0x7F0A0196
+			public static int InputSinglePaymentDetailsMyMoneyPaymentAmount = 2131362198;
+			
+			// aapt resource value: 0x7F0A0197
+			public static int InputSinglePaymentDetailsMyMoneyRollNumber = 2131362199;
+			
+			// aapt resource value: 0x7F0A0198
+			public static int InputSinglePaymentDetailsMyMoneySortCode = 2131362200;
+			
 			// aapt resource value: 0x7F0A0199
 			public static int InputTelephoneInputView = 2131362201;
 			
@@ -351,14 +456,23 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A01AA
 			public static int LabelAgeNotChangedError = 2131362218;
 			
+			// aapt resource value: 0x7F0A01AB
+			public static int LabelAllDone = 2131362219;
+			
 			// aapt resource value: 0x7F0A01AC
 			public static int LabelAllocationTitle = 2131362220;
 			
 			// aapt resource value: 0x7F0A01AD
 			public static int LabelAllocationValue = 2131362221;
 			
+			// aapt resource value: 0x7F0A01AE
+			public static int LabelBankDetailsLink = 2131362222;
+			
 			// aapt resource value: 0x7F0A01B2
 			public static int LabelBody = 2131362226;
+			
+			// aapt resource value: 0x7F0A01C8
+			public static int LabelConfirmationEmail = 2131362248;
 			
 			// aapt resource value: 0x7F0A01CB
 			public static int LabelCurrentIncomePotentialAgeHeader = 2131362251;
@@ -392,6 +506,24 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0218
 			public static int LabelFooterMessage = 2131362328;
+			
+			// aapt resource value: 0x7F0A0219
+			public static int LabelFundAllocationDescription = 2131362329;
+			
+			// aapt resource value: 0x7F0A021A
+			public static int LabelFundAllocationHeader = 2131362330;
+			
+			// aapt resource value: 0x7F0A021B
+			public static int LabelFundAllocationHeaderDescription = 2131362331;
+			
+			// aapt resource value: 0x7F0A021C
+			public static int LabelFundAllocationRemainingTitle = 2131362332;
+			
+			// aapt resource value: 0x7F0A021D
+			public static int LabelFundAllocationRemainingValue = 2131362333;
+			
+			// aapt resource value: 0x7F0A021E
+			public static int LabelFundAllocationSubHeaderDescription = 2131362334;
 			
 			// aapt resource value: 0x7F0A021F
 			public static int LabelFundBreakdownTitle = 2131362335;
@@ -453,6 +585,33 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0270
 			public static int LabelPreferredTimeIndicatorHeader = 2131362416;
 			
+			// aapt resource value: 0x7F0A0286
+			public static int LabelRequestSubmittedStageFourContent = 2131362438;
+			
+			// aapt resource value: 0x7F0A0287
+			public static int LabelRequestSubmittedStageFourTitle = 2131362439;
+			
+			// aapt resource value: 0x7F0A0288
+			public static int LabelRequestSubmittedStageOneContent = 2131362440;
+			
+			// aapt resource value: 0x7F0A0289
+			public static int LabelRequestSubmittedStageOneTitle = 2131362441;
+			
+			// aapt resource value: 0x7F0A028A
+			public static int LabelRequestSubmittedStageThreeContent = 2131362442;
+			
+			// aapt resource value: 0x7F0A028B
+			public static int LabelRequestSubmittedStageThreeTitle = 2131362443;
+			
+			// aapt resource value: 0x7F0A028C
+			public static int LabelRequestSubmittedStageTwoContent = 2131362444;
+			
+			// aapt resource value: 0x7F0A028D
+			public static int LabelRequestSubmittedStageTwoTitle = 2131362445;
+			
+			// aapt resource value: 0x7F0A028E
+			public static int LabelRequestSubmittedTitle = 2131362446;
+			
 			// aapt resource value: 0x7F0A0292
 			public static int LabelRetirementPickerTitle = 2131362450;
 			
@@ -467,6 +626,69 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0298
 			public static int LabelSectionHeader = 2131362456;
+			
+			// aapt resource value: 0x7F0A02AF
+			public static int LabelSinglePaymentCalsaroAllocationOfFundsTitle = 2131362479;
+			
+			// aapt resource value: 0x7F0A02B0
+			public static int LabelSinglePaymentCalsaroBasedAllocationOfFundsSubTitle = 2131362480;
+			
+			// aapt resource value: 0x7F0A02B1
+			public static int LabelSinglePaymentCalsaroFundAllocationTitle = 2131362481;
+			
+			// aapt resource value: 0x7F0A02B2
+			public static int LabelSinglePaymentCalsaroNoInvestmentStrategySubTitle = 2131362482;
+			
+			// aapt resource value: 0x7F0A029E
+			public static int LabelSinglePaymentDetailsMyMoneyAccountHolder = 2131362462;
+			
+			// aapt resource value: 0x7F0A029F
+			public static int LabelSinglePaymentDetailsMyMoneyAccountNumber = 2131362463;
+			
+			// aapt resource value: 0x7F0A02A0
+			public static int LabelSinglePaymentDetailsMyMoneyCurrentSalary = 2131362464;
+			
+			// aapt resource value: 0x7F0A02A1
+			public static int LabelSinglePaymentDetailsMyMoneyOccupation = 2131362465;
+			
+			// aapt resource value: 0x7F0A02A2
+			public static int LabelSinglePaymentDetailsMyMoneyOtherFundSource = 2131362466;
+			
+			// aapt resource value: 0x7F0A02A3
+			public static int LabelSinglePaymentDetailsMyMoneyPaymentAmount = 2131362467;
+			
+			// aapt resource value: 0x7F0A02A4
+			public static int LabelSinglePaymentDetailsMyMoneyRollNumber = 2131362468;
+			
+			// aapt resource value: 0x7F0A02A5
+			public static int LabelSinglePaymentDetailsMyMoneySectionFourDescription = 2131362469;
+			
+			// aapt resource value: 0x7F0A02A6
+			public static int LabelSinglePaymentDetailsMyMoneySectionFourTitle = 2131362470;
+			
+			// aapt resource value: 0x7F0A02A7
+			public static int LabelSinglePaymentDetailsMyMoneySectionOneTitle = 2131362471;
+			
+			// aapt resource value: 0x7F0A02A8
+			public static int LabelSinglePaymentDetailsMyMoneySectionThreeDescription = 2131362472;
+			
+			// aapt resource value: 0x7F0A02A9
+			public static int LabelSinglePaymentDetailsMyMoneySectionThreeTitle = 2131362473;
+			
+			// aapt resource value: 0x7F0A02AA
+			public static int LabelSinglePaymentDetailsMyMoneySectionTwoTitle = 2131362474;
+			
+			// aapt resource value: 0x7F0A02AB
+			public static int LabelSinglePaymentDetailsMyMoneySortCode = 2131362475;
+			
+			// aapt resource value: 0x7F0A02AC
+			public static int LabelSinglePaymentDetailsMyMoneyTitle = 2131362476;
+			
+			// aapt resource value: 0x7F0A02AD
+			public static int LabelSinglePaymentMyMoneyAllocateSubtitle = 2131362477;
+			
+			// aapt resource value: 0x7F0A02AE
+			public static int LabelSinglePaymentMyMoneyAllocateTitle = 2131362478;
 			
 			// aapt resource value: 0x7F0A02B8
 			public static int LabelTelephoneNumberHeader = 2131362488;
@@ -491,6 +713,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A02D2
 			public static int LabelTitleTwo = 2131362514;
+			
+			// aapt resource value: 0x7F0A02D7
+			public static int LabelTransactionCompletionDisclaimer = 2131362519;
 			
 			// aapt resource value: 0x7F0A02D9
 			public static int LabelUpdateOverlayBody = 2131362521;
@@ -524,6 +749,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A02F7
 			public static int LinkAntiFinancialCrimeChecksSinglePaymentInAppDetailCalsaro = 2131362551;
+			
+			// aapt resource value: 0x7F0A02FA
+			public static int LinkSinglePaymentDetailsMyMoneyPaymentAmount = 2131362554;
+			
+			// aapt resource value: 0x7F0A02FB
+			public static int LinkSinglePaymentDetailsMyMoneySubtitle = 2131362555;
 			
 			// aapt resource value: 0x7F0A02FD
 			public static int LinkUnemployedPaymentDescriptionSinglePaymentInAppDetailCalsaro = 2131362557;
@@ -591,6 +822,18 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0324
 			public static int PickerResidentialStatusSinglePaymentInAppDetailCalsaro = 2131362596;
 			
+			// aapt resource value: 0x7F0A0325
+			public static int PickerSinglePaymentDetailsMyMoneyAccountType = 2131362597;
+			
+			// aapt resource value: 0x7F0A0326
+			public static int PickerSinglePaymentDetailsMyMoneyEmploymentStatus = 2131362598;
+			
+			// aapt resource value: 0x7F0A0327
+			public static int PickerSinglePaymentDetailsMyMoneyFundSource = 2131362599;
+			
+			// aapt resource value: 0x7F0A0328
+			public static int PickerSinglePaymentDetailsMyMoneyResidentialStatus = 2131362600;
+			
 			// aapt resource value: 0x7F0A0329
 			public static int PickerSourceOfFundsSinglePaymentInAppDetailCalsaro = 2131362601;
 			
@@ -600,8 +843,20 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A032F
 			public static int ProcessingIdvHeaderTextView = 2131362607;
 			
+			// aapt resource value: 0x7F0A0336
+			public static int ProgressIndicatorFundAllocation = 2131362614;
+			
+			// aapt resource value: 0x7F0A033A
+			public static int ProgressIndicatorSinglePaymentCalsaroAllocate = 2131362618;
+			
+			// aapt resource value: 0x7F0A0337
+			public static int ProgressIndicatorSinglePaymentDetailsMyMoney = 2131362615;
+			
 			// aapt resource value: 0x7F0A0338
 			public static int ProgressIndicatorSinglePaymentInAppDetailCalsaro = 2131362616;
+			
+			// aapt resource value: 0x7F0A0339
+			public static int ProgressIndicatorSinglePaymentMyMoneyAllocate = 2131362617;
 			
 			// aapt resource value: 0x7F0A033B
 			public static int ProgressIndicatorView = 2131362619;
@@ -663,6 +918,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0380
 			public static int TechnicalErrorHeading = 2131362688;
 			
+			// aapt resource value: 0x7F0A0381
+			public static int TextActionSubHeading = 2131362689;
+			
 			// aapt resource value: 0x7F0A038F
 			public static int ThisDeviceLabel = 2131362703;
 			
@@ -716,6 +974,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A03AC
 			public static int TrustThisDeviceSubHeading = 2131362732;
+			
+			// aapt resource value: 0x7F0A03B8
+			public static int ViewBankAccountErrorScrollPointSinglePaymentDetailsMyMoney = 2131362744;
 			
 			// aapt resource value: 0x7F0A03BB
 			public static int ViewDarkBackground = 2131362747;
@@ -835,11 +1096,32 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D01F1
 			public static int single_payment_card_pay_calsaro_child_view = 2131558897;
 			
+			// aapt resource value: 0x7F0D01F2
+			public static int single_payment_complete_calsaro_child_view = 2131558898;
+			
+			// aapt resource value: 0x7F0D01F3
+			public static int single_payment_details_mymoney_child_view = 2131558899;
+			
 			// aapt resource value: 0x7F0D01F4
 			public static int single_payment_edit_fund_allocation_calsaro_child_view = 2131558900;
 			
+			// aapt resource value: 0x7F0D01F7
+			public static int single_payment_fund_allocation_calsaro_choose_your_own_child_view = 2131558903;
+			
+			// aapt resource value: 0x7F0D01F8
+			public static int single_payment_fund_allocation_calsaro_managed_child_view = 2131558904;
+			
+			// aapt resource value: 0x7F0D01F5
+			public static int single_payment_fund_allocation_my_money_choose_your_own_child_view = 2131558901;
+			
+			// aapt resource value: 0x7F0D01F6
+			public static int single_payment_fund_allocation_my_money_managed_child_view = 2131558902;
+			
 			// aapt resource value: 0x7F0D01F9
 			public static int single_payment_in_app_detail_calsaro_child_view = 2131558905;
+			
+			// aapt resource value: 0x7F0D01FA
+			public static int single_payment_request_submitted_my_money_child_view = 2131558906;
 			
 			// aapt resource value: 0x7F0D01FC
 			public static int single_payment_submit_calsaro_child_view = 2131558908;
@@ -893,11 +1175,23 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F132000
 			public static int BodySmallText_Regular_BrandError = 2131959808;
 			
+			// aapt resource value: 0x7F132003
+			public static int BodyText_Regular_Error_Left = 2131959811;
+			
 			// aapt resource value: 0x7F13100C
 			public static int BodyText_Regular_Standard = 2131955724;
 			
+			// aapt resource value: 0x7F132004
+			public static int BodyText_Regular_Standard_Left = 2131959812;
+			
+			// aapt resource value: 0x7F132005
+			public static int BodyText_SemiBold_Error_Left = 2131959813;
+			
 			// aapt resource value: 0x7F132001
 			public static int BodyText_Semibold_Inverted = 2131959809;
+			
+			// aapt resource value: 0x7F132006
+			public static int BodyText_SemiBold_Standard_Left = 2131959814;
 			
 			// aapt resource value: 0x7F132002
 			public static int FullscreenAlertDialogStyle = 2131959810;

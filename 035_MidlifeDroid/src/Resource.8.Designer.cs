@@ -217,6 +217,26 @@ namespace Midlife.Droid
 
 			public const int quiz_quit = 2131623944;
 		}
+
+		public partial class Color
+		{
+
+			public const int TextTertiary = 2131103780;
+
+			public const int StatusErrorVariant = 2131103765;
+		}
+
+		public partial class Style
+		{
+
+			public const int BodyText_Regular_Error_Left = 2131959811;
+
+			public const int BodyText_Regular_Standard_Left = 2131959812;
+
+			public const int BodyText_SemiBold_Error_Left = 2131959813;
+
+			public const int BodyText_SemiBold_Standard_Left = 2131959814;
+		}
 	}
 }
 #pragma warning restore 1591

@@ -11,6 +11,11 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         public static bool IsNotNullOrEmpty<T>(this IEnumerable<T> items) => items != null && items.Any();
 
         /// <summary>
+        /// True when the items exist and at least one matches the predicate.
+        /// </summary>
+        public static bool IsNotNullOrEmpty<T>(this IEnumerable<T> items, Func<T, bool> predicate) => items != null && items.Any(predicate);
+
+        /// <summary>
         /// True, with the item, only when exactly one item matches; no match and more than one
         /// match both give false and the default value.
         /// </summary>

@@ -92,5 +92,8 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
         public static string JoinItemsWithSeparator<T>(this IEnumerable<T> items, string separator) =>
             items == null ? string.Empty : string.Join(separator, items.Select(item => item?.ToString()));
+
+        public static string CapitalizeFirstLetter(this string value) =>
+            string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1);
     }
 }

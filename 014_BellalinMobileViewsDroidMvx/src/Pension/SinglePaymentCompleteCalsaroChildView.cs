@@ -74,7 +74,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
             // runs ShowBankDetailsCommand and it is drawn in TextTertiary.
             _labelBankDetailsLink.SetUpMultiClickableTextView(SinglePaymentCompleteCalsaroStrings.BankDetailsMessage,
                 new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, Bellalin.Mobile.Application.Support.Async.Command.IAsyncCommand>>() { new System.Collections.Generic.KeyValuePair<string, Bellalin.Mobile.Application.Support.Async.Command.IAsyncCommand>(SinglePaymentCompleteCalsaroStrings.BankDetailsLinkText, childViewModel.ShowBankDetailsCommand) },
-                linkColour: Resource.Color.TextTertiary);
+                linkTextColor: Resource.Color.TextTertiary);
 
             // The link is set up even when hidden; visibility alone follows ShowSendPaymentMessage
             // and is read once.

@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Runtime;
+using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Bellalin.Mobile.Presentation.Droid.Elements;

@@ -11,6 +11,10 @@ namespace Bellalin.Mobile.Models.Pension
         CommercialPropertyUnderDeferment,
         MoneyMarket,
         SuperMarket,
-        WithProfits
+        WithProfits,
+        None = Unknown,
+        CommercialPropertyWithDeferment = CommercialPropertyUnderDeferment,
+        WithProfit = WithProfits,
+        CashFund = Cash
     }
 }

@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.Models.Pension
     public enum PaymentMethod
     {
         Bacs,
-        DebitCard
+        DebitCard,
+        Unknown
     }
 }

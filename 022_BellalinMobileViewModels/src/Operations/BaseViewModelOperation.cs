@@ -54,7 +54,7 @@ namespace Bellalin.Mobile.ViewModels.Operations
 
         public void Dispose() => LifeTimeDisposables.Dispose();
 
-        protected void RaisePropertyChangedForContainingViewModel(string propertyName)
+        protected void RaisePropertyChangedForContainingViewModel([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             ContainingViewModel?.RaisePropertyChanged(propertyName);
         }

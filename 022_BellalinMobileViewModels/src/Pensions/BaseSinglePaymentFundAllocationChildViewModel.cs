@@ -131,7 +131,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                         OnCallUsTapped();
                         return Task.CompletedTask;
                     })),
-                isLargeFont: false, hasCloseIcon: true);
+                isLargeFont: false, isDismissible: true);
         }
 
         protected abstract string PhoneNumber { get; }

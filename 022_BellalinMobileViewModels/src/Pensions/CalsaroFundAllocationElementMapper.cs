@@ -81,7 +81,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 _resources.GetItemColor(index),
                 onClick,
                 isCardDesign: true,
-                caveatChipViewModel: CreateCaveatChipViewModel(fund, securePolicyNumber, caveatContextualStatus,
+                chipViewModel: CreateCaveatChipViewModel(fund, securePolicyNumber, caveatContextualStatus,
                     actionTags?.ShowFundInfoTag, actionTags?.FaqTag))
             {
                 DataContext = $"{index}"
@@ -232,7 +232,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 elements.Add(new ElementDetailsActionViewModel(
                     fundFactSheetElementAction,
                     _resources.FundFactSheet,
-                    style: DetailsActionStyleType.Link3));
+                    detailStyleType: DetailsActionStyleType.Link3));
             }
 
             return elements;

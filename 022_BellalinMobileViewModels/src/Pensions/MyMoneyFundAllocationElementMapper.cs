@@ -80,8 +80,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             var viewModel = new ElementColoredEdgeContainerViewModel(colorBackgroundHex, new List<ElementViewModel>
             {
                 new ElementLinksViewModel(hyperlinks, _resources.CashInvestmentsText,
-                    margins: ElementMargins.ExternalNone(),
-                    textStyle: ElementTextStyle.Bold),
+                    elementMargins: ElementMargins.ExternalNone(),
+                    style: ElementTextStyle.Bold),
             });
             return viewModel;
         }

@@ -15,11 +15,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions
   using System.Threading.Tasks;
   using Models.Customer;
   using Models.Pension;
-  using Presentation.Details.Bus.Handler.Reset;
   using Presentation.Elements;
   using Repositories;
   using Resources.Pension;
-  using Support.Network;
   using Resources;
 
   /// <summary>
@@ -100,7 +98,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
       // The header image is resolved against the server content base URL, so it changes with the
       // configured environment.
       var mainImageUri = UriConcatenator.CreateUri(_serverConfig.ContentBaseUrl, HeaderImageUrl);
-      MainImageData = new ImageData(ImageSource.Remote, mainImageUri: mainImageUri.AbsoluteUri);
+      MainImageData = new ImageData(ImageSource.Remote, imageLocation: mainImageUri.AbsoluteUri);
 
       // The close command is supplied by the parent, which decides what closing the flow means.
       CloseActionViewModel = new ElementActionViewModel(
@@ -156,7 +154,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
     /// </summary>
     private Tuple<ImageData, IAsyncCommand> CreateCopyAction(string text)
     {
-      var copyImage = new ImageData(ImageSource.Local, mainImageUri: CopyImageName);
+      var copyImage = new ImageData(ImageSource.Local, imageLocation: CopyImageName);
       var copyCommand = new NonMvvmCrossAsyncCommand(() => PerformCopy(text));
       return new Tuple<ImageData, IAsyncCommand>(copyImage, copyCommand);
     }

@@ -12,7 +12,6 @@ using Bellalin.Mobile.Repositories;
 using Bellalin.Mobile.ViewModels.Pensions.SinglePayment;
 using Bellalin.Mobile.ViewModels.Resources;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
-using MvvmCross.Core.ViewModels;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IAsyncCommand = Bellalin.Mobile.Application.Support.Async.Command.IAsyncCommand;
@@ -583,7 +582,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // The payment field is the last input in its section. Empty is invalid, and the text
             // is masked as UK currency with a pound prefix.
             PaymentInputViewModel = new ElementTextInputViewModel(
-                prefix: SinglePaymentInAppDetailStrings.CurrencySignPrefixGbp,
+                leadingText: SinglePaymentInAppDetailStrings.CurrencySignPrefixGbp,
                 placeholderText: SinglePaymentInAppDetailStrings.CurrencyFieldHint,
                 onInput: OnPaymentInput,
                 inputMaskType: InputMaskType.UkCurrency,
@@ -697,7 +696,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // Salary accepts empty at field level. Whether a value is required is left to
             // ValidateSalaryField, which also gets the employment context.
             SalaryInputViewModel = new ElementTextInputViewModel(
-                prefix: SinglePaymentInAppDetailStrings.CurrencySignPrefixGbp,
+                leadingText: SinglePaymentInAppDetailStrings.CurrencySignPrefixGbp,
                 placeholderText: SinglePaymentInAppDetailStrings.CurrencyFieldHint,
                 onInput: OnSalaryInput,
                 inputMaskType: InputMaskType.UkCurrency,
@@ -769,7 +768,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 SinglePaymentDetailsMyMoneyStrings.QuestionPleaseSelectAnOption,
                 options,
                 onInput,
-                validationFunc: validationFunc,
+                validationFunction: validationFunc,
                 isEmptyStringValid: isEmptyStringValid)
             {
                 DataContext = "SinglePaymentMyMoneyPicker"

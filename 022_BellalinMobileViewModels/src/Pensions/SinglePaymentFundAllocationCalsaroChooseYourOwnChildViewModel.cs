@@ -110,8 +110,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 index,
                 ElementExpandable_OnClick,
                 _actionTags,
-                expandedByDefault: true,
-                status: ContextualStatus.Initial);
+                showAllocation: true,
+                caveatContextualStatus: ContextualStatus.Initial);
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
         /// </summary>
         protected override void SetUpFundAllocations() =>
             FundAllocationViewModel = new ElementExpandableViewModel(_sessionModel.InvestmentApproach, $"{TotalPercentage}%",
-                                                                     expandableColor: _fundAllocationResources.GetItemColor(0));
+                                                                     hexColor: _fundAllocationResources.GetItemColor(0));
 
         protected override void HandleActionTag(SinglePaymentFundAllocationEventType tag)
         {

@@ -239,7 +239,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             UnemployedPaymentDescriptionViewModel.ShouldUnderlinePhoneNumbers = IsPhone();
 
             PaymentInputViewModel = new ElementTextInputViewModel(
-                prefixText: _resources.CurrencySignPrefixGbp,
+                leadingText: _resources.CurrencySignPrefixGbp,
                 placeholderText: _resources.CurrencyFieldHint,
                 onInput: OnPaymentInput,
                 validationFunc: _inputValidator.ValidatePayment,
@@ -252,9 +252,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // formatted 0.0m amount, until SetTaxReliefInfo supplies real text.
             var taxReliefInfo = string.Format(_resources.NewTaxReliefDescriptionFormat, InitialTaxRelief.ToCurrencyString(), InitialTaxRelief.ToCurrencyString());
             TaxReliefInfoViewModel = new ElementContextualNotificationViewModel(
-                type: ContextualStatus.NotificationOrAlert,
+                status: ContextualStatus.NotificationOrAlert,
                 text: taxReliefInfo,
-                link: new Tuple<string, IAsyncCommand>(_resources.NewTaxReliefDescriptionLinkText, _elementActions.TaxReliefInfoCommand));
+                leadingAction: new Tuple<string, IAsyncCommand>(_resources.NewTaxReliefDescriptionLinkText, _elementActions.TaxReliefInfoCommand));
 
             var sourceOfFundsOptions = new List<string>
             {
@@ -288,7 +288,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // the user picks one.
             var paymentMethodOptions = new List<ElementRadioButtonSelectionCardViewModel>
             {
-                new ElementRadioButtonSelectionCardViewModel(isSelected: false,  label:_resources.PaymentMethodDebitCard, footerText: _resources.PaymentMethodDebitCardChipText),
+                new ElementRadioButtonSelectionCardViewModel(isSelected: false,  label:_resources.PaymentMethodDebitCard, chipText: _resources.PaymentMethodDebitCardChipText),
                 new ElementRadioButtonSelectionCardViewModel(isSelected: false,  label:_resources.PaymentMethodBacs)
             };
 
@@ -327,7 +327,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             OccupationInputViewModel = CreateInput(onInput: OnOccupationInput, validationFunc: _inputValidator.ValidateOccupation, isEmptyStringValid: false, placeholderText: _resources.CurrentOccupationHint);
             SalaryHeaderViewModel = new ElementTextViewModel(_resources.NewCurrentSalaryHeader, ElementTextStyle.Body1Bold);
             SalaryInputViewModel = new ElementTextInputViewModel(
-                prefixText: _resources.CurrencySignPrefixGbp,
+                leadingText: _resources.CurrencySignPrefixGbp,
                 placeholderText: _resources.CurrencyFieldHint,
                 onInput: OnSalaryInput,
                 validationFunc: _inputValidator.ValidateSalary,
@@ -341,8 +341,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
         {
             // The button starts disabled. Nothing in this class turns it on, so enabling it is
             // left to code that can reach ContinueViewModel.
-            ContinueViewModel = new ElementActionViewModel(continueCommand, label: _resources.Next, style: ElementTextStyle.Body1Regular) { Enabled = false };
-            NeedHelpViewModel = new ElementActionViewModel(needHelpCommand, CallToActionStyleType.Link, _resources.NeedsHelp, style: ElementTextStyle.Body1Regular);
+            ContinueViewModel = new ElementActionViewModel(continueCommand, CallToActionStyleType.Primary, text: _resources.Next, textStyle: ElementTextStyle.Body1Regular) { Enabled = false };
+            NeedHelpViewModel = new ElementActionViewModel(needHelpCommand, CallToActionStyleType.Link, _resources.NeedsHelp, textStyle: ElementTextStyle.Body1Regular);
         }
 
         private IList<KeyValuePair<string, IAsyncCommand>> CreateAntiFinancialCrimeChecksCommand()
@@ -361,7 +361,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
         private ElementPickerWithTextAndIconViewModel CreatePickerViewModel(string title, IAsyncCommand infoCommand, IList<string> options, Action<string, string> onInput,
             Tuple<Func<string, bool>, ElementLinksViewModel> validationFunc = null, bool isEmptyStringValid = true)
         {
-            var picker = new ElementPickerViewModel(_resources.SelectHere, options, onInput, ElementListInputStyle.GreyPlaceholderText, validationFunc: validationFunc, isEmptyStringValid: isEmptyStringValid)
+            var picker = new ElementPickerViewModel(_resources.SelectHere, options, onInput, ElementListInputStyle.GreyPlaceholderText, validationFunction: validationFunc, isEmptyStringValid: isEmptyStringValid)
             {
                 DataContext = SinglePaymentCalsaroPicker
             };

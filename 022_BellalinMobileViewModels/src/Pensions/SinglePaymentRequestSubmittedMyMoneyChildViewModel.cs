@@ -95,10 +95,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // only the header depends on connectivity.
             HeaderImageData = new ImageData(ImageSource.Remote, imageData);
 
-            StageOneViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageTellUsDetails), SinglePaymentsRequestSubmittedMyMoneyStrings.StageOneContent, ElementTextStyle.SubBodyDoc, imageSize: LeadingImageSize.Small);
-            StageTwoViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageReviewPayment), SinglePaymentsRequestSubmittedMyMoneyStrings.StageTwoContent, ElementTextStyle.SubBodyDoc, imageSize: LeadingImageSize.Small);
-            StageThreeViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageSendEmail), stageThreeFormat, ElementTextStyle.SubBodyDoc, emailDestination, imageSize: LeadingImageSize.Small);
-            StageFourViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageMakeThePayment), SinglePaymentsRequestSubmittedMyMoneyStrings.StageFourContent, ElementTextStyle.SubBodyDoc, imageSize: LeadingImageSize.Small);
+            StageOneViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageTellUsDetails), SinglePaymentsRequestSubmittedMyMoneyStrings.StageOneContent, ElementTextStyle.SubBodyDoc, leadingImageSize: LeadingImageSize.Small);
+            StageTwoViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageReviewPayment), SinglePaymentsRequestSubmittedMyMoneyStrings.StageTwoContent, ElementTextStyle.SubBodyDoc, leadingImageSize: LeadingImageSize.Small);
+            StageThreeViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageSendEmail), stageThreeFormat, ElementTextStyle.SubBodyDoc, emailDestination, leadingImageSize: LeadingImageSize.Small);
+            StageFourViewModel = new ElementImageTextViewModel(new ImageData(ImageSource.Local, ImageMakeThePayment), SinglePaymentsRequestSubmittedMyMoneyStrings.StageFourContent, ElementTextStyle.SubBodyDoc, leadingImageSize: LeadingImageSize.Small);
             
             // The done button owns no behaviour of its own; what happens on tap is decided by
             // whoever calls SetUp.

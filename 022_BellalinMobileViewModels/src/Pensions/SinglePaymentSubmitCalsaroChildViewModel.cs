@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Extensions;
-using Bellalin.Mobile.Application.Support.View.ViewModels;
 using Bellalin.Mobile.Behaviors.Payment;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
@@ -15,7 +14,6 @@ using Bellalin.Mobile.ViewModels.Navigation;
 using Bellalin.Mobile.ViewModels.Resources;
 using Bellalin.Mobile.ViewModels.Resources.Authentication;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
-using Bellalin.Mobile.ViewModels.Util;
 
 namespace Bellalin.Mobile.ViewModels.Pensions
 {

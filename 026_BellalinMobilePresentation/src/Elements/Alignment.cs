@@ -9,6 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         End,
         Center,
         Left = Start,
-        Right = End
+        Right = End,
+        left = Left
     }
 }

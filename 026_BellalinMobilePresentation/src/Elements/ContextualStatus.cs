@@ -9,6 +9,10 @@ namespace Bellalin.Mobile.Presentation.Elements
         Success,
         Warning,
         Error,
-        Info = Information
+        Info = Information,
+        None,
+        Helpful = Information,
+        Initial = None,
+        NotificationOrAlert = Warning
     }
 }

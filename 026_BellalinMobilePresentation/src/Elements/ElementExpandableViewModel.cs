@@ -12,6 +12,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string HexColor { get; }
         public Action<string> OnClick { get; }
         public ElementActionChipViewModel ChipViewModel { get; }
+        public bool IsCardDesign { get; }
         public ElementMargins? ElementMargins { get; set; }
         /// <summary>
         /// A single settable delegate, so assigning it replaces any earlier handler. The
@@ -24,13 +25,14 @@ namespace Bellalin.Mobile.Presentation.Elements
         public ElementExpandableViewModel(
             string title,
             string subtitle,
-            IList<ElementViewModel> internalElements,
-            string hexColor,
-            Action<string> onClick,
+            IList<ElementViewModel> internalElements = null,
+            string hexColor = null,
+            Action<string> onClick = null,
             bool isVisible = true,
             bool showArrow = true,
             ElementActionChipViewModel chipViewModel = null,
-            ElementMargins? elementMargins = null)
+            ElementMargins? elementMargins = null,
+            bool isCardDesign = false)
         {
             Title = title;
             Subtitle = subtitle;
@@ -41,6 +43,7 @@ namespace Bellalin.Mobile.Presentation.Elements
             ShowArrow = showArrow;
             ChipViewModel = chipViewModel;
             ElementMargins = elementMargins;
+            IsCardDesign = isCardDesign;
         }
 
         /// <summary>

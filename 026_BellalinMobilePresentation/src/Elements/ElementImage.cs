@@ -15,7 +15,7 @@ namespace Bellalin.Mobile.Presentation.Elements
 
         public ElementImageViewModel(
             ImageData image,
-            ImageSize size,
+            ImageSize size = ImageSize.Medium,
             ElementMargins? elementMargins = null)
         {
             Image = image;

@@ -15,6 +15,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string LeadingIcon { get; }
         public bool ReplaceAll { get; }
         public bool ShouldUnderlineLinks { get; }
+        public bool IsResizingWidthToFitContent { get; }
         /// <summary>
         /// Not a constructor argument: it starts as true and can only be changed afterwards.
         /// </summary>
@@ -28,7 +29,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// Style is nullable and stays null unless given, while BoldStyle always has a value,
         /// BodySemiBoldStandard by default.
         /// </summary>
-        public ElementTextStyle? Style { get; }
+        public ElementTextStyle? Style { get; set; }
         public ElementTextStyle BoldStyle { get; }
         public Alignment Alignment { get; set; }
         public IList<KeyValuePair<string, IAsyncCommand>> LinksWithCommands { get; }
@@ -45,7 +46,8 @@ namespace Bellalin.Mobile.Presentation.Elements
             Alignment alignment = Alignment.Start,
             IList<string> boldTextList = null,
             ElementTextStyle boldStyle = ElementTextStyle.BodySemiBoldStandard,
-            bool replaceAll = false)
+            bool replaceAll = false,
+            bool isResizingWidthToFitContent = false)
         {
             LinksWithCommands = linksWithCommands;
             Text = text;
@@ -58,6 +60,7 @@ namespace Bellalin.Mobile.Presentation.Elements
             BoldTextList = boldTextList;
             BoldStyle = boldStyle;
             ReplaceAll = replaceAll;
+            IsResizingWidthToFitContent = isResizingWidthToFitContent;
         }
     }
 }

@@ -20,5 +20,11 @@ namespace Bellalin.Mobile.Presentation.Elements
         Large,
         ExtraLarge,
         EdgeToEdge,
+        Normal = Standard,
+        MediumLarge = Standard,
+        Double = Large,
+        XXLarge = EdgeToEdge,
+        Margin = Standard,
+        WideMargin = Large,
     }
 }

@@ -9,7 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements {
   /// </summary>
   [ExcludeFromCodeCoverage]
   public class ElementTextInputViewModel :ElementInputViewModel {
-    public ElementTextInputViewModel(string text, string leadingText, string placeholderText, Action<string, string> onInput,
+    public ElementTextInputViewModel(string text = null, string leadingText = null, string placeholderText = null, Action<string, string> onInput = null,
       InputMaskType inputMaskType = InputMaskType.None, ValidationFunc validationFunc = null, bool isFinalInput = false,
       bool showDoneButton = false, bool isEmptyStringValid = true, ElementMargins? elementMargins = null) : base(
       onInput) {

@@ -92,5 +92,105 @@ namespace Bellalin.Mobile.Presentation.Elements
         BodySmallInverted = BodySmallRegularInverted,
 
         BodySmallSemiBold = BodySmallSemiBoldStandard,
+
+        Header = Heading3SemiBoldSecondary,
+
+        Heading1 = Heading3BoldSecondary,
+
+        Heading2 = Heading3SemiBoldSecondary,
+
+        TitleH1 = Title,
+
+        PageTitle = Title,
+
+        BigHeading = Title,
+
+        Headline = Title,
+
+        PrimaryTitle1 = Title,
+
+        NavigationBarTitle1 = Title,
+
+        SectionTitle = Title,
+
+        Elephant32 = Title,
+
+        BodyChartTitle1Value = Title,
+
+        Heading4 = Subtitle,
+
+        Subheading = Heading4SemiBoldSecondary,
+
+        SubTitle = Subtitle,
+
+        PrimarySubtitle1 = Subtitle,
+
+        PrimarySubtitle2 = Subtitle,
+
+        ListItemTitle = Subtitle,
+
+        BodyChartTitle1 = Subtitle,
+
+        Body1Regular = Body,
+
+        Body2 = Body,
+
+        BodyText = BodyRegularStandard,
+
+        BodyContentPrimary = Body,
+
+        ListItemBody = Body,
+
+        SectionDescription = Body,
+
+        BodyContentSecondary = BodyGray,
+
+        BodyRegularSubtle = BodyGray,
+
+        BodySubtext = BodyGray,
+
+        SubBodyDoc = BodyGray,
+
+        SubText = BodyGray,
+
+        Body1MediumGrey = BodyGray,
+
+        Body1Bold = BodyBold,
+
+        Bold = BodyBold,
+
+        BoldText = BodyBold,
+
+        BaseBold = BodyBold,
+
+        BodyTextBlack = BodyBold,
+
+        TextBoldAccentColorBold = BodyBold,
+
+        BaseBoldAccent = BodyBold,
+
+        Button = BodyBold,
+
+        SecondaryButtonRegularLargeNarrow = BodyBold,
+
+        Small = BodySmallRegularStandard,
+
+        SmallText = BodySmall,
+
+        RegularSmall = BodySmall,
+
+        BodyDetailsFootnoteLight = BodySmall,
+
+        TextAccentColorRegularSmall = BodySmall,
+
+        Additional = BodySmall,
+
+        TextBoldAccentColorBoldSmall = BodySmallSemiBold,
+
+        ErrorSmall = BodyErrorSmall,
+
+        RegularSmallRed = BodyErrorSmall,
+
+        ErrorMedium = BodyError,
     }
 }

@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Large,
         Medium,
-        Small
+        Small,
+        Default = Medium,
+        Standard = Medium
     }
 }

@@ -7,6 +7,16 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Resource,
         Url,
-        Image = Resource
+        Image = Resource,
+        Remote = Url,
+        ExternalImage = Url,
+        PathServer = Url,
+        Local = Resource,
+        Resources = Resource,
+        Embedded = Resource,
+        EmbeddedResources = Resource,
+        PathClient = Resource,
+        BellalinIcon = Resource,
+        Unknown
     }
 }

@@ -11,6 +11,14 @@ namespace Bellalin.Mobile.Presentation.Elements
         NumericDecimal,
         Postcode,
         SortCode,
-        Decimal = NumericDecimal
+        Decimal = NumericDecimal,
+        Text = None,
+        Number = Numeric,
+        BankAccountNumber = Numeric,
+        AccountNumber = BankAccountNumber,
+        NameField = None,
+        CurrencyField = NumericDecimal,
+        Money = NumericDecimal,
+        UkCurrency = NumericDecimal
     }
 }

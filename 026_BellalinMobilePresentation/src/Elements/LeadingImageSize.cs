@@ -8,6 +8,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         ExtraLarge,
         Large,
         Medium,
-        Small
+        Small,
+        Square = Medium,
+        XSmall = Small
     }
 }

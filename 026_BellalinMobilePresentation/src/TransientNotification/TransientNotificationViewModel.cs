@@ -21,7 +21,7 @@ namespace Bellalin.Mobile.Presentation.TransientNotification
         /// <summary>
         /// Both values are stored as given; a null message is not rejected here.
         /// </summary>
-        public TransientNotificationViewModel(string message, TransientNotificationDuration duration)
+        public TransientNotificationViewModel(string message, TransientNotificationDuration duration = TransientNotificationDuration.Short)
         {
             Message = message;
             Duration = duration;

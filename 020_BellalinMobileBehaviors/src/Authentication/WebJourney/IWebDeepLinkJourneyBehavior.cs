@@ -9,7 +9,8 @@ namespace Bellalin.Mobile.Behaviors.Authentication.WebJourney
         InvalidServerResponse,
         TimeOut,
         ParseError,
-        Success
+        Success,
+        Completed = Success
     }
 
     /// <summary>

@@ -114,14 +114,14 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 links,
                 _resources.MakePaymentMessageLink,
                 true,
-                textStyle: ElementTextStyle.SectionDescription);
+                style: ElementTextStyle.SectionDescription);
 
             DoneActionViewModel = new ElementActionViewModel(
                 model.DoneCommand,
                 CallToActionStyleType.Primary,
                 _resources.Done,
                 textStyle: ElementTextStyle.SectionDescription,
-                margins: null);
+                elementMargins: null);
 
             // Order matters, because the list is rendered top to bottom with dividers between
             // rows. The amount row has no copy action, since only the bank details are meant to be
@@ -131,42 +131,42 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 new ElementTitleValueWithActionViewModel(
                     _commonResources.TotalToPayTitle,
                     paymentAmount,
-                    margins: ElementMargins.MakeAll().External().AndTop().Internal()),
+                    elementMargins: ElementMargins.MakeAll().External().AndTop().Internal()),
                 new ElementDividerViewModel(ElementMargins.MakeAll().None()),
                 new ElementTitleValueWithActionViewModel(
                     _commonResources.AccountNameTitle,
                     sessionModel.Beneficiary,
-                    actionableValue: new System.Tuple<ImageData, IAsyncCommand>(
+                    action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
                         new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.Beneficiary))),
-                    margins: ElementMargins.MakeAll().External().AndTop().Internal(),
+                    elementMargins: ElementMargins.MakeAll().External().AndTop().Internal(),
                     actionLabel: CommonStrings.Copy),
                 new ElementDividerViewModel(ElementMargins.MakeAll().None().AndLeft().External()),
                 new ElementTitleValueWithActionViewModel(
                     _commonResources.AccountNumberTitle,
                     sessionModel.AccountNumber,
-                    actionableValue: new System.Tuple<ImageData, IAsyncCommand>(
+                    action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
                         new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber))),
-                    margins: ElementMargins.MakeAll().External().AndTop().Internal(),
+                    elementMargins: ElementMargins.MakeAll().External().AndTop().Internal(),
                     actionLabel: CommonStrings.Copy),
                 new ElementDividerViewModel(ElementMargins.MakeAll().None().AndLeft().External()),
                 new ElementTitleValueWithActionViewModel(
                     _commonResources.SortCodeTitle,
                     sessionModel.SortCode,
-                    actionableValue: new System.Tuple<ImageData, IAsyncCommand>(
+                    action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
                         new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode))),
-                    margins: ElementMargins.MakeAll().External().AndTop().Internal(),
+                    elementMargins: ElementMargins.MakeAll().External().AndTop().Internal(),
                     actionLabel: CommonStrings.Copy),
                 new ElementDividerViewModel(new ElementMargins(ElementMargin.External, ElementMargin.None, ElementMargin.None, ElementMargin.None)),
                 new ElementTitleValueWithActionViewModel(
                     _commonResources.PaymentReferenceTitle,
                     sessionModel.UniqueAccountReference,
-                    actionableValue: new System.Tuple<ImageData, IAsyncCommand>(
+                    action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
                         new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.UniqueAccountReference))),
-                    margins: ElementMargins.MakeLeftRight().External().AndTopBottom().Internal(),
+                    elementMargins: ElementMargins.MakeLeftRight().External().AndTopBottom().Internal(),
                     actionLabel: CommonStrings.Copy)
             };
         }

@@ -454,7 +454,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             
             // This is built once and reused each time the Unemployed option is picked, so any
             // state it holds carries over.
-            _unemploymentAdditionalCopyElementViewModel = new ElementLinksViewModel(platformSpecificResources.UnemployedPaymentCallCommands, platformSpecificResources.UnemployedPaymentAdditionalCopy, textStyle : ElementTextStyle.Button);
+            _unemploymentAdditionalCopyElementViewModel = new ElementLinksViewModel(platformSpecificResources.UnemployedPaymentCallCommands, platformSpecificResources.UnemployedPaymentAdditionalCopy, style : ElementTextStyle.Button);
 
             // The order is header then input. OnFundSourceInput reads these by index 0 and 1.
             _fundSourceOtherElements = new List<ElementViewModel>
@@ -475,11 +475,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             };
 
             var residentialStatusValidationViewModel =
-                new System.Tuple<System.Func<string, bool>, ElementLinksViewModel>(ValidateResidentialStatusField, new ElementLinksViewModel(platformSpecificResources.ResidentialStatusCallCommands, platformSpecificResources.ResidentialStatusErrorCopy, textStyle : ElementTextStyle.Additional));
+                new System.Tuple<System.Func<string, bool>, ElementLinksViewModel>(ValidateResidentialStatusField, new ElementLinksViewModel(platformSpecificResources.ResidentialStatusCallCommands, platformSpecificResources.ResidentialStatusErrorCopy, style : ElementTextStyle.Additional));
             
             // Next starts disabled and is only enabled by the validator.
             NextActionViewModel = new ElementActionViewModel(_operationModel.NextCommand, CallToActionStyleType.Primary,
-                                                             ctaText: _resources.Next)
+                                                             text: _resources.Next)
             {
                 Enabled = false
             };
@@ -487,10 +487,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             HeaderImageViewModel = new ElementImageViewModel(new ImageData(ImageSource.BellalinIcon, ImageTellUsDetails));
             TitleTextViewModel = new ElementTextViewModel(_resources.Title, ElementTextStyle.TitleH1, Alignment.Center);
             DescriptionLinkViewModel =
-                new ElementLinksViewModel(descriptionInfoCallCommands, _resources.Description, horizontalAlignment : Alignment.Center);
+                new ElementLinksViewModel(descriptionInfoCallCommands, _resources.Description, alignment : Alignment.Center);
             CompanyPaymentLinkViewModel = new ElementLinksViewModel(platformSpecificResources.CompanyPaymentsCallCommands,
                                                       platformSpecificResources.CompanyPaymentsCopy,
-                                                      horizontalAlignment : Alignment.Center);
+                                                      alignment : Alignment.Center);
             
             EmploymentStatusViewModel = new ElementPickerWithTextAndIconViewModel(_resources.EmploymentStatusHeader, new ImageData(ImageSource.BellalinIcon, ImageIconContextualHelp), _operationModel.EmploymentStatusCommand,
                                                                                   new ElementPickerViewModel(_resources.SelectHere,
@@ -499,8 +499,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
 
             ResidentialStatusViewModel = new ElementPickerWithTextAndIconViewModel(_resources.ResidentialStatusHeader, new ImageData(ImageSource.BellalinIcon, ImageIconContextualHelp), _operationModel.ResidentialStatusCommand, 
                                                                                     new ElementPickerViewModel(_resources.SelectHere,
-                                                                                                              residentialStatuses,
-                                                                                                              validationFunc: residentialStatusValidationViewModel));
+                                                                                                              residentialStatuses, null,
+                                                                                                              validationFunction: residentialStatusValidationViewModel));
             
             DividerViewModel = new ElementDividerViewModel(new ElementMargins(ElementMargin.Large,
                                                                               ElementMargin.None,
@@ -528,7 +528,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             }
             
             NeedHelpActionViewModel = new ElementActionViewModel(_operationModel.NeedHelpCommand, CallToActionStyleType.Link,
-                                                          ctaText: _resources.NeedsHelp);
+                                                          text: _resources.NeedsHelp);
         }
 
         private static string GetFormattedAmount(decimal amount) => amount.ToCurrencyString();

@@ -245,11 +245,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                           || _sessionModel.InvestmentApproach.IsNotNullOrEmpty();
 
             ChangeApproachViewModel = new ElementLinksViewModel(actions, changeYourInvestmentApproachText,
-                textStyle: ElementTextStyle.Small);
+                style: ElementTextStyle.Small);
             DisclaimerViewModel = new ElementTextViewModel(_resources.InvestmentApproachRiskDescription,
                 ElementTextStyle.Small, Alignment.Left);
 
-            NextActionViewModel = new ElementActionViewModel(_operationModel.NextCommand,
+            NextActionViewModel = new ElementActionViewModel(_operationModel.NextCommand, CallToActionStyleType.Primary,
                 text: _resources.Next)
             {
                 Enabled = isValid
@@ -279,7 +279,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             var expandable = _fundAllocationElementMapper.CreateExpandableFundElement(fund,
                 _sessionModel.PensionProduct.SecurePolicyNumber, index,
                 ElementExpandable_OnClick, _operationModel.ActionTags,
-                isEditFundsEnabled: true);
+                showAllocation: true);
 
             _elementExpandableViewModels.Add(expandable);
 

@@ -4,7 +4,6 @@ using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Injection;
 using Bellalin.Mobile.Application.Support.Resource;
-using Bellalin.Mobile.Application.Support.Target;
 using Bellalin.Mobile.Components.Environment;
 using Bellalin.Mobile.Presentation.Details.ViewModels;
 using Bellalin.Mobile.Presentation.Elements;
@@ -81,17 +80,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             {
                 new ElementImageViewModel(new ImageData(ImageSource.Remote, identityCheckIconUri.AbsoluteUri), ImageSize.Standard),
                 new ElementTextViewModel(_resources.IdentityCheck, ElementTextStyle.ListItemTitle, Alignment.Center),
-                new ElementLinksViewModel(callUsLinks, _resources.ProvidePaymentDetails, true, textStyle: ElementTextStyle.ListItemBody) { Alignment = Alignment.Center },
+                new ElementLinksViewModel(callUsLinks, _resources.ProvidePaymentDetails, true, style: ElementTextStyle.ListItemBody) { Alignment = Alignment.Center },
                 new ElementTextViewModel(_resources.MakeBankTransfer, ElementTextStyle.BodyText, Alignment.Center),
                 new ElementDividerViewModel(),
                 new ElementTextViewModel(_resources.ConfirmAccountDetails, ElementTextStyle.ListItemTitle),
-                new ElementLinksViewModel(fraudCheckLinks, _resources.AntiLaunderingInfo, true, textStyle: ElementTextStyle.ListItemBody),
+                new ElementLinksViewModel(fraudCheckLinks, _resources.AntiLaunderingInfo, true, style: ElementTextStyle.ListItemBody),
                 new ElementTextViewModel(_resources.AccountHolderName, ElementTextStyle.BodyTextBlack),
                 new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder),
                 new ElementTextViewModel(_resources.AccountNumber, ElementTextStyle.BodyTextBlack),
-                new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder, keyboard: InputMaskType.AccountNumber),
+                new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder, inputMaskType: InputMaskType.AccountNumber),
                 new ElementTextViewModel(_resources.SortCode, ElementTextStyle.BodyTextBlack),
-                new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder, keyboard: InputMaskType.SortCode),
+                new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder, inputMaskType: InputMaskType.SortCode),
                 new ElementTextViewModel(_resources.BuildingSocietyRollNumber, ElementTextStyle.BodyTextBlack),
                 new ElementTextInputViewModel(null, null, _resources.EnterPlaceHolder, null, InputMaskType.None, null, true),
                 new ElementDividerViewModel(),                

@@ -5,12 +5,10 @@ using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Injection;
 using Bellalin.Mobile.Application.Support.Logging;
 using Bellalin.Mobile.Application.Support.Resource;
-using Bellalin.Mobile.Application.Support.Target;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Services;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
-using Bellalin.Mobile.ViewModels.Resources.Services;
 using Bellalin.Mobile.Models.Pension;
 
 namespace Bellalin.Mobile.ViewModels.Operations.Pension
@@ -78,15 +76,15 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                                 new ElementTextViewModel(_resources.AddOneOffPayment, ElementTextStyle.ListItemBody, new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.None)),
                                 new ElementTextViewModel(_resources.CompleteOrOnlineForm, ElementTextStyle.BodyTextBlack, new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
                                 new ElementImageTextViewModel(new ImageData(ImageSource.Image, ImageTellUsDetails), _resources.TellUsDetails, ElementTextStyle.ListItemBody,
-                                                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
+                                                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
                                 new ElementImageTextViewModel(allocation, _resources.ConfirmYourFundAllocation, ElementTextStyle.ListItemBody,
-                                                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
+                                                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
                                 new ElementImageTextViewModel(new ImageData(ImageSource.Image, ImageReviewYourPayment), _resources.ReviewYourPayment, ElementTextStyle.ListItemBody,
-                                                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
+                                                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.None), leadingImageSize: LeadingImageSize.Square),
                                 new ElementTextViewModel(_resources.ThenMakePayment, ElementTextStyle.BodyTextBlack, new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.None)),
                                 new ElementImageTextViewModel(onlineBankTransfer, _resources.PaymentViaOnlineBankTransfer, ElementTextStyle.ListItemBody,
-                                                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.Large), leadingImageSize: LeadingImageSize.Square),
-                                new ElementLinksViewModel(links, _resources.FindOutMoreAbout, false, new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.None), textStyle: ElementTextStyle.ListItemBody)
+                                                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small, ElementMargin.Medium, ElementMargin.Large), leadingImageSize: LeadingImageSize.Square),
+                                new ElementLinksViewModel(links, _resources.FindOutMoreAbout, false, new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.None), style: ElementTextStyle.ListItemBody)
                             }
                         }
                     }

@@ -113,8 +113,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             HeaderViewModel = new ElementTextViewModel(_resources.MakePaymentTitle, ElementTextStyle.PageTitle, alignment: Alignment.Center);
             ThankYouMessageViewModel = new ElementTextViewModel(thankYouMessage, ElementTextStyle.BodyText, highlightWords, alignment: Alignment.Center);
             SubHeaderViewModel = new ElementTextViewModel(_resources.MakePaymentSubHeader, ElementTextStyle.BoldText, alignment: Alignment.Center);
-            StepOneViewModel = new ElementTextWithLeadingImageViewModel(_resources.MakePaymentStepOne, ElementTextStyle.BodyText, stepOneIcon, imageSize: LeadingImageSize.Small);
-            StepTwoViewModel = new ElementTextWithLeadingImageViewModel(_resources.MakePaymentStepTwo, ElementTextStyle.BodyText, stepTwoIcon, imageSize: LeadingImageSize.Small);
+            StepOneViewModel = new ElementTextWithLeadingImageViewModel(_resources.MakePaymentStepOne, ElementTextStyle.BodyText, stepOneIcon, leadingImageSize: LeadingImageSize.Small);
+            StepTwoViewModel = new ElementTextWithLeadingImageViewModel(_resources.MakePaymentStepTwo, ElementTextStyle.BodyText, stepTwoIcon, leadingImageSize: LeadingImageSize.Small);
             TopDividerViewModel = new ElementDividerViewModel();
             // The payment amount is the only bank detail without a copy action. It is shown as a
             // formatted currency string and cannot be pasted as a plain number.
@@ -124,16 +124,16 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             // copy later puts on the clipboard the values read at that point, even if the stored
             // session has changed since.
             AccountNameViewModel = new ElementTitleValueWithActionViewModel(_commonResources.AccountNameTitle, sessionModel.Beneficiary,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.Beneficiary))), commandAccessibilityLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.Beneficiary))), actionLabel: CommonStrings.Copy);
             InnerDividerTwoViewModel = new ElementDividerViewModel();
             PaymentReferenceViewModel = new ElementTitleValueWithActionViewModel(_commonResources.PaymentReferenceTitle, sessionModel.UniqueAccountReference,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.UniqueAccountReference))), commandAccessibilityLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.UniqueAccountReference))), actionLabel: CommonStrings.Copy);
             InnerDividerThreeViewModel = new ElementDividerViewModel();
             AccountNumberViewModel = new ElementTitleValueWithActionViewModel(_commonResources.AccountNumberTitle, sessionModel.AccountNumber,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber))), commandAccessibilityLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber))), actionLabel: CommonStrings.Copy);
             InnerDividerFourViewModel = new ElementDividerViewModel();
             SortCodeViewModel = new ElementTitleValueWithActionViewModel(_commonResources.SortCodeTitle, sessionModel.SortCode,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode))), commandAccessibilityLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode))), actionLabel: CommonStrings.Copy);
             BottomDividerViewModel = new ElementDividerViewModel();
             DisclaimerViewModel = new ElementTextViewModel(_resources.PaymentTimeDisclaimer, ElementTextStyle.SmallText);
             // The done and help commands come from the caller's model and are passed through

@@ -219,7 +219,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment
             var descriptionView = new ElementLinksViewModel(
                 new List<KeyValuePair<string, IAsyncCommand>> { new KeyValuePair<string, IAsyncCommand>(descriptionLink, linkCommand) },
                 description,
-                elementTextStyle: ElementTextStyle.Body);
+                style: ElementTextStyle.Body);
 
             var popup = new ElementBasedAlertViewModel
             {

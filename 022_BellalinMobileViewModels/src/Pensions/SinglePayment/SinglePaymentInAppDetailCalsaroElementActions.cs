@@ -160,7 +160,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment
                 {
                     new ElementTextViewModel(
                         text: title,
-                        elementTextStyle: ElementTextStyle.NavigationBarTitle1,
+                        style: ElementTextStyle.NavigationBarTitle1,
                         alignment: Alignment.Center),
                     new ElementTextViewModel(text: description
                     )
@@ -188,14 +188,14 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment
                 {
                     new ElementTextViewModel(
                         text: title,
-                        elementTextStyle: ElementTextStyle.NavigationBarTitle1,
+                        style: ElementTextStyle.NavigationBarTitle1,
                         alignment: Alignment.Center),
                     new ElementLinksViewModel(
-                        links: links,
+                        linksWithCommands: links,
                         text: description,
                         isResizingWidthToFitContent: true,
-                        margins: null,
-                        descriptionElementTextStyle: ElementTextStyle.Body1MediumGrey)
+                        elementMargins: null,
+                        style: ElementTextStyle.Body1MediumGrey)
                 },
                 NeutralAction = new Tuple<string, IAsyncCommand>(_commonCtaResources.Ok, null)
             };

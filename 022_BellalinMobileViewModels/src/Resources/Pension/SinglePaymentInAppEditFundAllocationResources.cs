@@ -1,4 +1,3 @@
-using Bellalin.Mobile.Services.Views.Pension.Single;
 
 namespace Bellalin.Mobile.ViewModels.Resources.Pension
 {

@@ -11,6 +11,8 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         FactSheet,
         Pdf,
         FactSheets = FactSheet,
-        PDF = Pdf
+        PDF = Pdf,
+        Arrow = Details,
+        Link3 = ExternalLink
     }
 }

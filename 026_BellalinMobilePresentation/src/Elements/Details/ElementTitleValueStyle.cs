@@ -14,6 +14,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Dialog,
         Standard,
         SemiBoldValue,
-        SemiBoldNotRightAligned
+        SemiBoldNotRightAligned,
+        Default = Regular
     }
 }

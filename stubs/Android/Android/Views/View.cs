@@ -24,7 +24,7 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, Center = 17, Fill = 119, Start = 8388611, End = 8388613,     }
+Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17, Fill = 119, Start = 8388611, End = 8388613,     }
 
     public interface IViewParent : IJavaObject, IDisposable
     {

@@ -45,6 +45,16 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Custom,
         IncreaseLimit,
         LinkMedium,
-        SingleHuge
+        SingleHuge,
+        Main = Primary,
+        PrimaryAction = Primary,
+        Positive = Primary,
+        Standard = Primary,
+        Stand = Standard,
+        Red = Primary,
+        NoBorder = Tertiary,
+        Link = Tertiary,
+        BlueText = Link,
+        BlueSmall = Link
     }
 }
