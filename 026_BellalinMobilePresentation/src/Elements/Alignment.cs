@@ -11,5 +11,6 @@ namespace Bellalin.Mobile.Presentation.Elements
         Left = Start,
         Right = End,
         Middle = Center,
+        left = Left,
     }
 }

@@ -9,7 +9,11 @@ namespace Bellalin.Mobile.Presentation.Elements
         Success,
         Warning,
         Error,
+        None,
         Info = Information,
         Alert = Warning,
+        Helpful = Information,
+        Initial = None,
+        NotificationOrAlert = Warning
     }
 }

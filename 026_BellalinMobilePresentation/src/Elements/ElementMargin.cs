@@ -43,5 +43,10 @@ namespace Bellalin.Mobile.Presentation.Elements
         XXLarge = EdgeToEdge,
         Huge = EdgeToEdge,
         Bottom = External,
+        Normal = Standard,
+        MediumLarge = Standard,
+        Double = Large,
+        Margin = Standard,
+        WideMargin = Large,
     }
 }

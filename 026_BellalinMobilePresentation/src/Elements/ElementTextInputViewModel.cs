@@ -9,7 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements {
   /// </summary>
   [ExcludeFromCodeCoverage]
   public class ElementTextInputViewModel :ElementInputViewModel {
-    public ElementTextInputViewModel(string text, string leadingText, string placeholderText, Action<string, string> onInput,
+    public ElementTextInputViewModel(string text = null, string leadingText = null, string placeholderText = null, Action<string, string> onInput = null,
       InputMaskType inputMaskType = InputMaskType.None, ValidationFunc validationFunc = null, bool isFinalInput = false,
       bool showDoneButton = false, bool isEmptyStringValid = true, ElementMargins? elementMargins = null, bool isBold = false) : base(
       onInput) {
@@ -24,12 +24,6 @@ namespace Bellalin.Mobile.Presentation.Elements {
       IsEmptyStringValid = isEmptyStringValid;
       ElementMargins = elementMargins;
     }
-
-    /// <summary>
-    /// A text input with no leading text or placeholder.
-    /// </summary>
-    public ElementTextInputViewModel(string text, Action<string, string> onInput = null, bool isBold = false) : this(text,
-      null, null, onInput, isBold: isBold) { }
 
     public bool IsBold { get; }
     public string Text { get; set; }

@@ -9,5 +9,6 @@ namespace Bellalin.Mobile.Presentation.Elements
         Medium,
         Small,
         Default = Medium,
+        Standard = Medium,
     }
 }

@@ -15,5 +15,12 @@ namespace Bellalin.Mobile.Presentation.Elements
         Local = Resource,
         Platform = Resource,
         Drawable = Resource,
+        ExternalImage = Url,
+        PathServer = Url,
+        Resources = Resource,
+        EmbeddedResources = Resource,
+        PathClient = Resource,
+        BellalinIcon = Resource,
+        Unknown,
     }
 }

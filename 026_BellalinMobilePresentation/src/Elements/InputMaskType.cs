@@ -16,5 +16,13 @@ namespace Bellalin.Mobile.Presentation.Elements
         PostCode = Postcode,
         Default = None,
         Username = None,
+        Text = None,
+        Number = Numeric,
+        BankAccountNumber = Numeric,
+        AccountNumber = BankAccountNumber,
+        NameField = None,
+        CurrencyField = NumericDecimal,
+        Money = NumericDecimal,
+        UkCurrency = NumericDecimal,
     }
 }

@@ -16,5 +16,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         FactSheets = FactSheet,
         PDF = Pdf,
         Link = ExternalLink,
+        Arrow = Details,
+        Link3 = ExternalLink,
     }
 }

@@ -47,7 +47,6 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         IncreaseLimit,
         LinkMedium,
         SingleHuge,
-        Link,
         Minimal,
         NarrowTertiary,
         Border,
@@ -67,5 +66,15 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         None = Custom,
         Divider = Custom,
         Error = Custom,
+        Main = Primary,
+        PrimaryAction = Primary,
+        Positive = Primary,
+        Standard = Primary,
+        Stand = Standard,
+        Red = Primary,
+        NoBorder = Tertiary,
+        Link = Tertiary,
+        BlueText = Link,
+        BlueSmall = Link,
     }
 }
