@@ -66,8 +66,26 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F062002
 			public static int BrandSecondaryVariant = 2131107842;
 			
+			// aapt resource value: 0x7F061003
+			public static int BrandTertiary = 2131103747;
+			
+			// aapt resource value: 0x7F062003
+			public static int PlumDark = 2131107843;
+			
+			// aapt resource value: 0x7F062004
+			public static int PlumMain = 2131107844;
+			
 			// aapt resource value: 0x7F061014
 			public static int StatusErrorTint = 2131103764;
+			
+			// aapt resource value: 0x7F06101F
+			public static int TealDark = 2131103775;
+			
+			// aapt resource value: 0x7F061020
+			public static int TealMain = 2131103776;
+			
+			// aapt resource value: 0x7F062005
+			public static int Tertiary900 = 2131107845;
 			
 			// aapt resource value: 0x7F061021
 			public static int TextInverted = 2131103777;
@@ -138,6 +156,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0004
 			public static int AccountNumberView = 2131361796;
 			
+			// aapt resource value: 0x7F0A0005
+			public static int ActionAdd = 2131361797;
+			
 			// aapt resource value: 0x7F0A000B
 			public static int AdyenCardDetailsView = 2131361803;
 			
@@ -159,8 +180,17 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0038
 			public static int ButtonAdd = 2131361848;
 			
+			// aapt resource value: 0x7F0A003B
+			public static int ButtonBack = 2131361851;
+			
+			// aapt resource value: 0x7F0A003C
+			public static int ButtonBackground = 2131361852;
+			
 			// aapt resource value: 0x7F0A0047
 			public static int ButtonClose = 2131361863;
+			
+			// aapt resource value: 0x7F0A0049
+			public static int ButtonCloseYourRetirementAgeSuccessChildView = 2131361865;
 			
 			// aapt resource value: 0x7F0A004A
 			public static int ButtonConfirmAction = 2131361866;
@@ -174,11 +204,17 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A005A
 			public static int ButtonNeedHelpSinglePaymentInAppDetailCalsaro = 2131361882;
 			
+			// aapt resource value: 0x7F0A005B
+			public static int ButtonNext = 2131361883;
+			
 			// aapt resource value: 0x7F0A005C
 			public static int ButtonNextSinglePaymentInAppDetailCalsaro = 2131361884;
 			
 			// aapt resource value: 0x7F0A005E
 			public static int ButtonOptions = 2131361886;
+			
+			// aapt resource value: 0x7F0A0069
+			public static int ButtonReviewBeneficiaries = 2131361897;
 			
 			// aapt resource value: 0x7F0A0074
 			public static int ButtonSubmit = 2131361908;
@@ -216,6 +252,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A009E
 			public static int CheckBoxImportantInformationConfirmation = 2131361950;
 			
+			// aapt resource value: 0x7F0A00A0
+			public static int CheckBoxSameAsPolicyHolder = 2131361952;
+			
 			// aapt resource value: 0x7F0A00A4
 			public static int CloseAction = 2131361956;
 			
@@ -228,6 +267,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A00B4
 			public static int ContainerFragments = 2131361972;
 			
+			// aapt resource value: 0x7F0A00BF
+			public static int ContainerManualAddress = 2131361983;
+			
+			// aapt resource value: 0x7F0A00C2
+			public static int ContainerPostcodeLookup = 2131361986;
+			
 			// aapt resource value: 0x7F0A00D7
 			public static int ContextualNotificationImportantInformationChanged = 2131362007;
 			
@@ -239,6 +284,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A00DB
 			public static int CustomRetirementIncomeProjectionTableView = 2131362011;
+			
+			// aapt resource value: 0x7F0A00DC
+			public static int CustomRetirementProjectionTableView = 2131362012;
+			
+			// aapt resource value: 0x7F0A00DD
+			public static int DateInputDateOfBirth = 2131362013;
 			
 			// aapt resource value: 0x7F0A00DE
 			public static int DeleteAction = 2131362014;
@@ -309,6 +360,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0175
 			public static int ImageUpdateOverlayIcon = 2131362165;
 			
+			// aapt resource value: 0x7F0A017A
+			public static int ImageYourRetirementAgeSuccessChildView = 2131362170;
+			
 			// aapt resource value: 0x7F0A017E
 			public static int InfoTaxReliefSinglePaymentInAppDetailCalsaro = 2131362174;
 			
@@ -357,8 +411,14 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A01AD
 			public static int LabelAllocationValue = 2131362221;
 			
+			// aapt resource value: 0x7F0A01B1
+			public static int LabelBeneficiaryShare = 2131362225;
+			
 			// aapt resource value: 0x7F0A01B2
 			public static int LabelBody = 2131362226;
+			
+			// aapt resource value: 0x7F0A01CA
+			public static int LabelCurrentFundPotentialAgeHeader = 2131362250;
 			
 			// aapt resource value: 0x7F0A01CB
 			public static int LabelCurrentIncomePotentialAgeHeader = 2131362251;
@@ -368,6 +428,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A01CD
 			public static int LabelCurrentYearContributionsHeader = 2131362253;
+			
+			// aapt resource value: 0x7F0A01CF
+			public static int LabelDateInputDateOfBirthHeader = 2131362255;
 			
 			// aapt resource value: 0x7F0A01D0
 			public static int LabelDeleteAccountHeader = 2131362256;
@@ -381,14 +444,29 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A01D3
 			public static int LabelDescription = 2131362259;
 			
+			// aapt resource value: 0x7F0A01D5
+			public static int LabelDescriptionTextYourRetirementAgeSuccessChildView = 2131362261;
+			
+			// aapt resource value: 0x7F0A01D8
+			public static int LabelDetailsHeader = 2131362264;
+			
 			// aapt resource value: 0x7F0A01F3
 			public static int LabelDisclaimer = 2131362291;
 			
 			// aapt resource value: 0x7F0A01FA
 			public static int LabelDocumentTitle = 2131362298;
 			
+			// aapt resource value: 0x7F0A0209
+			public static int LabelEmailConfirmationYourRetirementAgeSuccessChildView = 2131362313;
+			
+			// aapt resource value: 0x7F0A020A
+			public static int LabelEnterManualAddress = 2131362314;
+			
 			// aapt resource value: 0x7F0A020C
 			public static int LabelErrorText = 2131362316;
+			
+			// aapt resource value: 0x7F0A020E
+			public static int LabelExploreMoreHeader = 2131362318;
 			
 			// aapt resource value: 0x7F0A0218
 			public static int LabelFooterMessage = 2131362328;
@@ -405,6 +483,18 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0223
 			public static int LabelHeader = 2131362339;
 			
+			// aapt resource value: 0x7F0A0229
+			public static int LabelHeadingYourRetirementAgeSuccessChildView = 2131362345;
+			
+			// aapt resource value: 0x7F0A022C
+			public static int LabelHomeAddress = 2131362348;
+			
+			// aapt resource value: 0x7F0A022D
+			public static int LabelHomeAddressHeader = 2131362349;
+			
+			// aapt resource value: 0x7F0A0234
+			public static int LabelHowWeWorkThisOut = 2131362356;
+			
 			// aapt resource value: 0x7F0A0235
 			public static int LabelImportantInformationConfirmationError = 2131362357;
 			
@@ -413,6 +503,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0237
 			public static int LabelIncomeHowWeWorkThisOut = 2131362359;
+			
+			// aapt resource value: 0x7F0A023C
+			public static int LabelInvestmentApproachHeader = 2131362364;
 			
 			// aapt resource value: 0x7F0A023D
 			public static int LabelInvestmentsHeader = 2131362365;
@@ -432,6 +525,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0256
 			public static int LabelMoreAboutYouHeaderSinglePaymentInAppDetailCalsaro = 2131362390;
 			
+			// aapt resource value: 0x7F0A0257
+			public static int LabelMoreDetails = 2131362391;
+			
 			// aapt resource value: 0x7F0A0259
 			public static int LabelOccupationInputHeaderSinglePaymentInAppDetailCalsaro = 2131362393;
 			
@@ -443,6 +539,18 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0265
 			public static int LabelPaymentMethodHeaderSinglePaymentInAppDetailCalsaro = 2131362405;
+			
+			// aapt resource value: 0x7F0A0266
+			public static int LabelPercentageShareHeader = 2131362406;
+			
+			// aapt resource value: 0x7F0A0267
+			public static int LabelPickerCountryHeader = 2131362407;
+			
+			// aapt resource value: 0x7F0A0269
+			public static int LabelPickerRelationshipHeader = 2131362409;
+			
+			// aapt resource value: 0x7F0A026B
+			public static int LabelPickerTitleHeader = 2131362411;
 			
 			// aapt resource value: 0x7F0A026E
 			public static int LabelPreferredTimeHeader = 2131362414;
@@ -465,11 +573,47 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0295
 			public static int LabelSalaryInputHeaderSinglePaymentInAppDetailCalsaro = 2131362453;
 			
+			// aapt resource value: 0x7F0A0296
+			public static int LabelSearchAddress = 2131362454;
+			
 			// aapt resource value: 0x7F0A0298
 			public static int LabelSectionHeader = 2131362456;
 			
+			// aapt resource value: 0x7F0A02B3
+			public static int LabelSnapshotCompleteMessage = 2131362483;
+			
 			// aapt resource value: 0x7F0A02B8
 			public static int LabelTelephoneNumberHeader = 2131362488;
+			
+			// aapt resource value: 0x7F0A02BD
+			public static int LabelTextInputAddressLineOneHeader = 2131362493;
+			
+			// aapt resource value: 0x7F0A02BE
+			public static int LabelTextInputAddressLineThreeHeader = 2131362494;
+			
+			// aapt resource value: 0x7F0A02BF
+			public static int LabelTextInputAddressLineTwoHeader = 2131362495;
+			
+			// aapt resource value: 0x7F0A02C0
+			public static int LabelTextInputCountyHeader = 2131362496;
+			
+			// aapt resource value: 0x7F0A02C1
+			public static int LabelTextInputFirstNameHeader = 2131362497;
+			
+			// aapt resource value: 0x7F0A02C2
+			public static int LabelTextInputLastNameHeader = 2131362498;
+			
+			// aapt resource value: 0x7F0A02C3
+			public static int LabelTextInputPostcodeHeader = 2131362499;
+			
+			// aapt resource value: 0x7F0A02C4
+			public static int LabelTextInputPostcodeLookupHeader = 2131362500;
+			
+			// aapt resource value: 0x7F0A02C5
+			public static int LabelTextInputSecondNameHeader = 2131362501;
+			
+			// aapt resource value: 0x7F0A02C6
+			public static int LabelTextInputTownCityHeader = 2131362502;
 			
 			// aapt resource value: 0x7F0A02C7
 			public static int LabelTextWithActionSubtitle = 2131362503;
@@ -510,6 +654,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A02E2
 			public static int LabelViewConversationPrompt = 2131362530;
 			
+			// aapt resource value: 0x7F0A02E3
+			public static int LabelViewFunds = 2131362531;
+			
 			// aapt resource value: 0x7F0A02E5
 			public static int LabelWelcomeHeader = 2131362533;
 			
@@ -521,6 +668,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A02EB
 			public static int LastLoginLabel = 2131362539;
+			
+			// aapt resource value: 0x7F0A02F5
+			public static int LinearLayoutActionContainer = 2131362549;
 			
 			// aapt resource value: 0x7F0A02F7
 			public static int LinkAntiFinancialCrimeChecksSinglePaymentInAppDetailCalsaro = 2131362551;
@@ -545,6 +695,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A030D
 			public static int NotificationRetirementTwoRetirementAges = 2131362573;
+			
+			// aapt resource value: 0x7F0A030E
+			public static int OpaqueButtonBackground = 2131362574;
 			
 			// aapt resource value: 0x7F0A0310
 			public static int PanelAnnuityInformation = 2131362576;
@@ -582,17 +735,35 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A031B
 			public static int PdfViewer = 2131362587;
 			
+			// aapt resource value: 0x7F0A031D
+			public static int PercentageInputShare = 2131362589;
+			
 			// aapt resource value: 0x7F0A031E
 			public static int PercentageToAllocate = 2131362590;
 			
+			// aapt resource value: 0x7F0A0320
+			public static int PickerAddresses = 2131362592;
+			
+			// aapt resource value: 0x7F0A0321
+			public static int PickerCountry = 2131362593;
+			
 			// aapt resource value: 0x7F0A0322
 			public static int PickerEmploymentStatusSinglePaymentInAppDetailCalsaro = 2131362594;
+			
+			// aapt resource value: 0x7F0A0323
+			public static int PickerRelationship = 2131362595;
 			
 			// aapt resource value: 0x7F0A0324
 			public static int PickerResidentialStatusSinglePaymentInAppDetailCalsaro = 2131362596;
 			
 			// aapt resource value: 0x7F0A0329
 			public static int PickerSourceOfFundsSinglePaymentInAppDetailCalsaro = 2131362601;
+			
+			// aapt resource value: 0x7F0A032A
+			public static int PickerTitle = 2131362602;
+			
+			// aapt resource value: 0x7F0A032C
+			public static int PostcodeLookupAction = 2131362604;
 			
 			// aapt resource value: 0x7F0A032E
 			public static int ProcessingIdvConfirmationMessageTextView = 2131362606;
@@ -630,6 +801,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0354
 			public static int ReturnToDashboardButtonActionView = 2131362644;
 			
+			// aapt resource value: 0x7F0A035A
+			public static int SaveAction = 2131362650;
+			
 			// aapt resource value: 0x7F0A0362
 			public static int SettingsMessageView = 2131362658;
 			
@@ -639,6 +813,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0363
 			public static int ShadowView = 2131362659;
 			
+			// aapt resource value: 0x7F0A0365
+			public static int SnapshotControlView = 2131362661;
+			
+			// aapt resource value: 0x7F0A0366
+			public static int SnapshotFragmentView = 2131362662;
+			
 			// aapt resource value: 0x7F0A0368
 			public static int SortCodeView = 2131362664;
 			
@@ -647,6 +827,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A0370
 			public static int StepCounterBacsPayCalsaro = 2131362672;
+			
+			// aapt resource value: 0x7F0A0372
+			public static int StepCounterContainer = 2131362674;
 			
 			// aapt resource value: 0x7F0A0374
 			public static int SubtitleLabel = 2131362676;
@@ -663,6 +846,33 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A0380
 			public static int TechnicalErrorHeading = 2131362688;
 			
+			// aapt resource value: 0x7F0A0382
+			public static int TextInputAddressLineOne = 2131362690;
+			
+			// aapt resource value: 0x7F0A0383
+			public static int TextInputAddressLineThree = 2131362691;
+			
+			// aapt resource value: 0x7F0A0384
+			public static int TextInputAddressLineTwo = 2131362692;
+			
+			// aapt resource value: 0x7F0A0386
+			public static int TextInputCounty = 2131362694;
+			
+			// aapt resource value: 0x7F0A0387
+			public static int TextInputFirstName = 2131362695;
+			
+			// aapt resource value: 0x7F0A0388
+			public static int TextInputLastName = 2131362696;
+			
+			// aapt resource value: 0x7F0A038A
+			public static int TextInputPostcode = 2131362698;
+			
+			// aapt resource value: 0x7F0A038B
+			public static int TextInputSecondName = 2131362699;
+			
+			// aapt resource value: 0x7F0A038C
+			public static int TextInputTownCity = 2131362700;
+			
 			// aapt resource value: 0x7F0A038F
 			public static int ThisDeviceLabel = 2131362703;
 			
@@ -677,6 +887,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0A039E
 			public static int ToolbarPdfViewer = 2131362718;
+			
+			// aapt resource value: 0x7F0A039F
+			public static int ToolbarPensionSnapshot = 2131362719;
 			
 			// aapt resource value: 0x7F0A03B0
 			public static int TrustedDevicesListErrorGroup = 2131362736;
@@ -723,6 +936,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0A03C4
 			public static int ViewPagerNewBusinessOffer = 2131362756;
 			
+			// aapt resource value: 0x7F0A03C5
+			public static int ViewPieChart = 2131362757;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -735,6 +951,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 		
 		public partial class Layout
 		{
+			
+			// aapt resource value: 0x7F0D002D
+			public static int add_beneficiary_child_view = 2131558445;
 			
 			// aapt resource value: 0x7F0D002E
 			public static int additional_detail_item = 2131558446;
@@ -790,6 +1009,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D00AF
 			public static int display_previous_year_data_documents_item_view = 2131558575;
 			
+			// aapt resource value: 0x7F0D00B0
+			public static int edit_beneficiary_child_view = 2131558576;
+			
 			// aapt resource value: 0x7F0D0105
 			public static int estimated_values_view = 2131558661;
 			
@@ -829,6 +1051,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D01C3
 			public static int pension_emv_child_view = 2131558851;
 			
+			// aapt resource value: 0x7F0D01E4
+			public static int review_beneficiaries_childview = 2131558884;
+			
 			// aapt resource value: 0x7F0D01F0
 			public static int single_payment_bacs_pay_calsaro_child_view = 2131558896;
 			
@@ -850,8 +1075,17 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D01FF
 			public static int snapshot_advice_child_view = 2131558911;
 			
+			// aapt resource value: 0x7F0D0200
+			public static int snapshot_child_view = 2131558912;
+			
 			// aapt resource value: 0x7F0D0201
 			public static int snapshot_contributions_child_view = 2131558913;
+			
+			// aapt resource value: 0x7F0D0202
+			public static int snapshot_explore_more_child_view = 2131558914;
+			
+			// aapt resource value: 0x7F0D0203
+			public static int snapshot_funds_child_view = 2131558915;
 			
 			// aapt resource value: 0x7F0D0204
 			public static int snapshot_introduction_child_view = 2131558916;
@@ -865,6 +1099,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			// aapt resource value: 0x7F0D0207
 			public static int snapshot_retirement_age_child_view = 2131558919;
 			
+			// aapt resource value: 0x7F0D0208
+			public static int snapshot_retirement_fund_potential_child_view = 2131558920;
+			
 			// aapt resource value: 0x7F0D0209
 			public static int snapshot_retirement_income_potential_child_view = 2131558921;
 			
@@ -876,6 +1113,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
 			
 			// aapt resource value: 0x7F0D022A
 			public static int your_retirement_age_make_a_change_child_view = 2131558954;
+			
+			// aapt resource value: 0x7F0D022B
+			public static int your_retirement_age_make_a_change_success_child_view = 2131558955;
 			
 			static Layout()
 			{

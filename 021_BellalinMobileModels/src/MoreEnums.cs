@@ -18,7 +18,8 @@ namespace Bellalin.Mobile.Models
     {
         Unknown,
         Android,
-        iOS
+        iOS,
+        IOS = iOS,
     }
 
     public enum SupportChannelType

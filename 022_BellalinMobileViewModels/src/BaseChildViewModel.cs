@@ -23,4 +23,7 @@ public abstract class BaseChildViewModel : INotifyPropertyChanged
     }
 
     protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+    protected void RaisePropertyChanged<T>(System.Linq.Expressions.Expression<System.Func<T>> property) =>
+        RaisePropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
 }

@@ -47,5 +47,10 @@ namespace Bellalin.Mobile.Services
         /// Hides the base Default so typed callers get a ServiceResult&lt;T&gt;.
         /// </summary>
         public static new ServiceResult<T> Default() => new ServiceResult<T>(new UnknownServiceError());
+
+        /// <summary>
+        /// True when the call succeeded and returned data.
+        /// </summary>
+        public bool IsResultAvailable() => Error == null && ResultData != null;
     }
 }

@@ -17,6 +17,12 @@ namespace Bellalin.Mobile.Application.Support.Date
             date.ToString(DateTimeValueConverterStrings.ProductDate, UkCulture);
 
         /// <summary>
+        /// As above; no date gives an empty text.
+        /// </summary>
+        public static string GetProductFormattedDate(DateTime? date) =>
+            date.HasValue ? GetProductFormattedDate(date.Value) : string.Empty;
+
+        /// <summary>
         /// Parses text in exactly the given format; false, with the default date, otherwise.
         /// </summary>
         public static bool TryConvertToDate(string text, string format, out DateTime date) =>

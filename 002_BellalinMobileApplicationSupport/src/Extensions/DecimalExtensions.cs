@@ -24,6 +24,8 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         /// </summary>
         public static bool IsNonZeroValue(this decimal? value) => value.HasValue && value.Value != default(decimal);
 
+        public static bool IsNonZeroValue(this decimal value) => value != default(decimal);
+
         public static bool IsPositiveValue(this decimal? value) => value.HasValue && value.Value > default(decimal);
 
         public static bool IsPositiveOrZeroValue(this decimal? value) => value.HasValue && value.Value >= default(decimal);

@@ -18,6 +18,9 @@ namespace Bellalin.Mobile.Application.Support.Extensions
 
         public static bool IsNotNullOrWhitespace(this string value) => !string.IsNullOrWhiteSpace(value);
 
+        public static string CapitalizeFirstLetter(this string value) =>
+            string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1);
+
         /// <summary>
         /// Every start index of toFind in the text, overlapping matches included.
         /// </summary>

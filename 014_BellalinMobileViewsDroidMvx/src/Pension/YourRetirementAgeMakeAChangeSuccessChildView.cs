@@ -56,7 +56,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
             // The heading comes from a fixed resource string, not from the view model. Its
             // highlight list is empty.
             _headingTextView.SetUpMultiClickableTextView(ChangeRetirementAgeStrings.ChangeAgeSuccessTitleText, list, new List<string>(),
-                Presentation.Elements.Alignment.Center, multiColorsText: true);
+                Presentation.Elements.Alignment.Center);
             // The style is applied after the text is set up.
             _headingTextView.SetStyle(Presentation.Elements.ElementTextStyle.H2StandardHeading);
             
@@ -64,11 +64,11 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
             // either has no value. Item1 is the full text, and Item2 is passed as the only entry
             // of the string list.
             _emailConfirmationTextView.SetUpMultiClickableTextView(childViewModel.EmailConfirmationText.Value.Item1, list, 
-                new List<string>() {childViewModel.EmailConfirmationText.Value.Item2}, Presentation.Elements.Alignment.Center, multiColorsText: true);
+                new List<string>() {childViewModel.EmailConfirmationText.Value.Item2}, Presentation.Elements.Alignment.Center);
             _emailConfirmationTextView.SetStyle(Presentation.Elements.ElementTextStyle.BodyBold);
             
             _descriptionTextView.SetUpMultiClickableTextView(childViewModel.DescriptionText.Value.Item1, list,
-                new List<string>() { childViewModel.DescriptionText.Value.Item2 }, Presentation.Elements.Alignment.Center, multiColorsText: true);
+                new List<string>() { childViewModel.DescriptionText.Value.Item2 }, Presentation.Elements.Alignment.Center);
             _descriptionTextView.SetStyle(Presentation.Elements.ElementTextStyle.BodyBold);
             
             // The close button's action comes from CloseViewModel.

@@ -8,6 +8,20 @@ namespace Bellalin.Mobile.Models.Pension
         Postcode,
         Hidden,
         Manual,
-        ManualNoPostcode
+        ManualNoPostcode,
+        SearchInputState,
+        SearchedInputState,
+        Input,
+        NoAddressSelected,
+        SameAsPolicyHolder,
+        PostcodeLookup,
+        ManualAddress,
+        HiddenAndButtonsVisible,
+        VisibleAndButtonsHidden,
+        VisibleAndAddressFound,
+        BothVisible,
+        ManualVisible,
+        SearchVisible,
+        ManualAndSearchVisible,
     }
 }

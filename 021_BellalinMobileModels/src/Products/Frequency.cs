@@ -14,6 +14,8 @@ namespace Bellalin.Mobile.Models.Products
         LunarMonthly,
         BiAnnually,
         Fortnightly,
-        Weekly
+        Weekly,
+        FourWeekly = LunarMonthly,
+        Annually = Yearly,
     }
 }

@@ -12,6 +12,11 @@ namespace Bellalin.Mobile.Models.Products
         AdditionalVoluntaryContribution,
         EmployersPaymentAdditionalVoluntaryContribution,
         DirectDebitPayment,
-        Unknown
+        Unknown,
+        YourPension = PersonalPayment,
+        EmployerContribution = EmployersPayment,
+        SalaryExchangeContribution = SalaryExchangePayment,
+        EmployerAdditionalVoluntaryContribution = EmployersPaymentAdditionalVoluntaryContribution,
+        DirectDebit = DirectDebitPayment,
     }
 }

@@ -187,7 +187,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             TitlePickerViewModel = new ElementPickerViewModel(PensionStrings.EditBeneficiaryTitleText,
                 _session.Titles,
-                OnTitleInput, validationFailedLinks: new Tuple<Func<string, bool>, ElementLinksViewModel>(
+                OnTitleInput, validationFunction: new Tuple<Func<string, bool>, ElementLinksViewModel>(
                     input => input.IsNotNullOrEmpty(), new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>(), PensionStrings.CannotBeLeftBlank, false,
                         style: ElementTextStyle.Error)), isSearchEnabled: true) { DataContext = ContextTitlePicker };
             FirstNameInputViewModel = new ElementTextInputViewModel(null, null, null, OnFirstNameInput,
@@ -218,7 +218,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             SameAsPolicyHolderAddressViewModel.CheckBoxStateChange -= SameAsPolicyHolderAddressViewModel_OnCheckBoxStateChange;
             SameAsPolicyHolderAddressViewModel.CheckBoxStateChange += SameAsPolicyHolderAddressViewModel_OnCheckBoxStateChange;
 
-            CountryPickerViewModel = new ElementPickerViewModel(PensionStrings.Country, _session.Countries, OnCountryInput, text: Support.TelephoneInput.CountryNames.UnitedKingdom) { DataContext = ContextCountryPicker };
+            CountryPickerViewModel = new ElementPickerViewModel(PensionStrings.Country, _session.Countries, OnCountryInput, currentSelection: Support.TelephoneInput.CountryNames.UnitedKingdom) { DataContext = ContextCountryPicker };
             PostcodeSearchInputViewModel = new ElementSearchInputViewModel(PostcodeSearchAction, PensionStrings.FindAddress, string.Empty, InputMaskType.Postcode)
             {
                 DataContext = ContextPostcodeSearchInput
@@ -229,10 +229,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     validationFunc: ValidateAddress)
             { DataContext = ContextAddressLineOneInputField };
             AddressLineTwoInputViewModel = new ElementTextInputViewModel(_address.AddressLine2, null, null, OnAddressLineTwoInput,
-                    isAlwaysValid: true)
+                    isEmptyStringValid: true)
             { DataContext = ContextAddressLineTwoInputField };
             AddressLineThreeInputViewModel = new ElementTextInputViewModel(_address.AddressLine3, null, null, OnAddressLineThreeInput,
-                    isAlwaysValid: true)
+                    isEmptyStringValid: true)
             { DataContext = ContextAddressLineThreeInputField };
             PostalTownCityInputViewModel = new ElementTextInputViewModel(_address.PostalTownCity, null, null, OnTownOrCityInput,
                     validationFunc: ValidateAddress)

@@ -330,7 +330,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             var cannotBeLeftBlankLinksViewModel = new ElementLinksViewModel(
                 new List<KeyValuePair<string, IAsyncCommand>>(),
                 PensionStrings.CannotBeLeftBlank,
-                textStyle: ElementTextStyle.InputFieldError
+                style: ElementTextStyle.InputFieldError
             );
 
             TitlePickerViewModel = new ElementPickerViewModel(
@@ -352,7 +352,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnFirstNameInput,
-                    validateFunc: ValidateFirstName
+                    validationFunc: ValidateFirstName
                 )
             { DataContext = FirstNameInputField };
             LastNameInputViewModel = new ElementTextInputViewModel(
@@ -360,7 +360,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnLastNameInput,
-                    validateFunc: ValidateLastName
+                    validationFunc: ValidateLastName
                 )
             { DataContext = LastNameInputField };
             DateOfBirthInputViewModel = new ElementDateInputViewModel(
@@ -368,7 +368,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     PensionStrings.EditBeneficiaryDateOfBirthText,
                     string.Empty,
                     OnDateOfBirthInput,
-                    maxDate: _dateTimeProvider.CurrentDateLocal()
+                    maximumDate: _dateTimeProvider.CurrentDateLocal()
                 );
             RelationshipPickerViewModel = new ElementPickerViewModel(
                 PensionStrings.EditBeneficiaryRelationshipText,
@@ -382,7 +382,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnAddressLineOneInput,
-                    validateFunc: ValidateAddress
+                    validationFunc: ValidateAddress
                 )
             { DataContext = AddressLineOneInputField };
             AddressLineTwoInputViewModel = new ElementTextInputViewModel(
@@ -390,7 +390,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnAddressLineTwoInput,
-                    isOptional: true
+                    isEmptyStringValid: true
                 )
             { DataContext = AddressLineTwoInputField };
             AddressLineThreeInputViewModel = new ElementTextInputViewModel(
@@ -398,7 +398,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnAddressLineThreeInput,
-                    isOptional: true
+                    isEmptyStringValid: true
                 )
             { DataContext = AddressLineThreeInputField };
             PostalTownCityInputViewModel = new ElementTextInputViewModel(
@@ -406,7 +406,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnTownOrCityInput,
-                    validateFunc: ValidateAddress
+                    validationFunc: ValidateAddress
                 )
             { DataContext = TownOrCityInputField };
             CountyInputViewModel = new ElementTextInputViewModel(
@@ -414,7 +414,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnCountyInput,
-                    validateFunc: ValidateCountyInput
+                    validationFunc: ValidateCountyInput
                 )
             { DataContext = CountyInputField };
             PostcodeInputViewModel = new ElementTextInputViewModel(
@@ -422,7 +422,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     null,
                     null,
                     OnPostcodeInput,
-                    validateFunc: ValidatePostcodeInput
+                    validationFunc: ValidatePostcodeInput
                 )
             { DataContext = PostcodeInputField };
             CountryInputViewModel = new ElementPickerViewModel(
@@ -450,7 +450,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                     CallToActionStyleType.ForwardButtonOnly,
                     CommonStrings.Save
                 );
-            SameAsPolicyHolderAddressViewModel = new ElementCheckBoxViewModel(new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>(), PensionStrings.SameAsPolicyHolder, textStyle: ElementTextStyle.InputFieldLabel))
+            SameAsPolicyHolderAddressViewModel = new ElementCheckBoxViewModel(new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>(), PensionStrings.SameAsPolicyHolder, style: ElementTextStyle.InputFieldLabel))
             {
                 DataContext = SameAsPolicyHolderCheckbox
             };

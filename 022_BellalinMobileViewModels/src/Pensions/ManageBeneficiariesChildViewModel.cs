@@ -66,7 +66,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // Continue starts disabled; only RefreshFooter enables it, and only when the shares
             // are valid and something changed.
             ContinueActionViewModel = new ElementActionViewModel(new NonMvvmCrossAutoResettingAsyncCommand<string>(ContinueAction),
-                CallToActionStyleType.TextOnly, CommonStrings.Continue, elementTextStyle: ElementTextStyle.BodyPurple)
+                CallToActionStyleType.TextOnly, CommonStrings.Continue, textStyle: ElementTextStyle.BodyPurple)
             { Enabled = false };
         }
 
@@ -261,11 +261,11 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             bool isTablet = _deviceInfo.DeviceIdiom == DeviceIdiom.Tablet;
 
             BannerViewModel = isTablet
-                ? new ElementBannerViewModel(text: string.Format(PensionStrings.BeneficiaryLimitBannerTabletTextFormat, _session.ContactNumber),
-                positiveButton: GetDismissAction(), visible: ShouldShowBanner)
-                : new ElementBannerViewModel(text: PensionStrings.BeneficiaryLimitBannerText,
-                dismissAction: GetDismissAction(),
-                positiveButton: GetCallUsBannerAction(),
+                ? new ElementBannerViewModel(imageData: null, text: string.Format(PensionStrings.BeneficiaryLimitBannerTabletTextFormat, _session.ContactNumber),
+                leadingAction: null, trailingAction: GetDismissAction(), visible: ShouldShowBanner)
+                : new ElementBannerViewModel(imageData: null, text: PensionStrings.BeneficiaryLimitBannerText,
+                leadingAction: GetDismissAction(),
+                trailingAction: GetCallUsBannerAction(),
                 visible: ShouldShowBanner);
         }
 

@@ -10,7 +10,6 @@ using Bellalin.Mobile.Presentation.Popup;
 using Bellalin.Mobile.Presentation.Popup.ViewModels;
 using Bellalin.Mobile.Services.Cache;
 using Bellalin.Mobile.Services.Pension.Model;
-using Bellalin.Mobile.ViewModels.Interfaces.Pensions;
 using Bellalin.Mobile.ViewModels.Navigation;
 using Bellalin.Mobile.ViewModels.Resources;
 using Bellalin.Mobile.ViewModels.Resources.Pension;
@@ -106,7 +105,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 // this same command instance.
                 ViewValuesOnlineCommand =
                     new NonMvvmCrossAsyncCommand(() => ViewValuesOnline(securePolicyNumber),
-                                                 tag: PensionStrings.PensionIllustrationTag);
+                                                 analyticsName: PensionStrings.PensionIllustrationTag);
 
                 EstimatedFundValueLow = projectionData.EstimatedFundValueAtRetirementAgeLow.ToCurrencyString();
                 EstimatedFundValueMedium = projectionData.EstimatedFundValueAtRetirementAgeMid.ToCurrencyString();
@@ -153,7 +152,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                         {
                             new KeyValuePair<string, IAsyncCommand>(PensionStrings.EmvVariousGrowthRatesPopupContentLinkText, ViewValuesOnlineCommand),
                         },
-                        formattedText: PensionStrings.EmvVariousGrowthRatesPopupContent,
+                        text: PensionStrings.EmvVariousGrowthRatesPopupContent,
                         elementMargins: ElementMargins.ExternalNoneExternalExternal()),
 
                     new ElementTitleValueViewModel(

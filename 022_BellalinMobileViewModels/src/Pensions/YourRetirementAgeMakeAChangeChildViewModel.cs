@@ -22,7 +22,6 @@ using Bellalin.Mobile.ViewModels.Resources.Pension;
 using Bellalin.Mobile.ViewModels.Support.ConfirmationDialer;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Services.Pension.Model;
-using Bellalin.Mobile.Application.Support.Messaging;
 
 namespace Bellalin.Mobile.ViewModels.Pensions
 {
@@ -224,7 +223,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 ElementTextStyle.ErrorMessage);
 
             ErrorAgeWithinSixMonthsViewModel = new ElementLinksViewModel(homeUsLinkCommands,
-                _changeRetirementAgeResources.ChangeAgeErrorRetirementWithinSixMonthsText, true, captionStyle: ElementTextStyle.ErrorMessage);
+                _changeRetirementAgeResources.ChangeAgeErrorRetirementWithinSixMonthsText, true, style: ElementTextStyle.ErrorMessage);
 
             ImportantInformationTitleViewModel =
                 new ElementTextViewModel(_changeRetirementAgeResources.ChangeAgeImportantInformationTitle,
@@ -239,8 +238,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             LifestageInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgeLifestageTitle,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgeLifestageText),
-                expandableViewModels: new List<NotficationPanelExpandableViewModel>()
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgeLifestageText),
+                expandableSections: new List<NotficationPanelExpandableViewModel>()
                 {
                     new NotficationPanelExpandableViewModel(
                         _changeRetirementAgeResources.ChangeAgeLifestageSection1Title,
@@ -249,8 +248,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             LifetimeInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgeLifetimeTitle,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgeLifetimeText),
-                expandableViewModels: new List<NotficationPanelExpandableViewModel>()
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgeLifetimeText),
+                expandableSections: new List<NotficationPanelExpandableViewModel>()
                 {
                     new NotficationPanelExpandableViewModel(
                         _changeRetirementAgeResources.ChangeAgeLifetimeSection1Title,
@@ -259,17 +258,17 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             AnnuityInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgeAnnuityInformationTitle,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgeAnnuityInformationText));
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgeAnnuityInformationText));
 
             PaymentsWillContinueInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgePaymentsWillContinueInformationText,
-                body: new ElementLinksViewModel(homeUsLinkCommands,
+                description: new ElementLinksViewModel(homeUsLinkCommands,
                     _changeRetirementAgeResources.ChangeAgePaymentsWillContinueInformationDetailText, true));
 
             PremiumWaiverWontApplyInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgePremiumWaiverWontApplyInformationText,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgePremiumWaiverWontApplyInformationDetailText),
-                expandableViewModels: new List<NotficationPanelExpandableViewModel>()
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgePremiumWaiverWontApplyInformationDetailText),
+                expandableSections: new List<NotficationPanelExpandableViewModel>()
                 {
                     new NotficationPanelExpandableViewModel(
                         _changeRetirementAgeResources.ChangeAgeWhatIsAPremiumWaiverText,
@@ -278,9 +277,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             MvrAppliesInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgeMvrAppliesInformationText,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgeMvrAppliesInformationDetailText),
-                status: ContextualStatus.Action,
-                expandableViewModels: new List<NotficationPanelExpandableViewModel>()
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgeMvrAppliesInformationDetailText),
+                elementStyle: ContextualStatus.Action,
+                expandableSections: new List<NotficationPanelExpandableViewModel>()
                 {
                     new NotficationPanelExpandableViewModel(
                         _changeRetirementAgeResources.ChangeAgeMvrSharedSection1Text,
@@ -293,9 +292,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
             MvrFreeInformationViewModel = new ElementNotificationPanelViewModel(
                 _changeRetirementAgeResources.ChangeAgeMvrFreeInformationText,
-                body: new ElementLinksViewModel(caption: _changeRetirementAgeResources.ChangeAgeMvrFreeInformationDetailText),
-                status: ContextualStatus.InformationSpecial,
-                expandableViewModels: new List<NotficationPanelExpandableViewModel>()
+                description: new ElementLinksViewModel(null, _changeRetirementAgeResources.ChangeAgeMvrFreeInformationDetailText),
+                elementStyle: ContextualStatus.InformationSpecial,
+                expandableSections: new List<NotficationPanelExpandableViewModel>()
                 {
                     new NotficationPanelExpandableViewModel(
                         _changeRetirementAgeResources.ChangeAgeMvrSharedSection1Text,

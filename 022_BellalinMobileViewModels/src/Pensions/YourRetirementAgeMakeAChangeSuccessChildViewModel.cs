@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Acr.Core.Extensions;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Application.Support.Extensions;
@@ -68,7 +67,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                                _changeRetirementAgeResources.AboutThreeDaysText);
             CloseViewModel = new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(_ => CloseCommand()),
                                                         text: _changeRetirementAgeResources.ChangeAgeSuccessCloseText,
-                                                        style: CallToActionStyleType.Link,
+                                                        styleType: CallToActionStyleType.Link,
                                                         textStyle: ElementTextStyle.HeadingTwo);
         }
 

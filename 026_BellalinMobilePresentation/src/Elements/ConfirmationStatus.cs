@@ -8,6 +8,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         Default,
         Bullet,
         Confirmed,
-        Denied
+        Denied,
+        Undetermined = Default,
+        Approval = Confirmed,
     }
 }

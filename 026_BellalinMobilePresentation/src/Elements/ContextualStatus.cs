@@ -9,6 +9,9 @@ namespace Bellalin.Mobile.Presentation.Elements
         Success,
         Warning,
         Error,
-        Info = Information
+        None,
+        Action,
+        Info = Information,
+        InformationSpecial = Information,
     }
 }

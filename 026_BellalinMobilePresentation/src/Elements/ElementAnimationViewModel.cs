@@ -11,7 +11,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         public string AnimationJson { get; }
         public bool RepeatAnimation { get; }
 
-        public ElementAnimationViewModel(string animationJson, bool repeatAnimation)
+        public ElementAnimationViewModel(string animationJson, bool repeatAnimation = false)
         {
             AnimationJson = animationJson;
             RepeatAnimation = repeatAnimation;

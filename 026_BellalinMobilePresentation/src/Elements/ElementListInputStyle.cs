@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         List,
         HorizontalButtons,
         VerticalButtons,
-        ButtonList
+        ButtonList,
+        Default = List,
     }
 }

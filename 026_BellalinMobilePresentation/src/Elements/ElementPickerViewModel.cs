@@ -25,10 +25,16 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// Defaults to true, so an empty selection passes unless the caller asks otherwise.
         /// </summary>
         public bool IsEmptyStringValid { get; set; }
+        /// <summary>
+        /// Whether the options can be searched by typing; false unless the caller asks for it.
+        /// </summary>
+        public bool IsSearchEnabled { get; }
+        public bool IsEnabled { get; set; }
 
         public ElementPickerViewModel(string placeholderText, IList<string> options, Action<string, string> onInput,
             ElementListInputStyle elementListInputStyle = ElementListInputStyle.List, string currentSelection = null,
-            Tuple<Func<string, bool>, ElementLinksViewModel> validationFunction = null, bool isEmptyStringValid = true)
+            Tuple<Func<string, bool>, ElementLinksViewModel> validationFunction = null, bool isEmptyStringValid = true,
+            bool isSearchEnabled = false, bool isEnabled = true)
             : base(onInput)
         {
             PlaceholderText = placeholderText ?? string.Empty;
@@ -37,6 +43,8 @@ namespace Bellalin.Mobile.Presentation.Elements
             CurrentSelection = currentSelection;
             ValidationFunction = validationFunction;
             IsEmptyStringValid = isEmptyStringValid;
+            IsSearchEnabled = isSearchEnabled;
+            IsEnabled = isEnabled;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Bellalin.Mobile.Presentation.Elements
 
     public event EventHandler<bool> ExpansionToggledEvent;
 
-    public HorizontalBarSegmentViewModel(string colorHex, float percentage, bool shouldRoundStart, bool shouldRoundEnd)
+    public HorizontalBarSegmentViewModel(string colorHex, float percentage, bool shouldRoundStart = false, bool shouldRoundEnd = false)
     {
       ColorHex = colorHex;
       Percentage = percentage;

@@ -7,6 +7,11 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Resource,
         Url,
-        Image = Resource
+        Image = Resource,
+        Resources = Resource,
+        Package = Resource,
+        Uri = Url,
+        Remote = Url,
+        File = Url,
     }
 }

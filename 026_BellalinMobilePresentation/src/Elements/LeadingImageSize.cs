@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         ExtraLarge,
         Large,
         Medium,
-        Small
+        Small,
+        Tiny = Small,
     }
 }

@@ -6,6 +6,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     public enum SelectableListItemStyle
     {
         Default,
-        Tertiary
+        Tertiary,
+        Chevron,
     }
 }

@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Light,
         Dark,
-        Progress
+        Progress,
+        WhiteOnDarkBackground = Dark,
     }
 }

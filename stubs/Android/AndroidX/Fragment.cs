@@ -252,6 +252,9 @@ namespace AndroidX.Fragment.App
 
         internal FragmentManager(FragmentActivity activity, Fragment parent) { this.activity = activity; this.parent = parent; }
 
+        /// <summary>Raised as each fragment is attached to this manager (the FragmentOnAttachListener).</summary>
+        public event EventHandler<FragmentOnAttachEventArgs> FragmentOnAttach;
+
         internal FragmentActivity Activity => activity;
 
         public IList<Fragment> Fragments => added.ToList();
@@ -339,6 +342,7 @@ namespace AndroidX.Fragment.App
                     case None:
                         f.PerformAttach(activity);
                         f.state = Attached;
+                        FragmentOnAttach?.Invoke(this, new FragmentOnAttachEventArgs(this, f));
                         break;
                     case Attached:
                         f.PerformCreate();
@@ -385,6 +389,14 @@ namespace AndroidX.Fragment.App
                 }
             }
         }
+    }
+
+    public class FragmentOnAttachEventArgs : EventArgs
+    {
+        public FragmentOnAttachEventArgs(FragmentManager p0, Fragment p1) { P0 = p0; P1 = p1; }
+
+        public FragmentManager P0 { get; }
+        public Fragment P1 { get; }
     }
 
     public class FragmentTransaction : Java.Lang.Object

@@ -60,7 +60,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
             {
                 new KeyValuePair<string, IAsyncCommand>(viewModel.InvestmentApproachSubTitle, 
                     new NonMvvmCrossAsyncCommand(() => ShowFundInvestmentView(viewModel, activity)))
-            }, color: Resource.Color.BrandPrimary);
+            }, linkTextColor: Resource.Color.BrandPrimary);
 
             _viewPieChart.SetGraphicSize(activity);
 

@@ -90,7 +90,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
 
                 // The full text and its one clickable part are the same string, so the whole label
                 // is the link.
-                _labelHowWeWorkThisOut.SetUpMultiClickableTextView(SnapshotStrings.HowWeWorkThisOutText, textAndCommands, color: Resource.Color.BrandPrimary);
+                _labelHowWeWorkThisOut.SetUpMultiClickableTextView(SnapshotStrings.HowWeWorkThisOutText, textAndCommands, linkTextColor: Resource.Color.BrandPrimary);
             }
         }
     }

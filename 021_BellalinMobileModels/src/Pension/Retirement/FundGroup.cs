@@ -15,6 +15,8 @@ namespace Bellalin.Mobile.Models.Pension.Retirement
 
         GroupD,
 
-        None
+        None,
+        With,
+        Without,
     }
 }

@@ -7,6 +7,10 @@ namespace Bellalin.Mobile.Models.Pension.Retirement
     {
         Unspecified,
         Calsaro,
-        Bancs
+        Bancs,
+        WorkplacePension,
+        PersonalPension,
+        Diligenta,
+        Unknown = Unspecified,
     }
 }

@@ -45,9 +45,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                         Elements = new List<ElementViewModel>
                         {
                             new ElementTextViewModel(_resources.MainText, ElementTextStyle.Body2, new ElementMargins(ElementMargin.Medium, ElementMargin.ExtraLarge, ElementMargin.Medium, ElementMargin.Small)),
-                            new ElementConfirmableTextViewModel(_resources.TickOneText, confirmationStatus: ConfirmationStatus.Confirmed, textStyle: ElementTextStyle.Body2, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
-                            new ElementConfirmableTextViewModel(_resources.TickTwoText, confirmationStatus: ConfirmationStatus.Confirmed, textStyle: ElementTextStyle.Body2, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
-                            new ElementConfirmableTextViewModel(_resources.TickThreeText, confirmationStatus: ConfirmationStatus.Confirmed, textStyle: ElementTextStyle.Body2, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
+                            new ElementConfirmableTextViewModel(_resources.TickOneText, confirmationStatus: ConfirmationStatus.Confirmed, style: ElementTextStyle.Body2, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
+                            new ElementConfirmableTextViewModel(_resources.TickTwoText, confirmationStatus: ConfirmationStatus.Confirmed, style: ElementTextStyle.Body2, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
+                            new ElementConfirmableTextViewModel(_resources.TickThreeText, confirmationStatus: ConfirmationStatus.Confirmed, style: ElementTextStyle.Body2, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Small)),
                             new ElementTextViewModel(_resources.HintText, ElementTextStyle.Body2, new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Small))
                         }
                     }
@@ -72,7 +72,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                         {
                             new ElementActionViewModel(context.BookCallAction, CallToActionStyleType.Primary1,
                                 _resources.ButtonText, textStyle: ElementTextStyle.Bodylrg,
-                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.ExtraLarge))
+                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.ExtraLarge))
                         }
                     }
                 }

@@ -51,17 +51,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                             new ElementTextViewModel(_resources.HeaderText, ElementTextStyle.Bodylrg, new ElementMargins(ElementMargin.Medium, ElementMargin.Large, ElementMargin.Medium, ElementMargin.ExtraSmall)),
                             new ElementTextViewModel(_resources.DescriptionText, ElementTextStyle.Body2, new ElementMargins(ElementMargin.Medium, ElementMargin.ExtraSmall, ElementMargin.Medium, ElementMargin.Small)),
                             new ElementConfirmableTextViewModel(_resources.ChangingTheAgeText,
-                                confirmationStatus: ConfirmationStatus.Undetermined, textStyle: ElementTextStyle.Body2,
-                                margins: confirmableTextElementMargins),
+                                confirmationStatus: ConfirmationStatus.Undetermined, style: ElementTextStyle.Body2,
+                                elementMargins: confirmableTextElementMargins),
                             new ElementConfirmableTextViewModel(_resources.ContributingMoreOrLessText,
-                                confirmationStatus: ConfirmationStatus.Undetermined, textStyle: ElementTextStyle.Body2,
-                                margins: confirmableTextElementMargins),
+                                confirmationStatus: ConfirmationStatus.Undetermined, style: ElementTextStyle.Body2,
+                                elementMargins: confirmableTextElementMargins),
                             new ElementConfirmableTextViewModel(_resources.MakingOneOffPaymentsText,
-                                confirmationStatus: ConfirmationStatus.Undetermined, textStyle: ElementTextStyle.Body2,
-                                margins: confirmableTextElementMargins),
+                                confirmationStatus: ConfirmationStatus.Undetermined, style: ElementTextStyle.Body2,
+                                elementMargins: confirmableTextElementMargins),
                             new ElementConfirmableTextViewModel(_resources.ChangingTheFundsText,
-                                confirmationStatus: ConfirmationStatus.Undetermined, textStyle: ElementTextStyle.Body2,
-                                margins: confirmableTextElementMargins)
+                                confirmationStatus: ConfirmationStatus.Undetermined, style: ElementTextStyle.Body2,
+                                elementMargins: confirmableTextElementMargins)
                         }
                     }
                 }
@@ -82,7 +82,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                         {
                             new ElementActionViewModel(command, CallToActionStyleType.Primary1, _resources.ButtonText,
                                 textStyle: ElementTextStyle.Bodylrg,
-                                margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.ExtraLarge))
+                                elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.ExtraLarge))
                         }
                     }
                 }

@@ -2,7 +2,6 @@ using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Models.Customer;
-using Bellalin.Mobile.Models.Extensions;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;

@@ -166,7 +166,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                                 new ElementTextViewModel(
                                     text: _resources.Header,
                                     style: ElementTextStyle.HighlightPositive,
-                                    margins: new ElementMargins(
+                                    elementMargins: new ElementMargins(
                                         ElementMargin.Small,
                                         ElementMargin.None,
                                         ElementMargin.Small,
@@ -174,7 +174,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                                 new ElementTextViewModel(
                                     text: _fundsInfoText,
                                     style: ElementTextStyle.Body,
-                                    margins: new ElementMargins(
+                                    elementMargins: new ElementMargins(
                                         ElementMargin.Small,
                                         ElementMargin.Medium,
                                         ElementMargin.Small,
@@ -218,7 +218,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             var bottomMargin = _fundsResults.ToList().FindLastIndex(x => x.FundName.IsNotNullOrWhitespace()) == index
                 ? ElementMargin.XLarge
                 : ElementMargin.XSmall;
-            var viewModel = _fundAllocationElementMapper.CreateExpandableFundElement(fundResult, _pensionProduct.SecurePolicyNumber, index, ElementExpandableViewModelClicked, _operationModel.FundActionTags);
+            var viewModel = _fundAllocationElementMapper.CreateExpandableFundElement(fundResult, _pensionProduct.SecurePolicyNumber, index, ElementExpandableViewModelClicked, _operationModel.FundActionTags, showAllocation: false);
             viewModel.ElementMargins = new ElementMargins(ElementMargin.Small, topMargin, ElementMargin.Small, bottomMargin);
             // Each view model is kept so a later tap can collapse its siblings.
             _elementExpandableViewModels.Add(viewModel);
@@ -278,7 +278,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 new ElementTextViewModel(
                     text: _resources.FooterTitle,
                     style: ElementTextStyle.HighlightPositive,
-                    margins: new ElementMargins(
+                    elementMargins: new ElementMargins(
                         ElementMargin.Small,
                         ElementMargin.None,
                         ElementMargin.Small,
@@ -286,7 +286,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 new ElementTextViewModel(
                     text: _resources.FooterMessage,
                     style: ElementTextStyle.Body,
-                    margins: new ElementMargins(
+                    elementMargins: new ElementMargins(
                         ElementMargin.Small,
                         ElementMargin.None,
                         ElementMargin.Small,
@@ -296,7 +296,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     CallToActionStyleType.OpenInNewWindow,
                     _resources.FooterCtaText,
                     textStyle: ElementTextStyle.HighlightPositive,
-                    margins: new ElementMargins(
+                    elementMargins: new ElementMargins(
                         ElementMargin.Small,
                         ElementMargin.None,
                         ElementMargin.Small,

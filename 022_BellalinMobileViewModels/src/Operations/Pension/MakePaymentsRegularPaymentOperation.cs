@@ -51,17 +51,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                             new ElementTextViewModel(
                                 text: _resources.RegularPaymentsTitle,
                                 style: ElementTextStyle.HighlightPositive,
-                                margins: new ElementMargins(ElementMargin.Small, ElementMargin.Large, ElementMargin.Small, ElementMargin.XSmall)),
+                                elementMargins: new ElementMargins(ElementMargin.Small, ElementMargin.Large, ElementMargin.Small, ElementMargin.XSmall)),
 
                             new ElementTextViewModel(
                                 text: _resources.RegularPaymentsParagraph1,
                                 style: ElementTextStyle.Body,
-                                margins: new ElementMargins(ElementMargin.Small, ElementMargin.XSmall, ElementMargin.Small, ElementMargin.Medium)),
+                                elementMargins: new ElementMargins(ElementMargin.Small, ElementMargin.XSmall, ElementMargin.Small, ElementMargin.Medium)),
 
                             new ElementTextViewModel(
                                 text: _resources.RegularPaymentsParagraph2,
                                 style: ElementTextStyle.Body,
-                                margins: paragraphMargin),
+                                elementMargins: paragraphMargin),
                         }
                     }
                 }

@@ -75,20 +75,20 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                                 new ElementMargins(ElementMargin.Large, ElementMargin.Regular, ElementMargin.Large, ElementMargin.None)),
                             new ElementConfirmableTextViewModel(
                                 _resources.TransactionHistoryText,
-                                confirmableTextStyle: ElementTextStyle.Body,
-                                margins: confirmableTextStyle),
+                                style: ElementTextStyle.Body,
+                                elementMargins: confirmableTextStyle),
                             new ElementConfirmableTextViewModel(
                                 _resources.RetirementOptionsText,
-                                confirmableTextStyle: ElementTextStyle.Body,
-                                margins: confirmableTextStyle),
+                                style: ElementTextStyle.Body,
+                                elementMargins: confirmableTextStyle),
                             new ElementConfirmableTextViewModel(
                                 viewYourTransferValueText,
-                                confirmableTextStyle: ElementTextStyle.Body,
-                                margins: confirmableTextStyle),
+                                style: ElementTextStyle.Body,
+                                elementMargins: confirmableTextStyle),
                             new ElementConfirmableTextViewModel(
                                 _resources.ToolsCalculatorsText,
-                                confirmableTextStyle: ElementTextStyle.Body,
-                                margins: confirmableTextStyle)
+                                style: ElementTextStyle.Body,
+                                elementMargins: confirmableTextStyle)
                         }
                     }
                 }
@@ -115,7 +115,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                                 command,
                                 CallToActionStyleType.StandardWhite,
                                 _resources.ButtonText,
-                                margins: new ElementMargins(ElementMargin.Large, ElementMargin.None, ElementMargin.Large, ElementMargin.XXLarge))
+                                elementMargins: new ElementMargins(ElementMargin.Large, ElementMargin.None, ElementMargin.Large, ElementMargin.XXLarge))
                         }
                     }
                 }

@@ -121,7 +121,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             ElementMargins margins = default(ElementMargins);
             if(_hasTwoRetirementAges)
             {
-                elements.Add(new ElementLinksViewModel(null, _resources.NprFprHeaderText, false, textStyle: ElementTextStyle.SectionHeader3));
+                elements.Add(new ElementLinksViewModel(null, _resources.NprFprHeaderText, false, style: ElementTextStyle.SectionHeader3));
 
                 // The age text is both part of the line and listed as an integrated link, so it
                 // gets the link styling without a command of its own.
@@ -131,9 +131,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     new KeyValuePair<string, IAsyncCommand>(_resources.NonProtectedRightsText, 
                                                             new NonMvvmCrossAsyncCommand(NonProtectedRightsCommand)) 
                 }, nprText, true,
-                margins: ElementMargins.MakeLeftRight().External().AndTop().Internal(),
-                textStyle: ElementTextStyle.SectionHeader3,
-                integratedLinks: new List<string>{ nprAgeText} ));
+                elementMargins: ElementMargins.MakeLeftRight().External().AndTop().Internal(),
+                style: ElementTextStyle.SectionHeader3,
+                boldTextList: new List<string>{ nprAgeText} ));
 
                 var fprAgeText = string.Format(_resources.HeaderAgeFormat, _fprRetirementAge);
                 var fprText = string.Format(_resources.ProtectedRightsFormat, _resources.FormerProtectedRightsText, fprAgeText);
@@ -141,9 +141,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     new KeyValuePair<string, IAsyncCommand>(_resources.FormerProtectedRightsText, 
                                                             new NonMvvmCrossAsyncCommand(FormerProtectedRightsCommand)) 
                 }, fprText, true,
-                margins: ElementMargins.MakeLeftRight().External().AndTop().Internal(),
-                textStyle: ElementTextStyle.SectionHeader3,
-                integratedLinks: new List<string>{ fprAgeText }));
+                elementMargins: ElementMargins.MakeLeftRight().External().AndTop().Internal(),
+                style: ElementTextStyle.SectionHeader3,
+                boldTextList: new List<string>{ fprAgeText }));
 
                 // With two ages the step list gets an extra top margin to separate it from the
                 // rights lines above.
@@ -152,7 +152,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             }
             else
             {
-                elements.Add(new ElementLinksViewModel(null, headerText, false, textStyle: ElementTextStyle.SectionHeader3, integratedLinks: new List<string>{ header }));
+                elements.Add(new ElementLinksViewModel(null, headerText, false, style: ElementTextStyle.SectionHeader3, boldTextList: new List<string>{ header }));
 
                 margins = ElementMargins.MakeLeft().ExtraExtraLargeExternal();
                 margins = margins.AndRight().External();
@@ -161,11 +161,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             // Order gives the visible order: four numbered steps, then the change button last.
             elements.AddRange(new List<ElementViewModel>
             {
-                new ElementStepOverviewViewModel(_resources.Section1Title, new ElementLinksViewModel(null, _resources.Section1Body, false, textStyle: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewCalendar)),
-                new ElementStepOverviewViewModel(_resources.Section2Title, new ElementLinksViewModel(null, _resources.Section2Body, false, textStyle: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewChart)),
-                new ElementStepOverviewViewModel(_resources.Section3Title, new ElementLinksViewModel(step3Links, section3Body, true, textStyle: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewCoins)),
-                new ElementStepOverviewViewModel(_resources.Section4Title, new ElementLinksViewModel(step4Links, _resources.Section4Body, true, textStyle: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewPhone)),
-                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(ChangeRetirementAgeCommand), CallToActionStyleType.ButtonPrimary, _resources.ButtonText, textStyle: ElementTextStyle.SectionHeader5, context: ButtonChangeRetirementAgeContext)
+                new ElementStepOverviewViewModel(_resources.Section1Title, new ElementLinksViewModel(null, _resources.Section1Body, false, style: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewCalendar)),
+                new ElementStepOverviewViewModel(_resources.Section2Title, new ElementLinksViewModel(null, _resources.Section2Body, false, style: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewChart)),
+                new ElementStepOverviewViewModel(_resources.Section3Title, new ElementLinksViewModel(step3Links, section3Body, true, style: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewCoins)),
+                new ElementStepOverviewViewModel(_resources.Section4Title, new ElementLinksViewModel(step4Links, _resources.Section4Body, true, style: ElementTextStyle.SectionHeader6), new ImageData(ImageSource.Resources, IconOverviewPhone)),
+                new ElementActionViewModel(new NonMvvmCrossAsyncCommand<string>(ChangeRetirementAgeCommand), CallToActionStyleType.ButtonPrimary, _resources.ButtonText, textStyle: ElementTextStyle.SectionHeader5, dataContext: ButtonChangeRetirementAgeContext)
             });
 
             // The screen has a single section, so its key is always 0.

@@ -5,10 +5,9 @@ using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Extensions;
-using Bellalin.Mobile.Application.Support.Extensions.EnumerableExtensions;
+using static Bellalin.Mobile.Application.Support.Extensions.EnumerableExtensions;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Models.Products;
-using Bellalin.Mobile.Models.Products.Components;
 using Bellalin.Mobile.Presentation.Elements;
 using Bellalin.Mobile.Presentation.Elements.Details;
 using Bellalin.Mobile.ViewModels.Operations.Elements;
@@ -456,50 +455,50 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             if (snapshotProviderWhitelist)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.PensionValueButtonYourPensionSnapshot,
-                    _resources.PensionValueButtonYourPensionSnapshotDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.SnapshotAction, _resources.PensionValueButtonYourPensionSnapshot, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.Two, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.PensionValueButtonYourPensionSnapshotDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.SnapshotAction, _resources.PensionValueButtonYourPensionSnapshot, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.Two, ElementMargin.One, ElementMargin.Zero)));
             }
 
             if (_pensionVisibilityBehavior.YourPaymentBreakdownNavigationVisible)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.PensionValueButtonPaymentBreakdownAndPerformance,
-                    _resources.PensionValueButtonPaymentBreakdownAndPerformanceDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.PaymentBreakdownAction, _resources.PensionValueButtonPaymentBreakdownAndPerformance, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.Two, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.PensionValueButtonPaymentBreakdownAndPerformanceDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.PaymentBreakdownAction, _resources.PensionValueButtonPaymentBreakdownAndPerformance, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.Two, ElementMargin.One, ElementMargin.Zero)));
             }
 
             if (_pensionVisibilityBehavior.HowMyFundsAreInvestedNavigationVisible)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.PensionValueButtonFundsInvested,
-                    _resources.PensionValueButtonFundsInvestedDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.HowFundsAreInvestedAction, _resources.PensionValueButtonFundsInvested, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.PensionValueButtonFundsInvestedDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.HowFundsAreInvestedAction, _resources.PensionValueButtonFundsInvested, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
             }
 
             if (_pensionVisibilityBehavior.TransferValueNavigationVisible)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.PensionValueButtonTransfer,
-                    _resources.PensionValueButtonTransferDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.TransferValueAction, _resources.PensionValueButtonTransfer, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.PensionValueButtonTransferDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.TransferValueAction, _resources.PensionValueButtonTransfer, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
             }
 
             // Documents need both the product visibility flag and the caller's feature toggle.
             if (_pensionVisibilityBehavior.PensionDocumentsVisible && pensionDetailTabOperationModel.PensionDocumentsFeatureToggleEnabled)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.ViewPensionDocumentsButton,
-                    _resources.ViewPensionDocumentsButtonDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.ViewPensionDocumentsAction, _resources.ViewPensionDocumentsButton, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.ViewPensionDocumentsButtonDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.ViewPensionDocumentsAction, _resources.ViewPensionDocumentsButton, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
             }
             if (_pensionVisibilityBehavior.MoreFromYourPensionVisible)
             {
                 detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.MoreFromYourPensionButton,
-                    _resources.MoreFromYourPensionButtonDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.MoreFromYourPensionAction, _resources.MoreFromYourPensionButton, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                    margin: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
+                    _resources.MoreFromYourPensionButtonDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.MoreFromYourPensionAction, _resources.MoreFromYourPensionButton, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                    elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Zero)));
             }
 
             // Help is always added, last, with the largest bottom margin, and it carries the
             // policy number in its extra text.
             detailsNavigationElement.Add(new ElementLargeActionViewModel(_resources.PensionValueButtonHelp,
-                _resources.PensionValueButtonHelpDetail, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.HelpAction, _resources.PensionValueButtonHelp, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
-                margin: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Three),
+                _resources.PensionValueButtonHelpDetail, imageData: null, command: CreateAutoResettingCommand(pensionDetailTabOperationModel.HelpAction, _resources.PensionValueButtonHelp, pensionDetailTabOperationModel.AdditionalAnalyticsContext),
+                elementMargins: new ElementMargins(ElementMargin.One, ElementMargin.One, ElementMargin.One, ElementMargin.Three),
                 additionalInfo: string.Format(_resources.PensionValueButtonHelpAdditionalInfoFormat, _pensionProduct.PolicyNumber)));
 
             return new List<ElementCollectionViewModel>

@@ -71,8 +71,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionViewModel(
                     title: _resources.PensionValueButtonRetirementAge,
                     detail: _resources.PensionValueButtonRetirementAgeDetail,
-                    command: CreateAutoResettingCommand(context.RetirementAgeAction, _resources.PensionValueButtonRetirementAge, _context.AdditionalAnalyticsContext),
-                    margins: margins,
+                    imageData: null, command: CreateAutoResettingCommand(context.RetirementAgeAction, _resources.PensionValueButtonRetirementAge, _context.AdditionalAnalyticsContext),
+                    elementMargins: margins,
                     additionalInfo: additionalInfo)
                 );
             }
@@ -87,8 +87,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionViewModel(
                     title: _resources.PensionButtonMakePayments,
                     detail: makePaymentsDetails,
-                    command: CreateAutoResettingCommand(context.MakePaymentsAction, _resources.PensionButtonMakePayments, _context.AdditionalAnalyticsContext),
-                   margins: margins)
+                    imageData: null, command: CreateAutoResettingCommand(context.MakePaymentsAction, _resources.PensionButtonMakePayments, _context.AdditionalAnalyticsContext),
+                   elementMargins: margins)
                 );
             }
 
@@ -97,8 +97,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionViewModel(
                     title: _resources.PensionValueButtonTransferPensionFund,
                     detail: _resources.PensionValueButtonTransferPensionFundDetails,
-                    command: CreateAutoResettingCommand(context.TransferPensionFundAction, _resources.PensionValueButtonTransferPensionFund, _context.AdditionalAnalyticsContext),
-                    margins: margins)
+                    imageData: null, command: CreateAutoResettingCommand(context.TransferPensionFundAction, _resources.PensionValueButtonTransferPensionFund, _context.AdditionalAnalyticsContext),
+                    elementMargins: margins)
                 );
             }
 
@@ -109,8 +109,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 _beneficiariesLargeActionViewModel = new ElementLargeActionViewModel(
                     title: _resources.YourBeneficiariesManageButtonText,
                     detail: _resources.YourBeneficiariesManageButtonTextDetail,
-                    command: CreateAutoResettingCommand(context.YourBeneficiariesAction, _resources.YourBeneficiariesManageButtonText,_context.AdditionalAnalyticsContext),
-                    margins: margins,
+                    imageData: null, command: CreateAutoResettingCommand(context.YourBeneficiariesAction, _resources.YourBeneficiariesManageButtonText,_context.AdditionalAnalyticsContext),
+                    elementMargins: margins,
                     additionalInfo: GetBeneficiariesAdditionalInfoText(_numberOfBeneficiaries))
                 {
                     DataContext = BeneficiariesContext
@@ -124,8 +124,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionViewModel(
                     title: _resources.PensionValueButtonFuture,
                     detail: _resources.PensionValueButtonFutureDetail,
-                    command: CreateAutoResettingCommand(_context.FutureOfYourPensionAction, _resources.PensionValueButtonFuture, _context.AdditionalAnalyticsContext),
-                    margins: margins)
+                    imageData: null, command: CreateAutoResettingCommand(_context.FutureOfYourPensionAction, _resources.PensionValueButtonFuture, _context.AdditionalAnalyticsContext),
+                    elementMargins: margins)
                 );
             }
 
@@ -134,8 +134,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionViewModel(
                     title: _resources.MoreFromYourPensionButton,
                     detail: _resources.MoreFromYourPensionButtonDetail,
-                    command: CreateAutoResettingCommand(_context.MoreFromYourPensionAction, _resources.MoreFromYourPensionButton, _context.AdditionalAnalyticsContext),
-                    margins: margins)
+                    imageData: null, command: CreateAutoResettingCommand(_context.MoreFromYourPensionAction, _resources.MoreFromYourPensionButton, _context.AdditionalAnalyticsContext),
+                    elementMargins: margins)
                 );
             }
 
@@ -148,9 +148,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 elements.Add(new ElementLargeActionWithImageViewModel(
                     title: _resources.BookGuidanceCallButton,
                     detail: _resources.BookGuidanceCallButtonDetail,
-                    image: image,
-                    command: new NonMvvmCrossAutoResettingAsyncCommand<string>(ExecuteBookGuidanceAction, analyticsName: _resources.BookGuidanceCallButton, analyticsContext: _context.AdditionalAnalyticsContext),
-                    margins: margins));
+                    imageData: image,
+                    resettingAsyncCommand: new NonMvvmCrossAutoResettingAsyncCommand<string>(ExecuteBookGuidanceAction, analyticsName: _resources.BookGuidanceCallButton, analyticsContext: _context.AdditionalAnalyticsContext),
+                    elementMargins: margins));
             }
 
             return new List<ElementSectionViewModel>

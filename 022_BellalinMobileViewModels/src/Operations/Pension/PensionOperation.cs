@@ -49,7 +49,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                         // The tab strip starts on index 0 and has no margins.
                         Elements = new List<ElementViewModel>
                         {
-                            TabsViewModel = new ElementTabsViewModel(tabs, 0, new ElementMargins(0), ElementTabsStyle.STCKTBS02),
+                            (TabsViewModel = new ElementTabsViewModel(tabs, 0, new ElementMargins(0), ElementTabsStyle.STCKTBS02)),
                         }
                     },
                 }

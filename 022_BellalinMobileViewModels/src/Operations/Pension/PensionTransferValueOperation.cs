@@ -126,7 +126,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionFinalBonus,
                         value: _finalBonus?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionFinalBonus, _operationModel.FinalBonusAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionFinalBonus, _operationModel.FinalBonusAction)));
             }
 
             if (_loyaltyBonus.IsNonZeroValue())
@@ -134,7 +134,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionLoyaltyBonus,
                         value: _loyaltyBonus?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionLoyaltyBonus, _operationModel.LoyaltyAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionLoyaltyBonus, _operationModel.LoyaltyAction)));
             }
 
             if (_marketValueReduction.IsNonZeroValue())
@@ -142,7 +142,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionMarketReduction,
                         value: PensionValueNegativeFormat + _marketValueReduction?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionMarketReduction, _operationModel.MarketValueReductionAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionMarketReduction, _operationModel.MarketValueReductionAction)));
             }
 
             if (_earlyExitCharge.IsNonZeroValue())
@@ -150,7 +150,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionExitCharge,
                         value: PensionValueNegativeFormat + _earlyExitCharge?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionExitCharge, _operationModel.EarlyExitChargeAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionExitCharge, _operationModel.EarlyExitChargeAction)));
             }
 
             if (_marketDepreciationDiscount.IsNonZeroValue())
@@ -158,7 +158,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionDepreciationDiscount,
                         value: PensionValueNegativeFormat + _marketDepreciationDiscount?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionDepreciationDiscount, _operationModel.MarketingDepreciationDiscountAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionDepreciationDiscount, _operationModel.MarketingDepreciationDiscountAction)));
             }
 
             // The adviser charge row has no explanation link, because the operation model has no
@@ -183,7 +183,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 detailsElements.Add(new ElementTitleValueViewModel(
                         title: PensionStrings.TransferValueSectionResult,
                         value: _transferValue?.ToCurrencyString(),
-                        links: CreateLinkWithCommand(PensionStrings.TransferValueSectionResultLink, _operationModel.TransferValueAction)));
+                        linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionResultLink, _operationModel.TransferValueAction)));
             }
 
             var viewModels = new List<ElementViewModel>
@@ -191,7 +191,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 new ElementTitleValueViewModel(
                     title: PensionStrings.TransferValueSectionFundValue,
                     value: _fundValue,
-                    links: CreateLinkWithCommand(PensionStrings.TransferValueSectionFundValueLink, _operationModel.FundValueAction))
+                    linksWithCommands: CreateLinkWithCommand(PensionStrings.TransferValueSectionFundValueLink, _operationModel.FundValueAction))
             };
 
             // When the details start with that divider, because every addition and deduction was
@@ -227,7 +227,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
         private List<KeyValuePair<string, IAsyncCommand>> CreateLinkWithCommand(string link, Func<Task> contextAction) =>
             new List<KeyValuePair<string, IAsyncCommand>>
             {
-                new KeyValuePair<string, IAsyncCommand>(link, new NonMvvmCrossAsyncCommand(contextAction ?? (() => Task.CompletedTask), link: link))
+                new KeyValuePair<string, IAsyncCommand>(link, new NonMvvmCrossAsyncCommand(contextAction ?? (() => Task.CompletedTask), analyticsName: link))
             };
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             new ElementDividerViewModel(new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Standard)),
             new ElementTextViewModel(_pensionTabResources.YourPaymentBreakdownSubheader, ElementTextStyle.PageSubSubHeading, new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Small)),
             new ElementTextViewModel(_pensionTabResources.YourPaymentBreakdownFooterText, ElementTextStyle.BodyCopy, new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Medium)),
-            new ElementActionViewModel(singlePaymentCommand, CallToActionStyleType.Standard, _pensionTabResources.YourPaymentBreakdownButtonText, style: ElementTextStyle.PageSubSubHeading, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Large))
+            new ElementActionViewModel(singlePaymentCommand, CallToActionStyleType.Standard, _pensionTabResources.YourPaymentBreakdownButtonText, textStyle: ElementTextStyle.PageSubSubHeading, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.None, ElementMargin.Medium, ElementMargin.Large))
           };
       }
 
@@ -108,7 +108,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
 
       // The absolute value is shown, so a negative fund value displays as a positive amount; the
       // sign still drives the performance cards below.
-      viewModels.Add(new ElementTitleValueViewModel(_context.SubheaderText, Math.Abs(_context.FundValue).ToCurrencyString(2), style: ElementTitleValueStyle.SupplementaryCardTitleRight, margins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium)));
+      viewModels.Add(new ElementTitleValueViewModel(_context.SubheaderText, Math.Abs(_context.FundValue).ToCurrencyString(2), style: ElementTitleValueStyle.SupplementaryCardTitleRight, elementMargins: new ElementMargins(ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium, ElementMargin.Medium)));
 
       // With a zero fund value no bar and no positive performance card appear, but the negative
       // and neutral cards further down can still be added.

@@ -86,25 +86,25 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                         {
                             new ElementTextViewModel(text: string.Format(_resources.HeaderText, retirementAge),
                                 style: ElementTextStyle.Primary16Black1Left,
-                                margins: new ElementMargins(ElementMargin.Large,
+                                elementMargins: new ElementMargins(ElementMargin.Large,
                                     ElementMargin.Small,
                                     ElementMargin.Large,
                                     ElementMargin.Tiny)),
                    
                             new ElementTextViewModel(text: _resources.ParagraphText1,
                                 style: ElementTextStyle.Primary16Grey4Left,
-                                margins: new ElementMargins(ElementMargin.Large,
+                                elementMargins: new ElementMargins(ElementMargin.Large,
                                     ElementMargin.Tiny,
                                     ElementMargin.Large,
                                     ElementMargin.ExtraSmall)),
                         
                             new ElementTextViewModel(text: _resources.ParagraphText2,
                                 style: ElementTextStyle.Primary16Grey4Left,
-                                margins:paragraphMargins),
+                                elementMargins:paragraphMargins),
                         
                             new ElementTextViewModel(text: _resources.ParagraphText3,
                                 style: ElementTextStyle.Primary16Grey4Left,
-                                margins: paragraphMargins),
+                                elementMargins: paragraphMargins),
                         }
                     }
                 }
@@ -121,11 +121,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     Elements = new List<ElementViewModel>()
                     {
                         new ElementActionViewModel(
-                            asyncCommand: new NonMvvmCrossAsyncCommand<string>(ChangeRetirementAgeCommand),
-                            style: CallToActionStyleType.Primary,
+                            command: new NonMvvmCrossAsyncCommand<string>(ChangeRetirementAgeCommand),
+                            styleType: CallToActionStyleType.Primary,
                             text: _resources.ButtonText,
                             textStyle: ElementTextStyle.Primary16Black1Left,
-                            margins: new ElementMargins(ElementMargin.Large,
+                            elementMargins: new ElementMargins(ElementMargin.Large,
                                 ElementMargin.None,
                                 ElementMargin.Large,
                                 ElementMargin.Medium))

@@ -7,7 +7,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
     {
         private const string AnimationFileName = "SnapshotAdviceAnimation.json";
 
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(filename: AnimationFileName, repeatForever: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(animationJson: AnimationFileName, repeatAnimation: false);
 
         public string Description { get; private set; } = string.Empty;
 

@@ -20,7 +20,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         private readonly IPensionSnapshotBehavior _pensionSnapshotBehavior;
         private readonly IBasicRepository<SnapshotSession> _snapshotSessionRepository;
 
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(filename: AnimationFileName, repeatForever: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(animationJson: AnimationFileName, repeatAnimation: false);
 
         public Tuple<string, string> CurrentYearContributionsHeader
         {

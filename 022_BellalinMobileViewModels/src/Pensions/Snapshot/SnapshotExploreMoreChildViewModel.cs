@@ -28,7 +28,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         /// <summary>
         /// A new animation view model is created on every read of this property.
         /// </summary>
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, isLooping: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         public List<ElementSelectableListItemViewModel> ElementSelectableListItemViewModels
         {
@@ -54,7 +54,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         /// </summary>
         public async Task SetUp()
         {
-            _snapshotSession = await _snapshotSessionRepository.Get();
+            _snapshotSession = await _snapshotSessionRepository.Get<SnapshotSession>();
 
             // The second argument is passed as true here and on the other result pages, but false
             // when the introduction screen first loads the report.
@@ -83,9 +83,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
             var elementViewModels = new List<ElementSelectableListItemViewModel>
             {
                 new ElementSelectableListItemViewModel(
-                    text: SnapshotStrings.SeePensionDetails,
-                    bellalinIconTextColor: null,
-                    leftChevronAsyncCommand: new NonMvvmCrossAsyncCommand<string>(PensionDetailsCommand),
+                    title: SnapshotStrings.SeePensionDetails,
+                    iconName: null,
+                    tappedCommand: new NonMvvmCrossAsyncCommand<string>(PensionDetailsCommand),
                     style: SelectableListItemStyle.Chevron)
             };
 
@@ -95,9 +95,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
             {
                 elementViewModels.Add(
                     new ElementSelectableListItemViewModel(
-                        text: SnapshotStrings.InvestmentLossInfo,
-                        bellalinIconTextColor: null,
-                        leftChevronAsyncCommand: new NonMvvmCrossAsyncCommand<string>(InvestmentLossCommand),
+                        title: SnapshotStrings.InvestmentLossInfo,
+                        iconName: null,
+                        tappedCommand: new NonMvvmCrossAsyncCommand<string>(InvestmentLossCommand),
                         style: SelectableListItemStyle.Chevron));
             }
 
@@ -107,9 +107,9 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
             {
                 elementViewModels.Add(
                     new ElementSelectableListItemViewModel(
-                        text: SnapshotStrings.ReviewDifferentPension,
-                        bellalinIconTextColor: null,
-                        leftChevronAsyncCommand: new NonMvvmCrossAsyncCommand<string>(ReviewDifferentPensionCommand),
+                        title: SnapshotStrings.ReviewDifferentPension,
+                        iconName: null,
+                        tappedCommand: new NonMvvmCrossAsyncCommand<string>(ReviewDifferentPensionCommand),
                         style: SelectableListItemStyle.Chevron));
             }
 

@@ -60,7 +60,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         {
             // Blocks on the async repository and report calls, so SetUp must run where blocking
             // the caller is acceptable.
-            var session = _snapshotSessionRepository.Get().GetAwaiter().GetResult();
+            var session = _snapshotSessionRepository.Get<SnapshotSession>().GetAwaiter().GetResult();
 
             var testSnapshot = _pensionSnapshotBehavior
                 .GetSnapshotReport(session.SecurePolicyNumber, true).GetAwaiter().GetResult();

@@ -25,7 +25,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
     {
         private const string AnimationFileName = "SnapshotIntroductionAnimation.json";
 
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, isLooping: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         private Tuple<string, string> _welcomeHeader;
         public Tuple<string, string> WelcomeHeader
@@ -72,7 +72,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 
         public async Task SetUp()
         {
-            _customer = await _customerRepository.Get();
+            _customer = await _customerRepository.Get<Customer>();
             // The profile and name may be absent, so firstName can be null, and the greeting
             // header is then left empty.
             var firstName = _customer.Profile?.Name?.FirstName;
@@ -94,7 +94,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
                     var (companyName, policyNumber) = GetProductInformation(_customer, _snapshotEligiblePolicies[i].SecurePolicyNumber);
                     var elementText = companyName.IsNotNullOrEmpty() ? companyName + " " + policyNumber : policyNumber;
 
-                    selectableElements.Add(new ElementListSelectableViewModel(elementText, isRadio: true)
+                    selectableElements.Add(new ElementListSelectableViewModel(elementText, showSelectedIndicator: true)
                     {
                         IsSelected = i == 0,
                         DataContext = elementText
@@ -102,7 +102,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
                 }
 
                 ElementStatableListViewModel = new ElementStatableListViewModel(
-                    items: selectableElements,
+                    title: null, elements: selectableElements, errorText: null,
                     answerSelectionChangedAction: AnswerSelectionChangedAction);
 
                 WelcomeHeader = firstName.IsNotNullOrEmpty() ?
@@ -123,7 +123,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 
         private async Task<IList<SnapshotEligiblePolicy>> RetrieveSnapshotEligiblePolicies()
         {
-            _snapshotSession = await _snapshotSessionRepository.Get();
+            _snapshotSession = await _snapshotSessionRepository.Get<SnapshotSession>();
 
             IList<SnapshotEligiblePolicy> policies;
 

@@ -15,7 +15,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
     {
         private const string AnimationFileName = "SnapshotInvestmentsAnimation.json";
 
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, isLooping: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         private Tuple<string, string> _currentYearInvestmentsHeader;
         public Tuple<string, string> CurrentYearInvestmentsHeader
@@ -52,7 +52,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         public void SetUp()
         {
             // Blocks on async calls, so the caller must allow a blocking SetUp.
-            var session = _snapshotSessionRepository.Get().GetAwaiter().GetResult();
+            var session = _snapshotSessionRepository.Get<SnapshotSession>().GetAwaiter().GetResult();
 
             var testSnapshot = _pensionSnapshotBehavior
                 .GetSnapshotReport(session.SecurePolicyNumber, true).GetAwaiter().GetResult();

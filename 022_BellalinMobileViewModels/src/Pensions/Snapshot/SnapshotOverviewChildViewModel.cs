@@ -19,7 +19,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         private readonly IPensionSnapshotBehavior _pensionSnapshotBehavior;
         private readonly IBasicRepository<SnapshotSession> _snapshotSessionRepository;
 
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeat: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         public Tuple<string, string> PensionDurationAndFundValueHeader
         {

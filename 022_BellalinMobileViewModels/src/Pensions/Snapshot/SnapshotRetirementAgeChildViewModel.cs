@@ -16,7 +16,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         private  Tuple<string, string> _currentRetirementAgeHeader;
         private readonly IPensionSnapshotBehavior _pensionSnapshotBehavior;
         private readonly IBasicRepository<SnapshotSession> _snapshotSessionRepository;
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeat: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         public Tuple<string, string> CurrentRetirementAgeHeader
         {

@@ -28,7 +28,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         private readonly IBasicRepository<SnapshotSession> _snapshotSessionRepository;
 
         /// <inheritdoc />
-        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeat: false);
+        public ElementAnimationViewModel ElementAnimationViewModel => new ElementAnimationViewModel(AnimationFileName, repeatAnimation: false);
 
         /// <inheritdoc />
         public event EventHandler PopupShown;
@@ -116,11 +116,11 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
                     new ElementTextViewModel(threeContentValue, ElementTextStyle.Body, ElementMargins.External()),
                     new ElementTextViewModel(SnapshotStrings.GrowthRatesHeaderText, ElementTextStyle.Body, ElementMargins.External()),
                     new ElementTitleValueViewModel(SnapshotStrings.LowGrowthRateText, lowGrowthValue,
-                        elementTitleValueStyle: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
+                        style: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
                     new ElementTitleValueViewModel(SnapshotStrings.MediumGrowthRateText, mediumGrowthValue,
-                        elementTitleValueStyle: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
+                        style: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
                     new ElementTitleValueViewModel(SnapshotStrings.HighGrowthRateText, highGrowthValue,
-                        elementTitleValueStyle: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
+                        style: ElementTitleValueStyle.Detail3, elementMargins: ElementMargins.ExternalNoneExternalInternal()),
                     new ElementTextViewModel(PensionStrings.TheseAreNotGuaranteedContent, ElementTextStyle.Body, ElementMargins.External())
                 },
                 NeutralAction =

@@ -16,6 +16,17 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
         IncomePotential,
         Advice,
         ExploreMore,
-        NotConfigured
+        NotConfigured,
+        Bulk,
+        Choice,
+        Collect,
+        Incorporate,
+        Illuminate,
+        Calculate,
+        Evaluate,
+        Absorb,
+        Spotlight,
+        Post,
+        Initial = Introduction,
     }
 }

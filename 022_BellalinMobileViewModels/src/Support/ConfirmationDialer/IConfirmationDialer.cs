@@ -4,7 +4,8 @@ namespace Bellalin.Mobile.ViewModels.Support.ConfirmationDialer
     {
         Failed,
         Canceled,
-        Success
+        Success,
+        Attempted = Success
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         FactSheet,
         Pdf,
         FactSheets = FactSheet,
-        PDF = Pdf
+        PDF = Pdf,
+        Phone = Call,
     }
 }

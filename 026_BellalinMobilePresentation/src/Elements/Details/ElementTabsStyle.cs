@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
     {
         Detail,
         Filter,
-        None
+        None,
+        STCKTBS02,
     }
 }

@@ -14,6 +14,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         ColoredValue = HighlightValue,
         LeftAligned = LeftAlignedValue,
         CopyToClipboard = 1 << 2,
-        Selectable = 1 << 3
+        Selectable = 1 << 3,
+        LabelBodySize = 1 << 5,
     }
 }

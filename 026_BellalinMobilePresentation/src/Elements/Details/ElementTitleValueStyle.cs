@@ -14,6 +14,11 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Dialog,
         Standard,
         SemiBoldValue,
-        SemiBoldNotRightAligned
+        SemiBoldNotRightAligned,
+        Default = Regular,
+        WithoutBullet = Regular,
+        Horizontal = Regular,
+        Detail3 = Standard,
+        SupplementaryCardTitleRight = SemiBoldValue,
     }
 }

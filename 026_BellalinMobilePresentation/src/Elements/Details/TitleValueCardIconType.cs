@@ -7,6 +7,8 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
     {
         None,
         ArrowUp,
-        ArrowDown
+        ArrowDown,
+        CrownArrow,
+        FundDown = ArrowDown,
     }
 }

@@ -11,7 +11,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Notification
   public sealed class ElementNotificationPanelViewModel:ElementViewModel
   {
     public ElementNotificationPanelViewModel(string title, ElementLinksViewModel description,
-      ContextualStatus elementStyle, IList<NotficationPanelExpandableViewModel> expandableSections, ElementMargins? elementMargins = null)
+      ContextualStatus elementStyle = ContextualStatus.Information, IList<NotficationPanelExpandableViewModel> expandableSections = null, ElementMargins? elementMargins = null)
     {
       Title = title;
       Description = description;

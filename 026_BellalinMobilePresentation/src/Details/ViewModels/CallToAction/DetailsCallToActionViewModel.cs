@@ -45,6 +45,18 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Custom,
         IncreaseLimit,
         LinkMedium,
-        SingleHuge
+        SingleHuge,
+        AccentText = LinkMedium,
+        ButtonPrimary = Primary,
+        DarkBackgroundPrimaryButton = PrimaryDark,
+        ForwardButtonOnly = Primary,
+        Link = Tertiary,
+        MainButton = Primary,
+        NeedHelp = Tertiary,
+        OpenInNewWindow = LinkMedium,
+        Primary1 = Primary,
+        Standard = Primary,
+        StandardWhite = Secondary,
+        TextOnly = LinkMedium,
     }
 }
