@@ -17,7 +17,7 @@ namespace Bellalin.Mobile.Application.Support.Date
             date.ToString(DateTimeValueConverterStrings.ProductDate, UkCulture);
 
         /// <summary>
-        /// As above; no date gives an empty text.
+        /// The date as products show it; an empty string when there is no date.
         /// </summary>
         public static string GetProductFormattedDate(DateTime? date) =>
             date.HasValue ? GetProductFormattedDate(date.Value) : string.Empty;

@@ -29,7 +29,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// Whether the options can be searched by typing; false unless the caller asks for it.
         /// </summary>
         public bool IsSearchEnabled { get; }
-        public bool IsEnabled { get; set; }
+        public bool IsEnabled { get; }
 
         public ElementPickerViewModel(string placeholderText, IList<string> options, Action<string, string> onInput,
             ElementListInputStyle elementListInputStyle = ElementListInputStyle.List, string currentSelection = null,

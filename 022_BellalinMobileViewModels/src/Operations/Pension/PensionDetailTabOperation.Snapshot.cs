@@ -8,6 +8,6 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
         /// True when the product's provider is one of the providers the snapshot is offered for.
         /// </summary>
         private bool IsProviderWhitelisted(Models.Products.PensionProduct pensionProduct) =>
-            _snapshotProviderWhitelist.Providers?.Any(pensionProduct.IsPensionWithProvider) == true;
+            _snapshotProviderWhitelist.Providers.Any(pensionProduct.IsPensionWithProvider);
     }
 }
