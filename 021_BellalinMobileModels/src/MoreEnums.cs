@@ -21,7 +21,8 @@ namespace Bellalin.Mobile.Models
         iOS,
         Windows,
         Ios = iOS,
-        UWP = Windows
+        UWP = Windows,
+        IOS = iOS,
     }
 
     public enum SupportChannelType

@@ -15,6 +15,7 @@ namespace Bellalin.Mobile.Models.Products
         BiAnnually,
         Fortnightly,
         Weekly,
-        Annually = Yearly
+        Annually = Yearly,
+        FourWeekly = LunarMonthly,
     }
 }

@@ -9,6 +9,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         Bullet,
         Confirmed,
         Denied,
-        Selected = Confirmed
+        Selected = Confirmed,
+        Undetermined = Default,
+        Approval = Confirmed,
     }
 }

@@ -10,10 +10,12 @@ namespace Bellalin.Mobile.Presentation.Elements
         Warning,
         Error,
         None,
+        Action,
         Info = Information,
         Alert = Warning,
         Helpful = Information,
         Initial = None,
-        NotificationOrAlert = Warning
+        NotificationOrAlert = Warning,
+        InformationSpecial = Information,
     }
 }

@@ -9,6 +9,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         HorizontalButtons,
         VerticalButtons,
         ButtonList,
-        GreyPlaceholderText = List
+        GreyPlaceholderText = List,
+        Default = List,
     }
 }

@@ -48,5 +48,16 @@ namespace Bellalin.Mobile.Presentation.Elements
         Double = Large,
         Margin = Standard,
         WideMargin = Large,
+        Zero = None,
+        One = Related,
+        Two = Internal,
+        Three = External,
+        Four = MediumExternal,
+        XSmall = ExtraSmall,
+        Half = ExtraSmall,
+        SmallMedMargin = Medium,
+        Regular = Standard,
+        LargeMargin = Large,
+        Extended = Large,
     }
 }

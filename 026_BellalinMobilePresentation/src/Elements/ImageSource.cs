@@ -8,6 +8,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Resource,
         Url,
         FileSystem,
+        Unknown,
         Image = Resource,
         App = Resource,
         Embedded = Resource,
@@ -21,6 +22,8 @@ namespace Bellalin.Mobile.Presentation.Elements
         EmbeddedResources = Resource,
         PathClient = Resource,
         BellalinIcon = Resource,
-        Unknown,
+        Package = Resource,
+        Uri = Url,
+        File = Url,
     }
 }

@@ -10,6 +10,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         Medium,
         Small,
         Square = Medium,
-        XSmall = Small
+        XSmall = Small,
+        Tiny = Small,
     }
 }

@@ -7,6 +7,7 @@ namespace Bellalin.Mobile.Presentation.Elements
     {
         Default,
         Tertiary,
-        Minimal
+        Minimal,
+        Chevron,
     }
 }

@@ -49,7 +49,6 @@ namespace Bellalin.Mobile.ViewModels.Injection.Module
 				BasicSerializingRepository<Models.MyDrive.DrivingInsights>>();
 
 			
-#if MIDLIFE_LEFT_OUT
 			container.RegisterType<INavigationCommandCreator, NavigationCommandCreator>();
 			container.RegisterType<ISingleUseNavigationCommandCreator, SingleUseNavigationCommandCreator>();
 
@@ -58,7 +57,6 @@ namespace Bellalin.Mobile.ViewModels.Injection.Module
 			container.RegisterType<IDeceasedCustomerChildViewModel, DeceasedCustomerChildViewModel>();
 			container.RegisterType<IDeleteAccountOverviewChildViewModel, DeleteAccountOverviewChildViewModel>();
 			container.RegisterType<IDeleteAccountChildViewModel, DeleteAccountChildViewModel>();
-#endif
 			container.RegisterType<IDeleteAccountSuccessChildViewModel, DeleteAccountSuccessChildViewModel>();
 			
 		}

@@ -18,5 +18,6 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Link = ExternalLink,
         Arrow = Details,
         Link3 = ExternalLink,
+        Phone = Call,
     }
 }

@@ -15,6 +15,7 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         LeftAligned = LeftAlignedValue,
         CopyToClipboard = 1 << 2,
         Selectable = 1 << 3,
-        MultilineContent = 1 << 4
+        MultilineContent = 1 << 4,
+        LabelBodySize = 1 << 5,
     }
 }

@@ -15,6 +15,10 @@ namespace Bellalin.Mobile.Presentation.Elements.Details
         Standard,
         SemiBoldValue,
         SemiBoldNotRightAligned,
-        Default = Regular
+        Default = Regular,
+        WithoutBullet = Regular,
+        Horizontal = Regular,
+        Detail3 = Standard,
+        SupplementaryCardTitleRight = SemiBoldValue,
     }
 }

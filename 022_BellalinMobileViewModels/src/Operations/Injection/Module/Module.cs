@@ -8,6 +8,7 @@ using Bellalin.Mobile.ViewModels.Operations.Quotes;
 using IModule = Bellalin.Mobile.Application.Support.Injection.Module.IModule;
 using Bellalin.Mobile.ViewModels.Operations.Documents;
 using Bellalin.Mobile.ViewModels.Operations.Html;
+using Bellalin.Mobile.ViewModels.Operations.Notifications;
 using Bellalin.Mobile.ViewModels.Operations.PasswordValidation;
 using Bellalin.Mobile.ViewModels.Operations.Products;
 using Bellalin.Mobile.ViewModels.Operations.Recovery;
@@ -27,35 +28,28 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
         public void RegisterWithContainer(IAppContainer container, InjectionConfiguration injectionConfiguration = null)
         {
             container.RegisterType<IBiometricsEnablementOperation, BiometricsEnablementOperation>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ILoginOperation, LoginOperation>();
             container.RegisterType<IDeviceManagementOperation, DeviceManagementOperation>();
             container.RegisterType<IFastTrackRegistrationOperation, FastTrackRegistrationOperation>();
             container.RegisterType<IPushOnboardingOperation, PushOnboardingOperation>();
             container.RegisterType<IFrequencyNameMapper, FrequencyNameMapper>();
             container.RegisterType<IHelpPensionOperation, HelpPensionOperation>();
-#endif
             container.RegisterType<IQuoteJourneyOperation, QuoteJourneyOperation>();
             container.RegisterType<IEmbeddedHtmlOperation, EmbeddedHtmlOperation>();
             container.RegisterType<IViewDocumentPdfOperation, ViewDocumentPdfOperation>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IRegistrationSetUpOperation, RegistrationSetUpOperation>();
             container.RegisterType<ICreateAccountOperation, CreateAccountOperation>();
             container.RegisterType<IPasswordRecoveryResetOperation, PasswordRecoveryResetOperation>();
             container.RegisterType<IRegistrationTellUsAboutYourselfOperation, RegistrationTellUsAboutYourselfOperation>();
             container.RegisterType<ISinglePaymentInAppDetailOperation, SinglePaymentInAppDetailOperation>();
-#endif
             container.RegisterType<ISinglePaymentInAppDetailFormValidator, SinglePaymentInAppDetailFormValidator>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppIdentityCheckOperation, SinglePaymentInAppIdentityCheckOperation>();
             container.RegisterType<ISinglePaymentInAppFundAllocationOperation, SinglePaymentInAppFundAllocationOperation>();
             container.RegisterType<ISinglePaymentInAppSubmitOperation, SinglePaymentInAppSubmitOperation>();
             container.RegisterType<ISinglePaymentInAppPayOperation, SinglePaymentInAppPayOperation>();
             container.RegisterType<ISinglePaymentInAppCompleteOperation, SinglePaymentInAppCompleteOperation>();
-#endif
             container.RegisterType<IPensionChartOperation, PensionChartOperation>();
             container.RegisterType<IPensionValuesOperation, PensionValuesOperation>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPensionTransferValueOperation, PensionTransferValueOperation>();
             container.RegisterType<IYourPaymentBreakdownOperation, YourPaymentBreakdownOperation>();
             // Two implementations share this interface, so each is registered under a name;
@@ -69,14 +63,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
             container.RegisterType<IPasswordValidator, PasswordValidator>();
             container.RegisterType<IMfaVerifyOperation, MfaVerifyOperation>();
             container.RegisterType<ICorporateMedicalInsuranceDetailOperation, CorporateMedicalInsuranceDetailOperation>();
-#endif
 
             #region Element View Model Operation
 
             // LoginOperation is also registered as ILoginOperation above; each resolution goes
             // through a separate registration, so the two are not tied to one instance by anything
             // in this file.
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<LoginOperationModel>, LoginOperation>("LoginOperation");
             container.RegisterType<IElementSectionViewModelOperation<IAsyncCommand<string>>, FutureOfYourPensionOperation>("FutureOfYourPensionOperation");
             container.RegisterType<IElementSectionViewModelOperation<MoreFromYourPensionOperationModel>, MoreFromYourPensionOperation>("MoreFromYourPensionOperation");
@@ -123,17 +115,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Injection.Module
             container.RegisterType<IElementSectionViewModelOperation<AccountLockedPasswordResetPromptOperationModel>, AccountLockedPasswordResetPromptOperation>("AccountLockedPasswordResetPromptOperation");
             container.RegisterType<ITermsDetailMapper, TermsDetailMapper>();
             container.RegisterType<IElementSectionViewModelOperation<MfaPasswordResetVerifyOperationModel>, MfaPasswordResetVerifyOperation>("MfaPasswordResetVerifyOperation");
-#endif
             container.RegisterType<IMfaAlerts, MfaAlerts>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<AppUpdateRequiredOperationModel>, AppUpdateRequiredOperation>("AppUpdateRequiredOperation");
             container.RegisterType<IElementSectionViewModelOperation<MfaDeactivationOperationModel>, MfaDeactivationOperation>("MfaDeactivationOperation");
             container.RegisterType<IMfaActivationPromptDpaUnlockChildViewModel, MfaActivationPromptDpaUnlockChildViewModel>();
-#endif
             container.RegisterType<IElementSectionViewModelOperation<MfaDeactivationVerifyOperationModel>, MfaDeactivationVerifyOperation>("MfaDeactivationVerifyOperation");
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IElementSectionViewModelOperation<SinglePaymentCalsaroOperationModel>, SinglePaymentCalsaroOperation>("SinglePaymentCalsaroOperation");
-#endif
 
             #endregion
         }

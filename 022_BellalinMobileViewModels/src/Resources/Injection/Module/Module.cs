@@ -26,21 +26,17 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
         public void RegisterWithContainer(IAppContainer container,InjectionConfiguration injectionConfiguration = null)
         {
             //Authentication
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IBiometricsResources, BiometricsResources>();
             // Each mapping binds one interface to one concrete provider. A second registration of
             // the same interface in another module can replace this one, depending on the
             // container's rules.
             container.RegisterType<ICreatePinResources, CreatePinResources>();
-#endif
             container.RegisterType<IFutureOfYourPensionResources, FutureOfYourPensionResources>();
             container.RegisterType<IYourRetirementAgeResources, YourRetirementAgeResources>();
             container.RegisterType<IYourRetirementAgeNativeResources, YourRetirementAgeNativeResources>();
             container.RegisterType<IMoreFromYourPensionResources, MoreFromYourPensionResources>();
             container.RegisterType<IHelpPensionResources, HelpPensionResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentOnlineResources, SinglePaymentOnlineResources>();
-#endif
             container.RegisterType<IMakePaymentsRegularPaymentResources, MakePaymentsRegularPaymentResources>();
             container.RegisterType<IPensionDetailResources, PensionDetailResources>();
             // Fully qualified here and on later lines to pick the class from the named resource
@@ -48,52 +44,36 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             // scope declares the same name.
             container.RegisterType<IAccountHelpResources, Resources.Help.AccountHelpResources>();
             container.RegisterType<ICarouselResources, Resources.Carousel.CarouselResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ILoginResources, LoginResources>();
             container.RegisterType<INoPoliciesResources, NoPoliciesResources>();
             container.RegisterType<IRegistrationResources, RegistrationResources>();
             container.RegisterType<IVerificationResources, VerificationResources>();
-#endif
             container.RegisterType<ICommonCtaResources, CommonCtaResources>();
             container.RegisterType<IProgressResources, ProgressResources>();
             container.RegisterType<IValueSeparatorResources, ValueSeparatorResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPasswordRecoveryResources, Resources.Recovery.PasswordRecoveryResources>();
             container.RegisterType<IUsernameRecoveryResources, Resources.Recovery.UsernameRecoveryResources>();
-#endif
             container.RegisterType<IDpaUnlockResources, DpaUnlockResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ICreateAccountResources, CreateAccountResources>();
-#endif
             container.RegisterType<IFastTrackRegistrationResources, FastTrackRegistrationResources>();
             container.RegisterType<IPaperlessPreferencesResources, Resources.Preferences.PaperlessPreferencesResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IRenewYourPolicyResources, Resources.Renew.RenewYourPolicyResources>();
-#endif
             container.RegisterType<IAccountLockedResources, AccountLockedResources>();
             container.RegisterType<IPushOnboardingResources, PushOnboardingResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IDeviceManagementResources, DeviceManagementResources>();
-#endif
             container.RegisterType<IBookGuidanceCallResources, Resources.Pension.BookGuidanceCallResources>();
 
             //Home
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppResources, Resources.Pension.SinglePaymentInAppResources>();
-#endif
             container.RegisterType<ISinglePaymentInAppDetailResources, Resources.Pension.SinglePaymentInAppDetailResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentInAppIdentityCheckResources, Resources.Pension.SinglePaymentInAppIdentityCheckResources>();
             container.RegisterType<ISinglePaymentInAppSubmitResources, Resources.Pension.SinglePaymentInAppSubmitResources>();
             container.RegisterType<ISinglePaymentInAppPayResources, Resources.Pension.SinglePaymentInAppPayResources>();
             container.RegisterType<ISinglePaymentInAppFundAllocationResources, Resources.Pension.SinglePaymentInAppFundAllocationResources>();
             container.RegisterType<ISinglePaymentInAppEditFundAllocationResources, Resources.Pension.SinglePaymentInAppEditFundAllocationResources>();
-#endif
             container.RegisterType<ISinglePaymentInAppCommonResources, Resources.Pension.SinglePaymentInAppCommonResources>();
             container.RegisterType<ISinglePaymentInAppCompleteResources, Resources.Pension.SinglePaymentInAppCompleteResources>();
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<ISinglePaymentMyMoneyResources, Resources.Pension.SinglePaymentMyMoneyResources>();
-#endif
             container.RegisterType<IPensionTabResources, Resources.Pension.PensionTabResources>();
             container.RegisterType<IYourPaymentBreakdownResources, Resources.Pension.YourPaymentBreakdownResources>();
             container.RegisterType<ITransferPensionFundResources, Resources.Pension.TransferPensionFundResources>();
@@ -101,12 +81,10 @@ namespace Bellalin.Mobile.ViewModels.Resources.Injection.Module
             container.RegisterType<IFundAllocationResources, Resources.Pension.FundAllocationResources>();
             // The full namespace path fixes which PasswordValidatorResources is bound, independent
             // of the using list at the top.
-#if MIDLIFE_LEFT_OUT
             container.RegisterType<IPasswordValidatorResources, Bellalin.Mobile.ViewModels.Resources.PasswordValidation.PasswordValidatorResources>();
             container.RegisterType<IAccountLockedPasswordResetPromptResources, Resources.Authentication.AccountLockedPasswordResetPromptResources>();
             container.RegisterType<IAppUpdateRequiredResources, Resources.Authentication.AppUpdateRequiredResources>();
             container.RegisterType<IPrivateMedicalInsuranceResources, Resources.Products.PrivateMedicalInsuranceResources>();
-#endif
             container.RegisterType<ISinglePaymentDetailsMyMoneyResources, Resources.Pension.SinglePaymentDetailsMyMoneyResources>();
             container.RegisterType<ISinglePaymentCalsaroResources, Resources.Pension.SinglePaymentCalsaroResources>();
             container.RegisterType<IChangeRetirementAgeResources, Resources.Pension.ChangeRetirementAgeResources>();

@@ -76,5 +76,15 @@ namespace Bellalin.Mobile.Presentation.Details.ViewModels
         Link = Tertiary,
         BlueText = Link,
         BlueSmall = Link,
+        AccentText = LinkMedium,
+        ButtonPrimary = Primary,
+        DarkBackgroundPrimaryButton = PrimaryDark,
+        ForwardButtonOnly = Primary,
+        MainButton = Primary,
+        NeedHelp = Tertiary,
+        OpenInNewWindow = LinkMedium,
+        Primary1 = Primary,
+        StandardWhite = Secondary,
+        TextOnly = LinkMedium,
     }
 }
