@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Android.Graphics.Drawables;
 using Android.Hosting;
 using Android.Widget;
@@ -30,14 +29,7 @@ namespace Midlife.Tests.Droid
             imageView.LoadImageData(new ImageData(ImageSource.Url, server.BaseUrl + "content/images/quiz_intro.png"), context);
 
             // the fetch runs off the UI thread (the test's) and posts the bitmap back to it
-            var deadline = DateTime.UtcNow.AddSeconds(10);
-            while (imageView.Drawable == null && DateTime.UtcNow < deadline)
-            {
-                Thread.Sleep(20);
-                AndroidHost.MainContext.Drain();
-            }
-
-            var bitmap = Assert.IsType<BitmapDrawable>(imageView.Drawable).Bitmap;
+            var bitmap = Assert.IsType<BitmapDrawable>(DroidTestHost.RunUntil(() => imageView.Drawable)).Bitmap;
             Assert.Equal((2, 3), (bitmap.Width, bitmap.Height));
             Assert.Equal(new[] { "GET /content/images/quiz_intro.png" }, server.Requests);
         }

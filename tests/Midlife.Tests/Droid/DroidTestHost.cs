@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Android.Hosting;
 using Bellalin.Mobile.Application.Support.Injection.Configuration;
 using Bellalin.Mobile.Application.Support.Injection.Container;
@@ -22,5 +24,20 @@ namespace Midlife.Tests.Droid
 
         public static IAppContainer CreateContainer(params IModule[] modules) =>
             DataTestHost.CreateContainer(new InjectionConfiguration(), modules);
+
+        /// <summary>Runs the UI thread's queue until the condition gives a value (or 20 seconds pass).</summary>
+        public static T RunUntil<T>(Func<T> condition) where T : class
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                AndroidHost.MainContext.Drain();
+                var value = condition();
+                if (value != null) return value;
+                Thread.Sleep(20);
+            }
+
+            throw new TimeoutException("nothing came in 20 seconds; on top: " + AndroidHost.CurrentActivity?.GetType().Name);
+        }
     }
 }

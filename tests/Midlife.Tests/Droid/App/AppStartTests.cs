@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Hosting;
@@ -32,7 +30,7 @@ namespace Midlife.Tests.Droid.App
         public void ANewUserStartingTheAppLandsOnTheOnboardingCarouselsFirstPage()
         {
             StartTheApp();
-            var carousel = RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
+            var carousel = DroidTestHost.RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
 
             Assert.Equal(OnboardingStrings.CarouselItemOneTitle, TextOf(carousel, "carousel_item_text"));
             Assert.Equal(OnboardingStrings.CarouselItemOneDescription, TextOf(carousel, "carousel_item_subtext"));
@@ -45,14 +43,14 @@ namespace Midlife.Tests.Droid.App
             var content = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, AppTestHost.ContentDocument));
             using var contentServer = new TestServer(request => (200, content));
             StartTheApp(contentServer.BaseUrl);
-            RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
+            DroidTestHost.RunUntil(() => AndroidHost.CurrentActivity as OnboardingCarouselView);
             var quizCompleted = new BddShortcutInvocation { AppName = "Midlife", Name = ShortcutNames.QuizCompleted };
             Assert.Null(ShortcutBackdoor.TakeShortcut(JsonConvert.SerializeObject(quizCompleted)));
 
             Assert.Null(SoftRestartBackdoor.RestartApp());
 
-            var home = RunUntil(() => AndroidHost.CurrentActivity as HomeView);
-            RunUntil(() => home.FindViewById(AndroidHost.IdValue("button_quiz_result_card_view_result")));
+            var home = DroidTestHost.RunUntil(() => AndroidHost.CurrentActivity as HomeView);
+            DroidTestHost.RunUntil(() => home.FindViewById(AndroidHost.IdValue("button_quiz_result_card_view_result")));
         }
 
         /// <param name="serverUrl">the content server's address, in place of the one app-config.json names</param>
@@ -79,20 +77,5 @@ namespace Midlife.Tests.Droid.App
 
         private static string TextOf(Android.App.Activity activity, string idName) =>
             activity.FindViewById<TextView>(AndroidHost.IdValue(idName))?.Text;
-
-        /// <summary>Runs the UI thread's queue until the condition gives a value (or 20 seconds pass).</summary>
-        private static T RunUntil<T>(Func<T> condition) where T : class
-        {
-            var clock = Stopwatch.StartNew();
-            while (clock.Elapsed < TimeSpan.FromSeconds(20))
-            {
-                AndroidHost.MainContext.Drain();
-                var value = condition();
-                if (value != null) return value;
-                Thread.Sleep(20);
-            }
-
-            throw new TimeoutException("the app did not reach the screen; on top: " + AndroidHost.CurrentActivity?.GetType().Name);
-        }
     }
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Android.Hosting;
 using Android.Widget;
 using Bellalin.Mobile.Application.Support.Injection.Container;
@@ -46,31 +44,16 @@ namespace Midlife.Tests.Droid.Views
 
                 host.Resolve<ISimpleNavigator>().NavigateTo<HomeViewModel>();
                 var home = Assert.IsType<HomeView>(AndroidHost.CurrentActivity);
-                var overlay = Assert.IsType<UpdateOverlayView>(RunUntil(() => home.SupportFragmentManager.Fragments.OfType<UpdateOverlayView>().FirstOrDefault()));
+                var overlay = Assert.IsType<UpdateOverlayView>(DroidTestHost.RunUntil(() => home.SupportFragmentManager.Fragments.OfType<UpdateOverlayView>().FirstOrDefault()));
                 Assert.Equal(AppUpdateStrings.Header, overlay.View.FindViewById<TextView>(AndroidHost.IdValue("LabelUpdateOverlayHeader")).Text);
                 overlay.View.FindViewById<Button>(AndroidHost.IdValue("ButtonUpdateOverlayPositive")).PerformClick();
 
-                Assert.Equal("market://details?id=uk.co.bellalin.midlife", RunUntil(() => store.Opened)?.OriginalString);
+                Assert.Equal("market://details?id=uk.co.bellalin.midlife", DroidTestHost.RunUntil(() => store.Opened)?.OriginalString);
             }
             finally
             {
                 Environment.SetEnvironmentVariable("MIDLIFE_REMOTE_CONFIG", null);
             }
-        }
-
-        /// <summary>Runs the UI thread's queue until the condition gives a value (or 20 seconds pass).</summary>
-        private static T RunUntil<T>(Func<T> condition) where T : class
-        {
-            var clock = Stopwatch.StartNew();
-            while (clock.Elapsed < TimeSpan.FromSeconds(20))
-            {
-                AndroidHost.MainContext.Drain();
-                var value = condition();
-                if (value != null) return value;
-                Thread.Sleep(20);
-            }
-
-            return null;
         }
 
         private sealed class RecordingUriComponent : IUriComponent
