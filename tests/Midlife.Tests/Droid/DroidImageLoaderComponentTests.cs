@@ -29,7 +29,7 @@ namespace Midlife.Tests.Droid
             imageView.LoadImageData(new ImageData(ImageSource.Url, server.BaseUrl + "content/images/quiz_intro.png"), context);
 
             // the fetch runs off the UI thread (the test's) and posts the bitmap back to it
-            var bitmap = Assert.IsType<BitmapDrawable>(DroidTestHost.RunUntil(() => imageView.Drawable)).Bitmap;
+            var bitmap = Assert.IsType<BitmapDrawable>(DroidTestHost.RunUntil(() => imageView.Drawable, 10)).Bitmap;
             Assert.Equal((2, 3), (bitmap.Width, bitmap.Height));
             Assert.Equal(new[] { "GET /content/images/quiz_intro.png" }, server.Requests);
         }

@@ -25,11 +25,11 @@ namespace Midlife.Tests.Droid
         public static IAppContainer CreateContainer(params IModule[] modules) =>
             DataTestHost.CreateContainer(new InjectionConfiguration(), modules);
 
-        /// <summary>Runs the UI thread's queue until the condition gives a value (or 20 seconds pass).</summary>
-        public static T RunUntil<T>(Func<T> condition) where T : class
+        /// <summary>Runs the UI thread's queue until the condition gives a value (or the seconds pass).</summary>
+        public static T RunUntil<T>(Func<T> condition, int seconds = 20) where T : class
         {
             var clock = Stopwatch.StartNew();
-            while (clock.Elapsed < TimeSpan.FromSeconds(20))
+            while (clock.Elapsed < TimeSpan.FromSeconds(seconds))
             {
                 AndroidHost.MainContext.Drain();
                 var value = condition();
@@ -37,7 +37,7 @@ namespace Midlife.Tests.Droid
                 Thread.Sleep(20);
             }
 
-            throw new TimeoutException("nothing came in 20 seconds; on top: " + AndroidHost.CurrentActivity?.GetType().Name);
+            throw new TimeoutException($"nothing came in {seconds} seconds; on top: " + AndroidHost.CurrentActivity?.GetType().Name);
         }
     }
 }
