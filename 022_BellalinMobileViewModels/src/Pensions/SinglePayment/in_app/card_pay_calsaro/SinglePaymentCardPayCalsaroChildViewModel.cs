@@ -12,9 +12,10 @@ using Bellalin.Mobile.ViewModels.Resources.Pension;
 namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_calsaro
 {
     /// <summary>
-    /// Card payment step of a one-off pension payment: asks the payment behaviour for the card
-    /// form's provider data, then sends the card details (and any 3-D Secure challenge result) as
-    /// the payment. The form arrives after SetUp, so the view is told to rebuild it then.
+    /// Card payment step of a one-off pension payment: builds the card form from the payment
+    /// options that the submit step left on the session's payment journey, then sends the card
+    /// details (and any 3-D Secure challenge result) as the payment. The journey keeps the payment's
+    /// idempotent key and the result that asked for a challenge, which the payment request reads.
     /// </summary>
     public class SinglePaymentCardPayCalsaroChildViewModel : BaseChildViewModel, ISinglePaymentCardPayCalsaroChildViewModel
     {
@@ -23,7 +24,6 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_cals
         private readonly IPaymentBehavior _paymentBehavior;
         private readonly ISynchronousBasicRepository<SinglePaymentSession> _sessionRepository;
         private IAsyncCommand<string> _paymentTakenCommand;
-        private string _idempotentKey;
         private ElementStepCounterViewModel _progressIndicatorViewModel;
         private ElementAdyenCardDetailsViewModel _adyenCardDetailsViewModel;
 
@@ -53,24 +53,13 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_cals
         public void SetUp(IAsyncCommand<string> paymentTakenCommand)
         {
             _paymentTakenCommand = paymentTakenCommand;
-            _idempotentKey = Guid.NewGuid().ToString();
             ProgressIndicatorViewModel = new ElementStepCounterViewModel(NumberOfSteps, NumberOfSteps);
-            _ = LoadCardDetailsForm();
-        }
 
-        private async Task LoadCardDetailsForm()
-        {
             var session = _sessionRepository.Get<SinglePaymentSession>();
-            var result = await _paymentBehavior.GetAvailablePaymentMethods(session.PensionProduct?.SecurePolicyNumber,
-                session.PaymentAmount, JourneyRequiringPayment.PensionSinglePayment);
+            session.PaymentJourney.IdempotentKeyGuid ??= Guid.NewGuid();
+            _sessionRepository.Update(session);
 
-            if (result.ResultData == null)
-            {
-                UserEvent?.Invoke(this, SinglePaymentCardPayEventType.FailedErrorDisplayed);
-                return;
-            }
-
-            var methods = result.ResultData;
+            var methods = session.PaymentJourney.GetAvailablePaymentMethodsResult;
             AdyenCardDetailsViewModel = new ElementAdyenCardDetailsViewModel(session.PaymentAmount,
                 string.Format(SinglePaymentCardPayCalsaroStrings.PayButtonLabelFormat, session.PaymentAmount.ToCurrencyString()),
                 methods.ClientKey,
@@ -80,7 +69,6 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_cals
                 false,
                 new NonMvvmCrossAsyncCommand<ElementAdyenCardDetailsResult>(OnCardDetailsResult),
                 new NonMvvmCrossAsyncCommand<ElementAdyenThreeDs2Result>(OnThreeDs2Result));
-            ResetCardDetailsComponent?.Invoke(this, EventArgs.Empty);
         }
 
         private async Task OnCardDetailsResult(ElementAdyenCardDetailsResult cardDetails)
@@ -109,9 +97,14 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_cals
         private async Task MakePayment(string paymentServiceProviderData)
         {
             var session = _sessionRepository.Get<SinglePaymentSession>();
-            var result = await _paymentBehavior.MakePensionPayment(_idempotentKey, session.PensionProduct?.SecurePolicyNumber,
-                paymentServiceProviderData, null);
+            var result = await _paymentBehavior.MakePensionPayment(session.PaymentJourney.IdempotentKeyGuid.ToString(),
+                session.PensionProduct?.SecurePolicyNumber, paymentServiceProviderData, null);
             var payment = result.ResultData;
+
+            // A challenge continues this payment: the next request carries the challenge's transaction.
+            session.PaymentJourney.PreviousMakePaymentResult =
+                payment?.PaymentResponse?.PaymentStatus == PaymentStatus.ThreeDS2Required ? payment : null;
+            _sessionRepository.Update(session);
 
             if (payment?.SinglePaymentStatus == SinglePaymentStatus.PaymentTaken)
             {
@@ -144,7 +137,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment.in_app.card_pay_cals
         /// </summary>
         private void FailPayment(SinglePaymentCardPayEventType errorShown)
         {
-            _idempotentKey = Guid.NewGuid().ToString();
+            var session = _sessionRepository.Get<SinglePaymentSession>();
+            session.PaymentJourney.IdempotentKeyGuid = Guid.NewGuid();
+            session.PaymentJourney.PreviousMakePaymentResult = null;
+            _sessionRepository.Update(session);
             UserEvent?.Invoke(this, errorShown);
             ResetCardDetailsComponent?.Invoke(this, EventArgs.Empty);
         }
