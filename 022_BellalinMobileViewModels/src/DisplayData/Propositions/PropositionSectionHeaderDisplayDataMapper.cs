@@ -7,14 +7,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Propositions
     /// </summary>
     public class PropositionSectionHeaderDisplayDataMapper : ISectionHeaderDisplayDataMapper
     {
-        public HeaderDisplayData GetDisplayData(string title = null, string subtitle = null, string context = null)
-        {
-            return new HeaderDisplayData
-            {
-                Title = PropositionStrings.SectionTitleMoreForYou,
-                Subtitle = subtitle,
-                Tier = new DisplayDataPriority { Tier = DisplayDataPriority.Highest, TierScore = DisplayDataPriority.Highest }
-            };
-        }
+        public HeaderDisplayData GetDisplayData(string title = null, string subtitle = null, string context = null) =>
+            new BasicSectionHeaderDisplayDataMapper().GetDisplayData(PropositionStrings.SectionTitleMoreForYou, subtitle);
     }
 }

@@ -1,4 +1,4 @@
-using System.Linq;
+using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Repositories;
 
@@ -19,8 +19,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Propositions
         public bool IsEligible()
         {
             // Blocks on the repository call, as the display data mapper factory does.
-            var customer = _customerRepository.Get<Customer>().GetAwaiter().GetResult();
-            return customer?.Eligibilities != null && customer.Eligibilities.Any(e => e.Type == EligibilityType.MyDrive && e.IsEligible);
+            return _customerRepository.Get<Customer>().GetAwaiter().GetResult().IsEligibleForMyDrive();
         }
     }
 }
