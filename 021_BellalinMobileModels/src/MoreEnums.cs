@@ -19,10 +19,7 @@ namespace Bellalin.Mobile.Models
         Unknown,
         Android,
         iOS,
-        Windows,
-        Ios = iOS,
-        UWP = Windows,
-        IOS = iOS,
+        Windows
     }
 
     public enum SupportChannelType

@@ -239,7 +239,7 @@ namespace Bellalin.Mobile.ViewModels.Help
 		{
 			UserEvent?.Invoke(this, new HelpPolicyEventArgs(HelpPolicyEventType.CallUsTapped));
 			// The dialer is skipped only on iOS tablets; the tap event is still raised there.
-			if (_deviceInfo.DeviceIdiom != DeviceIdiom.Tablet || _deviceInfo.Platform != Platform.Ios)
+			if (_deviceInfo.DeviceIdiom != DeviceIdiom.Tablet || _deviceInfo.Platform != Platform.iOS)
 			{
 				// Dialing is dispatched to the main thread, since it may show UI.
 				_mainThreadComponent.RunOnMainThread(() =>

@@ -357,7 +357,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             {
                 // On iPad the message includes the contact number as text, with only an OK button.
                 // Other devices get a Call Us action that dials the same number.
-                if (_deviceInfo.DeviceIdiom == DeviceIdiom.Tablet && _deviceInfo.Platform == Platform.IOS)
+                if (_deviceInfo.DeviceIdiom == DeviceIdiom.Tablet && _deviceInfo.Platform == Platform.iOS)
                 {
                     ShowNeutralAlert(PensionStrings.PostcodeLookupAddressNotFoundTitle,
                         string.Format(

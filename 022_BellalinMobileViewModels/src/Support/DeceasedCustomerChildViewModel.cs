@@ -70,7 +70,7 @@ public class DeceasedCustomerChildViewModel : BaseChildViewModel, IDeceasedCusto
         var commands = new List<KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>>();
         // Only the combination of tablet and UWP drops the phone link. A UWP phone or an iOS
         // tablet still gets it.
-        var isSubtitlePhoneLinkVisible = _deviceInfo.DeviceIdiom != DeviceIdiom.Tablet || _deviceInfo.Platform != Platform.UWP;
+        var isSubtitlePhoneLinkVisible = _deviceInfo.DeviceIdiom != DeviceIdiom.Tablet || _deviceInfo.Platform != Platform.Windows;
         if (isSubtitlePhoneLinkVisible)
         {
             commands.Add(new KeyValuePair<string, Application.Support.Async.Command.IAsyncCommand>(Products.Cards.PhoneNumberStrings.DeceasedCustomerHelpNumber, new NonMvvmCrossAsyncCommand(
