@@ -14,9 +14,11 @@ namespace Bellalin.Mobile.Application.Support.Extensions
         /// True when the sequence is not null and an item matches; a null sequence gives false.
         /// </summary>
         public static bool TryAny<T>(this IEnumerable<T> items, Func<T, bool> predicate) => items != null && items.Any(predicate);
-        /// True when the items exist and at least one matches the predicate.
+
+        /// <summary>
+        /// The name other callers give TryAny.
         /// </summary>
-        public static bool IsNotNullOrEmpty<T>(this IEnumerable<T> items, Func<T, bool> predicate) => items != null && items.Any(predicate);
+        public static bool IsNotNullOrEmpty<T>(this IEnumerable<T> items, Func<T, bool> predicate) => items.TryAny(predicate);
 
         /// <summary>
         /// True, with the item, only when exactly one item matches; no match and more than one

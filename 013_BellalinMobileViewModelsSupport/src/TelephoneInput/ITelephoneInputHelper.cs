@@ -1,7 +1,6 @@
 namespace Bellalin.Mobile.ViewModels.Support.TelephoneInput
 {
     using System.Collections.Generic;
-    using ValueTupleStringString = System.ValueTuple<string, string>;
 
     /// <summary>
     /// Supplies the country and dialling prefix pairs offered during phone number entry.

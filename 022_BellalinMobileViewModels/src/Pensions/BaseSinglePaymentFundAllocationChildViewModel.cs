@@ -131,7 +131,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                         OnCallUsTapped();
                         return Task.CompletedTask;
                     })),
-                isLargeFont: false, isDismissible: true);
+                isDismissible: true);
         }
 
         protected abstract string PhoneNumber { get; }

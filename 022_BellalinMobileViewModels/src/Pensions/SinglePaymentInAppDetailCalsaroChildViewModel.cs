@@ -341,7 +341,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions
         {
             // The button starts disabled. Nothing in this class turns it on, so enabling it is
             // left to code that can reach ContinueViewModel.
-            ContinueViewModel = new ElementActionViewModel(continueCommand, CallToActionStyleType.Primary, text: _resources.Next, textStyle: ElementTextStyle.Body1Regular) { Enabled = false };
+            ContinueViewModel = new ElementActionViewModel(continueCommand, text: _resources.Next, textStyle: ElementTextStyle.Body1Regular) { Enabled = false };
             NeedHelpViewModel = new ElementActionViewModel(needHelpCommand, CallToActionStyleType.Link, _resources.NeedsHelp, textStyle: ElementTextStyle.Body1Regular);
         }
 

@@ -37,7 +37,7 @@ namespace Bellalin.Mobile.Presentation.Elements
         }
 
         /// <summary>
-        /// For subclasses that supply no style type, so StyleType keeps its default enum value.
+        /// For callers that supply no style type, so StyleType keeps its default enum value.
         /// </summary>
         public ElementActionViewModel(
             IAsyncCommand<string> command,

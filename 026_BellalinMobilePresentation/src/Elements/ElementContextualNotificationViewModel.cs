@@ -26,7 +26,6 @@ namespace Bellalin.Mobile.Presentation.Elements
         public bool IsDarkMode;
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)] 
         public ElementMargins? ElementMargins { get; }
-        public bool IsLargeFont { get; }
 
         public ElementContextualNotificationViewModel(ContextualStatus status, string text, bool isDismissible = false, bool showIcon = true, bool isDarkMode = false, ElementMargins? elementMargins = null)
         {
@@ -55,11 +54,10 @@ namespace Bellalin.Mobile.Presentation.Elements
         /// </summary>
         public ElementContextualNotificationViewModel(ContextualStatus status, string text,
             Tuple<string, IAsyncCommand> leadingAction,
-            bool isDismissible = false, bool showIcon = true, bool isDarkMode = false, ElementMargins? elementMargins = null, bool isLargeFont = false)
+            bool isDismissible = false, bool showIcon = true, bool isDarkMode = false, ElementMargins? elementMargins = null)
             : this(status, text, isDismissible, showIcon, isDarkMode, elementMargins)
         {
             LeadingAction = leadingAction;
-            IsLargeFont = isLargeFont;
         }
 
         /// <summary>

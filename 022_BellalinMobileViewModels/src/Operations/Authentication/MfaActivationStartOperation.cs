@@ -159,7 +159,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                 _telephoneInputHelper.GetCountryAndInternationalDialingCodes(),
                 DefaultCountryName,
                 string.Empty,
-                inputMaskType: InputMaskType.Numeric,
+                inputMaskType: InputMaskType.PhoneNumber,
                 onSelectedCountryNameSelected: OnSelectedCountryNameSelected,
                 onPhoneNumberInput: OnPhoneNumberInput,
                 elementMargins: new ElementMargins(3, 0, 3, 0));

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Application.Support.Date;
 using Bellalin.Mobile.Application.Support.Extensions;
-using static Bellalin.Mobile.Application.Support.Extensions.EnumerableExtensions;
 using Bellalin.Mobile.Behaviors.Pensions;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Presentation.Elements;

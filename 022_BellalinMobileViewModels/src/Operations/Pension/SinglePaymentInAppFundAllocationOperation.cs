@@ -249,7 +249,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             DisclaimerViewModel = new ElementTextViewModel(_resources.InvestmentApproachRiskDescription,
                 ElementTextStyle.Small, Alignment.Left);
 
-            NextActionViewModel = new ElementActionViewModel(_operationModel.NextCommand, CallToActionStyleType.Primary,
+            NextActionViewModel = new ElementActionViewModel(_operationModel.NextCommand,
                 text: _resources.Next)
             {
                 Enabled = isValid
