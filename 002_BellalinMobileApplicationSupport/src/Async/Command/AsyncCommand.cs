@@ -46,7 +46,7 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
             _execution = execution;
 
             // Only the type and method names are kept for the analytics event.
-            _targetTypeName = toExecute?.Target.GetType().Name;
+            _targetTypeName = toExecute?.Target?.GetType().Name;
             _targetMethodName = toExecute?.Method.Name;
             _analyticsName = analyticsName;
             _analyticsContext = analyticsContext;
@@ -148,7 +148,7 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
             _innerCommand = new MvxAsyncCommand<T>(toExecute);
             _execution = execution;
 
-            _targetTypeName = toExecute?.Target.GetType().Name;
+            _targetTypeName = toExecute?.Target?.GetType().Name;
             _targetMethodName = toExecute?.Method.Name;
             _analyticsName = analyticsName;
             _analyticsContext = analyticsContext;

@@ -49,9 +49,9 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
             _innerCommand = new AsyncRelayCommand(toExecute);
             _execution = execution;
 
-            // The null-conditional guards a null delegate only. A static method delegate has a
-            // null Target, and GetType on it would throw here.
-            _targetTypeName = toExecute?.Target.GetType().Name;
+            // The null-conditionals guard a null delegate and a static method delegate, whose
+            // Target is null.
+            _targetTypeName = toExecute?.Target?.GetType().Name;
             _targetMethodName = toExecute?.Method.Name;
 
             _analyticsName = analyticsName;
@@ -169,7 +169,7 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
             _innerCommand = new AsyncRelayCommand<T>(toExecute);
             _execution = execution;
 
-            _targetTypeName = toExecute?.Target.GetType().Name;
+            _targetTypeName = toExecute?.Target?.GetType().Name;
             _targetMethodName = toExecute?.Method.Name;
 
             _analyticsName = analyticsName;
@@ -183,9 +183,9 @@ namespace Bellalin.Mobile.Application.Support.Async.Command
         }
 
         /// <summary>
-        /// The cast throws for a null parameter when T is a value type.
+        /// A null parameter is passed on as default(T).
         /// </summary>
-        public bool CanExecute(object parameter) => _innerCommand.CanExecute((T)parameter);
+        public bool CanExecute(object parameter) => parameter is null ? _innerCommand.CanExecute(default(T)) : _innerCommand.CanExecute((T)parameter);
 
         public void Execute(object parameter)
         {
