@@ -25,7 +25,7 @@ namespace Bellalin.Mobile.Application.Support.Queues
 			_queue.Add(action);
 
 			// Wait(0) never blocks; only the caller that takes the single slot drains the queue.
-			if (_semaphore.Wait(0))
+			while (!_queue.IsEmpty() && _semaphore.Wait(0))
 			{
 				this.HandleQueue();
 			}
@@ -33,14 +33,20 @@ namespace Bellalin.Mobile.Application.Support.Queues
 
 		void HandleQueue()
 		{
-			while (!_queue.IsEmpty())
+			try
 			{
-				_queue.TryTake(out Action action);
-				// An exception thrown here skips Release, so the semaphore stays taken and later
-				// actions are never run.
-				action?.Invoke();
+				while (!_queue.IsEmpty())
+				{
+					_queue.TryTake(out Action action);
+					// An exception thrown here propagates to the caller; the slot is still released
+					// below so later actions can run.
+					action?.Invoke();
+				}
 			}
-			_semaphore.Release();
+			finally
+			{
+				_semaphore.Release();
+			}
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace Bellalin.Mobile.Application.Support.Queues
 		{
 			_queue.Add(action);
 			// Callers that do not win the slot return at once without awaiting their own task.
-			if (_semaphore.Wait(0))
+			while (!_queue.IsEmpty() && _semaphore.Wait(0))
 			{
 				await this.HandleQueue();
 			}
