@@ -32,18 +32,24 @@ namespace Bellalin.Mobile.Application.Support.Queues
 
 		async Task HandleQueue()
 		{
-			while (!_queue.IsEmpty())
+			try
 			{
-				_queue.TryTake(out Task action);
-				if (action != null)
+				while (!_queue.IsEmpty())
 				{
-					// A faulted task rethrows here and the semaphore is never released.
-					await action;
-				}
+					_queue.TryTake(out Task action);
+					if (action != null)
+					{
+						// A faulted task rethrows here; the semaphore is still released below.
+						await action;
+					}
 
-				action = null;
+					action = null;
+				}
 			}
-			_semaphore.Release();
+			finally
+			{
+				_semaphore.Release();
+			}
 		}
 	}
 }
