@@ -48,7 +48,7 @@ namespace Bellalin.Mobile.Application.Support.Reflection
         {
             var comparisonSuccessful = true;
 
-            if (target != null)
+            if (target != null && toCompare != null)
             {
                 var properties = _typeInspector.GetProperties(target.GetType());
                 foreach (var propertyInfo in properties)
@@ -85,7 +85,7 @@ namespace Bellalin.Mobile.Application.Support.Reflection
             }
             else
             {
-                comparisonSuccessful = toCompare == null;
+                comparisonSuccessful = target == null && toCompare == null;
             }
 
             return comparisonSuccessful;
