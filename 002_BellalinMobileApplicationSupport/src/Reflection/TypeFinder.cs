@@ -105,8 +105,8 @@ namespace Bellalin.Mobile.Application.Support.Reflection
             if (predicate != null)
             {
                 // When the attribute is declared more than once on a type, the predicate only sees
-                // the one GetCustomAttribute returns.
-                filtered = foundTypes.Where(typ => predicate(typ.GetTypeInfo().GetCustomAttribute<TAttribute>()))
+                // the first one GetCustomAttributes returns.
+                filtered = foundTypes.Where(typ => predicate(typ.GetTypeInfo().GetCustomAttributes<TAttribute>().First()))
                     .ToList();
             }
 
