@@ -63,12 +63,12 @@ namespace Bellalin.Mobile.Application.Support.Analytics.Interpreters
         private string GetTagNameFromNavigationData(ViewLifeCycleEvent viewLifeCycleEvent)
         {
             // Stays empty when navigation data is null; a present but failed lookup sets it to
-            // null, which fails in ToLowerInvariant.
+            // null, which is returned as empty.
             string tagName = string.Empty;
 
             viewLifeCycleEvent.NavigationData?.TryGetValue("AnalyticsNameNavigationDataKey", out tagName);
 
-            return tagName;
+            return tagName ?? string.Empty;
         }
     }
 }
