@@ -86,9 +86,13 @@ namespace Bellalin.Mobile.Application.Support.Analytics.Session
         /// </summary>
         public IDictionary<string, object> Get()
         {
-            // The copy is taken without the lock, so a concurrent AddData or RemoveData can race
+            // The copy is taken under the lock, so a concurrent AddData or RemoveData cannot race
             // with it.
-            IDictionary<string, object> context = new Dictionary<string, object>(_sessionData);
+            IDictionary<string, object> context;
+            lock (_lockObject)
+            {
+                context = new Dictionary<string, object>(_sessionData);
+            }
 
             if (_contextProviders?.Any() == true)
             {
