@@ -81,7 +81,7 @@ namespace Bellalin.Mobile.Components.AppStore.Droid
                 _ = remoteConfig.SetDefaultsAsync(defaultRemoteValues);
                 await remoteConfig.FetchAsync(CacheExpiration);
                 // Fetched values only become visible to GetString after activation.
-                remoteConfig.Activate();
+                await remoteConfig.Activate();
                 appVersionInfo.LatestAppVersion = remoteConfig.GetString(LatestAppVersion);
                 appVersionInfo.ReleaseNotes = remoteConfig.GetString(ReleaseNotes);
                 appVersionInfo.MinimumOsVersion = remoteConfig.GetString(MinimumOsVersion);
