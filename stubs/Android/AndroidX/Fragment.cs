@@ -43,6 +43,8 @@ namespace AndroidX.Activity
             base.OnBackPressed();
         }
 
+        public ActivityResultRegistry ActivityResultRegistry => new ActivityResultRegistry(this);
+
         public ActivityResultLauncher RegisterForActivityResult(ActivityResultContract contract, IActivityResultCallback callback)
         {
             int code = 0x10000 + launchers.Count;
@@ -95,6 +97,16 @@ namespace AndroidX.Activity.Result
         public ActivityResult(int resultCode, Intent data) { ResultCode = resultCode; Data = data; }
         public int ResultCode { get; }
         public Intent Data { get; }
+    }
+
+    /// <summary>The activity's launchers by key, registered at any point of its lifecycle.</summary>
+    public class ActivityResultRegistry : Java.Lang.Object
+    {
+        readonly ComponentActivity activity;
+        internal ActivityResultRegistry(ComponentActivity activity) { this.activity = activity; }
+
+        public ActivityResultLauncher Register(string key, Contract.ActivityResultContract contract, IActivityResultCallback callback) =>
+            activity.RegisterForActivityResult(contract, callback);
     }
 
     public class ActivityResultLauncher : Java.Lang.Object

@@ -92,7 +92,10 @@ namespace Bellalin.Mobile.Components.Droid.Battery
             ActivityResultLauncher activityResultLauncher = null;
             if (ActivityFinder.CurrentTopActivity() is AppCompatActivity activity)
             {
-                activityResultLauncher = activity.RegisterForActivityResult(new ActivityResultContracts.StartActivityForResult(), this);
+                activityResultLauncher = activity.ActivityResultRegistry.Register(
+                    nameof(DroidBatteryOptimizationComponent) + Guid.NewGuid(),
+                    new ActivityResultContracts.StartActivityForResult(),
+                    this);
             }
 
             return activityResultLauncher;

@@ -152,11 +152,13 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
         {
             ActivityResultLauncher resultLauncher = null;
             
-            // RegisterForActivityResult must run before the activity is started by the framework,
-            // so a launcher created later than that would fail.
+            // RegisterForActivityResult fails once the activity is started by the framework, so
+            // the launcher is registered with the activity's registry, which takes it at any time.
             if (ActivityFinder.CurrentTopActivity() is AppCompatActivity activity)
             {
-                resultLauncher = activity.RegisterForActivityResult(new ActivityResultContracts.RequestPermission(),
+                resultLauncher = activity.ActivityResultRegistry.Register(
+                    nameof(DroidMyDrivePermissionsComponent) + Guid.NewGuid(),
+                    new ActivityResultContracts.RequestPermission(),
                     _singleRequestCallback);
             }
 
@@ -169,7 +171,8 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
 
             if (ActivityFinder.CurrentTopActivity() is AppCompatActivity activity)
             {
-                resultLauncher = activity.RegisterForActivityResult(
+                resultLauncher = activity.ActivityResultRegistry.Register(
+                    nameof(DroidMyDrivePermissionsComponent) + Guid.NewGuid(),
                     new ActivityResultContracts.RequestMultiplePermissions(), _multipleRequestCallback);
             }
 
