@@ -127,7 +127,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
 
         /// <summary>
         /// Trip queries always carry exactly one date filter; without a range it spans
-        /// DateTime.MinValue to DateTime.Now.
+        /// DateTime.MinValue to DateTime.UtcNow.
         /// </summary>
         private static ICollection<TripService.Filter> CreateDateFilter(DateRange dateRange)
         {
@@ -139,9 +139,8 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
             {
                 // Default for time range header for now.
                 startDate = new Date(DateTime.MinValue.UtcToUnix());
-                // DateTime.Now is local time but is passed through the same UtcToUnix conversion
-                // as the UTC bounds.
-                endDate = new Date(DateTime.Now.UtcToUnix());
+                // DateTime.UtcNow is UTC, like the other bounds passed through UtcToUnix.
+                endDate = new Date(DateTime.UtcNow.UtcToUnix());
             }
             else
             {
