@@ -40,6 +40,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
             // Both notifications go to the channel created in the constructor; they differ only in
             // title.
             var notification = new NotificationCompat.Builder(context, ChannelId)
+                .SetSmallIcon(context.ApplicationInfo.Icon)
                 .SetCategory(NotificationCompat.CategoryEvent)
                 .SetContentTitle(RecordingStartedTitle)
                 .SetContentInfo(SubTitle)
@@ -54,6 +55,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
             var context = Android.App.Application.Context;
             
             var notification = new NotificationCompat.Builder(context, ChannelId)
+                .SetSmallIcon(context.ApplicationInfo.Icon)
                 .SetCategory(NotificationCompat.CategoryEvent)
                 .SetContentTitle(TripStartedTitle)
                 .SetContentInfo(SubTitle)

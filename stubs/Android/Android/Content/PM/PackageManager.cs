@@ -41,6 +41,7 @@ namespace Android.Content.PM
     {
         public string PackageName { get; set; } = AndroidHost.PackageName;
         public int Flags { get; set; }
+        public int Icon { get; set; }
         /// <summary>The label of the running app's [Application], else its package name.</summary>
         public string LoadLabel(PackageManager pm) =>
             (AndroidHost.Application?.GetType().GetCustomAttributes(typeof(Android.App.ApplicationAttribute), true) is Android.App.ApplicationAttribute[] { Length: > 0 } a ? a[0].Label : null) ?? PackageName;
