@@ -41,7 +41,9 @@ namespace Bellalin.Mobile.Components.Droid.Verification
         public Task<PhotoVerificationUploadResult> UploadImagesForVerification(string sdkToken, PhotoVerificationDocumentType documentType)
         {
             // Only one flow is tracked at a time; starting another replaces this source, and the
-            // earlier Task is never completed.
+            // earlier Task is reported as cancelled.
+            _eventBusDisposable?.Dispose();
+            _tcs?.TrySetResult(PhotoVerificationUploadResult.Cancelled);
             _tcs = new TaskCompletionSource<PhotoVerificationUploadResult>();
             StartVerificationFlow(sdkToken, documentType);
             return _tcs.Task;
