@@ -26,8 +26,8 @@ namespace Bellalin.Mobile.Components.Droid.Writer
         {
             var context = Android.App.Application.Context;
             // This returns the external files directory, the same base used by
-            // GetExternalDirectoryPath.
-            var internalDirectoryPath = context.GetExternalFilesDir(null)?.AbsolutePath;
+            // GetExternalDirectoryPath, and the internal files directory where that is unavailable.
+            var internalDirectoryPath = context.GetExternalFilesDir(null)?.AbsolutePath ?? context.FilesDir.AbsolutePath;
             return internalDirectoryPath;
         }
     }
