@@ -12,6 +12,8 @@ namespace Bellalin.Mobile.Components.Environment.Droid
     /// </summary>
     public class DroidDeviceInfo : IDeviceInfo
     {
+        private static string fallbackDeviceId;
+
         public string DeviceManufacturer => CrossDevice.Device.Manufacturer;
 
         public string DeviceModel => CrossDevice.Device.Model;
@@ -68,7 +70,8 @@ namespace Bellalin.Mobile.Components.Environment.Droid
                 {
                     // On some devices (earlier versions and emulators) ANDROID_ID is missing or invalid,
                     // so we generate our own one
-                    deviceId = global::System.Guid.NewGuid().ToString();
+                    global::System.Threading.Interlocked.CompareExchange(ref fallbackDeviceId, global::System.Guid.NewGuid().ToString(), null);
+                    deviceId = fallbackDeviceId;
                 }
 
                 return deviceId;
