@@ -43,6 +43,7 @@ namespace Java.Util
         public string Language { get; }
         public string Country { get; }
         public override string ToString() => Country.Length == 0 ? Language : Language + "_" + Country;
+        public string ToLanguageTag() => Country.Length == 0 ? Language : Language + "-" + Country;
         public override bool Equals(Java.Lang.Object? obj) => obj is Locale l && l.ToString() == ToString();
         public override int GetHashCode() => ToString().GetHashCode();
     }

@@ -8,9 +8,9 @@ namespace Bellalin.Mobile.Components.Locale.Droid
         {
             get
             {
-                // Java locales use underscores, for example "en_GB", while CultureInfo expects
-                // "en-GB".
-                var locale = Java.Util.Locale.Default.ToString().Replace("_", "-");
+                // The language tag, for example "en-GB" or "zh-Hans-CN", is the form CultureInfo
+                // takes; the Java locale's text, such as "en_GB" or "zh_CN_#Hans", is not.
+                var locale = Java.Util.Locale.Default.ToLanguageTag();
                 var cultureInfo = new CultureInfo(locale);
                 return cultureInfo;
             }
