@@ -54,7 +54,7 @@ namespace Bellalin.Mobile.Components.Notifications.Droid
                 }
                 // UniqueId is the request code, so notifications with different IDs keep separate
                 // extras.
-                var pendingIntent = PendingIntent.GetActivity(context, localNotification.UniqueId, intent, PendingIntentFlags.Immutable);
+                var pendingIntent = PendingIntent.GetActivity(context, localNotification.UniqueId, intent, PendingIntentFlags.Immutable | PendingIntentFlags.UpdateCurrent);
 
                 var notification = new NotificationCompat.Builder(context, ChannelId)
                     .SetSmallIcon(iconResourceId)

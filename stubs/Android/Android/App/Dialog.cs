@@ -218,7 +218,7 @@ namespace Android.App
     }
 
     [Flags]
-    public enum PendingIntentFlags { Immutable = 67108864 }
+    public enum PendingIntentFlags { Immutable = 67108864, UpdateCurrent = 134217728 }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
