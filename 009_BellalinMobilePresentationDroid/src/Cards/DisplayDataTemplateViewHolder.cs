@@ -22,6 +22,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Cards
         private readonly ProgressBar _progressBarCard;
         private readonly TextView _labelProgressStart;
         private readonly TextView _labelProgressEnd;
+        private readonly Android.Graphics.Drawables.Drawable _defaultProgressDrawable;
+        private readonly Android.Content.Res.ColorStateList _defaultProgressStartColors;
+        private readonly Android.Content.Res.ColorStateList _defaultProgressEndColors;
 
         private readonly TextView _labelCardBanner;
         private readonly MaterialButton _buttonCardBanner;
@@ -37,6 +40,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Cards
             _progressBarCard = view.FindViewById<ProgressBar>(Resource.Id.ProgressBarCard);
             _labelProgressStart = view.FindViewById<TextView>(Resource.Id.LabelProgressStart);
             _labelProgressEnd = view.FindViewById<TextView>(Resource.Id.LabelProgressEnd);
+            _defaultProgressDrawable = _progressBarCard.ProgressDrawable;
+            _defaultProgressStartColors = _labelProgressStart.TextColors;
+            _defaultProgressEndColors = _labelProgressEnd.TextColors;
 
             _labelCardBanner = view.FindViewById<TextView>(Resource.Id.LabelCardBanner);
             _buttonCardBanner = view.FindViewById<MaterialButton>(Resource.Id.ButtonCardBanner);
@@ -105,14 +111,19 @@ namespace Bellalin.Mobile.Presentation.Droid.Cards
             _labelProgressStart.Text = viewModel.StartLabel;
             _labelProgressEnd.Visibility = ViewStates.Visible;
             _labelProgressEnd.Text = viewModel.EndLabel;
-            // Only the dark style changes the drawable and text colours, and nothing sets them
-            // back. A recycled holder that once showed a dark timeline keeps the dark look for a
-            // later default-styled one.
+            // Only the dark style changes the drawable and text colours; other styles restore the
+            // ones the layout defined, so a recycled holder never keeps the dark look.
             if (viewModel.Style == TimelineStyle.Dark)
             {
                 _progressBarCard.ProgressDrawable = _view.Context?.GetDrawable(Resource.Drawable.progress_drawable_card_dark);
                 _labelProgressStart.SetTextColor(Color.White);
                 _labelProgressEnd.SetTextColor(Color.White);
+            }
+            else
+            {
+                _progressBarCard.ProgressDrawable = _defaultProgressDrawable;
+                _labelProgressStart.SetTextColor(_defaultProgressStartColors);
+                _labelProgressEnd.SetTextColor(_defaultProgressEndColors);
             }
         }
 
