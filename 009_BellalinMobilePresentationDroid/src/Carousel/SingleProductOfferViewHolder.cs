@@ -44,11 +44,15 @@ namespace Bellalin.Mobile.Presentation.Droid.Carousel
             // is rebound.
             _singleProductOfferCard.Click -= SingleProductOffer_Click;
             _singleProductOfferCard.Click += SingleProductOffer_Click;
-            // Non-loading data without a headline hides "view more"; nothing in Bind makes it
-            // visible again on a later bind.
+            // Non-loading data without a headline hides "view more"; any other data shows it
+            // again on a later bind.
             if (!displayData.IsLoading && displayData.Headline.IsNullOrEmpty())
             {
                 _labelViewMore.Visibility = ViewStates.Invisible;
+            }
+            else
+            {
+                _labelViewMore.Visibility = ViewStates.Visible;
             }
 
             _displayData = displayData;
