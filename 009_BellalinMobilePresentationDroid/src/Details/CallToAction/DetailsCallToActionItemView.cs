@@ -28,7 +28,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.CallToAction
         /// </summary>
         public void Initialize(BaseDetailsCallToActionItemViewModel viewModel)
         {
-            var callToActionView = Inflate(Context, Resource.Layout.details_call_to_action_item, this);
+            var callToActionView = ChildCount == 0
+                ? Inflate(Context, Resource.Layout.details_call_to_action_item, this)
+                : this;
             if (viewModel != null)
             {
                 _callToActionClickedCommand = viewModel.CallToActionClickedCommand;
