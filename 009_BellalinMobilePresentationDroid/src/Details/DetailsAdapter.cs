@@ -235,7 +235,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Details
             }
 
             // Add divider if missing
-            if (viewList.Last().Key is not ViewType.Divider)
+            if (viewList.LastOrDefault().Key is not ViewType.Divider)
             {
                 // false hides the section-end spacer, so this divider is thinner than the ones
                 // that close a flattened section.
