@@ -27,6 +27,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.Information
 
         public void BindViewHolder(DetailsInformationCallToActionFooterViewModel viewModel)
         {
+            _callToActionContainer.RemoveAllViews();
+
             // Last throws on an empty list, so the footer needs at least one item.
             var lastItem = viewModel.CallToActionList.Last();
 
@@ -76,8 +78,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.Information
 
                     button.LayoutParameters = callToActionButtonLayoutParams;
                 }
-                // Buttons are only added, never removed, so binding the same holder again appends
-                // a second set.
+                // Buttons are appended here; the container is cleared at the start of each bind.
                 _callToActionContainer.AddView(button);
             }
         }
