@@ -203,14 +203,15 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.Status
         }
 
         /// <summary>
-        /// A null model hides only the padding; the button frame from an earlier bind stays in the
-        /// container.
+        /// A null model hides the padding and removes the button frame from an earlier bind.
         /// </summary>
         private void BindCallToAction(DetailsStatusCallToActionViewModel? viewModel)
         {
             if (viewModel is null)
             {
                 _detailsStatusButtonPadding.Visibility = ViewStates.Gone;
+                _detailsStatusContentContainer.RemoveView(_callToActionFrameLayout);
+                _callToActionFrameLayout = null;
             }
             else
             {
