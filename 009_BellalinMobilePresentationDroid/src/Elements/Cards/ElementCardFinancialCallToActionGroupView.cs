@@ -66,13 +66,13 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Cards
             // InvalidOperationException.
             foreach (var elementViewModel in viewModel.Elements)
             {
-                financialCallToActionViews
-                    .Pop()
-                    .SetUp(elementViewModel);
+                var filledView = financialCallToActionViews.Pop();
+                filledView.Visibility = ViewStates.Visible;
+                filledView.SetUp(elementViewModel);
             }
 
             // The rows left on the stack had no element and are hidden. Rows that were filled are
-            // not made visible again here, so a row hidden by an earlier SetUp stays hidden.
+            // made visible above, so a row hidden by an earlier SetUp shows again.
             foreach (var financialCallToActionView in financialCallToActionViews)
             {
                 financialCallToActionView.Visibility = ViewStates.Gone;
