@@ -46,8 +46,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Cards
         
         public void SetUp(ElementCardFinancialCallToActionViewModel viewModel)
         {
-            // Without a command, the chevron, clickable state and handler are left as they were,
-            // so a view reused after a row with a command keeps that row's behaviour.
+            // Without a command, the chevron is hidden and the row is made unclickable with no
+            // handler attached, so a reused view does not keep a previous row's behaviour.
             if (viewModel.Command != null)
             {
                 _onClickCommand = viewModel.Command;
@@ -57,6 +57,13 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Cards
                 // it twice.
                 _containerClickableArea.Click -= ContainerClickableArea_OnClick;
                 _containerClickableArea.Click += ContainerClickableArea_OnClick;
+            }
+            else
+            {
+                _containerClickableArea.Click -= ContainerClickableArea_OnClick;
+                _onClickCommand = null;
+                _imageChevron.Visibility = ViewStates.Gone;
+                _containerClickableArea.Clickable = false;
             }
 
             _labelTitle.Text = viewModel.Title;
