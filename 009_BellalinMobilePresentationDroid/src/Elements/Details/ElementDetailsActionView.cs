@@ -45,21 +45,21 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Details
         }
 
         /// <summary>
-        /// PDF returns early with its own layout. For the other styles any view added earlier is
-        /// removed first, so calling again does not stack buttons.
+        /// Any view added earlier is removed first, so calling again does not stack buttons. PDF
+        /// returns early with its own layout.
         /// </summary>
         public void SetUp(ElementDetailsActionViewModel elementActionViewModel)
         {
+            if (_actionView != null)
+            {
+                RemoveView(_actionView);
+            }
+
             if (elementActionViewModel.DetailStyleType == DetailsActionStyleType.PDF)
             {
                 SetUpPdfButton(elementActionViewModel);
 
                 return;
-            }
-
-            if (_actionView != null)
-            {
-                RemoveView(_actionView);
             }
 
             int actionLayout;
@@ -137,9 +137,10 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Details
         private void SetUpPdfButton(ElementActionViewModel elementActionViewModel)
         {
 
-            // Inflating with this as root attaches the layout and returns this view, so
-            // _actionView refers to this view and not to the PDF layout.
-            _actionView = Inflate(Context, Resource.Layout.element_pdf_action, this);
+            // Inflating with this as root but not attaching returns the PDF layout itself, so
+            // _actionView refers to the PDF layout and can be removed later.
+            _actionView = LayoutInflater.From(Context)?.Inflate(Resource.Layout.element_pdf_action, this, false);
+            AddView(_actionView);
 
             var actionLayoutButton = FindViewById<TextView>(Resource.Id.ButtonPdfAction);
             actionLayoutButton.Text = elementActionViewModel.Text;
