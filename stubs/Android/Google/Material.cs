@@ -69,6 +69,12 @@ namespace Google.Android.Material.Tabs
             if (setSelected) SelectTab(tab);
         }
 
+        public void RemoveAllTabs()
+        {
+            tabs.Clear();
+            selected = null;
+        }
+
         public void SelectTab(Tab tab)
         {
             if (tab == selected) return;

@@ -67,6 +67,12 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Details
             // mixing tabs from the previous view model.
             _tabContainer.RemoveAllViews();
             _tabs.Clear();
+            // The handler from an earlier SetUp is detached first, so adding the first new tab,
+            // which selects it, does not call back into SelectTab.
+            _detailTabLayout.TabSelected -= OnTabSelected;
+            _filterTabLayout.TabSelected -= OnTabSelected;
+            _detailTabLayout.RemoveAllTabs();
+            _filterTabLayout.RemoveAllTabs();
             // The detail strip stays hidden when there is only one tab, while the filter strip
             // shows even for a single tab.
             _detailTabLayout.Visibility = GetTabVisibility(viewModel.ElementTabsStyle == ElementTabsStyle.Detail && viewModel.Tabs.Count > 1);
