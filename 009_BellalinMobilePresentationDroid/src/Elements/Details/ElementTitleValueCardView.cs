@@ -79,11 +79,12 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Details {
             // every bind.
             _value.SetTextColor(viewModel.ShouldHighlightValue ? valueHighlightColor : titleColor);
 
-            // The icon is hidden for None, but never made visible again here, so a reused card
-            // stays hidden once set Gone.
+            // The icon is hidden for None and shown otherwise, so a reused card gets the
+            // visibility of its current model.
             if (viewModel.Icon == TitleValueCardIconType.None) {
                 _icon.Visibility = ViewStates.Gone;
             } else {
+                _icon.Visibility = ViewStates.Visible;
                 _icon.SetImageDrawable(ContextCompat.GetDrawable(Context, _icons[viewModel.Icon]));
             }
         }
