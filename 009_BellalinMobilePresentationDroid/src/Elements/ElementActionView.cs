@@ -152,7 +152,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         {
             // Nothing happens until both margins have been set and the container carries
             // margin-capable layout params.
-            if (_margins.HasValue && _containerElementAction.LayoutParameters is
+            if (_margins.HasValue && _containerElementAction?.LayoutParameters is
                     ViewGroup.MarginLayoutParams marginLayoutParameter)
             {
                 marginLayoutParameter.TopMargin = _margins.Value.Top.GetValue();
@@ -165,12 +165,12 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         }
 
         /// <summary>
-        /// Only Enabled is updated here; the dimmed alpha set in SetUpButton is not recomputed on
-        /// later changes.
+        /// Updates Enabled and recomputes the dimmed alpha the same way SetUpButton does.
         /// </summary>
         private void OnEnabledChanged(object sender, bool enabled)
         {
             _button.Enabled = enabled;
+            _button.Alpha = enabled ? 1f : 60 / 255f;
         }
 
         private void ExecuteCommand(object sender, EventArgs e)
