@@ -51,6 +51,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             "Since this element already has context, use the SetUp method that doesn't require it.")]
         public void SetUp(Context context, ElementActionViewModel elementActionViewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.EnabledChanged -= OnEnabledChanged;
+            }
+
             _viewModel = elementActionViewModel;
 
             // Removing the previous container first keeps repeated SetUp calls from stacking

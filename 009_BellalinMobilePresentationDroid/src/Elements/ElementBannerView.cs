@@ -51,6 +51,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         /// </summary>
         public void SetUp(ElementBannerViewModel viewModel)
         {
+            if (_viewModel is not null)
+            {
+                _viewModel.VisibilityChanged -= OnVisibilityChanged;
+            }
+
             _viewModel = viewModel;
             // Starting visibility is applied directly; only later changes are animated.
             _layoutContainer.Visibility = viewModel.Visible ? ViewStates.Visible : ViewStates.Gone;

@@ -50,6 +50,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         public void SetUp(Context context, ElementConfirmableTextViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.ConfirmationStatusChanged -= OnConfirmationStatusChanged;
+            }
+
             // _context and _viewModel are assigned before subscribing, because the status handler
             // calls SetIcon, which uses both.
             _context = context;

@@ -58,6 +58,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         public void SetUp(ElementExpandableViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.ElementExpandableToggleVisibilityAction -= ElementExpandableToggleVisibilityAction;
+            }
+
             _viewModel = viewModel;
 
             _card.SetCardBackgroundColor(Color.ParseColor(viewModel.HexColor));

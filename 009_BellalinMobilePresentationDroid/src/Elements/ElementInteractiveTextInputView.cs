@@ -52,6 +52,12 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         public void SetUp(ElementInteractiveTextInputViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.ErrorTextChanged -= ErrorText_Changed;
+                _viewModel.InputTextChanged -= InputText_Changed;
+            }
+
             _viewModel = viewModel;
 
             _onInput = viewModel.OnInput;

@@ -53,6 +53,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         public void SetUp(ElementSearchInputViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.ErrorTextChanged -= ErrorTextOnChanged;
+            }
+
             _viewModel = viewModel;
             // The Done IME action is set here each time SetUp runs, not in the constructor.
             _inputTextField.ImeOptions = ImeAction.Done;

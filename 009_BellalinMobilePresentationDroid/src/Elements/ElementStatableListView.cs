@@ -42,6 +42,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         
         public void SetUp(ElementStatableListViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.OnValidationRefresh -= OnValidationRefresh;
+            }
+
             _viewModel = viewModel;
             // The tracked children list is recreated, but views already in the container are not
             // removed, so a second SetUp adds rows after the old ones.

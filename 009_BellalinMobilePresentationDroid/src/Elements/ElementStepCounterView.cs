@@ -74,6 +74,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         public void SetUp(ElementStepCounterViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.StepChanged -= OnStepChanged;
+            }
+
             _viewModel = viewModel;
 
             // Every call rebuilds all segments from scratch, so calling SetUp again with a

@@ -57,6 +57,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Details
             // a nonzero container id to find where to place the fragment.
             _tabContainer.Id = viewModel.ResourceId != 0 ? viewModel.ResourceId : _tabContainer.Id;
 
+            if (_viewModel != null)
+            {
+                _viewModel.ElementTabSelectedAction -= ElementTabSelectedAction;
+            }
+
             _viewModel = viewModel;
 
             _viewModel.ElementTabSelectedAction += ElementTabSelectedAction;
