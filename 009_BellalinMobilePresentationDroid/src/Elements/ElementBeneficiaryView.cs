@@ -47,6 +47,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             // Inflating into this view must come before the lookups below, which search this
             // view's children.
             Inflate(Context, Resource.Layout.element_beneficiary_view, this);
+            _containerLayout = GetChildAt(0) as ConstraintLayout;
             _labelName = FindViewById<TextView>(Resource.Id.LabelName);
 
             _titleValueRelationship = FindViewById<ElementTitleValueView>(Resource.Id.BeneficiaryTitleValueRelationship);
