@@ -64,12 +64,16 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
                 _containerAdditionalPoliciesCard.AddView(view);
             }
 
-            // The subtitle is set and shown only when it has text; otherwise the label keeps its
-            // visibility from the layout.
+            // The subtitle is set and shown only when it has text; otherwise the label is hidden.
             if (viewModel.Subtitle.IsNotNullOrEmpty())
             {
                 _labelAdditionalPoliciesCardSubtitle.Text = viewModel.Subtitle;
                 _labelAdditionalPoliciesCardSubtitle.Visibility = ViewStates.Visible;
+            }
+            else
+            {
+                _labelAdditionalPoliciesCardSubtitle.Text = string.Empty;
+                _labelAdditionalPoliciesCardSubtitle.Visibility = ViewStates.Gone;
             }
 
             _buttonAdditionalPoliciesCard.SetUp(viewModel.ElementAction);
