@@ -75,13 +75,16 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         /// <summary>
         /// Only changes the border when the background is a layer list that holds a gradient layer
-        /// with the expected id; otherwise the background stays as it is.
+        /// with the expected id, or is the gradient layer kept from an earlier call; otherwise the
+        /// background stays as it is.
         /// </summary>
         private void SetContainerBorder(int colorResource)
         {
-            if (_containerElementContextualStatus.Background is LayerDrawable layerDrawable &&
-                layerDrawable.FindDrawableByLayerId(Resource.Id.BackgroundContextualStatus) is GradientDrawable
-                    backgroundContextualStatus)
+            var background = _containerElementContextualStatus.Background?.Mutate();
+            var backgroundContextualStatus = background is LayerDrawable layerDrawable
+                ? layerDrawable.FindDrawableByLayerId(Resource.Id.BackgroundContextualStatus) as GradientDrawable
+                : background as GradientDrawable;
+            if (backgroundContextualStatus != null)
             {
                 // The border is as thick as a divider line.
                 var borderWidth = Resources.GetDimensionPixelSize(Resource.Dimension.HeightDivider);

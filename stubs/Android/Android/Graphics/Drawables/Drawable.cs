@@ -27,6 +27,7 @@ namespace Android.Graphics.Drawables
         public virtual void SetTint(int tintColor) => TintList = ColorStateList.ValueOf(new Color(tintColor));
         public virtual void Draw(Canvas canvas) { }
         public Drawable Current => this;
+        public virtual Drawable Mutate() => this;
 
         public interface Callback : IJavaObject, IDisposable { }
     }
