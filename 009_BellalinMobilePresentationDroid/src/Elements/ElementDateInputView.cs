@@ -50,6 +50,12 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         {
             if (viewModel != null)
             {
+                if (_viewModel != null)
+                {
+                    _viewModel.ErrorTextChanged -= ErrorText_Changed;
+                    _viewModel.ClearRequest -= OnClearRequest;
+                }
+
                 _viewModel = viewModel;
                 _onInput = viewModel.OnInput;
                 _context = viewModel.DataContext;
