@@ -36,7 +36,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         }
 
         /// <summary>
-        /// The candidate is the current text followed by the typed characters. With 1..100, "10"
+        /// The candidate is the current text with the edited range replaced by the typed characters. With 1..100, "10"
         /// plus "0" gives 100 and is kept, while "10" plus "5" gives 105 and is dropped.
         /// Non-numeric text fails the parse and is dropped.
         /// </summary>
@@ -44,7 +44,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             int dend)
         {
             var formattedSource = new Java.Lang.String();
-            if (int.TryParse(dest + source.ToString(), out var value) && value >= _minimum && value <= _maximum)
+            var destText = dest.ToString();
+            var candidate = destText.Substring(0, dstart) + source.ToString().Substring(start, end - start) + destText.Substring(dend);
+            if (int.TryParse(candidate, out var value) && value >= _minimum && value <= _maximum)
             {
                 // Returning null keeps the edit as typed, and the empty string set above replaces
                 // it with nothing, so out-of-range input never reaches the field.
