@@ -1,3 +1,4 @@
+using System;
 using Android.Content;
 using Android.Graphics;
 using Android.Text;
@@ -22,6 +23,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         private readonly ElementActionChipView _chipElementEditableValue;
         private readonly EditText _inputElementEditableValue;
         private readonly ImageView _imageElementEditableValue;
+        private EventHandler<TextChangedEventArgs> _inputTextChangedHandler;
 
         public ElementEditableValueView(Context context) : this(context, null)
         {
@@ -62,12 +64,18 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             // the card is being set up.
             _cardElementEditableValue.SetCardBackgroundColor(Color.ParseColor(viewModel.HexColor));
 
-            // A new handler is added on each SetUp call, and earlier ones are not removed, so
-            // calling SetUp again means each keystroke reaches every view model set so far.
-            _inputElementEditableValue.TextChanged += (sender, args) =>
+            // The handler from an earlier SetUp call is removed first, so each keystroke reaches
+            // only the view model set last.
+            if (_inputTextChangedHandler != null)
+            {
+                _inputElementEditableValue.TextChanged -= _inputTextChangedHandler;
+            }
+
+            _inputTextChangedHandler = (sender, args) =>
             {
                 viewModel.OnInput?.Invoke(_inputElementEditableValue.Text);
             };
+            _inputElementEditableValue.TextChanged += _inputTextChangedHandler;
 
             if (viewModel.ChipViewModel != null)
             {
