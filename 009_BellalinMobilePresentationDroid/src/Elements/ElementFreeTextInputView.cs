@@ -75,8 +75,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _labelErrorText.SetStyle(ElementTextStyle.SmallBody);
             _textViewDetail.SetBackgroundResource(Resource.Drawable.background_input_standard);
 
-            // Gives the view model the label's current text.
-            _viewModel.Text = _labelText.Text;
+            // Fills the entry with the view model's current text.
+            _textViewDetail.Text = _viewModel.Text;
         }
 
         public void SetMargins(ElementMargins margins)
