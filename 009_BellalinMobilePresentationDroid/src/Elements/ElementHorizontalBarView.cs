@@ -102,6 +102,15 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
                 
                 parentVm.CollapseAllSegments();
                 _viewModel.SetIsExpanded(shouldExpand);
+
+                if (Parent is ViewGroup parent)
+                {
+                    for (var i = 0; i < parent.ChildCount; i++)
+                    {
+                        (parent.GetChildAt(i) as BarSegmentView)?.ToggleSegmentExpansion(false);
+                    }
+                }
+                ToggleSegmentExpansion(shouldExpand);
             };
         }
         
