@@ -64,15 +64,15 @@ public class ElementPickerWithTextAndIconView : ConstraintLayout
 
     public void SetMargins(ElementMargins margins)
     {
-        // Margins apply only when the root's layout params support them; otherwise nothing
+        // Margins apply only when this view's layout params support them; otherwise nothing
         // changes. Reassigning the params makes the new margins take effect.
-        if (RootView.LayoutParameters is ViewGroup.MarginLayoutParams layoutParams)
+        if (LayoutParameters is ViewGroup.MarginLayoutParams layoutParams)
         {
             layoutParams.TopMargin = margins.Top.GetValue();
             layoutParams.BottomMargin = margins.Bottom.GetValue();
             layoutParams.MarginStart = margins.Left.GetValue();
             layoutParams.MarginEnd = margins.Right.GetValue();
-            RootView.LayoutParameters = layoutParams;
+            LayoutParameters = layoutParams;
         }
     }
 
