@@ -112,7 +112,7 @@ public class ElementProgressIndicatorView : FrameLayout
             BackgroundTintList = stepUnselectedColor,
             ProgressTintList = stepSelectedColor,
             Max = MaxProgressValue,
-            Progress = index < _viewModel.CurrentStep ? MaxProgressValue : 0
+            Progress = index < _viewModel.CurrentStep - 1 ? MaxProgressValue : 0
         };
 
         _stepViews.Add(stepView);
