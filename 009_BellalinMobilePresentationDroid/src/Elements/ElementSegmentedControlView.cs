@@ -58,9 +58,16 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         /// </summary>
         public void SetUp(ElementSegmentedControlViewModel viewModel)
         {
+            if (_viewModel != null)
+            {
+                _viewModel.ErrorStateChanged -= OnErrorStateChanged;
+                _viewModel.SelectionChanged -= OnSelectionStateChanged;
+            }
+
             _viewModel = viewModel;
 
             PopulateSegmentContainer(viewModel);
+            UpdateSelection(viewModel.SelectedIndex);
             // Runs after the segments exist, since the error state changes the segment container's
             // background.
             SetErrorState(viewModel.Error);
