@@ -61,9 +61,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
 			if (_viewModel.SelectedCountryName.IsNotNullOrEmpty())
 			{
-				// Single throws if the selected name is absent or listed more than once, so the -1
-				// check below never sees those cases.
-				var (_, countryDialCode) = viewModel.Options.Single(x => x.Item1 == _viewModel.SelectedCountryName);
+				// FirstOrDefault yields an empty pair if the selected name is absent, so the -1
+				// check below skips the selection in that case.
+				var (_, countryDialCode) = viewModel.Options.FirstOrDefault(x => x.Item1 == _viewModel.SelectedCountryName);
 				int selectedItemIndex = viewModel.Options.IndexOf((_viewModel.SelectedCountryName, countryDialCode));
 
 				if (selectedItemIndex != -1)
