@@ -65,7 +65,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
             // The background can only be recoloured when the layout supplies a GradientDrawable;
             // with any other drawable the layout's colour stays.
-            if (_imageTitlePillBackground.Drawable is GradientDrawable background)
+            if (_imageTitlePillBackground.Drawable?.Mutate() is GradientDrawable background)
             {
                 background.SetColor(ContextCompat.GetColor(Context, backgroundId));
             }
