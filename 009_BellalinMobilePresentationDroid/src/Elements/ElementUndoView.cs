@@ -69,6 +69,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _closeCommand = viewModel.CloseCommand;
 
             _labelUndo.Text = ElementStringResources.ElementUndoText;
+            _labelUndo.Click -= ButtonUndoOnClick;
             _labelUndo.Click += ButtonUndoOnClick;
 
             _imageDismissIcon?.SetImageResource(Resource.Drawable.icon_close_white);
