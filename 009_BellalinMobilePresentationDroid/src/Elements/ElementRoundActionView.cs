@@ -56,9 +56,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
 
         /// <summary>
         /// The command is started without awaiting; its task is discarded so exceptions from it are
-        /// not observed here. A tap before SetUp has assigned a command fails on the null field.
+        /// not observed here. A tap before SetUp has assigned a command does nothing.
         /// </summary>
-        public void OnClick(View v) => _ = _onClickCommand.ExecuteAsync(null).ConfigureAwait(false);
+        public void OnClick(View v) => _ = _onClickCommand?.ExecuteAsync(null).ConfigureAwait(false);
 
         public void SetMargins(ElementMargins margins)
         {

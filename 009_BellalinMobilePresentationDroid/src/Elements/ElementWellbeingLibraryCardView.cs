@@ -62,6 +62,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         /// awaited.
         /// </summary>
         public void OnClick(View view)
-            => _command.ExecuteAsync().ConfigureAwait(false);
+            => _command?.ExecuteAsync().ConfigureAwait(false);
     }
 }
