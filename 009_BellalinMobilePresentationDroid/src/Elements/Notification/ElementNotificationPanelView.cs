@@ -68,6 +68,14 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements.Notification
 
         public void SetUp(ElementNotificationPanelViewModel viewModel)
         {
+            if (_viewModel?.ExpandableSections != null)
+            {
+                foreach (var previousSection in _viewModel.ExpandableSections)
+                {
+                    previousSection.OnClick -= OnClick;
+                }
+            }
+
             _viewModel = viewModel;
             
             if (_viewModel.Title.IsNotNullOrEmpty())
