@@ -136,7 +136,16 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
             {
                 // Dashes are stripped first so the digits can be regrouped from scratch on every
                 // change.
-                string output = editable.ToString().Replace(Deliminator, string.Empty);
+                string text = editable.ToString();
+                // Deleting a dash alone would just bring it back, so the digit before it goes too.
+                bool dashDeleted = CursorPosition > 0 && CursorPosition < StartingString.Length
+                    && StartingString.Substring(CursorPosition, 1) == Deliminator
+                    && StartingString.Remove(CursorPosition, 1) == text;
+                if (dashDeleted)
+                {
+                    text = text.Remove(CursorPosition - 1, 1);
+                }
+                string output = text.Replace(Deliminator, string.Empty);
                 int cursorPosition = CursorPosition;
 
                 string updatedEditable;
@@ -164,6 +173,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
                         updatedEditable = output.Substring(0, MaxLength).Insert(2, Deliminator).Insert(5, Deliminator);
                         cursorPosition += 2;
                         break;
+                }
+
+                if (dashDeleted)
+                {
+                    cursorPosition = CursorPosition - 1;
                 }
 
                 UpdateEditText(editable, updatedEditable, cursorPosition);
