@@ -64,7 +64,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
         {
             var styledSpannableString = new SpannableStringBuilder(text);
 
-            if (styledSection.IsNotNullOrEmpty())
+            if (styledSection.IsNotNullOrEmpty() && text.IndexOf(styledSection, System.StringComparison.InvariantCultureIgnoreCase) > -1)
             {
                 var beginning = text.IndexOf(styledSection, System.StringComparison.InvariantCultureIgnoreCase);
                 var end = beginning + styledSection.Length;
@@ -77,16 +77,16 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
                         SpanTypes.ExclusiveExclusive);
                 }
 
-                // With a section that is absent, IndexOf returns -1, and the span start is then
+                // A section that is absent is skipped above, so the span start is never
                 // negative.
                 styledSpannableString.SetSpan(new StyleSpan(styledFont), beginning, end,
                     SpanTypes.ExclusiveExclusive);
 
                 styledSpannableString.SetSpan(new RelativeSizeSpan(scalePercentage), beginning, end, SpanTypes.ExclusiveExclusive);
 
-                // The trailing run exists only if the section ends before the last character; for
+                // The trailing run exists only if at least two characters follow the section; for
                 // "Pay 10 now" with "10", end is 6 and the run covers from 7 to 9.
-                if (end < text.Length)
+                if (end + 1 < text.Length)
                 {
                     styledSpannableString.SetSpan(new StyleSpan(mainFont.GetTypeface().Style), end + 1,
                         text.Length - 1,
@@ -117,7 +117,10 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
             var beginning = text.IndexOf(delimiterSymbol, System.StringComparison.Ordinal);
             var end = text.Length;
 
-            styledSpannableString.SetSpan(new RelativeSizeSpan(scalePercentage), beginning, end, SpanTypes.ExclusiveExclusive);
+            if (beginning > -1)
+            {
+                styledSpannableString.SetSpan(new RelativeSizeSpan(scalePercentage), beginning, end, SpanTypes.ExclusiveExclusive);
+            }
 
             textView.TextFormatted = styledSpannableString;
         }
