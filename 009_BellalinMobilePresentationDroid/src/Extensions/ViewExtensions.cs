@@ -57,7 +57,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
             var result = false;
 
             // Walks up the parents until a scroll container is found or the root is reached.
-            while (view.Parent != null)
+            while (view?.Parent != null)
             {
                 if (view.Parent is ScrollView scrollView)
                 {
@@ -72,7 +72,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
                     break;
                 }
 
-                view = (View)view.Parent;
+                view = view.Parent as View;
             }
 
             return result;
