@@ -86,9 +86,13 @@ namespace Bellalin.Mobile.Presentation.Droid.PageIndicator
         /// </summary>
         private void PrepareIndicators(int count)
         {
-            // Only the list is replaced. Dots already added to the layout stay, so calling
-            // Initialize twice shows duplicate dots.
+            // Dots from an earlier call are removed from the layout before the list is replaced.
+            foreach (var oldIndicator in _indicators)
+            {
+                RemoveView(oldIndicator);
+            }
             _indicators = new List<ImageView>();
+            _selectedIndex = 0;
 
             for (var i = 0; i < count; i++)
             {
