@@ -76,7 +76,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             // The colour is applied only when the progress drawable is a layer list whose
             // indicator layer is a rotate drawable wrapping a shape; any other drawable keeps its
             // colour silently.
-            if (_progressElementRoundel.ProgressDrawable is LayerDrawable layerDrawable &&
+            if (_progressElementRoundel.ProgressDrawable?.Mutate() is LayerDrawable layerDrawable &&
                 layerDrawable.FindDrawableByLayerId(Resource.Id.LayerIndicatorElementRoundel) is RotateDrawable rotateDrawable &&
                 rotateDrawable.Drawable is GradientDrawable gradientDrawable)
             {

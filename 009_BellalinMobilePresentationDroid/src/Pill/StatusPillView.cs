@@ -109,7 +109,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Pill
             _imageStatusPillBackground.SetImageDrawable(null);
             _imageStatusPillBackground.SetImageResource(Resource.Drawable.background_card_status_indicator);
 
-            var background = _imageStatusPillBackground.Drawable;
+            var background = _imageStatusPillBackground.Drawable?.Mutate();
 
             // When the resource is not a shape drawable, no tint is applied and the drawable keeps
             // its own fill.
