@@ -143,8 +143,8 @@ namespace Bellalin.Mobile.Presentation.Droid.Popup
             return Task.Run(() =>
             {
                 AutoResetEvent complete = new AutoResetEvent(false);
-                // The completion handler runs only when a FragmentActivity is on top; otherwise
-                // the handler is never called and this wait never returns.
+                // The completion handler runs whether or not a FragmentActivity is on top, so
+                // this wait always returns.
                 _mainThreadComponent.RunOnMainThread(() => ShowProgressInternal(progressText, progressHeaderText, () => complete.Set()));
                 complete.WaitOne();
             });
@@ -172,6 +172,10 @@ namespace Bellalin.Mobile.Presentation.Droid.Popup
                 // Runs the add right away, so the popup is attached before the completion handler
                 // runs.
                 activity.SupportFragmentManager.ExecutePendingTransactions();
+                completionHandler?.Invoke();
+            }
+            else
+            {
                 completionHandler?.Invoke();
             }
         }
