@@ -58,8 +58,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Web
         {
             if (url.IsNotNullOrWhitespace())
             {
-	            // The handler is added on every call and never removed, so each further Launch
-	            // adds one more subscription to the same manager.
+	            // The handler is removed before it is added, so the manager holds one
+	            // subscription however many times Launch is called.
+	            _customTabs.CustomTabsServiceConnected -= CustomTabsServiceConnected;
 	            _customTabs.CustomTabsServiceConnected += CustomTabsServiceConnected;
                 // Stored in a field because the tab is launched later, from the connection
                 // callback, not from here.
