@@ -252,9 +252,9 @@ namespace Bellalin.Mobile.Services.Support.Http.Response
             bool allRequiredHeadersFound = false;
             if (requiredHeaders != null && requiredHeaders.Any())
             {
-                // Matching is case-sensitive on the header name. The count equality assumes the
+                // Matching is case-insensitive on the header name. The count equality assumes the
                 // required names are distinct and each appears once.
-                var httpHeaders = response.Headers.Where(header => requiredHeaders.Contains(header.Key)).ToList();
+                var httpHeaders = response.Headers.Where(header => requiredHeaders.Contains(header.Key, StringComparer.OrdinalIgnoreCase)).ToList();
                 if (httpHeaders.Count == requiredHeaders.Count)
                 {
                     // Headers are stored only when every required header is present. A partial
