@@ -297,7 +297,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx
         {
             base.OnDestroyView();
             
-            LifeTimeDisposables.Dispose();
+            LifeTimeDisposables.Clear();
             ViewModel.ViewWillBeCleanedUp();
         }
         
