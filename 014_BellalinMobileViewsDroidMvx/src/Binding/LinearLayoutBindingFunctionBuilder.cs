@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Acr.Collections;
 using Android.Content;
 using Android.Widget;
@@ -16,6 +17,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
     {
         private readonly IExpressionInspector _expressionInspector;
         private readonly ElementDetailsViewFactory _viewFactory;
+        private readonly ConditionalWeakTable<LinearLayout, Action> _subscriptions = new ConditionalWeakTable<LinearLayout, Action>();
 
         public LinearLayoutBindingFunctionBuilder(IExpressionInspector expressionInspector)
         {
@@ -59,6 +61,11 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
         {
             // Clears first so rebinding a new list rebuilds the layout from scratch instead of
             // appending to the old views.
+            if (_subscriptions.TryGetValue(linearLayout, out Action unsubscribe))
+            {
+                unsubscribe();
+                _subscriptions.Remove(linearLayout);
+            }
             linearLayout.RemoveAllViews();
             Context context = linearLayout.Context;
 
@@ -68,9 +75,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
                 linearLayout.AddView(elementView);
             }
 
-            // The handler is never removed, so a list that is replaced stays subscribed and keeps
-            // editing this layout.
-            elements.CollectionChanged += (sender, args) =>
+            // The handler is removed when this layout is bound again, so only the current list
+            // edits this layout.
+            System.Collections.Specialized.NotifyCollectionChangedEventHandler handler = (sender, args) =>
             {
                 switch (args.Action)
                 {
@@ -96,11 +103,20 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Binding
                         linearLayout.RemoveViewAt(args.OldStartingIndex);
                         linearLayout.AddView(replacementView, args.OldStartingIndex);
                         break;
-                    // Move and Reset throw, so clearing or reordering the list fails instead of
-                    // syncing.
+                    // Move and Reset rebuild every child from the list.
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+                        linearLayout.RemoveAllViews();
+                        for (int position = 0; position < elements.Count; position++)
+                        {
+                            linearLayout.AddView(CreateView(position, elements, context));
+                        }
+                        break;
                     default: throw new NotSupportedException($"Modification \"{args.Action}\" not supported.");
                 }
             };
+            elements.CollectionChanged += handler;
+            _subscriptions.Add(linearLayout, () => elements.CollectionChanged -= handler);
         }
 
         /// <summary>
