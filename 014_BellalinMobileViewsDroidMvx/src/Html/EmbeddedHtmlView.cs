@@ -64,7 +64,14 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Html
             if (!handled && url.ToLower().StartsWith(TelPrefix))
             {
                 Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-                _context.StartActivity(intent);
+                try
+                {
+                    _context.StartActivity(intent);
+                }
+                catch (ActivityNotFoundException)
+                {
+                    // No app on this device can handle the link
+                }
                 handled = true;
             }
 
