@@ -21,9 +21,9 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.NewBusiness
         private readonly Context _context;
 
         /// <summary>
-        /// The count is the number of offers alone, with no extra row added for the header.
+        /// The count is the number of offers, plus one row for the header when header data is given.
         /// </summary>
-        public override int ItemCount => _offers.Count;
+        public override int ItemCount => _offers.Count + (_headerDisplayData != null ? 1 : 0);
 
         public override int GetItemViewType(int position) => _headerDisplayData != null && position == 0 ? Header : Offer;
 
@@ -42,7 +42,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.NewBusiness
         {
             if (holder is DisplayDataOfferTemplateViewHolder offerTemplateViewHolder)
             {
-                offerTemplateViewHolder.BindViewHolder(_offers[position]);
+                offerTemplateViewHolder.BindViewHolder(_offers[_headerDisplayData != null ? position - 1 : position]);
             }
             else if (holder is DisplayDataOfferHeaderViewHolder offerHeaderViewHolder)
             {
