@@ -11,6 +11,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.NewBusiness
     public class NewBusinessOfferFragmentStateAdapter : FragmentStateAdapter
     {
         private IList<NewBusinessOfferTabViewModel> _tabViewModels;
+        private long _generation;
 
         public override int ItemCount => _tabViewModels.Count;
 
@@ -37,7 +38,12 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.NewBusiness
         public void UpdateDataSet(IList<NewBusinessOfferTabViewModel> tabViewModels)
         {
             _tabViewModels = tabViewModels;
+            _generation++;
             NotifyDataSetChanged();
         }
+
+        public override long GetItemId(int position) => (_generation << 32) + position;
+
+        public override bool ContainsItem(long itemId) => (itemId >> 32) == _generation && (itemId & 0xFFFFFFFFL) < _tabViewModels.Count;
     }
 }

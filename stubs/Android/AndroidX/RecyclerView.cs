@@ -403,6 +403,8 @@ namespace AndroidX.ViewPager2.Adapter
 
         public override long GetItemId(int position) => position;
 
+        public virtual bool ContainsItem(long itemId) => itemId >= 0 && itemId < ItemCount;
+
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var frame = new Android.Widget.FrameLayout(parent.Context) { Id = View.GenerateViewId() };
