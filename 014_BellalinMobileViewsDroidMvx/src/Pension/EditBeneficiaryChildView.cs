@@ -271,16 +271,16 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
                     break;
 
                 case Models.Pension.AddressVisibility.SearchVisible:
-                    // All address entry is hidden, lookup included. The postcode search field and
-                    // the manual link both disappear.
+                    // The manual fields are hidden. The postcode search field and the manual link
+                    // are shown.
                     UpdateAddressViewState(ViewStates.Gone);
                     _pickerAddresses.Visibility = ViewStates.Gone;
-                    _pickerCountry.Visibility = ViewStates.Gone;
-                    _postcodeLookupAction.Visibility = ViewStates.Gone;
+                    _pickerCountry.Visibility = ViewStates.Visible;
+                    _postcodeLookupAction.Visibility = ViewStates.Visible;
                     _labelSearchAddress.Visibility = ViewStates.Gone;
-                    _labelEnterManualAddress.Visibility = ViewStates.Gone;
-                    _labelPickerCountryHeader.Visibility = ViewStates.Gone;
-                    _labelTextInputPostcodeLookupHeader.Visibility = ViewStates.Gone;
+                    _labelEnterManualAddress.Visibility = ViewStates.Visible;
+                    _labelPickerCountryHeader.Visibility = ViewStates.Visible;
+                    _labelTextInputPostcodeLookupHeader.Visibility = ViewStates.Visible;
                     break;
 
                 case Models.Pension.AddressVisibility.ManualVisible:
