@@ -36,6 +36,10 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
         /// </summary>
         private readonly IList<ElementExpandableViewModel> _fundElements;
 
+        public FundInformationDialogFragment() : this(new List<ElementExpandableViewModel>())
+        {
+        }
+
         public FundInformationDialogFragment(IList<ElementExpandableViewModel> fundElements)
         {
             _fundElements = fundElements;

@@ -9,13 +9,18 @@ using Midlife.Core.ViewModels.Onboarding;
 namespace Midlife.Droid.Views.Onboarding
 {
     /// <summary>
-    /// A single onboarding page; its item is set only through Instantiate.
+    /// A single onboarding page; its item is set only through Instantiate, so a page that the
+    /// system recreates shows an empty item.
     /// </summary>
     public class CarouselItemView: Fragment
     {
         private readonly OnboardingCarouselItem _onboardingCarouselItem;
         
         public static CarouselItemView Instantiate(OnboardingCarouselItem viewModel) => new CarouselItemView(viewModel);
+
+        public CarouselItemView() : this(new OnboardingCarouselItem(null, null, null))
+        {
+        }
 
         private CarouselItemView(OnboardingCarouselItem onboardingCarouselItem)
         {
