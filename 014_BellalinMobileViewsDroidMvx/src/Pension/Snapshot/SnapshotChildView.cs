@@ -121,9 +121,8 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
         
         private void UpdateViewForStep(SnapshotStepType snapshotStepType)
         {
-            // Buttons stay unclickable from here until a colour animation ends. A step that starts
-            // no animation (first colouring, a step missing from the colour lookup, or Post, which
-            // swaps in no fragment) does not turn them back on here.
+            // Buttons stay unclickable from here until the colours are set on attach, or until a
+            // colour animation ends. Post, which swaps in no fragment, does not turn them back on.
             SetButtonInteractionEnabled(false);
             
             // Post swaps in no fragment, so no attach event follows and the colours and button
@@ -199,6 +198,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
     
                     _buttonBackground.Background = gradient;
                     _opaqueButtonBackground.SetBackgroundColor(backgroundColor);
+                    SetButtonInteractionEnabled(true);
                 }
 
                 else
@@ -212,7 +212,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
                             _previousBackgroundColor, backgroundColor, _previousFrameColor, frameColor));
                     
                     _animator.SetDuration(ColourAnimationDurationMilliseconds);
-                    // Only the end of the animation re-enables the buttons.
+                    // When animating, the end of the animation re-enables the buttons.
                     _animator.AnimationEnd += OnAnimationEnd;
                     _animator.Start();
                 }
@@ -221,6 +221,10 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
                 // from these colours.
                 _previousBackgroundColor = backgroundColor;
                 _previousFrameColor = frameColor;
+            }
+            else
+            {
+                SetButtonInteractionEnabled(true);
             }
         }
         
