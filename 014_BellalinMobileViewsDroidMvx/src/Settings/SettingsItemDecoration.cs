@@ -30,6 +30,10 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Settings
             // During removal animations GetChildAdapterPosition can be NO_POSITION (-1), which
             // would make the index lookup below fail.
             int position = parent.GetChildAdapterPosition(view);
+            if (position == RecyclerView.NoPosition)
+            {
+                return;
+            }
 
             // Set top margin for first item in list (the divider)
             if (position == 0)
