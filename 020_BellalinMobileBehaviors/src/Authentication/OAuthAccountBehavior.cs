@@ -64,8 +64,8 @@ namespace Bellalin.Mobile.Behaviors.Authentication
             var sanitisedUsername = username.Trim();
             _eventBusPublisher.PublishEvent(new LoginProcessStageChangedEvent(LoginProcessStage.LoggingIn));
             // The trimmed username is stored before the server call, so it persists even when
-            // login fails. A null return here (the update failed) makes user.DeviceId throw below.
-            var user = await StoreAppUserDetails(sanitisedUsername);
+            // login fails. If the update fails, the stored user is read back for its device id.
+            var user = await StoreAppUserDetails(sanitisedUsername) ?? await GetAppUserDetails();
             using (var cancellationTokenSource = _cancellationTokenSourceProvider.GetCancellationTokenSource(_serverConfig.Api.AuthenticationTimeoutSeconds))
             {
                 var authResult = await _oAuthLoginService.Login(sanitisedUsername, password, user.DeviceId, cancellationTokenSource.Token);
@@ -167,10 +167,10 @@ namespace Bellalin.Mobile.Behaviors.Authentication
 
         public async Task EnableBiometrics(string refreshToken)
         {
-            // The task is read through .Result, which blocks until the call completes. The
+            // The call is awaited until it completes. The
             // preference is recorded only if enabling returned no error.
-            var result = _oAuthLoginService.EnableBiometricLogin(refreshToken);
-            if (result.Result.Error == null)
+            var result = await _oAuthLoginService.EnableBiometricLogin(refreshToken);
+            if (result.Error == null)
             {
                 var decision = await _userDecisionsRepository.Get<UserDecisions>();
                 decision.BiometricsLoginPreference = BiometricsLoginPreference.Activate;
