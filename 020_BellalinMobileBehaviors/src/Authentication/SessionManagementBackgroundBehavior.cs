@@ -86,9 +86,8 @@ namespace Bellalin.Mobile.Behaviors.Authentication
                 }
                 else
                 {
-                    // This throws if the stored AppUser is null; only the customer is
-                    // null-checked.
-                    if (appUser.Username.IsNotNullOrWhitespace())
+                    // The stored AppUser may be null, so it is checked before its username.
+                    if (appUser != null && appUser.Username.IsNotNullOrWhitespace())
                     {
                         SessionExpiryAction();
                     }
