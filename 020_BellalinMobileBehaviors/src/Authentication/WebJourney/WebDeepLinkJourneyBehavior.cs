@@ -143,7 +143,7 @@ namespace Bellalin.Mobile.Behaviors.Authentication.WebJourney
             }
             try
             {
-                var visitorAppendedUrl = await AppendVisitorInfo(url);
+                var visitorAppendedUrl = await _analyticsTracker.GetUrlWithVisitorInfo(url);
                 return new Uri(visitorAppendedUrl);
             }
             catch (Exception ex) when (ex is ArgumentNullException || ex is UriFormatException)
