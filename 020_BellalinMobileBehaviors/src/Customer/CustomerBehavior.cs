@@ -103,12 +103,16 @@ namespace Bellalin.Mobile.Behaviors.Customer
 
             // Products are synced first and group accounts only after the product chain has
             // finished. Both chains start from the configured initial delay.
-            await SyncProductsWithExponentialRetry(GetPolicyNumbersToSync(), _serverConfig.Api.ExponentialRetryInitialMilliseconds, _retryCancellationTokenSource);
-            await SyncGroupAccountsWithExponentialRetry(GetGroupAccountsToSync(), _serverConfig.Api.ExponentialRetryInitialMilliseconds, _retryCancellationTokenSource);
-
-            // This is reached only if neither sync throws. An exception leaves the flag set, and
-            // later calls then return without syncing.
-            _isSyncing = false;
+            try
+            {
+                await SyncProductsWithExponentialRetry(GetPolicyNumbersToSync(), _serverConfig.Api.ExponentialRetryInitialMilliseconds, _retryCancellationTokenSource);
+                await SyncGroupAccountsWithExponentialRetry(GetGroupAccountsToSync(), _serverConfig.Api.ExponentialRetryInitialMilliseconds, _retryCancellationTokenSource);
+            }
+            finally
+            {
+                // The flag is cleared whether or not a sync throws, so later calls can sync again.
+                _isSyncing = false;
+            }
         }
 
         [ExcludeFromCodeCoverage]
