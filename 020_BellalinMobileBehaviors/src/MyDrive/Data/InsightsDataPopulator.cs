@@ -44,7 +44,7 @@ namespace Bellalin.Mobile.Behaviors.MyDrive.Data
 
             //get the monday that starts the previous week
             var startDay = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day)
-                .AddDays(-(int)currentDate.DayOfWeek - 6);
+                .AddDays(-(((int)currentDate.DayOfWeek + 6) % 7) - 7);
 
             var scoreSummariesForThisWeek = (await _scoreSummaryRepository.GetAll<ScoreSummary>())
                 .Where(_scoreSummaryQueryFactory.GetScoreSummariesByDate(new DateRange(startDay, customer.CurrentUtcDateTime))
