@@ -135,15 +135,15 @@ namespace Bellalin.Mobile.Behaviors.MyDrive.Prerequisites
             {
                 nextPrerequisite = MyDrivePrerequisite.ActivityRecognition;
             }
-            else if (missingPermissions.Contains(MyDrivePermission.NotificationForeground) && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation))
+            else if (missingPermissions.Contains(MyDrivePermission.NotificationForeground) && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation || currentPrerequisite == MyDrivePrerequisite.ActivityRecognition))
             {
                 nextPrerequisite = MyDrivePrerequisite.NotificationForeground;
             }
-            else if (missingPermissions.Contains(MyDrivePermission.NotificationBackground) && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation || currentPrerequisite == MyDrivePrerequisite.NotificationForeground))
+            else if (missingPermissions.Contains(MyDrivePermission.NotificationBackground) && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation || currentPrerequisite == MyDrivePrerequisite.ActivityRecognition || currentPrerequisite == MyDrivePrerequisite.NotificationForeground))
             {
                 nextPrerequisite = MyDrivePrerequisite.NotificationBackground;
             }
-            else if (_batteryOptimizationComponent.IsOptimized() && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation || currentPrerequisite == MyDrivePrerequisite.ActivityRecognition))
+            else if (_batteryOptimizationComponent.IsOptimized() && (currentPrerequisite == MyDrivePrerequisite.ForegroundLocation || currentPrerequisite == MyDrivePrerequisite.BackgroundLocation || currentPrerequisite == MyDrivePrerequisite.ActivityRecognition || currentPrerequisite == MyDrivePrerequisite.NotificationForeground || currentPrerequisite == MyDrivePrerequisite.NotificationBackground))
             {
                 nextPrerequisite = MyDrivePrerequisite.BatteryOptimization;
             }
