@@ -129,7 +129,7 @@ namespace Bellalin.Mobile.Behaviors.NewBusiness
                     HasSufficientQuoteData(q) &&
                     !q.HasQuoteExpired &&
                     ConvertPolicyStartToDateTime(q) >= currentDateTime.Date)
-                .OrderBy(q => q.PolicyStartDate)
+                .OrderBy(q => ConvertPolicyStartToDateTime(q))
                 .Take(2));
 
             var orderedPrioritySortableHomeQuotes = new List<HomeNewBusinessQuote>(quotes.Quotes
@@ -138,7 +138,7 @@ namespace Bellalin.Mobile.Behaviors.NewBusiness
                     HasSufficientQuoteData(q) &&
                     !q.HasQuoteExpired &&
                     ConvertPolicyStartToDateTime(q) >= currentDateTime.Date)
-                .OrderBy(q => q.PolicyStartDate)
+                .OrderBy(q => ConvertPolicyStartToDateTime(q))
                 .Take(2));
 
             var orderedPriorityDistinctQuotes = new List<QuoteDetail>();
