@@ -159,6 +159,7 @@ namespace Bellalin.Mobile.Behaviors.Pensions
         private async Task CompileSnapshotList(Customer customer)
         {
             var pensionProducts = GetPensionsEligibleForSnapshot(customer);
+            _snapshotEligiblePolicies.PoliciesEligibleForSnapshot.Clear();
 
             foreach (var pension in pensionProducts)
             {
