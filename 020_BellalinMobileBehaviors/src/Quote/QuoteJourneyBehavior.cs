@@ -19,8 +19,9 @@ namespace Bellalin.Mobile.Behaviors.Quote
 {
     /// <summary>
     /// Drives a single quote journey whose state is held in the latest report pushed by the
-    /// service; every operation reads only the first journey product and does nothing until a
-    /// report with at least one product has arrived.
+    /// service; starting and rediscovering contact the service at once, and every other operation
+    /// reads only the first journey product and does nothing until a report with at least one
+    /// product has arrived.
     /// </summary>
     public class QuoteJourneyBehavior : IQuoteJourneyBehavior, IQuoteJourneyRemoteUpdateListener
     {
@@ -114,9 +115,7 @@ namespace Bellalin.Mobile.Behaviors.Quote
             Throw.IfNull(context, nameof(context));
             Throw.IfNullOrEmpty(context.ProductCode, nameof(context.ProductCode));
 
-            // Starting needs a report to already exist, so a call made before any report has
-            // arrived returns without contacting the service.
-            if (HasValidReport())
+            // Starting needs no existing report; the first report arrives through the listener.
             {
                 using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
                 {
@@ -135,7 +134,6 @@ namespace Bellalin.Mobile.Behaviors.Quote
         {
             Throw.IfNullOrEmpty(journeyId, nameof(journeyId));
 
-            if (HasValidReport())
             {
                 using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
                 {
@@ -235,7 +233,10 @@ namespace Bellalin.Mobile.Behaviors.Quote
         {
             JourneyReport = journeyReport;
 
-            OnJourneyUpdated();
+            if (HasValidReport())
+            {
+                OnJourneyUpdated();
+            }
             return Task.CompletedTask;
         }
 
