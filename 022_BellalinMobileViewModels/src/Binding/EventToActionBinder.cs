@@ -44,9 +44,8 @@ namespace Bellalin.Mobile.ViewModels.Binding
                 throw new ArgumentException($"{_source.GetType()} does not define an event called {_eventName}");
             }
 
-            // Throws when the action has no target, as with a static method, so such actions fail
-            // inside Bind.
-            Logger.Log($"Binding event {_eventName} from {_source.GetType().Name} to {_action.Method.Name} " + $"on {_action.Target.GetType()}");
+            // The target type is left empty when the action has no target, as with a static method.
+            Logger.Log($"Binding event {_eventName} from {_source.GetType().Name} to {_action.Method.Name} " + $"on {_action.Target?.GetType()}");
 
             _eventSubscription = WeakEventSubscription.Create(_source, _eventName, OnEvent);
             IsBound = true;
