@@ -53,9 +53,8 @@ namespace Bellalin.Mobile.ViewModels.Binding
             if (!_sourcePropertyInfo.DeclaringType.IsAssignableFrom(typeof(TSource)))
                 throw new ArgumentException($"Provided source property info does not relate to {typeof(TSource)}");
 
-            // Target is null for a static callback, so logging a static method here throws a
-            // NullReferenceException.
-            Logger.Log("Binding property " + _sourcePropertyInfo.Name + " from " + _source.GetType().Name + " to " + _destinationAction.Method.Name + " on " + _destinationAction.Target.GetType().Name);
+            // Target is null for a static callback, so the method's declaring type is logged instead.
+            Logger.Log("Binding property " + _sourcePropertyInfo.Name + " from " + _source.GetType().Name + " to " + _destinationAction.Method.Name + " on " + (_destinationAction.Target?.GetType() ?? _destinationAction.Method.DeclaringType)?.Name);
 
             // A source with no PropertyChanged event still gets one initial push. Later changes
             // are not seen.
@@ -97,9 +96,8 @@ namespace Bellalin.Mobile.ViewModels.Binding
 
         private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
         {
-            // An empty property name means that all properties changed. A null name does not match
-            // here and is ignored.
-            if (args.PropertyName == _sourcePropertyInfo.Name || args.PropertyName == string.Empty)
+            // A null or empty property name means that all properties changed.
+            if (args.PropertyName == _sourcePropertyInfo.Name || string.IsNullOrEmpty(args.PropertyName))
             {
                 _destinationAction((TDataType)_sourcePropertyInfo.GetValue(_source));
             }
