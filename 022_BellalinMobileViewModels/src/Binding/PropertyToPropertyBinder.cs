@@ -101,9 +101,8 @@ namespace Bellalin.Mobile.ViewModels.Binding
 
         private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
         {
-            // An empty property name means a full refresh, and the value is copied again. A null
-            // name is ignored.
-            if (args.PropertyName == _sourcePropertyInfo.Name || args.PropertyName == string.Empty)
+            // A null or empty property name means a full refresh, and the value is copied again.
+            if (args.PropertyName == _sourcePropertyInfo.Name || string.IsNullOrEmpty(args.PropertyName))
             {
                 SetDestinationFromSource();
             }
