@@ -159,9 +159,13 @@ namespace Bellalin.Mobile.ViewModels.Binding
         protected void InvokeOnEventMethod(object sender, object eventArgs)
         {
             // The method is invoked only while the target is alive, so the source's invocation
-            // list does not keep the target alive. For a static method the Target is null and
-            // TryGetTarget fails, so the callback never runs.
-            if (_targetReference.TryGetTarget(out object target))
+            // list does not keep the target alive. A static method has no target and is always
+            // invoked.
+            if (_onEventMethodInfo.IsStatic)
+            {
+                _onEventMethodInfo.Invoke(null, new[] { sender, eventArgs });
+            }
+            else if (_targetReference.TryGetTarget(out object target))
             {
                 _onEventMethodInfo.Invoke(target, new[] { sender, eventArgs });
             }
