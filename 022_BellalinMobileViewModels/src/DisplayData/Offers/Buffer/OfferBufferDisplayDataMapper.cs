@@ -228,7 +228,12 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Offers.Buffer
 					{
 						Description = sectionItem.Description
 					};
-				// Bullet and CoverOption items fall through here and produce a null row.
+				case BufferSectionItemType.Bullet:
+					return new BufferBulletDisplayData
+					{
+						Description = sectionItem.Description
+					};
+				// CoverOption items fall through here and produce a null row.
 				default:
 					return null;
 			}
