@@ -23,11 +23,11 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
             // needs it.
             var customerMessageDisplaySectionFactory = _lazyResolver.Resolve<IDisplaySectionFactory>(nameof(CustomerMessageHighestPrioritySectionFactory));
             var customerMessagesSection = await customerMessageDisplaySectionFactory.CreateSection();
-            var newMessageSection = customerMessagesSection.Single(section => section.SectionType == DisplayDataSectionType.Messages);
+            var newMessageSection = customerMessagesSection?.SingleOrDefault(section => section != null && section.SectionType == DisplayDataSectionType.Messages);
 
             var displayDataSections = sectionCollection.Sections;
 
-            if (customerMessagesSection != null)
+            if (newMessageSection != null)
             {
                 var messagesSection = displayDataSections.FirstOrDefault(s => s.SectionType == DisplayDataSectionType.Messages);
 
