@@ -43,13 +43,15 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
 
                 // Only the carousel item is placed in the section; any other offer data is left
                 // out.
-                section = new DisplayDataSection(
-                    DisplayDataSectionType.Offers,
-                    new List<BaseDisplayData> { offerCarousel },
-                    new DisplayDataPriority { Tier = 900 });
+                if (offerCarousel != null)
+                    section = new DisplayDataSection(
+                        DisplayDataSectionType.Offers,
+                        new List<BaseDisplayData> { offerCarousel },
+                        new DisplayDataPriority { Tier = 900 });
             }
 
-            // Both entries are null when there are no offers; callers must skip them.
+            // Both entries are null when there are no offers, and the offers entry is null when no
+            // carousel item is present; callers must skip them.
             return new List<DisplayDataSection>
             {
                 headerSection,
