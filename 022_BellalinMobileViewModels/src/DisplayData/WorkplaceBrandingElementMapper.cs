@@ -42,7 +42,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData
             var customer = _customerRepository.Get<Customer>().GetAwaiter().GetResult();
             // The service name is matched case-insensitively against "workplace", skipping null
             // names; only the first match is used.
-            var service = customer.ValueAddedServices.FirstOrDefault(x => x.Name != null && x.Name.ToLower().Equals("workplace"));
+            var service = customer?.ValueAddedServices.FirstOrDefault(x => x.Name != null && x.Name.ToLower().Equals("workplace"));
 
             return service?.EmployerCode;
         }
