@@ -40,13 +40,14 @@ namespace Bellalin.Mobile.ViewModels.Mvx.Dynamic
             if (_lazyResolver.TryResolve(out var operation, _context.ElementOperationName))
             {
                 operation.ContainingViewModel = this;
-                // Merges extra navigation data into this screen's data; a key present in both
-                // makes ToDictionary throw.
+                // Merges extra navigation data into this screen's data; for a key present in both,
+                // the context's value wins.
                 if (_context.NavigationData?.Any() == true)
                 {
                     NavigationData = NavigationData
                         .Concat(_context.NavigationData)
-                        .ToDictionary(x => x.Key, x => x.Value);
+                        .GroupBy(x => x.Key)
+                        .ToDictionary(g => g.Key, g => g.Last().Value);
                 }
             }
 
