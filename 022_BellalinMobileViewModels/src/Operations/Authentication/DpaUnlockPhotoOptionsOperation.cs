@@ -124,8 +124,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
                     // A missing preference result is treated as not showing the prompt.
                     if (getMfaPreferenceResult.ResultData != null)
                     {
-                        // The prompt flag is true for any preference other than Off.
-                        showMfaActivationPromptOnSuccess = getMfaPreferenceResult.ResultData.Preference != MfaPreference.Off;
+                        // The prompt flag is true only when the preference is Off.
+                        showMfaActivationPromptOnSuccess = getMfaPreferenceResult.ResultData.Preference == MfaPreference.Off;
                     }
                 }
 
