@@ -261,9 +261,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
                 DateTime dob;
 
-                // The parse result is ignored; if the text does not match the short date format,
-                // dob is the default date passed on to registration.
-                DateTimeValueConverter.TryConvertToDate(_dateOfBirth, DateTimeValueConverterStrings.ShortDateFormatString, out dob);
+                // If the text does not match the short date format, Continue stops here and no
+                // registration request is sent.
+                if (!DateTimeValueConverter.TryConvertToDate(_dateOfBirth, DateTimeValueConverterStrings.ShortDateFormatString, out dob))
+                {
+                    return;
+                }
 
                 RegisterUserResult result = await _userRegistrationBehavior.RegisterUser(_operationModel.FastTrackCode, _email, Password, dob, _checkBoxViewModel.CheckBoxState);
 

@@ -259,10 +259,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Authentication
 
     private async Task RegistrationContinueAction(string args)
     {
-      // The typed text is parsed only when Continue runs, using the short date format. The return
-      // value is ignored, so if parsing fails, DateOfBirth keeps its earlier value. That may be
-      // default(DateTime) or a date parsed on a previous tap.
-      _dateOfBirth.TryConvertToDate(DateTimeValueConverterStrings.ShortDateFormatString, ref _parsedDateOfBirth);
+      // The typed text is parsed only when Continue runs, using the short date format. If parsing
+      // fails, Continue stops here and no guest-user call is made.
+      if(!_dateOfBirth.TryConvertToDate(DateTimeValueConverterStrings.ShortDateFormatString, ref _parsedDateOfBirth))
+      {
+        return;
+      }
 
       // The continue callback is awaited before any guest-user call is made, so it finishes first.
       // The null-conditional operators mean a missing model or callback is skipped rather than
