@@ -195,7 +195,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
             elements.Add(new ElementPickerViewModel(
                 ctaText + " APIs",
                 _apiMap.Except(currentApiList).ToList(),
-                (context, selection) =>  UpdateStandaloneMix(ctaText, selection).GetAwaiter().GetResult()));
+                async (context, selection) => await UpdateStandaloneMix(ctaText, selection)));
 
             // ctaText doubles as the list selector: "Enable" picks the enabled list and any other
             // value picks the disabled list.
@@ -258,11 +258,11 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
             }
         }
 
-        private void ClearCurrentApiList(string context)
+        private async void ClearCurrentApiList(string context)
         {
-            // The update is not awaited, so the rebuild below can read the configuration before
-            // the clear has finished.
-            _configurationChangeBehavior.UpdateConfiguration<DeveloperFeaturesConfiguration>(devFeaturesConfig =>
+            // The update is awaited, so the rebuild below reads the configuration after the clear
+            // has finished.
+            await _configurationChangeBehavior.UpdateConfiguration<DeveloperFeaturesConfiguration>(devFeaturesConfig =>
             {
                 if (context == EnableActionName)
                 {
@@ -280,9 +280,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
         /// <summary>
         /// Clearing both lists restores the default, where every API uses Standalone.
         /// </summary>
-        private void SetDefaultStandaloneBehaviour()
+        private async void SetDefaultStandaloneBehaviour()
         {
-            _configurationChangeBehavior.UpdateConfiguration<DeveloperFeaturesConfiguration>(devFeaturesConfig =>
+            await _configurationChangeBehavior.UpdateConfiguration<DeveloperFeaturesConfiguration>(devFeaturesConfig =>
             {
                 devFeaturesConfig.StandaloneEnabledPaths.Clear();
                 devFeaturesConfig.StandaloneDisabledPaths.Clear();
