@@ -313,7 +313,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
                 NavigationData = new Dictionary<string, string>
                 {
                     {DeveloperModeStrings.ApiNameContextKey, _apiName},
-                    {DeveloperModeStrings.ResponseSubFolderContextKey, context}
+                    {DeveloperModeStrings.ResponseSubFolderContextKey, _subFolderName.IsNotNullOrEmpty() ? $"{_subFolderName}{Path.DirectorySeparatorChar}{context}" : context}
                 }
             }.EncodeIntoDictionary());
 
