@@ -147,8 +147,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Documents
                     using (var tokenSource = _tokenSourceProvider.GetCancellationTokenSource(_serverConfiguration.Api.DefaultTimeoutSeconds))
                     {
                         HttpResponseMessage response = await _httpConnection.ExecuteRequestAsync(request, tokenSource.Token);
-                        // The HTTP status is not checked, so an error response body is stored as
-                        // document bytes.
+                        // A non-success HTTP status throws here and ends in the failure alert.
+                        response.EnsureSuccessStatusCode();
                         DocumentData = await response.Content.ReadAsByteArrayAsync();
                     }
                 }
