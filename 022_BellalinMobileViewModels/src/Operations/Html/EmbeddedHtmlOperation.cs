@@ -92,8 +92,8 @@ namespace Bellalin.Mobile.ViewModels.Operations.Html
         private void ComposeEmail(string url)
         {
             // Replace is case-sensitive, so a "MAILTO:" link keeps its prefix in the address. Any
-            // "?subject=" part is also left in the address unchanged.
-            string emailAddress = url.Replace(MailToPrefix, string.Empty);
+            // "?subject=" part is dropped from the address.
+            string emailAddress = url.Replace(MailToPrefix, string.Empty).Split('?')[0];
             Email email = new Email.Builder(new[] { emailAddress }).Build();
 
             _emailComposer.ComposeEmail(email);
