@@ -237,7 +237,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
             // value, and at least one payment.
             if ((_pensionProduct.FundValue.IsNonZeroValue() ||
                  _pensionProduct.AccumulationFundValue > 0) &&
-                _pensionProduct.Payments.Any())
+                _pensionProduct.Payments.IsNotNullOrEmpty())
             {
                 elements.Add(new ElementDividerViewModel());
 
@@ -332,7 +332,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
 
             if ((_pensionProduct.FundValue.IsNonZeroValue() ||
                 _pensionProduct.AccumulationFundValue > 0) &&
-                _pensionProduct.Payments.Any())
+                _pensionProduct.Payments.IsNotNullOrEmpty())
             {
                 elements.Add(new ElementDividerViewModel());
 
