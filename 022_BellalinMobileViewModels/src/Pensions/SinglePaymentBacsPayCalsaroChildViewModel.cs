@@ -133,10 +133,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
                 session.UniqueAccountReference, CreateCopyAction(session.UniqueAccountReference), null, ViewModels.Resources.CommonStrings.Copy);
             AccountNumberViewModel = new ElementTitleValueWithActionViewModel(
                 SinglePaymentInAppCommonStrings.AccountNumberTitle,
-                session.AccountNumber, CreateCopyAction(session.AccountNumber), null, ViewModels.Resources.CommonStrings.Copy);
+                session.AccountNumber, CreateCopyAction(session.AccountNumber?.Replace("-", string.Empty)), null, ViewModels.Resources.CommonStrings.Copy);
             SortCodeViewModel = new ElementTitleValueWithActionViewModel(
                 SinglePaymentInAppCommonStrings.SortCodeTitle,
-                session.SortCode, CreateCopyAction(session.SortCode), null, ViewModels.Resources.CommonStrings.Copy);
+                session.SortCode, CreateCopyAction(session.SortCode?.Replace("-", string.Empty)), null, ViewModels.Resources.CommonStrings.Copy);
             DoneViewModel = new ElementActionViewModel(doneCommand,
                 Presentation.Details.ViewModels.CallToActionStyleType.Main, ViewModels.Resources.CommonStrings.Done);
             NeedHelpViewModel = new ElementActionViewModel(needHelpCommand,
@@ -156,10 +156,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
         private Task PerformCopy(string text)
         {
-            // Removes every dash before copying, so a sort code shown as "12-34-56" is copied as
-            // "123456". The same stripping applies to the reference and account number, so a dash
-            // inside either of them is lost from the copied text while the screen still shows it.
-            _clipboardComponent.CopyToClipboard(text.Replace("-", string.Empty));
+            // Dashes are removed from the account number and sort code before they reach here, so
+            // a sort code shown as "12-34-56" is copied as "123456". The reference is copied
+            // exactly as shown.
+            _clipboardComponent.CopyToClipboard(text);
 
             var notification = new TransientNotificationViewModel(SinglePaymentInAppCommonStrings.CopiedToClipboardConfirmation);
 

@@ -135,10 +135,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             paymentResponse.UniqueAccountReference, CreateCopyAction(paymentResponse.UniqueAccountReference), null, CommonStrings.Copy),
           new ElementDividerViewModel(ElementMargins.MakeLeftRight().External().AndTopBottom().None()),
           new ElementTitleValueWithActionViewModel(
-            SinglePaymentInAppCommonStrings.AccountNumberTitle, paymentResponse.AccountNumber, CreateCopyAction(paymentResponse.AccountNumber), null, CommonStrings.Copy),                        
+            SinglePaymentInAppCommonStrings.AccountNumberTitle, paymentResponse.AccountNumber, CreateCopyAction(paymentResponse.AccountNumber?.Replace("-", string.Empty)), null, CommonStrings.Copy),                        
           new ElementDividerViewModel(ElementMargins.MakeLeftRight().External().AndTopBottom().None()),
           new ElementTitleValueWithActionViewModel(
-            SinglePaymentInAppCommonStrings.SortCodeTitle, paymentResponse.SortCode, CreateCopyAction(paymentResponse.SortCode), null, CommonStrings.Copy),
+            SinglePaymentInAppCommonStrings.SortCodeTitle, paymentResponse.SortCode, CreateCopyAction(paymentResponse.SortCode?.Replace("-", string.Empty)), null, CommonStrings.Copy),
           new ElementDividerViewModel(ElementMargins.MakeAll().None().AndBottom().Internal())
         },
         NeutralAction = new Tuple<string, IAsyncCommand>(CommonStrings.Ok, null)
@@ -161,9 +161,10 @@ namespace Bellalin.Mobile.ViewModels.Pensions
 
     private Task PerformCopy(string text)
     {
-      // Hyphens are removed before copying, so a sort code shown as "12-34-56" is copied as
-      // "123456" and pastes straight into a banking app.
-      _clipboardComponent.CopyToClipboard(text.Replace("-", string.Empty));
+      // Hyphens are removed from the account number and sort code before they reach here, so a
+      // sort code shown as "12-34-56" is copied as "123456" and pastes straight into a banking
+      // app. The payment reference is copied exactly as shown.
+      _clipboardComponent.CopyToClipboard(text);
 
       // A short notification is the only feedback the customer gets that the copy happened.
       var viewModel = new TransientNotificationViewModel(SinglePaymentInAppCommonStrings.CopiedToClipboardConfirmation,

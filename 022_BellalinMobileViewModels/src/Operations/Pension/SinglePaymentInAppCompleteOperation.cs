@@ -147,7 +147,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     sessionModel.AccountNumber,
                     action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
-                        new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber))),
+                        new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber.Replace("-", string.Empty)))),
                     elementMargins: ElementMargins.MakeAll().External().AndTop().Internal(),
                     actionLabel: CommonStrings.Copy),
                 new ElementDividerViewModel(ElementMargins.MakeAll().None().AndLeft().External()),
@@ -156,7 +156,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                     sessionModel.SortCode,
                     action: new System.Tuple<ImageData, IAsyncCommand>(
                         copyImageData,
-                        new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode))),
+                        new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode.Replace("-", string.Empty)))),
                     elementMargins: ElementMargins.MakeAll().External().AndTop().Internal(),
                     actionLabel: CommonStrings.Copy),
                 new ElementDividerViewModel(new ElementMargins(ElementMargin.External, ElementMargin.None, ElementMargin.None, ElementMargin.None)),
@@ -177,10 +177,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
         /// </summary>
         private Task PerformCopy(string text)
         {
-            // Hyphens are stripped from every copied value, so a sort code shown as 12-34-56 lands
-            // on the clipboard as 123456. The same stripping applies to the beneficiary name and
-            // the payment reference, so any hyphen in those is lost too.
-            _clipboardComponent.CopyToClipboard(text.Replace("-", string.Empty));
+            // Hyphens are stripped from the sort code and account number before they reach here,
+            // so a sort code shown as 12-34-56 lands on the clipboard as 123456. The beneficiary
+            // name and the payment reference are copied exactly as shown.
+            _clipboardComponent.CopyToClipboard(text);
             _transientNotificationPresenter.Present(new TransientNotificationViewModel(_commonResources.CopiedToClipboardConfirmation, TransientNotificationDuration.Long));
             return Task.CompletedTask;
         }

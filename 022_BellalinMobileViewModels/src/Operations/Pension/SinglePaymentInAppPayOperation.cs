@@ -130,10 +130,10 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
                 new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.UniqueAccountReference))), actionLabel: CommonStrings.Copy);
             InnerDividerThreeViewModel = new ElementDividerViewModel();
             AccountNumberViewModel = new ElementTitleValueWithActionViewModel(_commonResources.AccountNumberTitle, sessionModel.AccountNumber,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber))), actionLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.AccountNumber.Replace("-", string.Empty)))), actionLabel: CommonStrings.Copy);
             InnerDividerFourViewModel = new ElementDividerViewModel();
             SortCodeViewModel = new ElementTitleValueWithActionViewModel(_commonResources.SortCodeTitle, sessionModel.SortCode,
-                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode))), actionLabel: CommonStrings.Copy);
+                new Tuple<ImageData, IAsyncCommand>(copyIcon, new NonMvvmCrossAsyncCommand(() => PerformCopy(sessionModel.SortCode.Replace("-", string.Empty)))), actionLabel: CommonStrings.Copy);
             BottomDividerViewModel = new ElementDividerViewModel();
             DisclaimerViewModel = new ElementTextViewModel(_resources.PaymentTimeDisclaimer, ElementTextStyle.SmallText);
             // The done and help commands come from the caller's model and are passed through
@@ -149,11 +149,12 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
         /// </summary>
         private Task PerformCopy(string text)
         {
-            // Dashes are stripped so that values shown in grouped form paste as plain digits into
-            // banking apps, for example a sort code shown as "12-34-56" is copied as "123456". The
-            // value is displayed with its dashes; only the clipboard copy loses them. A null value
-            // would throw here, so each copied session field must be set.
-            _clipboardComponent.CopyToClipboard(text.Replace("-", string.Empty));
+            // Dashes are stripped from the account number and sort code before they reach here, so
+            // they paste as plain digits into banking apps, for example a sort code shown as
+            // "12-34-56" is copied as "123456". The account name and payment reference are copied
+            // exactly as shown. A null account number or sort code would throw, so each copied
+            // session field must be set.
+            _clipboardComponent.CopyToClipboard(text);
             _transientNotificationPresenter.Present(new TransientNotificationViewModel(_commonResources.CopiedToClipboardConfirmation));
             return Task.CompletedTask;
         }
