@@ -83,6 +83,9 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
 			var customer = await _customerRepository.Get<Models.Customer.Customer>();
 
 			PensionProduct = customer.GetProduct(policyNumber) as PensionProduct;
+			LastTwelveMonths = null;
+			LastTwelveMonthsFundValue = decimal.Zero;
+			PensionFundMonthlyLoaded = false;
 
 			if(PensionProduct?.FundValue != null)
 			{
