@@ -91,6 +91,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
             false,
 	        InputMaskType.Username,
 	        true);
+            Username = context.DiscoveredUsername;
 
             _dateInputViewModel = new ElementDateInputViewModel(
                 null,
@@ -182,6 +183,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
             UpdateDisplayUsername(string.Empty);
 
             _dateInputViewModel.Clear();
+            DateOfBirth = null;
             UpdateContinueAction();
         }
 
