@@ -574,8 +574,8 @@ namespace Bellalin.Mobile.ViewModels.Pensions
             // any error straight away when the country changes.
             PostcodeInputViewModel.IsEmptyStringValid = !IsUnitedKingdom;
             PostcodeInputViewModel.ForceValidationUpdate?.Invoke();
-            // Outside the United Kingdom the address area is hidden.
-            AddressVisibility = IsUnitedKingdom ? AddressVisibility.SearchedInputState : AddressVisibility.Hidden;
+            // The address fields are shown in every country, so the required address can be entered.
+            AddressVisibility = AddressVisibility.SearchedInputState;
             ValidateProgression();
         }
 
