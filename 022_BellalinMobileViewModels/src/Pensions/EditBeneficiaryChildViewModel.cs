@@ -605,13 +605,12 @@ namespace Bellalin.Mobile.ViewModels.Pensions
         }
 
         /// <summary>
-        /// If parsing fails, TryParseExact leaves newDate as DateTime.MinValue, and that value is
-        /// stored rather than null. CalculateAge then treats it as a real date.
+        /// If parsing fails, null is stored, so CalculateAge gives no age.
         /// </summary>
         private void OnDateOfBirthInput(string dataContext, string text)
         {
-            DateTime.TryParseExact(text, DateTimeValueConverterStrings.ShortDateFormatString, null, System.Globalization.DateTimeStyles.None, out DateTime newDate);
-            DateOfBirth = newDate;
+            var parsed = DateTime.TryParseExact(text, DateTimeValueConverterStrings.ShortDateFormatString, null, System.Globalization.DateTimeStyles.None, out DateTime newDate);
+            DateOfBirth = parsed ? newDate : (DateTime?)null;
         }
 
         /// <summary>
