@@ -291,7 +291,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.SinglePayment
         /// </summary>
         public bool ValidateSalary(string input, ref string errorMessage)
         {
-            var isValid = _viewModel.ShowMoreAboutYou && input.IsNotNullOrEmpty();
+            var isValid = _viewModel.ShowMoreAboutYou && input.IsNotNullOrEmpty() && decimal.TryParse(input, out _);
 
             if (decimal.TryParse(input, out var parsedSalary))
             {
