@@ -45,7 +45,7 @@ namespace Bellalin.Mobile.ViewModels.Support.ConfirmationDialer
         {
             // A false result from DialNumber is reported as Canceled. Callers therefore cannot
             // tell a dial that failed from one the user declined.
-            var dialResult = _phoneDialer.DialNumber(dialerCallModel.PhoneNumber) ? ConfirmationDialerResult.Attempted : ConfirmationDialerResult.Canceled;
+            var dialResult = _phoneDialer.DialNumber(dialerCallModel.PhoneNumber) ? ConfirmationDialerResult.Success : ConfirmationDialerResult.Canceled;
 
             // CallResultCommand is optional; without it, the outcome is simply dropped.
             if(dialerCallModel.CallResultCommand != null)

@@ -4,8 +4,7 @@ namespace Bellalin.Mobile.ViewModels.Support.ConfirmationDialer
     {
         Failed,
         Canceled,
-        Success,
-        Attempted = Success,
+        Success
     }
 
     /// <summary>
