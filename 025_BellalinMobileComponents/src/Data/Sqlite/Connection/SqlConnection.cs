@@ -20,10 +20,10 @@ namespace Bellalin.Mobile.Components.Data.Sqlite.Connection
         }
 
         /// <summary>
-        /// True only when the library reports a non-zero result, so an existing table gives false.
+        /// True only when the library reports the table as newly created, so an existing table gives false.
         /// </summary>
         public bool CreateTable<TModel>() where TModel : new() =>
-            _connection.CreateTable<TModel>() > 0;
+            _connection.CreateTable<TModel>() == CreateTableResult.Created;
 
         public int CreateIndex(string tableName, string[] columnNames) =>
             _connection.CreateIndex(tableName, columnNames);
