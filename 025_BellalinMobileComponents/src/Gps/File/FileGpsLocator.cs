@@ -52,10 +52,10 @@ namespace Bellalin.Mobile.Components.Gps.File
                 Location location = null;
                 if (PointsFileExists)
                 {
-                    var pointsFromXml = _fileLocator.GetPointsFromXml(PointsFileName);
+                    var pointsFromXml = ReadPointsFromXml();
                     // The last point in time order stands for the current position; an empty or
                     // unparsable file yields null.
-                    location = pointsFromXml.LastOrDefault();
+                    location = pointsFromXml?.LastOrDefault();
                 }
                 else if (PointsJsonExists)
                 {
@@ -78,7 +78,7 @@ namespace Bellalin.Mobile.Components.Gps.File
                 Queue<Location> locations = null;
                 if (PointsFileExists)
                 {
-                    locations = _fileLocator.GetPointsFromXml(PointsFileName);
+                    locations = ReadPointsFromXml();
                 }
                 else if (PointsJsonExists)
                 {
@@ -99,6 +99,19 @@ namespace Bellalin.Mobile.Components.Gps.File
         }
 
         public void Stop() => _timer.Stop();
+
+        private Queue<Location> ReadPointsFromXml()
+        {
+            try
+            {
+                return _fileLocator.GetPointsFromXml(PointsFileName);
+            }
+            catch (System.Exception e)
+            {
+                Logger.Log($"Could not read points: {e.Message}");
+                return null;
+            }
+        }
 
         private void DispatchLocation()
         {
