@@ -82,7 +82,7 @@ namespace Bellalin.Mobile.Components.Gps.File
                             s => new DateTime(long.Parse(s));
 
                         // For the unlikely chance that the points are not already ordered by time, re-ordered them here.
-                        locations = new Queue<Location>(pointsFile.OrderBy(s => s.Time).Select(p =>
+                        locations = new Queue<Location>(pointsFile.OrderBy(s => dateTimeParseAction(s.Time)).Select(p =>
                             new Location(
                                 dateTimeParseAction(p.Time),
                                 p.Latitude,
