@@ -35,9 +35,10 @@ namespace Bellalin.Mobile.Components.SignalR.Standalone
                 var success = processor.ProcessMethodInvocation(Action, method, args);
                 if (success)
                 {
-                    // Success is reported as boxed true, so this cast only works when T is bool or
-                    // object; any other T throws InvalidCastException.
-                    result = (T) (object) true;
+                    // Success is reported as boxed true when T can hold a bool;
+                    // any other T keeps default(T).
+                    if (typeof(T).IsAssignableFrom(typeof(bool)))
+                        result = (T) (object) true;
                     break;
                 }
             }
