@@ -536,18 +536,18 @@ namespace Bellalin.Mobile.Services.Authentication.Login
         /// </summary>
         private bool IsBiometricsAvailable => _secureStorage.IsUserPresenceStorageAvailable && _secureStorage.IsUserPresenceStorageOperational;
 
-        private Task<string> LoadTrustToken()
+        private async Task<string> LoadTrustToken()
         {
             try
             {
                 // The trust token lives in software-level storage, not behind biometrics, so
                 // loading it never prompts the user.
-                return _secureStorage.Get<string>(TrustTokenItemName, KeySecurityLevel.Software);
+                return await _secureStorage.Get<string>(TrustTokenItemName, KeySecurityLevel.Software);
             }
             catch (Exception exception)
             {
                 Logger.Log("Error retrieving TrustToken from secure storage", exception, nameof(LoadTrustToken));
-                return Task.FromResult(string.Empty);
+                return string.Empty;
             }
         }
         #endregion
