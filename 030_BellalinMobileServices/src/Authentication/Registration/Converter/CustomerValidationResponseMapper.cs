@@ -21,9 +21,10 @@ namespace Bellalin.Mobile.Services.Authentication.Registration.Converter
         {
             Throw.IfNull(response, nameof(response));
 
-            // ToLower means "Invalid Postcode" also matches. A null Message throws here, and
+            // ToLower means "Invalid Postcode" also matches. A null Message becomes Unknown, and
             // unmatched text becomes Unknown.
-            if (!MessageStatusMappings.TryGetValue(response.Message.ToLower(), out CustomerValidationStatus status))
+            CustomerValidationStatus status = CustomerValidationStatus.Unknown;
+            if (response.Message == null || !MessageStatusMappings.TryGetValue(response.Message.ToLower(), out status))
             {
                 status = CustomerValidationStatus.Unknown;
             }
