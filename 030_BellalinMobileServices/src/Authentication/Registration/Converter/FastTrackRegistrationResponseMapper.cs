@@ -41,7 +41,7 @@ namespace Bellalin.Mobile.Services.Authentication.Registration.Converter
 
             // Any status text missing from the table becomes UnexpectedError instead of throwing,
             // so a new server status degrades to a generic failure.
-            var status = MessageStatusMappings.TryGetValue(response.Status, out var mappedMessage) ? mappedMessage : RegistrationStatus.UnexpectedError;
+            var status = MessageStatusMappings.TryGetValue(response.Status ?? string.Empty, out var mappedMessage) ? mappedMessage : RegistrationStatus.UnexpectedError;
 
             // No external reference is passed here, unlike the standard registration mapper.
             return new ServiceResult<RegistrationResult>(new RegistrationResult(status, null));

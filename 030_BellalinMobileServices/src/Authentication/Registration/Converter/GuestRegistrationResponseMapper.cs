@@ -30,8 +30,8 @@ namespace Bellalin.Mobile.Services.Authentication.Registration.Converter
         {
             Throw.IfNull(response, "response");
 
-            // ToLower is called on the message without a null check.
-            var status = MessageStatusMappings.TryGetValue(response.Message.ToLower(),
+            // A missing message is treated as empty before ToLower is called.
+            var status = MessageStatusMappings.TryGetValue((response.Message ?? string.Empty).ToLower(),
                 out var mappedStatus)
                 ? mappedStatus
                 : RegistrationStatus.UnexpectedError;

@@ -34,7 +34,7 @@ namespace Bellalin.Mobile.Services.Authentication.Registration.Converter
 
             // The lookup is exact and case-sensitive, and any unlisted message becomes
             // UnexpectedError.
-            var status = MessageStatusMappings.TryGetValue(response.Message,
+            var status = MessageStatusMappings.TryGetValue(response.Message ?? string.Empty,
                 out var mappedStatus)
                 ? mappedStatus
                 : RegistrationStatus.UnexpectedError;
