@@ -42,11 +42,11 @@ namespace Bellalin.Mobile.Services.Http.Response
                     new UnknownServiceError() : error;
 
             // InvalidServerResponseServiceError
-            if (serviceError is InvalidServerResponseServiceError invalidServiceError &&
+            if (serviceError is InvalidServerResponseServiceError &&
                 ex is ResponseProcessorException responseException)
             {
                 // Adds the status code to the tag, for example "InvalidServerResponse: NotFound".
-                invalidServiceError.HttpStatusCode = responseException.HttpStatusCode;
+                serviceError = new InvalidServerResponseServiceError { HttpStatusCode = responseException.HttpStatusCode };
             }
 
             return serviceError;
