@@ -44,11 +44,11 @@ namespace Bellalin.Mobile.Services.PlatformAccount
             Throw.IfNull(response, nameof(response));
 
             var subAccounts = new List<Models.PlatformAccount.SubAccount>();
-            // Throws if SubAccounts is null, and so does a null Valuation on any sub-account. A
+            // Throws if SubAccounts is null; a sub-account without a valuation keeps a null Valuation. A
             // dated valuation is always converted, while start dates may be null and stay null.
             foreach (var account in response.SubAccounts)
             {
-                var valuation = new Models.PlatformAccount.Valuation
+                var valuation = account.Valuation == null ? null : new Models.PlatformAccount.Valuation
                 {
                     Currency = account.Valuation.Currency,
                     Value = account.Valuation.Value,

@@ -127,6 +127,6 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.PlatformAccounts
         /// <summary>
         /// A missing valuation shows the unavailable text rather than a currency amount.
         /// </summary>
-        private string GetSubAccountValuation(SubAccount subAccount) => subAccount.Valuation.Value != null ? subAccount.Valuation.Value.Value.ToCurrencyString() : ProductDisplayDataStrings.ValuationUnavailable;
+        private string GetSubAccountValuation(SubAccount subAccount) => subAccount.Valuation?.Value != null ? subAccount.Valuation.Value.Value.ToCurrencyString() : ProductDisplayDataStrings.ValuationUnavailable;
     }
 }

@@ -133,13 +133,13 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.PlatformAccounts
             // All() is true for an empty sub-account list, so only the total and blackout decide
             // the result then.
             return account.TotalAccountValue.HasValue 
-                && account.SubAccounts.All(a => a.Valuation.Value.HasValue)
+                && account.SubAccounts.All(a => a.Valuation?.Value != null)
                 && !isInBlackout;
         }
 
         private static string GetSubAccountValuation(SubAccount subAccount)
         {
-            if (subAccount.Valuation.Value.HasValue)
+            if (subAccount.Valuation?.Value != null)
             {
                 return subAccount.Valuation.Value.Value.ToCurrencyString();
             }
