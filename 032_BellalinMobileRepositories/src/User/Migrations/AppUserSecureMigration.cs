@@ -42,8 +42,8 @@ namespace Bellalin.Mobile.Repositories.User.Migrations
         {
             if (_securityConfiguration.IsSecure)
             {
-                // Removes a temp file left by an interrupted run, so the export starts from an
-                // empty target.
+                // Restores or removes a temp file left by an interrupted run, so the export starts
+                // from an empty target.
                 CleanupPreviousMigration();
 
                 if(IsDatabaseNonSecure())
@@ -134,7 +134,18 @@ namespace Bellalin.Mobile.Repositories.User.Migrations
 
         private void CleanupPreviousMigration()
         {
-            File.Delete(_connectionFactory.GetConnectionString(TemporaryDatabaseName));
+            var temporaryDatabaseConnectionString = _connectionFactory.GetConnectionString(TemporaryDatabaseName);
+            var existingDatabaseConnectionString = _connectionFactory.GetConnectionString(_databaseConfiguration.DatabaseFileName);
+
+            // The original is only deleted after a complete export, so a lone temp file is the only copy.
+            if (File.Exists(temporaryDatabaseConnectionString) && !File.Exists(existingDatabaseConnectionString))
+            {
+                File.Move(temporaryDatabaseConnectionString, existingDatabaseConnectionString);
+            }
+            else
+            {
+                File.Delete(temporaryDatabaseConnectionString);
+            }
         }
     }
 }
