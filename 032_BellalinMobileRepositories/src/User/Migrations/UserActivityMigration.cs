@@ -39,7 +39,9 @@ namespace Bellalin.Mobile.Repositories.User.Migrations
 					ConsecutivePendingUpdateLaunchesCount = _keyValueStore.GetInt("ConsecutivePendingUpdateLaunchesCount", 0),
 					OnboardingCompleted = _keyValueStore.GetBool("OnboardingCompleted", false),
 					UpdateAvailable = _keyValueStore.GetBool("UpdateAvailable", false),
-					DpaCheckResult = JsonConvert.DeserializeObject<Mobile.Models.Authentication.DpaCheckResult?>(_keyValueStore.GetString("DpaCheckResult")),
+					DpaCheckResult = _keyValueStore.GetString("DpaCheckResult") is string dpaCheckResultJson
+						? JsonConvert.DeserializeObject<Mobile.Models.Authentication.DpaCheckResult?>(dpaCheckResultJson)
+						: null,
 					DpaUnlockResultShowLogout = _keyValueStore.GetBool("DpaUnlockResultShowLogout", false),
 					BackgroundLocationPermissionRequested = _keyValueStore.GetBool("BackgroundLocationPermissionRequested", false),
 					MyDriveOnboardingCompleted = _keyValueStore.GetBool("MyDriveOnboardingCompleted", false),
