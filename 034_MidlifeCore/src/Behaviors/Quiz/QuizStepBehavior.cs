@@ -100,6 +100,11 @@ namespace Midlife.Core.Behaviors.Quiz
 
                 return new Result<QuizStepDecision>(sectionEndDecision);
             }
+            else if (currentStep.CurrentStep == QuizStep.EndOfQuiz)
+            {
+                return new Result<QuizStepDecision>(new QuizStepDecision(QuizStep.EndOfQuiz,
+                    midlifeContent.Quiz.Sections[currentStep.SectionIndex].SectionEnd));
+            }
             else
             {
                 var nextQuestionDecision = new QuizStepDecision(QuizStep.Question, midlifeContent.Quiz.Sections[currentStep.SectionIndex + 1].Questions[0], 0);
