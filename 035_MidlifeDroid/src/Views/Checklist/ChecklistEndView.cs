@@ -66,10 +66,16 @@ namespace Midlife.Droid.Views.Checklist
         /// <summary>
         /// Back, and the toolbar close item through OnOptionsItemSelected, run the finish command
         /// rather than base.OnBackPressed, so the activity is not closed here; the returned task is
-        /// not awaited.
+        /// not awaited. Before set up has loaded the display data, base.OnBackPressed closes it.
         /// </summary>
         public override void OnBackPressed()
         {
+            if (ViewModel.DisplayData == null)
+            {
+                base.OnBackPressed();
+                return;
+            }
+
             ViewModel.DisplayData.FinishCommand.Item2.ExecuteAsync().ConfigureAwait(false);
         }
         protected override void OnCreate(Bundle bundle)
