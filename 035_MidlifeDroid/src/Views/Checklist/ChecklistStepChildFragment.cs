@@ -16,18 +16,18 @@ namespace Midlife.Droid.Views.Checklist
     public class ChecklistStepChildFragment : Fragment
     {
         /// <summary>
-        /// Static, so every instance shares the last list passed to NewInstance; a fragment
-        /// recreated by the system shows that list, not the one it was built with.
+        /// Per instance, so each fragment shows the list it was built with; one recreated by the
+        /// system starts with an empty list.
         /// </summary>
-        private static IList<ElementViewModel> _elementViewModels;
+        private IList<ElementViewModel> _elementViewModels = new List<ElementViewModel>();
         
         /// <summary>
-        /// The list is not put in the fragment's arguments, so it exists only in this static field.
+        /// The list is not put in the fragment's arguments, so it exists only in this field.
         /// </summary>
         public static Fragment NewInstance(IList<ElementViewModel> elementViewModels)
         {
             var fragment = new ChecklistStepChildFragment();
-            _elementViewModels = elementViewModels;
+            fragment._elementViewModels = elementViewModels;
             return fragment;
         }
 

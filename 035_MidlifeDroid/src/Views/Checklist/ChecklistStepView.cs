@@ -141,8 +141,8 @@ namespace Midlife.Droid.Views.Checklist
 
         private void UpdateChecklistStepFragment()
         {
-            // A new fragment for each elements update; it reads the list through
-            // ChecklistStepChildFragment's static field.
+            // A new fragment for each elements update; it is handed the list through
+            // ChecklistStepChildFragment.NewInstance.
             var fragment = ChecklistStepChildFragment.NewInstance(Elements);
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.checklistStepChildFragment, fragment)
