@@ -50,13 +50,14 @@ namespace Midlife.Droid.Views.DisplayData
             var textLabels =
                 dataSource.Elements.OfType<ElementTextViewModel>().ToList();
 
-            // A non-empty list is taken to hold at least two text elements: the first is the title
-            // and the second the description. A list with only one element makes the index 1 read
-            // fail.
+            // The first text element is the title and the second, when present, the description.
             if (textLabels.IsNotNullOrEmpty())
             {
                 _labelCardTitle.Text = textLabels[0].Text;
-                _labelCardDescription.Text = textLabels[1].Text;
+                if (textLabels.Count > 1)
+                {
+                    _labelCardDescription.Text = textLabels[1].Text;
+                }
             }
 
             if (dataSource.Elements.TrySingle(out ElementViewModel callToAction,
