@@ -175,10 +175,15 @@ namespace Midlife.Droid.Views
             }
 
             // Bindings are redone for each new error object, since each one carries its own
-            // description and command; this also runs when the value is null.
+            // description and command; they are skipped when the value is null.
             if (e.PropertyName == nameof(ViewModel.ErrorMessageDisplayData))
             {
                 ErrorMessageDisplayData = ViewModel.ErrorMessageDisplayData;
+
+                if (ViewModel.ErrorMessageDisplayData == null)
+                {
+                    return;
+                }
 
                 BindingBuilder.Using<TextView, HomeErrorMessageDisplayData>()
                     .Bind(_labelError)
