@@ -17,6 +17,11 @@ namespace Midlife.Droid.Views.Quiz
     {
         private readonly IList<ElementViewModel> _elements;
 
+        public QuizQuestionChildFragment()
+        {
+            _elements = new List<ElementViewModel>();
+        }
+
         private QuizQuestionChildFragment(IList<ElementViewModel> elements)
         {
             _elements = elements;
