@@ -506,6 +506,7 @@ namespace AndroidX.Fragment.App
         public int Id { get; internal set; }
         internal int ContainerId { get; set; }
         public string Tag { get; internal set; }
+        public Bundle Arguments { get; set; }
         public FragmentActivity Activity => activity;
         public Context Context => activity;
         public Android.Content.Res.Resources Resources => RequireContext().Resources;

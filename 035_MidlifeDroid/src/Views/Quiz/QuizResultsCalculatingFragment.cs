@@ -6,20 +6,28 @@ using Midlife.Core.StringResources;
 namespace Midlife.Droid.Views.Quiz
 {
     /// <summary>
-    /// Shown while results are worked out; built only through Initialize, which hands the message
-    /// to the private constructor.
+    /// Shown while results are worked out; built through Initialize, which hands the message to
+    /// the private constructor, or by the system through the public one.
     /// </summary>
     public class QuizResultsCalculatingFragment : Fragment
     {
+        private const string LoadingTextKey = "loadingText";
+
         private readonly string _loadingText;
 
         /// <summary>
-        /// The text is kept in a field, not in fragment arguments, so a fragment recreated by the
-        /// system would not get it back.
+        /// The text is kept in a field and in the fragment arguments, so a fragment recreated by the
+        /// system gets it back.
         /// </summary>
         private QuizResultsCalculatingFragment(string loadingText)
         {
             _loadingText = loadingText;
+            Arguments = new Bundle();
+            Arguments.PutString(LoadingTextKey, loadingText);
+        }
+
+        public QuizResultsCalculatingFragment()
+        {
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -33,7 +41,7 @@ namespace Midlife.Droid.Views.Quiz
             
             // Shown explicitly so the spinner appears as soon as the view exists.
             progressCalculating.Show();
-            labelQuizResultsCalculatingMessage.Text = _loadingText;
+            labelQuizResultsCalculatingMessage.Text = _loadingText ?? Arguments?.GetString(LoadingTextKey);
 
             return view;
         }
