@@ -16,6 +16,10 @@ namespace Midlife.Droid.Views.Quiz
     {
         private readonly IList<ElementViewModel> _elementViewModels;
 
+        public QuizResultsContentFragment() : this(new List<ElementViewModel>())
+        {
+        }
+
         private QuizResultsContentFragment(IList<ElementViewModel> elementViewModels)
         {
             _elementViewModels = elementViewModels;
