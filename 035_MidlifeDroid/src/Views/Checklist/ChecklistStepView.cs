@@ -107,6 +107,12 @@ namespace Midlife.Droid.Views.Checklist
             ViewModel.SetUp().ConfigureAwait(false);
         }
 
+        protected override void OnDestroy()
+        {
+            ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+            base.OnDestroy();
+        }
+
         private void ViewModelOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(ChecklistStepViewModel.PageTitle))

@@ -124,6 +124,12 @@ namespace Midlife.Droid.Views.Quiz
             ViewModel.SetUp().ConfigureAwait(false);
         }
 
+        protected override void OnDestroy()
+        {
+            ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+            base.OnDestroy();
+        }
+
         void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(QuizQuestionViewModel.PageTitle))

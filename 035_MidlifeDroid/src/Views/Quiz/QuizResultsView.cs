@@ -99,6 +99,12 @@ namespace Midlife.Droid.Views.Quiz
             }
         }
 
+        protected override void OnDestroy()
+        {
+            ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
+            base.OnDestroy();
+        }
+
         private void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(QuizResultsViewModel.PageTitle))

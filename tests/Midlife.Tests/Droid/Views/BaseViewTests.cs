@@ -1,10 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Hosting;
 using Android.OS;
 using Android.Widget;
+using Bellalin.Mobile.Application.Support.Extensions;
 using Bellalin.Mobile.ViewModels.Mvx;
+using Bellalin.Mobile.ViewModels.Navigation;
 using Bellalin.Mobile.Views.Droid.Mvx;
+using Midlife.Core.Behaviors.Quiz;
+using Midlife.Core.ViewModels.Quiz;
+using Midlife.Droid.Views.Quiz;
 using Midlife.Tests.App;
 using Xunit;
 
@@ -72,6 +80,31 @@ namespace Midlife.Tests.Droid.Views
             view.ViewModel.Greeting = "Gone";
 
             Assert.Equal("Hello", view.LabelGreeting.Text);
+        }
+
+        [Fact]
+        public async Task QuizResultsClosedWhileCalculatingTakeNoResultsLater()
+        {
+            var host = ViewTestHost.Start();
+            await host.App.StoreContentDocument();
+            var progress = host.Resolve<IQuizProgressBehavior>();
+            for (var i = 0; i < 4; i++)
+            {
+                await progress.StoreQuestionResponse(new QuestionResponse(i / 2, i % 2, "Often"));
+            }
+            await host.Resolve<IQuizResultBehavior>().FinalizeResult();
+            host.Resolve<INavigationMap>().SetMap(new Dictionary<Type, Type> { [typeof(QuizResultsViewModel)] = typeof(QuizResultsView) });
+            host.Resolve<ISimpleNavigator>().NavigateTo<QuizResultsViewModel>(
+                new QuizResultsNavigationData { ShouldShowLoading = true }.EncodeIntoDictionary());
+            var view = Assert.IsType<QuizResultsView>(AndroidHost.CurrentActivity);
+
+            // closed during the calculating delay; the results come two seconds later
+            view.Finish();
+            Assert.Equal("Your results", DroidTestHost.RunUntil(() => view.ViewModel.PageTitle));
+            DroidTestHost.RunUntil(() => view.ViewModel.Elements);
+
+            Assert.Null(view.PageTitle);
+            Assert.Null(view.ResultElements);
         }
     }
 }
