@@ -46,7 +46,7 @@ namespace Midlife.Droid.Views
         {
             // All bindings wait for IntroDetail, since the title, text and button content all come
             // from it; each new IntroDetail binds again.
-            if (e.PropertyName == nameof(MotIntroDetailViewModel.IntroDetail))
+            if (e.PropertyName == nameof(MotIntroDetailViewModel.IntroDetail) && ViewModel.IntroDetail != null)
             {
                 SupportActionBar.Title = ViewModel.IntroDetail.Title;
 

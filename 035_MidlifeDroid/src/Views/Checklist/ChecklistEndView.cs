@@ -97,9 +97,9 @@ namespace Midlife.Droid.Views.Checklist
 
         private void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Bindings are applied on every DisplayData change, so repeated changes apply the
-            // bindings again on the same views.
-            if (e.PropertyName == nameof(ViewModel.DisplayData))
+            // Bindings are applied on every non-null DisplayData change, so repeated changes apply
+            // the bindings again on the same views.
+            if (e.PropertyName == nameof(ViewModel.DisplayData) && ViewModel.DisplayData != null)
             {
                 // Set first so the page title and image update before the text and button bindings
                 // are applied.

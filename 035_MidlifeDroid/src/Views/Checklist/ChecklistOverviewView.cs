@@ -68,10 +68,10 @@ namespace Midlife.Droid.Views.Checklist
 
         private void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(ViewModel.ChecklistOverview))
+            if (e.PropertyName == nameof(ViewModel.ChecklistOverview) && ViewModel.ChecklistOverview != null)
             {
-                // Dereferences SupportActionBar and ChecklistOverview without a null check, unlike
-                // the guarded setter on the next line.
+                // Dereferences SupportActionBar without a null check, unlike the guarded setter on
+                // the next line.
                 SupportActionBar.Title = ViewModel.ChecklistOverview.Title;
                 ChecklistDisplayData = ViewModel.ChecklistOverview;
             }

@@ -74,7 +74,7 @@ namespace Midlife.Droid.Views.Quiz
             {
                 // The property setter runs first to update title and image, then the text and
                 // button bindings use the same display data.
-                case nameof(ViewModel.QuizIntro):
+                case nameof(ViewModel.QuizIntro) when ViewModel.QuizIntro != null:
                     QuizIntro = ViewModel.QuizIntro;
 
                     BindingBuilder.Using<TextView, QuizIntroDisplayData>()

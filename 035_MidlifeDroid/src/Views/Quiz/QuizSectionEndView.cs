@@ -92,6 +92,8 @@ namespace Midlife.Droid.Views.Quiz
                 // Assigning the property first updates the toolbar title and image; the bindings
                 // below then fill the text views and button.
                 QuizSectionEndDisplayData = ViewModel.SectionEndDisplayData;
+                if (ViewModel.SectionEndDisplayData == null)
+                    return;
                 var title = FindViewById<TextView>(Resource.Id.section_end_title);
                 var title2 = FindViewById<TextView>(Resource.Id.section_end_body);
                 var title3 = FindViewById<MaterialButton>(Resource.Id.section_end_button);
