@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Android.Hosting;
 using Bellalin.Mobile.Application.Support.Analytics;
 using Bellalin.Mobile.Application.Support.Injection.Container;
 using Bellalin.Mobile.Components.Resource.Droid.Loader;
@@ -9,6 +10,7 @@ using Midlife.Core.ViewModels.More;
 using Midlife.Tests.App;
 using Midlife.Tests.ViewModels;
 using Xunit;
+using EmailModule = Bellalin.Mobile.Components.Email.Droid.Injection.Module.Module;
 
 namespace Midlife.Tests.Droid
 {
@@ -27,6 +29,23 @@ namespace Midlife.Tests.Droid
             await screen.SetUp();
 
             Assert.Contains("<h1>Terms of use</h1>", screen.HtmlContent);
+        }
+
+        [Fact]
+        public async Task AMailLinkWithASubjectOpensTheMailAppToTheAddressAlone()
+        {
+            var host = ViewModelTestHost.Start();
+            DroidTestHost.StartAndroid();
+            var container = host.Resolve<IAppContainer>();
+            container.ReplaceRegisteredInstance<IResourceLoader>(new DroidResourceLoader());
+            new EmailModule().RegisterWithContainer(container);
+            var links = host.Resolve<IEmbeddedHtmlOperation>();
+            await new TermsOfUseViewModel(host.Resolve<IAnalyticsTracker>(), links, host.Resolve<IHtmlContentCommandCreator>()).SetUp();
+
+            Assert.True(await links.HandleUrl("mailto:help@example.org?subject=Terms"));
+
+            var mail = Assert.Single(AndroidHost.Shown, s => s.Kind == "mail");
+            Assert.StartsWith("to: help@example.org |", mail.Text);
         }
     }
 }
