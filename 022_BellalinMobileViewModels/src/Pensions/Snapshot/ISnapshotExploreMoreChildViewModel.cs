@@ -1,21 +1,28 @@
-using System;
-using System.Collections.Generic;
 using Bellalin.Mobile.Presentation.Elements;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System;
 
 namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 {
     /// <summary>
-    /// Final snapshot page. Hosts subscribe to the tapped events to navigate, and the list is empty
-    /// until setup has run.
+    /// Final step, which links to other parts of the app.
     /// </summary>
     public interface ISnapshotExploreMoreChildViewModel
     {
         ElementAnimationViewModel ElementAnimationViewModel { get; }
-
-        List<ElementSelectableListItemViewModel> ElementSelectableListItemViewModels { get; }
+        /// <summary>
+        /// One list item per option. The three events below report which option was tapped.
+        /// </summary>
+        List<ElementSelectableListItemViewModel> ElementSelectableListItemViewModels { get; }       
 
         event EventHandler InvestmentLossTapped;
         event EventHandler PensionDetailsTapped;
         event EventHandler ReviewDifferentPensionTapped;
+
+        /// <summary>
+        /// Asynchronous, so the list may be empty until the task completes.
+        /// </summary>
+        Task SetUp();
     }
 }

@@ -6,15 +6,15 @@ using System.Collections.Generic;
 namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 {
     /// <summary>
-    /// Fund split page. The fund list and chart share colours by fund index, and percentages total
-    /// 100.
+    /// Funds step, with one expandable entry per fund and a chart.
     /// </summary>
     public interface ISnapshotFundsChildViewModel
     {
         IList<ElementExpandableViewModel> FundViewModels { get; }
-        ChartViewModel ChartViewModel { get; set; }
-
+        ChartViewModel ChartViewModel { get; }
         Tuple<string, string> InvestmentApproachHeader { get; }
         string InvestmentApproachSubTitle { get; }
+
+        void SetUp();
     }
 }

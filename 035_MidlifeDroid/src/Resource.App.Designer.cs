@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 
 // The app's own resources that its views name (layouts, menus, view ids, dimensions) and that the
-// other Resource.N pieces lack; written from the views' uses, numbered on from the pieces' last value
+// other Resource pieces lack; written from the views' uses, numbered on from the pieces' last value
 // of each type (dimensions from 0x7F070000, a type the pieces lack). The XML is in Resources/.
 
 namespace Midlife.Droid

@@ -6,15 +6,15 @@ using System.Collections.Generic;
 namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 {
     /// <summary>
-    /// Funds step, with one expandable entry per fund and a chart.
+    /// Fund split page. The fund list and chart share colours by fund index, and percentages total
+    /// 100.
     /// </summary>
     public interface ISnapshotFundsChildViewModel
     {
         IList<ElementExpandableViewModel> FundViewModels { get; }
-        ChartViewModel ChartViewModel { get; }
+        ChartViewModel ChartViewModel { get; set; }
+
         Tuple<string, string> InvestmentApproachHeader { get; }
         string InvestmentApproachSubTitle { get; }
-
-        void SetUp();
     }
 }

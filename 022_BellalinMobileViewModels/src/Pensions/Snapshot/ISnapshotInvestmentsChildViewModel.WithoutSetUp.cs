@@ -4,19 +4,16 @@ using System;
 namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
 {
     /// <summary>
-    /// Investments step.
+    /// This year's gain or loss. The loss disclaimer is only set when growth is negative.
     /// </summary>
     public interface ISnapshotInvestmentsChildViewModel
     {
         ElementAnimationViewModel ElementAnimationViewModel { get; }
+
         Tuple<string, string> CurrentYearInvestmentsHeader { get; }
 
-        /// <summary>
-        /// When false, LossDisclaimerText is the text meant for a loss.
-        /// </summary>
         bool HasInvestmentGrown { get; }
-        string LossDisclaimerText { get; }
 
-        void SetUp();
+        string LossDisclaimerText { get; }
     }
 }
