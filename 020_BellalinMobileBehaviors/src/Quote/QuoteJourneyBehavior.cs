@@ -116,16 +116,14 @@ namespace Bellalin.Mobile.Behaviors.Quote
             Throw.IfNullOrEmpty(context.ProductCode, nameof(context.ProductCode));
 
             // Starting needs no existing report; the first report arrives through the listener.
+            using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
             {
-                using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
+                // This instance is passed as the listener, so later server pushes arrive
+                // through OnQuoteJourneyUpdated and replace JourneyReport.
+                var journeyResult = await _quoteJourneyService.StartQuoteJourney(context, this, cancellationTokenSource.Token);
+                if (journeyResult.Error != null)
                 {
-                    // This instance is passed as the listener, so later server pushes arrive
-                    // through OnQuoteJourneyUpdated and replace JourneyReport.
-                    var journeyResult = await _quoteJourneyService.StartQuoteJourney(context, this, cancellationTokenSource.Token);
-                    if (journeyResult.Error != null)
-                    {
-                        _eventBusPublisher.PublishEvent(new QuoteJourneyErrorEvent(MapJourneyRetrievalStatusToError(journeyResult.Error)));
-                    }
+                    _eventBusPublisher.PublishEvent(new QuoteJourneyErrorEvent(MapJourneyRetrievalStatusToError(journeyResult.Error)));
                 }
             }
         }
@@ -134,14 +132,12 @@ namespace Bellalin.Mobile.Behaviors.Quote
         {
             Throw.IfNullOrEmpty(journeyId, nameof(journeyId));
 
+            using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
             {
-                using (var cancellationTokenSource = new CancellationTokenSource(QuoteJourneyStartTimeout))
+                var journeyResult = await _quoteJourneyService.RediscoverQuoteJourney(journeyId, this, cancellationTokenSource.Token);
+                if (journeyResult.Error != null)
                 {
-                    var journeyResult = await _quoteJourneyService.RediscoverQuoteJourney(journeyId, this, cancellationTokenSource.Token);
-                    if (journeyResult.Error != null)
-                    {
-                        _eventBusPublisher.PublishEvent(new QuoteJourneyErrorEvent(MapJourneyRetrievalStatusToError(journeyResult.Error)));
-                    }
+                    _eventBusPublisher.PublishEvent(new QuoteJourneyErrorEvent(MapJourneyRetrievalStatusToError(journeyResult.Error)));
                 }
             }
         }
