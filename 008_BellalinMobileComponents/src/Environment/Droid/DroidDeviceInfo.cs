@@ -12,7 +12,7 @@ namespace Bellalin.Mobile.Components.Environment.Droid
     /// </summary>
     public class DroidDeviceInfo : IDeviceInfo
     {
-        private static string fallbackDeviceId;
+        private static string _fallbackDeviceId;
 
         public string DeviceManufacturer => CrossDevice.Device.Manufacturer;
 
@@ -70,8 +70,8 @@ namespace Bellalin.Mobile.Components.Environment.Droid
                 {
                     // On some devices (earlier versions and emulators) ANDROID_ID is missing or invalid,
                     // so we generate our own one
-                    global::System.Threading.Interlocked.CompareExchange(ref fallbackDeviceId, global::System.Guid.NewGuid().ToString(), null);
-                    deviceId = fallbackDeviceId;
+                    global::System.Threading.Interlocked.CompareExchange(ref _fallbackDeviceId, global::System.Guid.NewGuid().ToString(), null);
+                    deviceId = _fallbackDeviceId;
                 }
 
                 return deviceId;
