@@ -44,9 +44,7 @@ namespace Bellalin.Mobile.Application.Support.Calculator
                 case PolicyStateCode.MTAQuoted:
                 case PolicyStateCode.RenewalOffered:
                 case PolicyStateCode.ManuallyRenewalOffered:
-                    // A product that is not a RenewableInsuranceProduct makes the cast yield null,
-                    // and the auto-renewal read then throws.
-                    return GetExpiryState(product, (product as RenewableInsuranceProduct).AutoRenewalOptIn ?? false);
+                    return GetExpiryState(product, product.AutoRenewalOptIn ?? false);
 
                 case PolicyStateCode.Cancelled:
                     return PolicyValidityState.Cancelled;
@@ -54,7 +52,7 @@ namespace Bellalin.Mobile.Application.Support.Calculator
                 case PolicyStateCode.RenewalPending:
                 case PolicyStateCode.RenewalQuoted:
                 case PolicyStateCode.RenewalFailed:
-                    return GetExpiryState(product, (product as RenewableInsuranceProduct).AutoRenewalOptIn ?? false);
+                    return GetExpiryState(product, product.AutoRenewalOptIn ?? false);
 
                 case PolicyStateCode.ExpiredCover:
                 case PolicyStateCode.ExpiredRenewal:

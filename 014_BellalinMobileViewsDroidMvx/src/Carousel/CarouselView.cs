@@ -50,8 +50,8 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Carousel
         {
             base.OnCreate(bundle);
             SetUpToolbar();
-            ((TextView)Controls.ButtonSkip).SetUpTextView(SkipButtonText, FontStyle.Large, Resource.Color.BrandSecondary);
-            ((TextView)Controls.ButtonOnward).SetUpTextView(FontStyle.Large, Resource.Color.BrandSecondary);
+            Controls.ButtonSkip.SetUpTextView(SkipButtonText, FontStyle.Large, Resource.Color.BrandSecondary);
+            Controls.ButtonOnward.SetUpTextView(FontStyle.Large, Resource.Color.BrandSecondary);
             // The adapter gets the item list once here, so items added to CarouselItems later are
             // not shown.
             Controls.ViewPager.Adapter = new CarouselAdapter(SupportFragmentManager, CarouselItems, Controls.ItemViewControls);

@@ -31,5 +31,5 @@ public class ConversationUserOptionsViewHolder : RecyclerView.ViewHolder
     /// Passes the tapped button's label to the selection action. It needs Bind to have run first.
     /// </summary>
     private void ButtonOption_TouchUpInside(object sender, EventArgs e)
-        => _options.SelectionAction.Invoke(((TextView)((Button)sender)).Text);
+        => _options.SelectionAction.Invoke(((Button)sender).Text);
 }

@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using System.Windows.Input;
 using Bellalin.Mobile.Application.Support.Async.Command;
 using Bellalin.Mobile.Presentation.Details.ViewModels.Information;
 using Bellalin.Mobile.Presentation.Models;
@@ -40,6 +39,6 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.Information
         /// Runs through ICommand.Execute with no parameter; a tap before any bind, or after binding
         /// a null command, throws because of the null-forgiving cast.
         /// </summary>
-        private void ButtonCall_Click(object sender, System.EventArgs e) => ((ICommand) _buttonCommand!).Execute(null);
+        private void ButtonCall_Click(object sender, System.EventArgs e) => _buttonCommand!.Execute(null);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq.Expressions;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -59,7 +58,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
 
             bindingBuilder.Using<TextView, ISnapshotAdviceChildViewModel>()
                 .Bind(_labelAdviceSubHeader)
-                .To(viewModel, (Expression<System.Func<ISnapshotAdviceChildViewModel, object>>)(vm=> vm.Description))
+                .To(viewModel, vm=> vm.Description)
                 .Apply();
         }
     }

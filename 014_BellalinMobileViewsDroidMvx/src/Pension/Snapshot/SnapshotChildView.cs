@@ -242,6 +242,6 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
         }
 
         public void OnReviewDifferentPensionTapped(object sender, EventArgs e) =>
-            _viewModel.SetUp((string) null, (string) null);
+            _viewModel.SetUp(null, null);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq.Expressions;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -75,7 +74,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
             // binding rather than a one-off assignment.
             bindingBuilder.Using<ElementProjectionTableView, ISnapshotRetirementIncomePotentialChildViewModel>()
                 .Bind(_projectionTableView)
-                .To(viewModel, (Expression<System.Func<ISnapshotRetirementIncomePotentialChildViewModel, object>>)(x => x.ElementProjectionTableViewModel))
+                .To(viewModel, x => x.ElementProjectionTableViewModel)
                 .Apply();
 
             // The link is rebuilt whenever HowWeWorkThisOutCommand changes.

@@ -15,7 +15,7 @@ namespace Bellalin.Mobile.Components.Data.Storage.Droid
             var storageDetails = new StatFs(storageFile.Path);
 
             // Available storage space in megabytes
-            var availableStorageMb = ((((long)storageDetails.BlockSizeLong) * storageDetails.AvailableBlocksLong) / 1048576);
+            var availableStorageMb = ((storageDetails.BlockSizeLong * storageDetails.AvailableBlocksLong) / 1048576);
 
             return storageRequiredMb <= availableStorageMb;
         }
