@@ -56,8 +56,7 @@ namespace Bellalin.Mobile.Application.Support.Analytics.Interpreters
         private Product GetProduct(string securePolicyNumber)
         {
             var customer = _customerRepository.Get<Customer>().GetAwaiter().GetResult();
-            var product = customer.GetProductSecure(securePolicyNumber);
-            return product;
+            return customer.GetProductSecure(securePolicyNumber);
         }
     }
 }

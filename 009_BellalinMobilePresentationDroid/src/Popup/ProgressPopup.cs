@@ -64,8 +64,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Popup
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.popup_progress, container);
-            return view;
+            return inflater.Inflate(Resource.Layout.popup_progress, container);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)

@@ -20,7 +20,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
                 // title-value row, and text is white only when a title-value row comes next.
                 case ElementDividerViewModel _ when previousViewModel is ElementPrioritizedTitleValueViewModel:
                 case ElementTextViewModel _ when nextViewModel is ElementPrioritizedTitleValueViewModel:
-                case ElementPrioritizedTitleValueViewModel elementPrioritizedTitleValueViewModel:
+                case ElementPrioritizedTitleValueViewModel _:
                     return Android.Resource.Color.White;
                 default:
                     // Everything else, including a null current item, gets the standard

@@ -49,8 +49,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Settings
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var view = LayoutInflater.From(_context).Inflate(Resource.Layout.trusted_device_item, parent, false);
-            var viewHolder = new TrustedDeviceViewHolder(view, _context);
-            return viewHolder;
+            return new TrustedDeviceViewHolder(view, _context);
         }
     }
 }

@@ -16,8 +16,7 @@ namespace Bellalin.Mobile.Components.Connectivity.Droid
                 // Null when no network is active, for example in airplane mode.
                 NetworkInfo networkInfo = cm.ActiveNetworkInfo;
                 // A network can be present but not yet connected, so both checks are needed.
-                bool isConnected = networkInfo != null && networkInfo.IsConnected;
-                return isConnected;
+                return networkInfo != null && networkInfo.IsConnected;
             }
         }
     }

@@ -11,15 +11,13 @@ namespace Bellalin.Mobile.Components.Droid.Writer
             // GetExternalFilesDir can return null when external storage is unavailable, and
             // Path.Combine throws on that null.
             var deviceDirectory = context.GetExternalFilesDir(null)?.AbsolutePath;
-            var directoryPath = Path.Combine(deviceDirectory, directoryName);
-            return directoryPath;
+            return Path.Combine(deviceDirectory, directoryName);
         }
 
         public override string GetInternalFilePath(string filename)
         {
             var context = Android.App.Application.Context;
-            var internalFilePath = Path.Combine(context.FilesDir.ToString(), filename);
-            return internalFilePath;
+            return Path.Combine(context.FilesDir.ToString(), filename);
         }
 
         public override string GetInternalDirectoryPath()
@@ -27,8 +25,7 @@ namespace Bellalin.Mobile.Components.Droid.Writer
             var context = Android.App.Application.Context;
             // This returns the external files directory, the same base used by
             // GetExternalDirectoryPath, and the internal files directory where that is unavailable.
-            var internalDirectoryPath = context.GetExternalFilesDir(null)?.AbsolutePath ?? context.FilesDir.AbsolutePath;
-            return internalDirectoryPath;
+            return context.GetExternalFilesDir(null)?.AbsolutePath ?? context.FilesDir.AbsolutePath;
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Bellalin.Mobile.Components.Locale.Droid
                 // The language tag, for example "en-GB" or "zh-Hans-CN", is the form CultureInfo
                 // takes; the Java locale's text, such as "en_GB" or "zh_CN_#Hans", is not.
                 var locale = Java.Util.Locale.Default.ToLanguageTag();
-                var cultureInfo = new CultureInfo(locale);
-                return cultureInfo;
+                return new CultureInfo(locale);
             }
         }
     }

@@ -29,7 +29,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Details.CallToAction
         /// </summary>
         public void Initialize(DetailsCallToActionViewModel viewModel)
         {
-            var callToActionView = Inflate(Context, Resource.Layout.details_call_to_action, this);
+            Inflate(Context, Resource.Layout.details_call_to_action, this);
             _callToActionOne = FindViewById<DetailsCallToActionItemView>(Resource.Id.CallToActionOne);
             _callToActionTwo = FindViewById<DetailsCallToActionItemView>(Resource.Id.CallToActionTwo);
             _callToActionThree = FindViewById<DetailsCallToActionItemView>(Resource.Id.CallToActionThree);

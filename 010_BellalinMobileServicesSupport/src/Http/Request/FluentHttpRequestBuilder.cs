@@ -86,8 +86,7 @@ namespace Bellalin.Mobile.Services.Support.Http.Request
         {
             // The cookie key here is scheme plus host, built by concatenation. It must match the
             // key form that the response processor uses to store cookies.
-            HttpRequestMessageWithCookies request = new HttpRequestMessageWithCookies(Build(method, requestUri), CreateCookieContainer(requestUri.Scheme + "://" + requestUri.Host));
-            return request;
+            return new HttpRequestMessageWithCookies(Build(method, requestUri), CreateCookieContainer(requestUri.Scheme + "://" + requestUri.Host));
         }
 
         public IFluentHttpRequestBuilder WithAuthHeader(string scheme, string parameter)

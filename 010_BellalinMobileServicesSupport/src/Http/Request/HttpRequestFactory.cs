@@ -32,8 +32,7 @@ namespace Bellalin.Mobile.Services.Support.Http.Request
             // The path is resolved against ServerConfiguration.BaseUrl, so callers pass relative
             // paths.
             var uri = _uriBuilder.WithPath(path).Build(_serverConfiguration.BaseUrl);
-            var request = content == null ? _httpRequestBuilder.Build(httpMethod, uri) : _httpRequestBuilder.WithContent(content).Build(httpMethod, uri);
-            return request;
+            return content == null ? _httpRequestBuilder.Build(httpMethod, uri) : _httpRequestBuilder.WithContent(content).Build(httpMethod, uri);
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension.Snapshot
         /// </summary>
         private void OnFragmentAttached(object sender, FragmentOnAttachEventArgs e)
         {
-            if (e.P1 is MvxFragment fragment)
+            if (e.P1 is MvxFragment)
             {
                 SetColors(_viewModel.SnapshotStepType);
                 

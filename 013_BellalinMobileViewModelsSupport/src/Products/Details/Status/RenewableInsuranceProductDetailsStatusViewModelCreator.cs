@@ -70,8 +70,7 @@ namespace Bellalin.Mobile.ViewModels.Support.Products.Details.Status
 
         protected string GetFormattedDate(DateTime date)
         {
-            var formattedDate = DateTimeValueConverter.GetProductFormattedDate(date);
-            return formattedDate;
+            return DateTimeValueConverter.GetProductFormattedDate(date);
         }
     }
 }
