@@ -32,9 +32,9 @@ namespace Bellalin.Mobile.Components.Biometrics.Droid
 
             // The framework BiometricErrorCode enum is used for matching, so the AndroidX error
             // values are assumed to share its numbering.
-            var t = (Android.Hardware.Biometrics.BiometricErrorCode)errorCode;
+            var frameworkErrorCode = (Android.Hardware.Biometrics.BiometricErrorCode)errorCode;
 
-            var biometricError = t switch
+            var biometricError = frameworkErrorCode switch
             {
                 Android.Hardware.Biometrics.BiometricErrorCode.Canceled => BiometricError.Canceled,
                 Android.Hardware.Biometrics.BiometricErrorCode.HwNotPresent => BiometricError.HardwareNotPresent,

@@ -49,7 +49,7 @@ namespace Bellalin.Mobile.Services.Support.Http.Resilience
         }
 
         private static IAsyncPolicy GetNoResiliencePolicy(int numberOfRetries, IRetryDelayProvider delayProvider,
-            Action<Exception, int> dlegate)
+            Action<Exception, int> exceptionAction)
         {
             return Policy.NoOpAsync();
         }
