@@ -46,7 +46,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
 
             // Wraps the app's notification factory so the trip manager can build trip
             // notifications through it.
-            var factory1 = new TripNotificationFactory(_myDriveTripNotificationFactory);
+            var tripNotificationFactory = new TripNotificationFactory(_myDriveTripNotificationFactory);
             DsTripManager.Instance.InitializeTripManager(androidApplicationContext, new DsTripManager.Builder()
                 .AddTripProviders(new DistractedDrivingRecordProvider(androidApplicationContext))
                 .SetTripFeatures(new Feature[]
@@ -55,7 +55,7 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
                      Feature.FeatureAwarenessApiMonitor,
                      Feature.FeatureGeofenceMonitor,
                  })
-                .SetTripNotification(factory1)
+                .SetTripNotification(tripNotificationFactory)
                 .SetTripTelemetry(new TelemetryEvent[]
                  {
                      TelemetryEvent.ACCELEROMETER(SamplingRate.OneHz),
