@@ -158,7 +158,7 @@ namespace Bellalin.Mobile.Behaviors.Customer
                     {
                         // An error status inside the result data wins. Without one, the service
                         // error is converted to a status.
-                        error = (ErrorStatus?) result.ResultData?.ErrorStatus ?? _errorToStatusConverter.Convert(result.Error);
+                        error = result.ResultData?.ErrorStatus ?? _errorToStatusConverter.Convert(result.Error);
                         EventBusPublisher?.PublishEvent(new CustomerRetrievalErrorEvent(error));
                     }
                 }

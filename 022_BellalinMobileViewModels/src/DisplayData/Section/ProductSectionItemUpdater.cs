@@ -56,7 +56,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
         bool UpdateIndividualAccount(IDisplayDataSectionCollection sectionCollection, AccountModel account, DisplayDataSectionType type)
         {
             var updateCheck = false;
-            var newAccountDisplayData = (CardDisplayDataModel)_productDisplayDataFactory.GetDisplayData(account.SecureAccountNumber);
+            var newAccountDisplayData = _productDisplayDataFactory.GetDisplayData(account.SecureAccountNumber);
             var sectionList = sectionCollection.Sections;
 
             var accountSections = sectionList.Where(section => section.SectionType == type).ToList();
@@ -90,7 +90,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
         bool UpdateIndividualProduct(IDisplayDataSectionCollection sectionCollection, ProductModel product, DisplayDataSectionType type)
         {
             var updateCheck = false;
-            var newProductDisplayData = (CardDisplayDataModel)_productDisplayDataFactory.GetDisplayData(product.SecurePolicyNumber);
+            var newProductDisplayData = _productDisplayDataFactory.GetDisplayData(product.SecurePolicyNumber);
             var sectionList = sectionCollection.Sections;
 
             var productSections = sectionList.Where(section => section.SectionType == type).ToList();

@@ -30,7 +30,7 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Section
             // type throws here.
             var evt = (WorkplacePlatformAccountIdentifiedEvent)eventObj;
             var account = evt.Account;
-            var workplaceDisplayData = (CardDisplayDataModel)_productDisplayDataFactory.GetDisplayData(account.SecureAccountNumber);
+            var workplaceDisplayData = _productDisplayDataFactory.GetDisplayData(account.SecureAccountNumber);
 
             if (workplaceDisplayData != null)
             {

@@ -111,7 +111,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Developer
             // Single throws if no property, or more than one, carries the switch's name. Names
             // come from the same list, so exactly one matches.
             var toggleToUpdate =
-                _featureToggleProperties.Single(prp => prp.Name == (string)elementSwitchInputViewModel.DataContext);
+                _featureToggleProperties.Single(prp => prp.Name == elementSwitchInputViewModel.DataContext);
 
             // A null switch state is stored as false.
             toggleToUpdate.SetValue(_featureToggles, toggleState ?? false);

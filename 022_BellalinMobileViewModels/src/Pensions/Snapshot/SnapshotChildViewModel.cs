@@ -38,7 +38,7 @@ namespace Bellalin.Mobile.ViewModels.Pensions.Snapshot
             private set => this.SetPropertyIfChanged(ref _stepCounterViewModel, value);
         }
 
-        public SnapshotStepType SnapshotStepType => (SnapshotStepType)(_journeySteps?[CurrentStep] ?? SnapshotStepType.Initial);
+        public SnapshotStepType SnapshotStepType => _journeySteps?[CurrentStep] ?? SnapshotStepType.Initial;
 
         /// <summary>
         /// Step 0 is the intro step. The counter and Back are hidden there, and Next is hidden on
