@@ -7,10 +7,10 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
         public bool Validate(QuoteJourneyValidationRequirement requirement, string value)
         {
             // Both values must be integers. The boundary value itself passes.
-            var parseResult = int.TryParse(value, out var res1);
-            var parseResult2 = int.TryParse(((MinimumValueValidationRequirement)requirement).Restriction.ToString(), out var res2);
+            var currentTest = int.TryParse(value, out var currentValue);
+            var restrictionTest = int.TryParse(((MinimumValueValidationRequirement)requirement).Restriction.ToString(), out var restriction);
 
-            var result = parseResult && parseResult2 && res1 >= res2;
+            var result = currentTest && restrictionTest && currentValue >= restriction;
 
             return result;
         }

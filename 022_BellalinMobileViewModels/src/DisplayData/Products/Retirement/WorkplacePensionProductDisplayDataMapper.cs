@@ -77,10 +77,10 @@ namespace Bellalin.Mobile.ViewModels.DisplayData.Products.Retirement
                 // Every state other than Loading and Sufficient, including any added later, falls
                 // through to the error card.
                 default:
-                    var elements2 = new List<ElementViewModel>{ _brandingElementMapper.GetHeaderBranding() };
+                    var errorStateElements = new List<ElementViewModel>{ _brandingElementMapper.GetHeaderBranding() };
                     // Passes false as the last flag, where the group and bond mappers pass true.
-                    elements2.TryAddRange(GetErrorStateElements(pensionProduct, commandCreator));
-                    result.Elements = elements2;
+                    errorStateElements.TryAddRange(GetErrorStateElements(pensionProduct, commandCreator));
+                    result.Elements = errorStateElements;
                     break;
             }
 
