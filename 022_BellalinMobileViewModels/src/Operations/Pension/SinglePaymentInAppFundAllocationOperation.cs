@@ -315,7 +315,7 @@ namespace Bellalin.Mobile.ViewModels.Operations.Pension
 
                 // This is the number of whole points lost by truncating. It is compared with zero
                 // only, so a negative value adds no points.
-                var overallPercentage = 100 -
+                var overallPercentage = TotalPercentage -
                                         funds.Sum(x => Math.Truncate(x.Percentage));
 
                 foreach (var fund in funds)
