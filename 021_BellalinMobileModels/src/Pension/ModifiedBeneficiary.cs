@@ -18,8 +18,7 @@ namespace Bellalin.Mobile.Models.Pension
             // A fresh Id on every construction, so two copies of the same beneficiary stay
             // distinct.
             Id = System.Guid.NewGuid();
-            var temp = JsonConvert.SerializeObject(currentBeneficiary);
-            Beneficiary = JsonConvert.DeserializeObject<Beneficiaries>(temp);
+            Beneficiary = JsonConvert.DeserializeObject<Beneficiaries>(JsonConvert.SerializeObject(currentBeneficiary));
         }
     }
 }

@@ -10,8 +10,7 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
         {
             // Convert.ToBoolean throws on text other than "true" or "false" (case-insensitive); a
             // null value reads as false.
-            var result = Convert.ToBoolean(value) == ((BooleanValidationRequirement)requirement).Restriction;
-            return result;
+            return Convert.ToBoolean(value) == ((BooleanValidationRequirement)requirement).Restriction;
         }
     }
 }

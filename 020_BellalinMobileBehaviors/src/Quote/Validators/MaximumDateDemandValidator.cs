@@ -13,8 +13,7 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
 
             // The value passes when it is on or before the restriction. The restriction must be a
             // string date, otherwise the check fails.
-            var result = currentTest && restrictionTest && currentDate.CompareTo(restriction) != 1;
-            return result;
+            return currentTest && restrictionTest && currentDate.CompareTo(restriction) != 1;
         }
     }
 }

@@ -22,9 +22,7 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
 
             var parseResult = DateTime.TryParse(value, out var testValue);
 
-            var result = parseResult && testValue <= limitDate;
-
-            return result;
+            return parseResult && testValue <= limitDate;
         }
     }
 }

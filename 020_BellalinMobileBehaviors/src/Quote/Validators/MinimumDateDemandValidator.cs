@@ -14,9 +14,7 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
 
             // The value passes when it is on or after the restriction. A non-string restriction
             // fails.
-            var result = currentTest && restrictionTest && currentDate.CompareTo(restriction)!=-1;
-
-            return result;
+            return currentTest && restrictionTest && currentDate.CompareTo(restriction)!=-1;
         }
     }
 }

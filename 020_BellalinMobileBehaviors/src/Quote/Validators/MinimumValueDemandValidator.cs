@@ -10,9 +10,7 @@ namespace Bellalin.Mobile.Behaviors.Quote.Validators
             var currentTest = int.TryParse(value, out var currentValue);
             var restrictionTest = int.TryParse(((MinimumValueValidationRequirement)requirement).Restriction.ToString(), out var restriction);
 
-            var result = currentTest && restrictionTest && currentValue >= restriction;
-
-            return result;
+            return currentTest && restrictionTest && currentValue >= restriction;
         }
     }
 }
