@@ -90,7 +90,7 @@ namespace Android.App
 
         internal void AttachHost(Application application, Intent intent, Activity from, int requestCode, ActivityAttribute attr)
         {
-            AttachBaseContext(application?.BaseContext ?? (Context)application);
+            AttachBaseContext(application?.BaseContext ?? application);
             Intent = intent;
             caller = from;
             this.requestCode = requestCode;

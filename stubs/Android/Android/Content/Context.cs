@@ -189,7 +189,7 @@ namespace Android.Content
 
         protected internal virtual void AttachBaseContext(Context @base) { baseContext = @base; }
 
-        Context Base => baseContext ?? (Context)AndroidHost.Application?.BaseContext ?? new ContextImpl();
+        Context Base => baseContext ?? AndroidHost.Application?.BaseContext ?? new ContextImpl();
 
         public override Resources Resources => Base.Resources;
         public override Context ApplicationContext => AndroidHost.Application ?? Base.ApplicationContext;
@@ -304,7 +304,7 @@ namespace Android.Content
         public static Intent CreateChooser(Intent target, string title)
         {
             var chooser = new Intent(ActionChooser);
-            chooser.PutExtra(ExtraIntent, (IParcelable)target);
+            chooser.PutExtra(ExtraIntent, target);
             chooser.PutExtra(ExtraTitle, title);
             return chooser;
         }
