@@ -86,8 +86,8 @@ namespace Bellalin.Mobile.Services.Customer.PolicyRetrieval
                 if (responseMessage.ResponseMessage.StatusCode == HttpStatusCode.BadRequest)
                 {
                     var content = await responseMessage.ResponseMessage.Content.ReadAsStringAsync();
-                    var result1 = JsonConvert.DeserializeObject<OutOfHoursInfo>(content);
-                    result = new ServiceResult<PolicyRetrievalResult>(new OutOfHoursError(result1));
+                    var outOfHoursInfo = JsonConvert.DeserializeObject<OutOfHoursInfo>(content);
+                    result = new ServiceResult<PolicyRetrievalResult>(new OutOfHoursError(outOfHoursInfo));
                 }
                 else
                 {

@@ -57,7 +57,7 @@ namespace Bellalin.Mobile.Services.Motor.VehicleLookup
             Throw.IfNullOrEmpty(registrationNumber,"registrationNumber");
             // Spaces are stripped because the number is appended directly to the lookup path, e.g.
             // "AB12 CDE" becomes "AB12CDE".
-            var cleanedRegeNumler = registrationNumber.Replace(" ", string.Empty);
+            var cleanedRegistrationNumber = registrationNumber.Replace(" ", string.Empty);
             ServiceResult<VehicleLookupResult> result = null;
 
             using (var perfTracker = _diagnosticsTracker.GetCodeBlockPerformanceTracker(VehicleLookupServiceDiagnosticsName,
@@ -69,7 +69,7 @@ namespace Bellalin.Mobile.Services.Motor.VehicleLookup
                 try
                 {
                     // Create Request
-                    httpRequestWithCookies = _requestFactory.CreateWithCookies(_serverConfig.Api.VehicleLookupPath + cleanedRegeNumler,
+                    httpRequestWithCookies = _requestFactory.CreateWithCookies(_serverConfig.Api.VehicleLookupPath + cleanedRegistrationNumber,
                         HttpMethod.Get,
                         null);
 
