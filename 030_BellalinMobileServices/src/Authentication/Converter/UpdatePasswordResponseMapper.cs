@@ -27,7 +27,7 @@ namespace Bellalin.Mobile.Services.Authentication.Converter
                 { HttpStatusCode.MethodNotAllowed, UpdatePasswordStatus.MethodNotAllowed },
                 { HttpStatusCode.NotAcceptable, UpdatePasswordStatus.NotAcceptable },
                 { HttpStatusCode.PreconditionFailed, UpdatePasswordStatus.PasswordPolicyNotMet },
-                { (HttpStatusCode)423, UpdatePasswordStatus.Locked },
+                { AuthenticationHttpStatusCodes.AccountLocked, UpdatePasswordStatus.Locked },
                 { HttpStatusCode.Unauthorized, UpdatePasswordStatus.Unauthorised }
             };
 

@@ -265,7 +265,7 @@ namespace Bellalin.Mobile.Services.Authentication.Login
                     acceptedResponseCodes.Add(HttpStatusCode.Unauthorized);
                     // Status 423 is added by number because HttpStatusCode in .NET Standard 2.0
                     // has no named member for it.
-                    acceptedResponseCodes.Add((HttpStatusCode)423);
+                    acceptedResponseCodes.Add(AuthenticationHttpStatusCodes.AccountLocked);
 
                     HttpResponseMessage httpResponse = await _httpConnection.ExecuteRequestAsync(httpRequest, token);
 

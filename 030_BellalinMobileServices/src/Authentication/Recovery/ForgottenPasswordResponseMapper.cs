@@ -19,8 +19,8 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
             {
                 {HttpStatusCode.Created, ForgottenPasswordStatus.ForgottenPasswordServiceAccepted},
                 {HttpStatusCode.BadRequest, ForgottenPasswordStatus.ForgottenPasswordServiceRejected},
-                {(HttpStatusCode)423, ForgottenPasswordStatus.ForgottenPasswordServiceLockedOut},
-                {(HttpStatusCode)429, ForgottenPasswordStatus.ServiceDenial}
+                {AuthenticationHttpStatusCodes.AccountLocked, ForgottenPasswordStatus.ForgottenPasswordServiceLockedOut},
+                {AuthenticationHttpStatusCodes.TooManyRequests, ForgottenPasswordStatus.ServiceDenial}
         };
 
         public ServiceResult<ForgottenPasswordResult> Map(HttpResponseMessage response)

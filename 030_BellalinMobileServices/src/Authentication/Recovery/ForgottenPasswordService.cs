@@ -88,8 +88,8 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
                             {
                                 System.Net.HttpStatusCode.Created,
                                 System.Net.HttpStatusCode.BadRequest,
-                                (System.Net.HttpStatusCode)423, // Locked
-                                (System.Net.HttpStatusCode)429  // TooManyRequests
+                                AuthenticationHttpStatusCodes.AccountLocked,
+                                AuthenticationHttpStatusCodes.TooManyRequests
                             }
                         );
                     // Only the status is checked here; no body is read, because the mapper works

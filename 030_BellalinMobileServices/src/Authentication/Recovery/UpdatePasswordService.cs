@@ -69,7 +69,7 @@ namespace Bellalin.Mobile.Services.Authentication.Recovery
                 // including 423 which has no named enum member. A status outside this list is left
                 // to the processor's own handling instead of reaching the result factory as a
                 // response.
-                var acceptedResponseCodes = new List<HttpStatusCode>() { HttpStatusCode.OK, HttpStatusCode.Unauthorized, HttpStatusCode.Forbidden, HttpStatusCode.NotFound, HttpStatusCode.MethodNotAllowed, HttpStatusCode.NotAcceptable, HttpStatusCode.PreconditionFailed, (HttpStatusCode)423 };
+                var acceptedResponseCodes = new List<HttpStatusCode>() { HttpStatusCode.OK, HttpStatusCode.Unauthorized, HttpStatusCode.Forbidden, HttpStatusCode.NotFound, HttpStatusCode.MethodNotAllowed, HttpStatusCode.NotAcceptable, HttpStatusCode.PreconditionFailed, AuthenticationHttpStatusCodes.AccountLocked };
                 try
                 {
                     // The access definition comes from the OAuth configuration, not from the

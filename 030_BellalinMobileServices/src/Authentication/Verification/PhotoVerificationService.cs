@@ -199,7 +199,7 @@ namespace Bellalin.Mobile.Services.Authentication.Verification
                     verificationResponse = await _httpConnection.ExecuteRequestAsync(requestWithCookies, cancellationToken);
 
                     // A http status of 429 is returned when there have been too many start-verification attempts.
-                    if (verificationResponse.ResponseMessage.StatusCode == (HttpStatusCode) 429)
+                    if (verificationResponse.ResponseMessage.StatusCode == AuthenticationHttpStatusCodes.TooManyRequests)
                     {
                         result = new ServiceResult<StartVerificationResult>(new StartVerificationResult(StartVerificationStatus.TooManyAttempts));
                         

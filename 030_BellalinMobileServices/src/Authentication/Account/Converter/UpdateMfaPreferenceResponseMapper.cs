@@ -23,7 +23,7 @@ namespace Bellalin.Mobile.Services.Authentication.Account.Converter
                 { HttpStatusCode.Unauthorized, UpdateMfaPreferenceStatus.Unauthorized },
                 { HttpStatusCode.Forbidden, UpdateMfaPreferenceStatus.NoUpdateEntitlement },
                 { HttpStatusCode.NotFound, UpdateMfaPreferenceStatus.NotFound },
-                { (HttpStatusCode)423, UpdateMfaPreferenceStatus.UserLocked }
+                { AuthenticationHttpStatusCodes.AccountLocked, UpdateMfaPreferenceStatus.UserLocked }
         };
 
         /// <inheritdoc />
