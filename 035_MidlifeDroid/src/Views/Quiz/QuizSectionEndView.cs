@@ -95,8 +95,8 @@ namespace Midlife.Droid.Views.Quiz
                 if (ViewModel.SectionEndDisplayData == null)
                     return;
                 var title = FindViewById<TextView>(Resource.Id.section_end_title);
-                var title2 = FindViewById<TextView>(Resource.Id.section_end_body);
-                var title3 = FindViewById<MaterialButton>(Resource.Id.section_end_button);
+                var body = FindViewById<TextView>(Resource.Id.section_end_body);
+                var button = FindViewById<MaterialButton>(Resource.Id.section_end_button);
 
                 // These bindings are applied again on every SectionEndDisplayData change rather
                 // than once.
@@ -108,7 +108,7 @@ namespace Midlife.Droid.Views.Quiz
 
                 BindingBuilder
                     .Using<TextView, QuizSectionEndDisplayData>()
-                    .Bind(title2)
+                    .Bind(body)
                     .To(ViewModel.SectionEndDisplayData, x => x.Body)
                     .Apply();
 
@@ -116,13 +116,13 @@ namespace Midlife.Droid.Views.Quiz
                 // Item2, each bound separately.
                 BindingBuilder
                     .Using<Button, Tuple<string, IAsyncCommand>>()
-                    .Bind(title3)
+                    .Bind(button)
                     .To(ViewModel.SectionEndDisplayData.Command, x => x.Item1)
                     .Apply();
 
                 BindingBuilder
                     .Using<Button, Tuple<string, IAsyncCommand>>()
-                    .Bind(title3)
+                    .Bind(button)
                     .To(ViewModel.SectionEndDisplayData.Command, x => x.Item2)
                     .Apply();
             }
