@@ -1,14 +1,14 @@
 #!/bin/bash
 # Starts Mid-Life MOT the way Android would: builds the app (build/Midlife.Droid), the start program
 # (stubs/Android/Host) and the content server (stubs/ContentServer), starts the content server in the
-# background on the 127.0.0.1 port that 034_MidlifeCore/Resources/app-config.json names, then the start
+# background on the 127.0.0.1 port that Midlife.Core/Resources/app-config.json names, then the start
 # program with Midlife.Droid.dll. Type commands on stdin: screen, tap ID, type ID TEXT, back, shown, quit.
 #   ./run.sh           keeps the app's data from the last run (an onboarded user lands on home)
 #   ./run.sh --fresh   starts with no app data (a new user lands on the onboarding carousel)
 # MIDLIFE_DATA names the app's data folder (default: the host's, under the temp folder).
 set -e
 ROOT=$(cd "$(dirname "$0")" && pwd)
-CONFIG="$ROOT/034_MidlifeCore/Resources/app-config.json"
+CONFIG="$ROOT/Midlife.Core/Resources/app-config.json"
 export MIDLIFE_ROOT="$ROOT"
 export MIDLIFE_DATA="${MIDLIFE_DATA:-${TMPDIR:-/tmp}/midlife-android-data}"
 LOGS="$ROOT/stubs/Android/Host/bin"

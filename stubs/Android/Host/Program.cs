@@ -13,7 +13,7 @@
 // Options: --push FILE (repeatable) copies FILE into the app's external files directory before the start, as
 // "adb push" does on a device (e.g. the app-config.json that the app reads from there). The app's data
 // directory is $MIDLIFE_DATA (default: a folder under the temp dir); $MIDLIFE_ROOT names the checkout whose
-// NNN_*/Resources folders hold the layouts (default: found above the app's assembly or this program).
+// */Resources folders hold the layouts (default: found above the app's assembly or this program).
 using System;
 using System.IO;
 using System.Linq;

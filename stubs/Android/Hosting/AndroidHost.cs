@@ -235,7 +235,7 @@ namespace Android.Hosting
             return ResourceDirectories;
         }
 
-        /// <summary>Finds the NNN_*/Resources folders of the checkout: under MIDLIFE_ROOT, else in the first folder
+        /// <summary>Finds the */Resources folders of the checkout: under MIDLIFE_ROOT, else in the first folder
         /// above the app's assembly (or this program) that has them.</summary>
         public static void DiscoverResourceDirectories()
         {
@@ -251,7 +251,7 @@ namespace Android.Hosting
                 if (!Directory.Exists(root)) continue;
                 var found = Directory.GetDirectories(root).Select(d => Path.Combine(d, "Resources")).Where(Directory.Exists).ToList();
                 if (found.Count == 0) continue;
-                // the app's own part (035) first, then the library parts
+                // the app's own part (Midlife.Droid) first, then the library parts
                 foreach (var d in found.OrderByDescending(d => d)) if (!ResourceDirectories.Contains(d)) ResourceDirectories.Add(d);
                 return;
             }

@@ -104,7 +104,7 @@ namespace Midlife.Tests.App
         /// <summary>
         /// Files (embedded, internal and external alike) come from the test output folder; a file
         /// not copied there, such as app-config.json, is read where the app keeps it:
-        /// 034_MidlifeCore/Resources under MIDLIFE_ROOT or above the output folder.
+        /// Midlife.Core/Resources under MIDLIFE_ROOT or above the output folder.
         /// </summary>
         private sealed class OutputFolderResourceLoader : BaseResourceLoader
         {
@@ -119,7 +119,7 @@ namespace Midlife.Tests.App
 
                 foreach (var root in roots.Where(r => !string.IsNullOrEmpty(r) && !File.Exists(path)))
                 {
-                    var shipped = Path.Combine(root, "034_MidlifeCore", "Resources", name);
+                    var shipped = Path.Combine(root, "Midlife.Core", "Resources", name);
                     path = File.Exists(shipped) ? shipped : path;
                 }
 
