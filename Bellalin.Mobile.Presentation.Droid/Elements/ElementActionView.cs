@@ -19,6 +19,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
     /// </summary>
     public class ElementActionView : FrameLayout
     {
+        // Disabled buttons are drawn at 60/255 opacity, roughly 0.235.
+        private const float DisabledAlpha = 60 / 255f;
+
         private View? _containerElementAction;
         private MaterialButton? _button;
         private ElementActionViewModel _viewModel;
@@ -145,8 +148,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             button.Text = _viewModel.Text;
             button.ContentDescription = _viewModel.DataContext;
             button.Enabled = _viewModel.Enabled;
-            // Disabled buttons are drawn at 60/255 opacity, roughly 0.235.
-            button.Alpha = _viewModel.Enabled ? 1f : 60 / 255f;
+            button.Alpha = _viewModel.Enabled ? 1f : DisabledAlpha;
             // The same detach-then-attach pattern prevents duplicate EnabledChanged handlers
             // across repeated SetUp calls.
             _viewModel.EnabledChanged -= OnEnabledChanged;
@@ -175,7 +177,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
         private void OnEnabledChanged(object sender, bool enabled)
         {
             _button.Enabled = enabled;
-            _button.Alpha = enabled ? 1f : 60 / 255f;
+            _button.Alpha = enabled ? 1f : DisabledAlpha;
         }
 
         private void ExecuteCommand(object sender, EventArgs e)
