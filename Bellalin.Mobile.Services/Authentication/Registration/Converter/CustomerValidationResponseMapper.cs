@@ -21,10 +21,9 @@ namespace Bellalin.Mobile.Services.Authentication.Registration.Converter
         {
             Throw.IfNull(response, nameof(response));
 
-            // ToLower means "Invalid Postcode" also matches. A null Message becomes Unknown, and
+            // ToLower means "Invalid Postcode" also matches. A null Message is read as empty, and
             // unmatched text becomes Unknown.
-            CustomerValidationStatus status = CustomerValidationStatus.Unknown;
-            if (response.Message == null || !MessageStatusMappings.TryGetValue(response.Message.ToLower(), out status))
+            if (!MessageStatusMappings.TryGetValue((response.Message ?? string.Empty).ToLower(), out CustomerValidationStatus status))
             {
                 status = CustomerValidationStatus.Unknown;
             }
