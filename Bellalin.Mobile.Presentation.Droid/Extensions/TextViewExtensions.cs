@@ -64,9 +64,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Extensions
         {
             var styledSpannableString = new SpannableStringBuilder(text);
 
-            if (styledSection.IsNotNullOrEmpty() && text.IndexOf(styledSection, System.StringComparison.InvariantCultureIgnoreCase) > -1)
+            var beginning = styledSection.IsNotNullOrEmpty() ? text.IndexOf(styledSection, System.StringComparison.InvariantCultureIgnoreCase) : -1;
+            if (beginning > -1)
             {
-                var beginning = text.IndexOf(styledSection, System.StringComparison.InvariantCultureIgnoreCase);
                 var end = beginning + styledSection.Length;
                 // A match at index 0 leaves no leading run, so the main-font span is applied only
                 // when something precedes the section.
