@@ -13,15 +13,12 @@ namespace Midlife.Droid.Views.Quiz
     {
         private const string LoadingTextKey = "loadingText";
 
-        private readonly string _loadingText;
-
         /// <summary>
-        /// The text is kept in a field and in the fragment arguments, so a fragment recreated by the
-        /// system gets it back.
+        /// The text is kept in the fragment arguments, so a fragment recreated by the system gets
+        /// it back.
         /// </summary>
         private QuizResultsCalculatingFragment(string loadingText)
         {
-            _loadingText = loadingText;
             Arguments = new Bundle();
             Arguments.PutString(LoadingTextKey, loadingText);
         }
@@ -41,7 +38,7 @@ namespace Midlife.Droid.Views.Quiz
             
             // Shown explicitly so the spinner appears as soon as the view exists.
             progressCalculating.Show();
-            labelQuizResultsCalculatingMessage.Text = _loadingText ?? Arguments?.GetString(LoadingTextKey);
+            labelQuizResultsCalculatingMessage.Text = Arguments?.GetString(LoadingTextKey);
 
             return view;
         }
