@@ -86,9 +86,10 @@ namespace Bellalin.Mobile.Behaviors.Customer
                     // 500 and max 4000 gives waits of 500, 1000, 2000 and 4000 ms, four retries.
                     while (delay <= _serverConfig.Api.ExponentialRetryMaxMilliseconds && syncResult.SyncFailurePolicies.IsNotNullOrEmpty() && !cts.IsCancellationRequested)
                     {
-                        // Each retry reads the customer again, so only products still not
-                        // synchronized are fetched.
-                        syncResult = await _delayedTaskDispatcher.Dispatch(delay, cts.Token, _productSynchronizer.SyncProducts(_serverConfig.Api.CustomerRetrievalTimeoutSeconds));
+                        // Each retry starts once the delay has passed and reads the customer
+                        // again, so only products still not synchronized are fetched.
+                        await _delayedTaskDispatcher.Dispatch(delay, cts.Token, Task.CompletedTask);
+                        syncResult = await _productSynchronizer.SyncProducts(_serverConfig.Api.CustomerRetrievalTimeoutSeconds);
                         delay *= 2;
                     }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,8 +10,10 @@ using Bellalin.Mobile.Application.Support.Bus.Publisher;
 using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Behaviors.Analytics;
 using Bellalin.Mobile.Behaviors.Background;
+using Bellalin.Mobile.Behaviors.Customer;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.Events;
+using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Repositories;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -61,6 +65,37 @@ namespace Midlife.Tests.Services
 
             publisher.PublishEvent(new CustomerRetrievalStageChangedEvent(CustomerRetrievalStage.Customer));
             Assert.True(await matched.WaitAsync(TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
+        public async Task AProductsSyncThatLeavesAPolicyFailedRetriesItOnlyOnceTheRetryDelayHasPassed()
+        {
+            using var server = new TestServer(request => (500, "{}"));
+            var configuration = ServicesTestHost.ServerConfiguration(server.BaseUrl);
+            configuration.Api.GetPolicyPath = "policies/";
+            configuration.Api.ExponentialRetryInitialMilliseconds = 600;
+            configuration.Api.ExponentialRetryMaxMilliseconds = 600;
+            var container = ServicesTestHost.CreateContainer(configuration);
+            container.RegisterInstance<IBasicRepository<Customer>>(new BasicInMemoryRepository<Customer>());
+            await container.Resolve<IBasicRepository<Customer>>().Update(new Customer
+            {
+                Products = new List<Product> { new Product { PolicyNumber = "P1", SecurePolicyNumber = "S1" } }
+            });
+            var behavior = container.ConstructInstance<ProductsSyncBackgroundBehavior>();
+            behavior.TriggerConfiguration = new BackgroundBehaviorTriggerConfiguration();
+            behavior.TriggerConfiguration.Triggers.Add(new BackgroundBehaviorTrigger
+            {
+                EventName = typeof(CustomerRetrievalStageChangedEvent).AssemblyQualifiedName,
+                EventData = JObject.FromObject(new { CustomerRetrievalStage = CustomerRetrievalStage.Customer })
+            });
+            behavior.AttachToBus(container.Resolve<IEventBus>(), _ => { });
+
+            container.Resolve<IEventBusPublisher>().PublishEvent(new CustomerRetrievalStageChangedEvent(CustomerRetrievalStage.Customer));
+
+            Assert.True(await server.WaitForRequestAsync(TimeSpan.FromSeconds(10)));
+            var sinceFirstSync = Stopwatch.StartNew();
+            Assert.True(await server.WaitForRequestAsync(TimeSpan.FromSeconds(10)));
+            Assert.True(sinceFirstSync.ElapsedMilliseconds >= 400, $"retried after {sinceFirstSync.ElapsedMilliseconds} ms");
         }
 
         private static async Task WaitUntil(Func<Task<bool>> condition)
