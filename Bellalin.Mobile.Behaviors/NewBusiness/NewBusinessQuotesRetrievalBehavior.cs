@@ -65,7 +65,7 @@ namespace Bellalin.Mobile.Behaviors.NewBusiness
             // one quote; otherwise Quote stays null.
             if (quotes != null 
                 && quotes.Quotes.IsNotNullOrEmpty()
-                && quotes.RetrievalState == NewBusinessQuotesRetrievalState.Success)
+                && quotes.RetrievalState == NewBusinessQuotesRetrievalState.Retrieved)
             {
                 newBusinessQuote = quotes.Quotes.FirstOrDefault(q => q.QuoteReference == quoteReference);
             }
@@ -108,9 +108,9 @@ namespace Bellalin.Mobile.Behaviors.NewBusiness
 
         private Result<QuotesResult> GetResultForQuotes(NewBusinessQuotes quotes)
         {
-            // Any state other than Success is passed through unchanged with no quotes and no
+            // Any state other than Retrieved is passed through unchanged with no quotes and no
             // policy holder.
-            return quotes.RetrievalState == NewBusinessQuotesRetrievalState.Success
+            return quotes.RetrievalState == NewBusinessQuotesRetrievalState.Retrieved
                 ? GetHighestPriorityQuotesResult(quotes)
                 : new Result<QuotesResult>(new QuotesResult(null, quotes.RetrievalState, null));
         }

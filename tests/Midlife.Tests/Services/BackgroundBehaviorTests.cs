@@ -11,8 +11,10 @@ using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Behaviors.Analytics;
 using Bellalin.Mobile.Behaviors.Background;
 using Bellalin.Mobile.Behaviors.Customer;
+using Bellalin.Mobile.Behaviors.NewBusiness;
 using Bellalin.Mobile.Models.Customer;
 using Bellalin.Mobile.Models.Events;
+using Bellalin.Mobile.Models.NewBusinessQuotes;
 using Bellalin.Mobile.Models.Products;
 using Bellalin.Mobile.Repositories;
 using Newtonsoft.Json.Linq;
@@ -96,6 +98,26 @@ namespace Midlife.Tests.Services
             var sinceFirstSync = Stopwatch.StartNew();
             Assert.True(await server.WaitForRequestAsync(TimeSpan.FromSeconds(10)));
             Assert.True(sinceFirstSync.ElapsedMilliseconds >= 400, $"retried after {sinceFirstSync.ElapsedMilliseconds} ms");
+        }
+
+        [Fact]
+        public async Task QuotesRetrievedAfterALoginAreFoundByTheirReference()
+        {
+            using var server = new TestServer(request => (200,
+                "{\"MotorQuotes\":[{\"QuoteReference\":\"Q1\",\"PolicyStartDate\":\"01/01/2099\",\"AnnualPremium\":300}]}"));
+            var configuration = ServicesTestHost.ServerConfiguration(server.BaseUrl);
+            configuration.Api.QuoteRetrievalPath = "quotes";
+            var container = ServicesTestHost.CreateContainer(configuration);
+            container.RegisterInstance<IBasicRepository<NewBusinessQuotes>>(new BasicInMemoryRepository<NewBusinessQuotes>());
+            var retrieved = new SemaphoreSlim(0);
+            container.Resolve<IEventBus>().Connect<NewBusinessQuotesRetrievalSuccessEvent>(_ => retrieved.Release());
+            container.ConstructInstance<NewBusinessQuotesRetrievalBackgroundBehavior>().AttachToBus(container.Resolve<IEventBus>(), _ => { });
+
+            container.Resolve<IEventBusPublisher>().PublishEvent(new LoginSuccessEvent());
+            Assert.True(await retrieved.WaitAsync(TimeSpan.FromSeconds(10)));
+
+            var quote = await container.ConstructInstance<NewBusinessQuotesRetrievalBehavior>().GetQuote("Q1");
+            Assert.Equal("Q1", quote.ResultData.Quote?.QuoteReference);
         }
 
         private static async Task WaitUntil(Func<Task<bool>> condition)
