@@ -30,7 +30,7 @@ namespace Bellalin.Mobile.Behaviors.Authentication.Login.Converter
                 { AuthenticationStatus.UserAlreadyExistsButNotRegisteredForMobile, LoginProcessError.UsernameNotYetRegistered },
                 { AuthenticationStatus.InvalidOneTimePasscode, LoginProcessError.InvalidCode },
                 { AuthenticationStatus.UserAlreadyExistsForMobile, LoginProcessError.Generic },
-                { AuthenticationStatus.InvalidCredentials, LoginProcessError.AccountLocked },
+                { AuthenticationStatus.InvalidCredentials, LoginProcessError.InvalidCredentials },
                 { AuthenticationStatus.AccountIsAlreadyRegistered, LoginProcessError.AccountAlreadyRegistered },
                 { AuthenticationStatus.PhotoMismatch, LoginProcessError.PhotoMismatch },
                 { AuthenticationStatus.AuthenticationUnavailable, LoginProcessError.AuthenticationUnavailable },
