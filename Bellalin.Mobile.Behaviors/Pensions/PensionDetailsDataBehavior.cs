@@ -235,10 +235,9 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             Throw.IfNullOrEmpty(policyNumber, nameof(policyNumber));
             Throw.IfNull(onFinished, nameof(onFinished));
 
-            // ContinueWith runs on a thread-pool thread, not the caller's context, and reading
-            // task.Result there rethrows a faulted task's exception as an AggregateException
-            // inside the continuation instead of passing it to onFinished.
-            LoadBeneficiaries(policyNumber).ContinueWith(task => onFinished(task.Result));
+            // ContinueWith runs on a thread-pool thread, not the caller's context. A load that
+            // faults or is cancelled is passed to onFinished as a failed result.
+            LoadBeneficiaries(policyNumber).ContinueWith(task => onFinished(task.IsCompletedSuccessfully ? task.Result : ServiceResult<BeneficiariesResult>.Default()));
         }
 
         public void LoadBeneficiariesFormValues(string policyNumber, Action<ServiceResult<BeneficiariesFormValuesResult>> onFinished)
@@ -246,7 +245,7 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             Throw.IfNullOrEmpty(policyNumber, nameof(policyNumber));
             Throw.IfNull(onFinished, nameof(onFinished));
 
-            LoadBeneficiariesFormValues(policyNumber).ContinueWith(task => onFinished(task.Result));
+            LoadBeneficiariesFormValues(policyNumber).ContinueWith(task => onFinished(task.IsCompletedSuccessfully ? task.Result : ServiceResult<BeneficiariesFormValuesResult>.Default()));
         }
 
         public void LoadFunds(string policyNumber, Action<ServiceResult<FundsResult>> onFinished)
@@ -254,7 +253,7 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             Throw.IfNullOrEmpty(policyNumber, nameof(policyNumber));
             Throw.IfNull(onFinished, nameof(onFinished));
 
-            LoadFunds(policyNumber).ContinueWith(task => onFinished(task.Result));
+            LoadFunds(policyNumber).ContinueWith(task => onFinished(task.IsCompletedSuccessfully ? task.Result : ServiceResult<FundsResult>.Default()));
         }
 
         public void LoadFundMonthlyValues(string policyNumber, Action<ServiceResult<PensionResult>> onFinished)
@@ -262,7 +261,7 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             Throw.IfNullOrEmpty(policyNumber, nameof(policyNumber));
             Throw.IfNull(onFinished, nameof(onFinished));
 
-            LoadFundMonthlyValues(policyNumber).ContinueWith(task => onFinished(task.Result));
+            LoadFundMonthlyValues(policyNumber).ContinueWith(task => onFinished(task.IsCompletedSuccessfully ? task.Result : ServiceResult<PensionResult>.Default()));
         }
 
         public void LoadProjection(string policyNumber, Action<ServiceResult<ProjectionResult>> onFinished)
@@ -270,7 +269,7 @@ namespace Bellalin.Mobile.Behaviors.Pensions
             Throw.IfNullOrEmpty(policyNumber, nameof(policyNumber));
             Throw.IfNull(onFinished, nameof(onFinished));
 
-            LoadProjection(policyNumber).ContinueWith(task => onFinished(task.Result));
+            LoadProjection(policyNumber).ContinueWith(task => onFinished(task.IsCompletedSuccessfully ? task.Result : ServiceResult<ProjectionResult>.Default()));
         }
 
         /// <summary>
