@@ -192,11 +192,11 @@ namespace Bellalin.Mobile.Components.Http.Connection
                 // map to time-out rather than request cancellation.
                 convertedException = new HttpConnectionException(HttpConnectionErrorType.TimeOut, $"Timed out while sending request", ex);
             }
-            else if (ex is HttpConnectionException)
+            else if (ex is HttpConnectionException connectionException)
             {
                 // An error that is already a connection error is wrapped again with the request
-                // text, keeping the original as the inner exception.
-                convertedException = new HttpConnectionException($"Error while executing HTTP request: {httpRequestMessage}", ex);
+                // text, keeping its error type and the original as the inner exception.
+                convertedException = new HttpConnectionException(connectionException.ErrorType, $"Error while executing HTTP request: {httpRequestMessage}", ex);
             }
             else if (ex is WebException webException)
             {

@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Bellalin.Mobile.Components.Http.Connection;
+using Bellalin.Mobile.Components.Http.Connection.Native;
 using Bellalin.Mobile.Components.Http.Models;
 using Midlife.Tests.Services;
 using Xunit;
@@ -62,6 +63,37 @@ namespace Midlife.Tests.Data
                 connection.ExecuteRequestAsync(new HttpRequestMessage(HttpMethod.Get, closedPortUrl), CancellationToken.None));
 
             Assert.Equal(HttpConnectionErrorType.NoNetworkConnection, exception.ErrorType);
+        }
+
+        [Fact]
+        public async Task ConnectionErrorFromTheClientKeepsItsErrorType()
+        {
+            var container = DataTestHost.CreateContainer(DataTestHost.NewDatabasePath());
+            container.RegisterInstance<INativeHttpClientFactory>(new FailingClientFactory(
+                new HttpConnectionException(HttpConnectionErrorType.SecurityFailure, "certificate rejected", null)));
+            var connection = container.Resolve<IHttpConnection>();
+
+            var exception = await Assert.ThrowsAsync<HttpConnectionException>(() =>
+                connection.ExecuteRequestAsync(new HttpRequestMessage(HttpMethod.Get, _server.BaseUrl + "content"), CancellationToken.None));
+
+            Assert.Equal(HttpConnectionErrorType.SecurityFailure, exception.ErrorType);
+        }
+
+        /// <summary>
+        /// A native client whose send fails with the given error.
+        /// </summary>
+        private sealed class FailingClientFactory : HttpMessageHandler, INativeHttpClientFactory
+        {
+            private readonly Exception _error;
+
+            public FailingClientFactory(Exception error) => _error = error;
+
+            public HttpClient CreateNativeHttpClient() => new HttpClient(this, false);
+
+            public HttpClient CreateNativeHttpClient(CookieContainer cookieContainer, INativeCookieHandler nativeCookieHandler) => CreateNativeHttpClient();
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+                Task.FromException<HttpResponseMessage>(_error);
         }
     }
 }
