@@ -12,8 +12,9 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
     public class SessionTokenSigner : Object, ITokenSigner
     {
         /// <summary>
-        /// The callback runs only when a session provider is registered and CreateSession
-        /// completes; otherwise, or on a fault or cancellation, it is never called.
+        /// The callback is always called: with the signed token, or, when no session provider is
+        /// registered or CreateSession faults or is cancelled, with the null token the provider
+        /// gives for a failed creation.
         /// </summary>
         public void Sign(string unsignedToken, IResultCallback callback)
         {
@@ -24,8 +25,11 @@ namespace Bellalin.Mobile.Components.Droid.MyDrive
                 
                 // Runs on a thread-pool thread, not the caller's thread.
                 sessionToken.ContinueWith(token =>
-                    callback.Execute(new Com.Ixratia.Mobile.Android.Common.Result.Success(token.Result)),
-                    System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion);
+                    callback.Execute(new Com.Ixratia.Mobile.Android.Common.Result.Success(token.IsCompletedSuccessfully ? token.Result : null)));
+            }
+            else
+            {
+                callback.Execute(new Com.Ixratia.Mobile.Android.Common.Result.Success((string)null));
             }
         }
     }
