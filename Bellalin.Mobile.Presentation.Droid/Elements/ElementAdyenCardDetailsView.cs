@@ -63,7 +63,7 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _viewModel       = viewModel;
             // The button starts disabled until OnChanged reports a valid card state.
             _actionViewModel = new ElementActionViewModel(new AsyncCommand<string>(PayButtonCommandAction),
-                CallToActionStyleType.SingleHuge, _viewModel.PayButtonLabel, null,
+                CallToActionStyleType.Primary, _viewModel.PayButtonLabel, null,
                 ElementTextStyle.Title, null)
             {
                 Enabled = false
