@@ -53,9 +53,9 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
             _viewModel = viewModel;
             // The state is assigned before the handler is attached, so restoring it does not
             // report a change back to the view model.
+            _containerCheckBox.CheckedChange -= ElementLinks_OnCheckChanged;
             _containerCheckBox.Checked = viewModel.CheckBoxState;
             _elementLinksView.SetUp(viewModel.ElementLinksViewModel);
-            _containerCheckBox.CheckedChange -= ElementLinks_OnCheckChanged;
             _containerCheckBox.CheckedChange += ElementLinks_OnCheckChanged;
         }
 

@@ -38,5 +38,25 @@ namespace Midlife.Tests.Droid.Presentation
             Assert.Equal("Pay £25.00", button.Text);
             Assert.False(button.Enabled);
         }
+
+        [Fact]
+        public void AReusedCheckBoxShowsTheNewStateAndLeavesItAsItWas()
+        {
+            var view = new ElementCheckBoxView(StartAndroid());
+            var first = new ElementCheckBoxViewModel(new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>(), "Keep me posted"));
+            var second = new ElementCheckBoxViewModel(new ElementLinksViewModel(new List<KeyValuePair<string, IAsyncCommand>>(), "I agree to the terms"));
+            second.SetCheckBoxState(true);
+
+            view.SetUp(first);
+            view.SetUp(second);
+
+            var box = view.FindViewById<CheckBox>(PresentationResource.Id.CheckBoxOptIn);
+            Assert.True(box.Checked);
+            Assert.True(second.CheckBoxState);
+            Assert.False(first.CheckBoxState);
+
+            box.PerformClick();
+            Assert.False(second.CheckBoxState);
+        }
     }
 }
