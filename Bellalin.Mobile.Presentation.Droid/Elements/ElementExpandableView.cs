@@ -100,11 +100,11 @@ namespace Bellalin.Mobile.Presentation.Droid.Elements
                 _chipElementExpandable.Visibility = ViewStates.Gone;
             }
 
+            // Clearing first keeps earlier children from piling up when SetUp runs again.
+            _elementCollectionView.RemoveAllViews();
+
             if (viewModel.InternalElements.IsNotNullOrEmpty())
             {
-                // Clearing first keeps earlier children from piling up when SetUp runs again.
-                _elementCollectionView.RemoveAllViews();
-
                 int paddingMargin = Context.Resources.GetDimensionPixelSize(Resource.Dimension.PaddingSmall);
 
                 // A light divider always heads the list, separating it from the title.

@@ -58,5 +58,18 @@ namespace Midlife.Tests.Droid.Presentation
             box.PerformClick();
             Assert.False(second.CheckBoxState);
         }
+
+        [Fact]
+        public void AReusedExpandableCardShowsNoneOfThePreviousCardsElements()
+        {
+            var view = new ElementExpandableView(StartAndroid());
+            view.SetUp(new ElementExpandableViewModel("Sleep", "3 steps",
+                new List<ElementViewModel> { new ElementTextViewModel("Go to bed at the same time") }, "#FFFFFF"));
+
+            view.SetUp(new ElementExpandableViewModel("Movement", "No steps yet", new List<ElementViewModel>(), "#FFFFFF"));
+
+            var list = view.FindViewById<LinearLayout>(PresentationResource.Id.InternalElementCollectionView);
+            Assert.Equal(0, list.ChildCount);
+        }
     }
 }
