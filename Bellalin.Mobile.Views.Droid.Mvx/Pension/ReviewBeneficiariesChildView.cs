@@ -49,6 +49,7 @@ namespace Bellalin.Mobile.Views.Droid.Mvx.Pension
                 Resource.Layout.review_beneficiaries_childview,
                 this);
 
+            _containerLayout = GetChildAt(0) as ConstraintLayout;
             _progressIndicator = FindViewById<ElementProgressIndicatorView>(Resource.Id.ProgressIndicatorView);
             _beneficiariesInfo = FindViewById<ElementContextualNotificationView>(Resource.Id.ContextualStatusView);
             _beneficiariesContainer = FindViewById<LinearLayout>(Resource.Id.BeneficiariesContainer);
