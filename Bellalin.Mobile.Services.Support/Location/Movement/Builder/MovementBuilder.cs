@@ -175,8 +175,8 @@ namespace Bellalin.Mobile.Services.Support.Location.Movement.Builder
 
             if (speed.HasValue)
             {
-                // Converts degrees to radians; the result scales with duration.
-                lateralAcceleration = (headingChangeRate * speed.Value * duration.TotalSeconds * 2 * Math.PI)/360;
+                // Speed times the turn rate, converted from degrees to radians per second.
+                lateralAcceleration = (headingChangeRate * speed.Value * 2 * Math.PI)/360;
             }
 
             return lateralAcceleration;
