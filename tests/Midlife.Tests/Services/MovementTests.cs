@@ -1,6 +1,8 @@
 using System;
+using Bellalin.Mobile.Application.Support.Configuration.Models;
 using Bellalin.Mobile.Models.Location;
 using Bellalin.Mobile.Services.Support.Location.Movement.Builder;
+using Bellalin.Mobile.Services.Support.Location.Movement.Filter;
 using Xunit;
 
 namespace Midlife.Tests.Services
@@ -20,6 +22,20 @@ namespace Midlife.Tests.Services
 
             Assert.Equal(5, movement.HeadingChangeRate.Value, 6);
             Assert.Equal(10 * 5 * Math.PI / 180, movement.LateralAcceleration.Value, 6);
+        }
+
+        [Fact]
+        public void AStationaryMovementStaysStationaryThroughTheFilter()
+        {
+            var builder = new MovementBuilder();
+            var filter = new SpeedHeadingChangeRateKalmanFilter(new KalmanFilterConfiguration { ProcessNoise = 1, MeasurementNoise = 3 });
+            var previous = builder.BuildMovement(new Location(Start, 51.5, -0.1, heading: 90, speed: 0));
+
+            var stationary = builder.BuildMovement(new Location(Start.AddSeconds(1), 51.5, -0.1, heading: 90, speed: 0), previous);
+            var filtered = filter.Apply(stationary);
+
+            Assert.True(stationary.IsStationary);
+            Assert.True(filtered.IsStationary);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Bellalin.Mobile.Services.Support.Location.Movement.Filter
                     movement.Accuracy, movement.Heading, _speedKalmanState.EstimatedState, movement.Distance,
                     movement.Duration,
                     _headingChangeRateKalmanState.EstimatedState, movement.LinearAcceleration,
-                    movement.LateralAcceleration);
+                    movement.LateralAcceleration, movement.IsStationary);
             }
 
             _previousMovementTimestamp = filteredMovement.Timestamp;
