@@ -145,17 +145,17 @@ namespace Bellalin.Mobile.ViewModels.Operations.Recovery
 
 	    private async Task ResetPasswordAction(string arg)
 	    {
-		    // ContinueCommand runs before the password is submitted, the reverse of the order used
+		    // The activation code must already be set on the operation model by an earlier step
+		    // when this runs.
+		    var result = await _passwordRecoveryBehavior.UpdatePassword(_operationModel.ActivationCode, ((ElementInteractiveTextInputViewModel)_passwordTextInputViewModel).Text);
+
+		    // The result goes to the caller's callback before ContinueCommand runs, the order used
 		    // on the other two steps.
+		    await TaskUtils.SafelyExtractTask(_operationModel.OnUpdatePasswordResult, result);
 		    if (_operationModel.ContinueCommand != null)
 		    {
 			    await _operationModel.ContinueCommand.ExecuteAsync();
 		    }
-
-		    // The activation code must already be set on the operation model by an earlier step
-		    // when this runs.
-		    var result = await _passwordRecoveryBehavior.UpdatePassword(_operationModel.ActivationCode, ((ElementInteractiveTextInputViewModel)_passwordTextInputViewModel).Text);
-		    await TaskUtils.SafelyExtractTask(_operationModel.OnUpdatePasswordResult, result);
 		}
 
 	    private async Task ConsumeOnForgottenPasswordStarted(UpdatePasswordStartedEvent evt)
