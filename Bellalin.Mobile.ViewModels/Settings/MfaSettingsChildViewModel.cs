@@ -287,9 +287,9 @@ namespace Bellalin.Mobile.ViewModels.Settings
             }
 
             var getMfaPreferenceResult = await _mfaBehavior.GetMfaPreference();
-            // The switch counts as on only when the preference is YubiKey. Any other preference,
-            // or a failed call with null ResultData, reads as off.
-            var isMfaEnabled = getMfaPreferenceResult.ResultData?.Preference == MfaPreference.YubiKey;
+            // The switch counts as on only when the preference is MobilePhone, the factor with a
+            // contact number. Any other preference, or a failed call with null ResultData, reads as off.
+            var isMfaEnabled = getMfaPreferenceResult.ResultData?.Preference == MfaPreference.MobilePhone;
 
             Result<GetTrustedDeviceResult> getTrustedDevicesResult;
             // Trusted devices are only requested when protection is on. Otherwise the result stays
