@@ -53,7 +53,7 @@ namespace Bellalin.Mobile.Services.Support.Location.Movement.Builder
             var speed = location.Speed ?? CalculateSpeed(distance, duration);
             var headingChangeRate = CalculateHeadingChangeRate(heading, previousMovement.Heading, duration);
             var linearAcceleration = CalculateLinearAcceleration(speed, previousMovement.Speed, duration);
-            var lateralAcceleration = CalculateLateralAcceleration(headingChangeRate, speed, duration);
+            var lateralAcceleration = CalculateLateralAcceleration(headingChangeRate, speed);
             var isStationary = DetermineIfStationary(previousMovement.Latitude, previousMovement.Longitude, latitude,
                 longitude);
 
@@ -169,7 +169,7 @@ namespace Bellalin.Mobile.Services.Support.Location.Movement.Builder
             return linearAcceleration;
         }
 
-        private double? CalculateLateralAcceleration(double headingChangeRate, double? speed, TimeSpan duration)
+        private double? CalculateLateralAcceleration(double headingChangeRate, double? speed)
         {
             double? lateralAcceleration = null;
 
